@@ -1,0 +1,11 @@
+using Taldetec.Api.Common.Commands;
+
+namespace Taldetec.Api.Commands
+{
+    public abstract class HelpBaseCommand : Command
+    {
+        public string HelpFileName { get; set; }
+
+        protected HelpBaseCommand(ECommandId cmdId_, EState state_) : base(cmdId_, state_){}
+    }
+}

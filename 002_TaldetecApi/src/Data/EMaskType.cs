@@ -1,0 +1,21 @@
+namespace Taldetec.Api.Data
+{
+  /// <summary>
+  /// Mask Type.
+  /// </summary>
+  public enum EMaskType
+  {
+    /// <summary>
+    /// Values are assigned in order from zero, so inserting an entry shifts all the entries after
+    /// it.
+    /// </summary>
+    None = 0,
+    DateTime,
+    DateTimeAdvancingCaret,
+    Numeric,
+    RegEx,
+    Regular,                // the standard type,
+    Simple,
+    Custom,
+  }
+}

@@ -1,0 +1,52 @@
+namespace Taldetec.Api.Data
+{
+  /// <summary>
+  /// Device medium types as defined by OMS and given by the DVO files.
+  /// </summary>
+  public enum EMedium : uint
+  {
+    /// <summary>
+    /// Undefined is int.MaxValue, outside every real medium code, and 14 and 16 are not defined.
+    /// Casting an unknown code to EMedium does not fail; check it with Enum.IsDefined.
+    /// </summary>
+    Undefined = 2147483647,
+
+    Other = 0,
+    
+    Oil = 1,
+    
+    Electricity = 2,
+    
+    Gas = 3,
+    
+    HeatMeterReturnFlow = 4,
+    
+    Steam = 5,
+    
+    WarmWaterMeter = 6,
+
+    WaterMeter = 7,
+
+    HeatCostAllocator = 8,
+
+    CompressedAir = 9,
+
+    CoolingLoadMeterReturnFlow = 10,
+
+    CoolingLoadMeterForwardFlow = 11,
+
+    HeatMeterForwardFlow = 12,
+
+    HeatOrColdMeter = 13,
+    
+    /// <summary>
+    /// Values that exist in both enums use the same number as EMedium, so casting between them
+    /// keeps the medium.
+    /// </summary>
+    UnknownDeviceType = 15,
+
+    DualWaterMeter = 17,
+
+    RadioConverterMeter = 55
+  }
+}

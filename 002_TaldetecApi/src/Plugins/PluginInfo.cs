@@ -1,0 +1,3 @@
+namespace Taldetec.Api.Plugins
+{
+}

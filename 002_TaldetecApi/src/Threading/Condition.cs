@@ -1,0 +1,170 @@
+using System;
+using Taldetec.Api.Core;
+
+
+namespace Taldetec.Api.Threading
+{
+    /// <summary>
+    /// Conditions are told apart by their id. Exit conditions take ids from EXIT_CONDITION_START
+    /// upward, offset by their exit code.
+    /// </summary>
+    public class Condition : IdentObject
+    {
+        /// <summary>
+        /// These shared instances are created once per process and reused, so they must not be
+        /// changed.
+        /// </summary>
+        public static Condition DefTimeout = new TimeoutCondition();
+        public static Condition DefExitOnBreak = new ExitOnBreakCondition();
+        public static Condition DefExitOk = new DefaultExitCondition(DefaultExitCondition.EExitCode.EXIT_OK);
+        public static Condition DefExitNotOk =
+            new DefaultExitCondition(DefaultExitCondition.EExitCode.EXIT_NOT_OK);
+        public static Condition DefGotoNextStep = new GotoNextStepCondition();
+
+        public enum EConditionType
+        {
+            START_CONDITION = 1,
+            EXIT_ON_BREAK_CONDITION = 2,
+            BREAK_CONDITION = 4,
+            TIMEOUT_CONDITION = 5,
+            /// <summary>
+            /// Ids 10 to 19 hold exit conditions, one per exit code from 0 to 9: for example,
+            /// EXIT_NOT_OK (1) gives id 11.
+            /// </summary>
+            EXIT_CONDITION_START = 10,
+            EXIT_CONDITION_END = 19,
+            GOTO_CONDITION = 20,
+            USER_CONDITION_BEGIN = 100
+        }
+
+        protected Condition()
+        {
+        }
+
+        public Condition(Enum id_)
+            : base(id_)
+        {
+        }
+
+        public override string ToString()
+        {
+            return "Condition " + base.ToString();
+        }
+    }
+
+    public class StartCondition : Condition
+    {
+        public StartCondition()
+            : base(EConditionType.START_CONDITION)
+        {
+        }
+
+        public override string ToString()
+        {
+            return "Start " + base.ToString();
+        }
+    }
+
+    class TimeoutCondition : Condition
+    {
+        public TimeoutCondition()
+            : base(EConditionType.TIMEOUT_CONDITION)
+        {
+        }
+
+        public override string ToString()
+        {
+            return "Timeout " + base.ToString();
+        }
+    }
+
+    public class BreakCondition : Condition
+    {
+        public BreakCondition()
+            : base(EConditionType.BREAK_CONDITION)
+        {
+        }
+
+        public override string ToString()
+        {
+            return "Break " + base.ToString();
+        }
+    }
+
+    public class ExitOnBreakCondition : DefaultExitCondition
+    {
+        public ExitOnBreakCondition()
+            : base(EExitCode.EXIT_ON_BREAK)
+        {
+        }
+
+        public override string ToString()
+        {
+            return "Exit on Break / " + base.ToString() + " /";
+        }
+    }
+
+    public class GotoNextStepCondition : Condition
+    {
+        public GotoNextStepCondition()
+            : base(EConditionType.GOTO_CONDITION)
+        {
+        }
+
+        public override string ToString()
+        {
+            return "Goto Next, " + base.ToString();
+        }
+    }
+
+    public class DefaultExitCondition : Condition
+    {
+        public enum EExitCode
+        {
+            EXIT_NOT_DEFINED = -3,
+            EXIT_NOTHING_TODO = -2,
+            EXIT_ON_ERROR = -1,
+            EXIT_OK = 0,
+            EXIT_NOT_OK,
+            EXIT_CMP_ERROR,
+            EXIT_OK_FORWARDED,
+            EXIT_USER1,
+            EXIT_USER2,
+            EXIT_USER3,
+            EXIT_USER4,
+            /// <summary>
+            /// EXIT_ON_BREAK and EXIT_ABORTED both equal 9, so they cannot be told apart at run
+            /// time, and ToString may print either name.
+            /// </summary>
+            EXIT_ON_BREAK = 9,
+            EXIT_ABORTED = 9
+        }
+
+        public EExitCode ExitCode { get; protected set; }
+
+        protected DefaultExitCondition()
+        {
+            ExitCode = EExitCode.EXIT_OK;
+        }
+
+        /// <summary>
+        /// Only codes 0 to 9 are accepted. The negative codes are used as plain values and never as
+        /// conditions.
+        /// </summary>
+        public DefaultExitCondition(EExitCode exitCode_)
+            : base(EConditionType.EXIT_CONDITION_START + (int)exitCode_)
+        {
+            ExitCode = exitCode_;
+
+            if ((exitCode_ < EExitCode.EXIT_OK) || (exitCode_ > EExitCode.EXIT_ON_BREAK))
+            {
+                throw new ArgumentOutOfRangeException("exitCode_", string.Format("must be in range {0}..{1}", (int)EExitCode.EXIT_OK, (int)EExitCode.EXIT_ON_BREAK));
+            }
+        }
+
+        public override string ToString()
+        {
+            return "Exit " + base.ToString();
+        }
+    }
+}

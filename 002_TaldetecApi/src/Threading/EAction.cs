@@ -1,0 +1,40 @@
+namespace Taldetec.Api.Threading {
+  /// <summary>
+  /// Action codes run in background; Nothing is 0.
+  /// </summary>
+  public enum EAction {
+    Nothing,
+    DEVICE_SETTING,
+    EXECUTE_CONNECTION,
+
+    READ_COMMUNICATION,
+    WRITE_COMMUNICATION,
+
+    INIT_ACTION_READ,
+    MAIN_ACTION_READ,
+    PARAM_ACTION_READ,
+
+    MAIN_ACTION_WRITE,
+    SEARCH_CHANGED_DATA,
+    VERIFY_DATA,
+
+    DEVICE_CLEAR_ERRORS,
+    DEVICE_INSTALLATION,
+    DEVICE_DEF_SETTINGS,
+
+    PRODUCE_READ_DATA,
+    PRODUCE_PARAM_DATA,
+
+    CHECK_COMPATIBILITY,
+    CLOSE_SESSION,
+    /// <summary>
+    /// Set explicitly to 30, so codes up to 29 stay free.
+    /// </summary>
+    DEVICE_INTERACTION = 30,
+
+    /// <summary>
+    /// Codes from 100 are meant for user actions.
+    /// </summary>
+    USER_ACTION_START = 100,
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using Taldetec.Api.Database.BusinessObjects;
+using Taldetec.Api.MultiLang;
+
+namespace Taldetec.Api.Database.Exception
+{
+    /// <summary>
+    /// Raised when a database file cannot be renamed. Its InitInstance runs after the base
+    /// constructor, so this text replaces the generic message. The caption becomes "Failed to
+    /// rename the database".
+    /// </summary>
+    public class TaldetecDatabaseRenameFailedException : TaldetecDatabaseBaseException
+    {
+        #region Constructors & Initialization
+
+        //=====================================================================
+        public TaldetecDatabaseRenameFailedException(string dbPath_)
+            : this(null, dbPath_, null)
+        {
+        } // public TaldetecDatabaseRenameFailedException(string dbPath_)
+
+        //=====================================================================
+        public TaldetecDatabaseRenameFailedException(string dbPath_, DatabaseInfo dbInfo_ = null)
+            : this(null, dbPath_, dbInfo_)
+        {
+        } // public TaldetecDatabaseRenameFailedException(string dbPath_, dbInfo_ = null)
+
+        //=====================================================================
+        public TaldetecDatabaseRenameFailedException(System.Exception exc_, string dbPath_, DatabaseInfo dbInfo_ = null)
+            : base(exc_, dbPath_, dbInfo_)
+        {
+            InitInstance();
+        } // public TaldetecDatabaseRenameFailedException(System.Exception exc_, string dbPath_, DatabaseInfo dbInfo_)
+
+        //=====================================================================
+        private void InitInstance()
+        {
+            // The format keeps the {1} and {0} layout so that both the caption and the path text
+            // are taken from it.
+            var msgTxtFmt = MultiLangBase<ml>.ml_string(524, "Failed to rename the database{1}  {0}");
+            InitInstance(msgTxtFmt, null);
+        } // private void InitInstance()
+
+        #endregion // Constructors & Initialization
+    } // public class TaldetecDatabaseRenameFailedException : TaldetecDatabaseBaseException
+} // namespace Taldetec.Api.Database.Exception

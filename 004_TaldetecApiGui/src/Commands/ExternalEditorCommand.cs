@@ -1,0 +1,38 @@
+using System;
+using System.Diagnostics;
+using Taldetec.Api.Common.Commands;
+
+namespace Taldetec.Api.Gui.Commands {
+    /// <summary>
+    /// 'Command' for opening an external 'Editor'
+    /// </summary>
+    /// <remarks>'CommandExternalEditor'</remarks>
+    public class ExternalEditorCommand : Taldetec.Api.Common.Commands.Command {
+        public static event EventHandler Action;
+
+
+
+
+
+
+        public ExternalEditorCommand()
+        :
+            base(ECommandId.ExternalEditor) {
+        }
+
+        /// <summary>
+        /// A failed launch is swallowed, so Action subscribers are still raised. Action is static
+        /// and shared by all instances.
+        /// </summary>
+        protected override void Execute() {
+            try {
+                Process.Start("notepad.exe");
+            } catch {}
+
+            if (Action != null) {
+                Action(this, new EventArgs());
+                return;
+            }
+       }
+    }
+}

@@ -1,0 +1,22 @@
+using Taldetec.Api.Data.DataItems;
+using Taldetec.Api.Gui.Design.Common.Presenter.Controls.Conditions;
+using Taldetec.Api.Gui.Design.Common.Presenter.Controls.Conditions.Interfaces;
+using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
+
+namespace Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints {
+    public sealed class KchfDataPoint : CommonDataPoint {
+        public KchfDataPoint(ILabelEditor editor_) : base(EDataItem.MIU_WHEE_CI_KCHF, editor_) {
+        }
+
+        protected override void OnRefreshData() {
+            base.OnRefreshData();
+
+            if(Editor != null) {
+                IDeviceCondition dc = new DeviceCondition(UdfCollection);
+
+                // Shown only for the two algorithm families.
+                Editor.Visible = dc.IsWhe3Algorithm || dc.IsWhe4Algorithm;
+            }
+        }
+    }
+}

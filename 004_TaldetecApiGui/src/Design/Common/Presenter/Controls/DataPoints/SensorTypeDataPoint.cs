@@ -1,0 +1,40 @@
+using Taldetec.Api.Data.DataItems;
+using Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints;
+using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
+using Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems;
+using Taldetec.Api.MultiLang;
+
+namespace Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints {
+    public sealed class SensorTypeDataPoint : EditorDataPoint {
+        public SensorTypeDataPoint(ILabelEditor editor) : base(EDataItem.MIU_WHEE_AI_INFO_LOW_TEMP_DIFF, EDataItem.MIU_WHEE_AI_INFO_REACT_RATE_CORR_FACTOR, editor) {
+        }
+
+        protected override void OnRefreshData() {
+            base.OnRefreshData();
+
+            if(UdfObject != null && UdfObject.Valid) {
+                // -1 is treated as an unread value and shown empty as an error.
+                if(Native == -1) {
+                    Value = string.Empty;
+                    Status = EditorStateValues.UnexpectedError;
+                    return;
+                }
+
+                // The value is rounded to a whole number before matching; codes other than 0 or 1
+                // keep the base value.
+                var s = string.Format("{0:0}", Native);
+                var sRes = string.Empty;
+                switch (s) {
+                    case "0":
+                        sRes = MultiLangBase<ml>.ml_string(1209, "Compact device");
+                        break;
+                    case "1":
+                        sRes = MultiLangBase<ml>.ml_string(1210, "Remote sensor device");
+                        break;
+                }
+
+                if(!string.IsNullOrEmpty(sRes)) Value = sRes;
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Taldetec.Api.Gui.Design.Common.View.Components.Display
+{
+    /// <summary>
+    /// Display modes for the status display; Off is zero so a default value shows nothing.
+    /// </summary>
+    [System.Serializable()]
+    public enum DisplaySetting
+    {
+        Off = 0,
+        Status,
+        Progress,
+    }
+}

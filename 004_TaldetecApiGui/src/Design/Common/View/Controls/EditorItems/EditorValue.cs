@@ -1,0 +1,49 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Taldetec.Api.Gui.Design.Common.View.Controls.LabelItems;
+using Taldetec.Api.Oem;
+using MlaNode = Taldetec.Api.Gui.Design.Common.DeviceCommon.Localization.Properties.Nodes;
+
+namespace Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems
+{  
+    /// <summary>
+    /// Editor value label, right aligned with a single border to stand out as a value field.
+    /// </summary>
+    public sealed class EditorValue : SimpleLabel
+    {
+        #region Constructor(s) -
+
+        public EditorValue(IOemDesign oemDesign_)
+            : base(oemDesign_)
+        {
+            InitInstance();
+        }
+
+        private void InitInstance()
+        {
+            AutoSize = true;
+            TextAlign = ContentAlignment.TopRight;
+            Padding = new Padding(0);
+            Margin = new Padding(1);
+
+            BorderStyle = BorderStyle.FixedSingle;
+        }
+        #endregion
+        #region - IViewInitialize -
+        /// <summary>
+        /// Stretches horizontally with its container after it is placed.
+        /// </summary>
+        protected override void PostInitialize(object sender_, EventArgs evArgs_)
+        {
+            base.PostInitialize(sender_, evArgs_);
+
+            if (Parent != null)
+            {
+                Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+                
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Taldetec.Api.Gui.Localization.Provider.StatusMessgae.Summary.Action_Definitions;
+using Taldetec.Api.Gui.Properties;
+using Taldetec.Api.Oem;
+
+namespace Taldetec.Api.Gui.Design.Common.View.Controls.ToolStripItems.ActionButton {
+    /// <summary>
+    /// Button for sending radio telegrams; its label, tooltip and image come from the localization
+    /// node.
+    /// </summary>
+    public sealed class SendInstallationTelegramsButton : SimpleToolStripButton {
+        public SendInstallationTelegramsButton(IOemDesign oemDesign_)
+          : base(oemDesign_, string.Empty, string.Empty) {
+
+            InitInstance();
+        }
+
+        public SendInstallationTelegramsButton(IOemDesign oemDesign_, MergeAction mergeAction_, int mergeIndex_)
+          : base(oemDesign_, string.Empty, string.Empty, mergeAction_, mergeIndex_) {
+
+            InitInstance();
+        }
+
+        private void InitInstance() {
+            // Loads the localized text immediately, since the base receives empty strings.
+            OnUpdateText(this, new EventArgs());
+        }
+
+        protected override void OnUpdateText(object sender_, EventArgs eArgs_) {
+            base.OnUpdateText(sender_, eArgs_);
+
+            Text = MlaNode.MenuAction.SendRadioTelegrams.Text;
+            ToolTipText = MlaNode.MenuAction.SendRadioTelegrams.ToolTipText;
+            Image = (Image)Resources.ActionSendInstallationTelegrams;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Taldetec.Api.Gui.Design.Devices.Presenter.DataManagement {
+    /// <summary>
+    /// Carries whether the view currently holds data when a data change is raised.
+    /// </summary>
+    public sealed class DataChangedEventArgs : EventArgs {
+
+        public DataChangedEventArgs(bool viewHasData_) {
+            TestHasData = viewHasData_;
+        }
+
+        private bool TestHasData { get; set; }
+    }
+}

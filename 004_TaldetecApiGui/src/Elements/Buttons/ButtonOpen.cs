@@ -1,0 +1,19 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Taldetec.Api.MultiLang;
+
+namespace Taldetec.Api.Gui.Elements.Buttons
+{
+    [DesignerCategory("Code")]
+    public class ButtonOpen : ButtonMultiLang
+    {
+        public ButtonOpen()
+            :
+            base()
+        {
+            // A None result keeps this button from closing the dialog or becoming accept or
+            // cancel.
+            InitBtn(DialogResult.None, ml.ml_string(1001, "&Open"));
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Taldetec.Api.Gui.Localization.BaseLib.Properties
+{
+    /// <summary>
+    /// Localized tooltip text.
+    /// </summary>
+    public interface IPropertyToolTip
+    {
+        string ToolTipText { get; }
+    }
+
+}

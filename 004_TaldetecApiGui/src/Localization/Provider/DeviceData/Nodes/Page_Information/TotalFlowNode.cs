@@ -1,0 +1,13 @@
+using Taldetec.Api.Gui.Localization.BaseLib.Properties;
+using Taldetec.Api.MultiLang;
+
+namespace Taldetec.Api.Gui.Localization.Provider.DeviceData.Nodes.Page_Information
+{
+    public class TotalFlowNode : IPropertyText
+    {
+        /// <summary>
+        /// Not sealed; the text is looked up by id 1055.
+        /// </summary>
+        string IPropertyText.Text { get { return MultiLangBase<ml>.ml_string(1055, "Total flow rate"); } }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+using Taldetec.Api.Gui.Localization.BaseLib;
+using Taldetec.Api.Gui.Localization.BaseLib.Properties;
+using Taldetec.Api.MultiLang;
+
+namespace Taldetec.Api.Gui.Localization.Provider.Navigation.Nodes
+{
+
+
+	/// <summary>
+	/// Supplies the navigation title for the statistical values section.
+	/// </summary>
+	public sealed class NavigationStatisticValuesProviderNode : IPropertyText
+	{
+
+		#region public members
+		public String Text
+		{
+			get { return MultiLangBase<Taldetec.Api.ml>.ml_string(41, "Statistical values"); }
+		}
+		#endregion
+		
+	}
+}

@@ -1,0 +1,16 @@
+using Taldetec.Api.Gui.Localization.BaseLib.Properties;
+
+namespace Taldetec.Api.Gui.Localization.Provider.StatusMessgae.Summary.Action_Result.Nodes.Interfaces
+{
+    /// <summary>
+    /// Result texts when an action succeeded.
+    /// </summary>
+    public interface ISummaryActionResultSuccessProviderNode
+    {
+        IPropertyText ClearErrors { get; }
+        IPropertyText ConfigureDevice { get; }
+        IPropertyText ReadDeviceData { get; }
+        IPropertyText SendRadioTelegrams { get; }
+        IPropertyText SetToDefault { get; }
+    }
+}

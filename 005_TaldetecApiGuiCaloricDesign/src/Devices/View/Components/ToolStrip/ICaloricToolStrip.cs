@@ -1,0 +1,13 @@
+using Taldetec.Api.Gui.Design.Base.View.Controls.ToolStripButtonBase.Interfaces;
+
+namespace Taldetec.Api.Gui.Caloric.Design.Devices.View.Components.ToolStrip
+{
+    /// <summary>
+    /// Toolbar of the heat-meter device screen, adding a button for configuring several devices at
+    /// once to the common device toolbar.
+    /// </summary>
+    public interface ICaloricToolStrip : Common.Design.Devices.View.Components.ToolStrips.IDeviceViewToolStrip
+    {
+        IToolStripButtonBase ButtonMultiConfiguring { get; }
+    }
+}

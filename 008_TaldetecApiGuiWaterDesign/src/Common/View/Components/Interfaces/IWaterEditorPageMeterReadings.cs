@@ -1,0 +1,48 @@
+using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces;
+using Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase.Interfaces;
+using Taldetec.Api.Gui.Design.Base.View.Container.PanelBase.Interfaces;
+using Taldetec.Api.Gui.Design.Base.View.Properties;
+using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
+
+namespace Taldetec.Api.Gui.Water.Design.Common.View.Components.Interfaces
+{
+    /// <summary>
+    /// Meter readings page contract adding reverse reading, maximum flow with its date, exceedance
+    /// duration, and leakage date and duration to the shared readings page.
+    /// </summary>
+    public interface IWaterEditorPageMeterReadings : IEditorPageMeterReadings, IEditorPageBase, IPanelBase, IPropertyVisible, IPropertyEnabled, IHelpPageRange, IHelpPageSpecific
+    {
+        #region EDITOR_PROPERTIES
+
+        // WD[01.02.01#01.09] WD[01.02.02#01.09] ALPHA #0001 - START
+        // WD[01.02.01#01.10] WD[01.02.02#01.10] ALPHA #0001 - START
+        // WD[01.02.01#01.11] WD[01.02.02#01.11] ALPHA #0001 - START
+
+        #region TECHDOKU WD[01.02.02#01.x]
+
+        ILabelEditor CurrentMeterReadingReverseValue { get; }
+
+        #endregion TECHDOKU WD[01.02.02#01.x]
+
+        // WD[01.02.02#01.x] ALPHA #0001 - END
+        // WD[01.02.02#01.x] ALPHA #0001 - END
+
+        ILabelEditor FlowMaximum { get; }
+        /// <summary>
+        /// Date belonging to the FlowMaximum value.
+        /// </summary>
+        ILabelEditor FlowMaximumDate { get; }
+        ILabelEditor FlowDurationExceedance { get; }
+        /// <summary>
+        /// Date and duration of leakage are shown as two separate editors.
+        /// </summary>
+        ILabelEditor LeakageDate { get; }
+        ILabelEditor LeakageDuration { get; }
+
+        // WD[01.02.01#01.11] WD[01.02.02#01.11] ALPHA #0001 - END
+        // WD[01.02.01#01.10] WD[01.02.02#01.10] ALPHA #0001 - END
+        // WD[01.02.01#01.09] WD[01.02.02#01.09] ALPHA #0001 - END
+
+        #endregion EDITOR_PROPERTIES
+    }
+}

@@ -1,0 +1,26 @@
+using Mc = Taldetec.Api.Mbus.MbusConst;
+
+namespace Taldetec.Api.Mbus.ValuesDateTime
+{
+    /// <summary>
+    /// Compact two-byte date, encoded and decoded by MbusValueDateG.
+    /// </summary>
+    public class MbusValueWbDSCutOffDate : MbusValueDateG
+    {
+        public MbusValueWbDSCutOffDate(int sizeInBytes_, short dataValue_) : base(sizeInBytes_, dataValue_)
+        {
+        }
+
+        public MbusValueWbDSCutOffDate(int sizeInBytes_, ushort dataValue_) : base(sizeInBytes_, dataValue_)
+        {
+        }
+
+        #region MbusValueDateTimeBase Members
+
+        public override string Name => "WbDSCutOffDate";
+
+        public override Mc.EOBJECT_ID Id => Mc.EOBJECT_ID.WbDSCutOffDate;
+
+        #endregion
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using Taldetec.Data.DevExEditors;
+using Taldetec.Api.Data;
+using Taldetec.Api.Data.DataItems;
+
+namespace Taldetec.Plugins.Device.heat.Data.DataItemsBitsDisplayLevels
+{
+    /// <summary>
+    /// Display level 6. The level is fixed by the class, while the bit position comes from the
+    /// caller and may differ from it.
+    /// </summary>
+    [Serializable]
+    public class DataItemBitDLShowLevel6 : DataItemBitDLShowLevelBase
+    {
+        #region Constructor
+
+        /// <summary>
+        /// Parameterless path passes bit 0, not bit 6. Level stays 6 regardless.
+        /// </summary>
+        DataItemBitDLShowLevel6()
+            : this(null, 0, false, false, null)
+        {
+        }
+
+        public DataItemBitDLShowLevel6(DataItemCollection itemCollection_, int bitPosition_, bool value_, bool isValid_, DataItemCategory category_)
+        : base(itemCollection_, EDataItem.HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_6, 6, bitPosition_,
+        value_, isValid_, category_)
+        {
+        }
+
+        #endregion
+    }
+}

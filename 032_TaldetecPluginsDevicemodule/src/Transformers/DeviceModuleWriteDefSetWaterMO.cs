@@ -1,0 +1,20 @@
+using Taldetec.Plugins.Device.Interaction;
+using Taldetec.Plugins.Device.module.WriteConvertors;
+
+namespace Taldetec.Plugins.Device.module.Transformers
+{
+	/// <summary>
+	/// Factory defaults for WaterMO modules; it supplies only the matching convertor.
+	/// </summary>
+	class DeviceModuleWriteDefSetWaterMO : DeviceModuleWriteDefSetBase
+	{
+		public DeviceModuleWriteDefSetWaterMO( InteractionData interaction_ )
+			: base( interaction_ )
+		{}
+
+		protected override DataConvertorModuleWriteBase GetDataConvertor( int devUserName_, int devUserPassword_ )
+		{
+			return new DataConvertorModuleDefSetWaterMO( DevMemory, ValuesMapMBus, devUserName_, devUserPassword_ );
+		}
+	}
+}

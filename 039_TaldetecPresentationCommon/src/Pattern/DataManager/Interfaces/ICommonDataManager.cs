@@ -1,0 +1,12 @@
+using System;
+
+namespace Taldetec.Presentation.Common.Pattern.DataManager.Interfaces
+{
+    /// <summary>
+    /// Raises DataChanged when its data changes; call Dispose once it is no longer needed.
+    /// </summary>
+    public interface ICommonDataManager : IDisposable
+    {
+        event EventHandler<DataChangedEventArgs> DataChanged;
+    }
+}

@@ -1,0 +1,13 @@
+using Taldetec.Api.MultiLang;
+using Taldetec.Presentation.Localization.Interfaces;
+
+namespace Taldetec.Presentation.Devices.heat.Localization.Nodes
+{
+    class StatisticalValuesNode : ILocalizationText
+    {
+        public string Text
+        {
+            get { return MultiLangBase<Taldetec.Api.ml>.ml_string(41, "Statistical values"); }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using Taldetec.Api.Database;
+using Taldetec.Api.Security.BusinessObjects;
+
+namespace Taldetec.Security.Data.StoreR.SecurityDb
+{
+  public interface IRoleDao : IBaseDao
+  {
+    IList<Role> GetRoles();
+
+  }
+}

@@ -59,7 +59,19 @@ namespace Taldetec.Api.Database
             PK = 1,
             Asc = 1 << 1,
             Desc = 1 << 2,
-            Unique = 1 << 3
+            Unique = 1 << 3,
+
+            /// <summary>
+            /// The names the DDL classes use: each of these keys marks the primary key, a time stamp
+            /// or foreign key column gets an ascending index.
+            /// </summary>
+            Primary = PK,
+            PrimaryKey = PK,
+            PrimeryKey = PK,
+            PrimaryKeyCluster = PK,
+            Index = Asc,
+            TimeStamp = Asc,
+            Foreign = Asc
         } // public enum EIndices
 
         #endregion // Enumerationen

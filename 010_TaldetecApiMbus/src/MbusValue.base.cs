@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Linq;
 
 using Taldetec.Api.Data.Interfaces;
-using Taldetec.Api.Data.Metric;
+using static Taldetec.Api.Data.Metric;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Tools;
 

@@ -10,6 +10,7 @@ namespace Taldetec.Api.Mbus
         public enum EVifType : byte
         {
             PrimaryVif = 0x00,
+            Primary = PrimaryVif,
             PlainText = 0x7C,
             AlternateExtension = 0xFB,
             MainExtension = 0xFD,

@@ -10,6 +10,7 @@ using Taldetec.Api.Logging;
 
 namespace Taldetec.Settings.Data.Access
 {
+    using Exception = System.Exception;
     public class SettingsDataAccessManager : Singleton<SettingsDataAccessManager>, ISingletonInit, IArchitecture, ISettings
     {
         private ISettingsDataStore _settingsDataStore = null;

@@ -14,6 +14,7 @@ using Taldetec.Settings.Data.Store.SettingsDb;
 
 namespace Taldetec.Settings.Data.Store
 {
+	using Exception = System.Exception;
 	public class SettingsDataStoreManager : Singleton<SettingsDataStoreManager>, ISingletonInit, ISettingsDataStore, IArchitecture
 	{
 		private SettingsDatabase			_db				= null;

@@ -1,6 +1,7 @@
 using System;
 using Taldetec.Api.Common.Commands;
 using Taldetec.Api.Core;
+using CommonHandlers = Taldetec.Api.Core.CommonHandlers;
 
 namespace Taldetec.Api.Commands
 {

@@ -7,6 +7,6 @@ namespace Taldetec.Api.Commands
     {
         public Form Window { get; set; }
 
-        protected CommandWithWindow(ECommandId cmdId_, EState state_) : base(cmdId_, state_){}
+        protected CommandWithWindow(ECommandId cmdId_, EState state_ = EState.ENABLED) : base(cmdId_, state_){}
     }
 }

@@ -6,6 +6,6 @@ namespace Taldetec.Api.Commands
     {
         public string HelpFileName { get; set; }
 
-        protected HelpBaseCommand(ECommandId cmdId_, EState state_) : base(cmdId_, state_){}
+        protected HelpBaseCommand(ECommandId cmdId_, EState state_ = EState.ENABLED) : base(cmdId_, state_){}
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Microsoft.CSharp.RuntimeBinder;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.Structs;
 
 namespace Taldetec.Api.Core
 {

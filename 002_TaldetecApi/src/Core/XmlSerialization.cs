@@ -196,7 +196,7 @@ namespace Taldetec.Api.Core
 
                     try {
                         Assembly callingAssembly = dataType_.Assembly;
-                        Protocol.Write(soapFormatter, callingAssembly.FullName);
+                        Logging.Protocol.Write(soapFormatter, callingAssembly.FullName);
 
                         // The binder searches the primary assembly for an appropriate match for the serialized object.
                         soapFormatter.Binder = new ClassSearcherDeserializationBinder(callingAssembly);

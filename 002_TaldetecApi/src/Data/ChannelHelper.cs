@@ -23,7 +23,7 @@ namespace Taldetec.Api.Data
         /// </summary>
         /// <param name="dataItem_"></param>
         /// <returns></returns>
-        public static EDataItem GetChannelIdFromItem(DataItem dataItem_)
+        public static EDataItem GetChannelIdFromItem(this DataItem dataItem_)
         {
             EDataItem channelId = EDataItem.None;
             var channelNumber = GetChannelNumberFromItem(dataItem_); // Can be channelData0,1,2,3 OR heatCH0,1,2,3
@@ -114,7 +114,7 @@ namespace Taldetec.Api.Data
             return heatChannelId;
         }
 
-        public static DataItemsChannel FindChannel(DataItemsSet dataItemsSet_, EDataItem eChannelNo_)
+        public static DataItemsChannel FindChannel(this DataItemsSet dataItemsSet_, EDataItem eChannelNo_)
         {
             if (dataItemsSet_ == null)
                 return null;

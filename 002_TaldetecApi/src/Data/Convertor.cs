@@ -1367,7 +1367,7 @@ namespace Taldetec.Api.Data
         /// </summary>
         /// <param name="value_">Input value</param>
         /// <returns></returns>
-        public static double ToDouble(string value_)
+        public static double ToDouble(this string value_)
         {
             return ToDouble(value_, _numericFormatProvider);
         }

@@ -1,6 +1,5 @@
 using System;
 
-using Taldetec.Api.Primitives;
 
 namespace Taldetec.Api.Data {
     /// <summary>

@@ -457,7 +457,7 @@ namespace Taldetec.Api.Data
 
                     isValid = true;
                 }
-                catch (Exception exc_)
+                catch (System.Exception exc_)
                 {
                     // The exception text is stored on the item, so the reason for the failure is
                     // kept.
@@ -513,7 +513,7 @@ namespace Taldetec.Api.Data
             if (ci >= 0)
             {
                 // first try to get item from channel collection
-                EDataItem ch = EDataItem.DataChannel00 + ci;
+                EDataItem ch = EDataItem.ChannelData0 + ci;
                 DataItemsChannel cp = Find(ch) as DataItemsChannel;
                 if (cp != null)
                 {

@@ -20,7 +20,9 @@ namespace Taldetec.Api.Data
             Kilo = 3,     // Deca always prefixed with Kilo. and Hecto
             Hecto = 2,
             Deca = 1,    // Deca always prefixed with Mega, Kilo and Hecto
+            Deka = Deca,
             None = 0,
+            Unity = None,
             Deci = -1,     // Deci always prefixed with Milli or Centi
             Centi = -2,  // Deci always prefixed with Milli or Centi
             Milli = -3,

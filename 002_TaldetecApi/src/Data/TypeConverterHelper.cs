@@ -11,7 +11,6 @@ using Taldetec.Api.Tools;
 using DataItemValueBase = Taldetec.Api.Data.DataItems.DataItemValueBase;
 using DataItemString = Taldetec.Api.Data.DataItems.DataItemString;
 using DataItemValueStr = Taldetec.Api.Data.DataItems.DataItemValue<string>;
-using DataItemDbString = Taldetec.Api.Data.DataItems.DataItemDbString;
 using DataItemDouble = Taldetec.Api.Data.DataItems.DataItemDouble;
 using DataItemValueDouble = Taldetec.Api.Data.DataItems.DataItemValue<double>;
 using DataItemInteger = Taldetec.Api.Data.DataItems.DataItemInteger;

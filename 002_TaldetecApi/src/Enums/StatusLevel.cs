@@ -8,6 +8,12 @@ namespace Taldetec.Api.Enums {
     Warning,
     Error,
     FatalError,
-    Success
+    Success,
+
+    // names the GUI library uses for the same levels
+    Initialize = None,
+    Waiting = Warning,
+    Fatal = FatalError,
+    Okay = Success,
   }
 } //namespace Taldetec.Api.Enums

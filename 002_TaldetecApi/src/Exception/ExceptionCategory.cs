@@ -6,6 +6,10 @@ namespace Taldetec.Api.Exception {
     None = 0,
     ApplicationException,
     SystemException,
-    UserException
+    UserException,
+    /// <summary> Errors of the databases (003 TaldetecDatabaseBaseException). </summary>
+    Database,
+    /// <summary> Business-rule errors: handed back to the caller, never saved (020 ExceptionManager.SetData). </summary>
+    Business
   }
 } //namespace Taldetec.Api.Exception

@@ -7,6 +7,10 @@ namespace Taldetec.Api.Exception {
     Warning,
     Error,
     Critical,
-    CriticalExit
+    CriticalExit,
+
+    // names the exception form uses for the same severities
+    CriticalError = Critical,
+    AbortException = CriticalExit,
   }
 } //namespace Taldetec.Api.Exception

@@ -1,6 +1,5 @@
 using System;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.AdHoc.ErrorCodes;
 using Taldetec.Api.Logging;
 
 namespace Taldetec.Api.Extensions

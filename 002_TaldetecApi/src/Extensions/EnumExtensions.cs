@@ -7,6 +7,7 @@ using System.Reflection;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Data;
 namespace Taldetec.Api.Extensions {
+    using Exception = System.Exception;
   public static class EnumExtensions {
     public const string CErrTypeNoEnum = "Given type must be an enumeration type!";
     public const string CErrTypeNoFlagsEnum = "Given type must be an [Flags] enumeration type!";

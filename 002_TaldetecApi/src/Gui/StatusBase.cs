@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Taldetec.Api.tracer;
 using Taldetec.Api.MultiLang;
 
 namespace Taldetec.Api.Gui

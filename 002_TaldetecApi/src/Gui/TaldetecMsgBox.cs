@@ -13,6 +13,7 @@ using Taldetec.Api.WinApi;
 
 namespace Taldetec.Api.Gui
 {
+    using Help = System.Windows.Forms.Help;
     public static class TaldetecMsgBox
     {
         #region Private variables

@@ -9,6 +9,7 @@ using Taldetec.Api.MultiLang;
 
 namespace Taldetec.Api.Help
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Singleton that finds and opens the compiled help file matching the current UI culture, for
     /// the main program and for plugins.

@@ -10,6 +10,7 @@ using log4net.Repository.Hierarchy;
 
 namespace Taldetec.Api.Logging
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Wraps one log4net logger and reports every entry to subscribers; the level-specific methods
     /// return the LogEntry they built so callers can keep or re-log it.
@@ -534,7 +535,7 @@ namespace Taldetec.Api.Logging
         /// Applies the given threshold and level and returns the previous pair through oldVals_;
         /// returns false and leaves Off defaults when there is no logger.
         /// </summary>
-        private bool SetLog4NetThreshold(Logger log4NetLogger_, Log4NetThresholdLevel vals_, out Log4NetThresholdLevel oldVals_)
+        private bool SetLog4NetThreshold(log4net.Repository.Hierarchy.Logger log4NetLogger_, Log4NetThresholdLevel vals_, out Log4NetThresholdLevel oldVals_)
         {
             oldVals_ = new Log4NetThresholdLevel();
             
@@ -542,14 +543,14 @@ namespace Taldetec.Api.Logging
                 return false;
             // Both the repository threshold and the logger level must be lowered, since either one
             // alone can suppress the event.
-            oldVals_.Threshold = ((Logger)log4NetLogger_).Repository.Threshold;
+            oldVals_.Threshold = ((log4net.Repository.Hierarchy.Logger)log4NetLogger_).Repository.Threshold;
             oldVals_.Level = log4NetLogger_.Level;
-            ((Logger)log4NetLogger_).Repository.Threshold = vals_.Threshold;
+            ((log4net.Repository.Hierarchy.Logger)log4NetLogger_).Repository.Threshold = vals_.Threshold;
             log4NetLogger_.Level = vals_.Level;
             return true;
         }
 
-        private bool SetLog4NetThreshold(Logger log4NetLogger_, Log4NetThresholdLevel vals_)
+        private bool SetLog4NetThreshold(log4net.Repository.Hierarchy.Logger log4NetLogger_, Log4NetThresholdLevel vals_)
         {
             Log4NetThresholdLevel oldVals = null;
             return SetLog4NetThreshold(log4NetLogger_, vals_, out oldVals);
@@ -558,15 +559,15 @@ namespace Taldetec.Api.Logging
         /// <summary>
         /// Variant that uses one level for both the repository threshold and the logger level.
         /// </summary>
-        private bool SetLog4NetThreshold(Logger log4NetLogger_, log4net.Core.Level newThreshold_, out Log4NetThresholdLevel oldVals_)
+        private bool SetLog4NetThreshold(log4net.Repository.Hierarchy.Logger log4NetLogger_, log4net.Core.Level newThreshold_, out Log4NetThresholdLevel oldVals_)
         {
             oldVals_ = new Log4NetThresholdLevel();
             
             if (log4NetLogger_ == null)
                 return false;
-            oldVals_.Threshold = ((Logger)log4NetLogger_).Repository.Threshold;
+            oldVals_.Threshold = ((log4net.Repository.Hierarchy.Logger)log4NetLogger_).Repository.Threshold;
             oldVals_.Level = log4NetLogger_.Level;
-            ((Logger)log4NetLogger_).Repository.Threshold = newThreshold_;
+            ((log4net.Repository.Hierarchy.Logger)log4NetLogger_).Repository.Threshold = newThreshold_;
             log4NetLogger_.Level = newThreshold_;
             return true;
         }
@@ -578,7 +579,7 @@ namespace Taldetec.Api.Logging
         /// </summary>
         /// <param name="log4NetLogger_"></param>
         /// <returns></returns>
-        private log4net.Core.Level SetLog4NetThresholdToAll(Logger log4NetLogger_, out Log4NetThresholdLevel oldVals_)
+        private log4net.Core.Level SetLog4NetThresholdToAll(log4net.Repository.Hierarchy.Logger log4NetLogger_, out Log4NetThresholdLevel oldVals_)
         {
             // Off doubles as the failure result, so callers compare against it to know whether
             // anything was changed.
@@ -602,7 +603,7 @@ namespace Taldetec.Api.Logging
         {
             // When the wrapped logger is not a Hierarchy logger nothing is written to log4net, but
             // the entry is still built and sent to subscribers.
-            Logger log4NetLogger = this._log4Net.Logger as Logger;
+            log4net.Repository.Hierarchy.Logger log4NetLogger = this._log4Net.Logger as log4net.Repository.Hierarchy.Logger;
             if (log4NetLogger != null)
             {
                 Log4NetThresholdLevel oldVals = null;
@@ -626,7 +627,7 @@ namespace Taldetec.Api.Logging
 
         public LogEntry AlwaysFormat(string format_, params object[] args_)
         {
-            Logger log4NetLogger = this._log4Net.Logger as Logger;
+            log4net.Repository.Hierarchy.Logger log4NetLogger = this._log4Net.Logger as log4net.Repository.Hierarchy.Logger;
             if (log4NetLogger != null)
             {
                 Log4NetThresholdLevel oldVals = null;
@@ -649,7 +650,7 @@ namespace Taldetec.Api.Logging
 
         public LogEntry AlwaysFormat(IFormatProvider provider_, string format_, params object[] args_)
         {
-            Logger log4NetLogger = this._log4Net.Logger as Logger;
+            log4net.Repository.Hierarchy.Logger log4NetLogger = this._log4Net.Logger as log4net.Repository.Hierarchy.Logger;
             if (log4NetLogger != null)
             {
                 Log4NetThresholdLevel oldVals = null;
@@ -670,7 +671,7 @@ namespace Taldetec.Api.Logging
 
         public LogEntry AlwaysFormat(string format_, object arg0_, object arg1_ = null, object arg2_ = null)
         {
-            Logger log4NetLogger = this._log4Net.Logger as Logger;
+            log4net.Repository.Hierarchy.Logger log4NetLogger = this._log4Net.Logger as log4net.Repository.Hierarchy.Logger;
             if (log4NetLogger != null)
             {
                 Log4NetThresholdLevel oldVals = null;

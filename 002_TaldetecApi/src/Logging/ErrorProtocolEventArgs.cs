@@ -3,6 +3,7 @@ using System.Reflection;
     
 namespace Taldetec.Api.Logging
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Event data naming the module, type and method where an exception was caught; each name falls
     /// back to a placeholder when no method was given.

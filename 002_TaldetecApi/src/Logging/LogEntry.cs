@@ -3,6 +3,7 @@ using System.Globalization;
     
 namespace Taldetec.Api.Logging
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Class that holds information relating to log events,
     /// which can be written by any appropriate class at any time.

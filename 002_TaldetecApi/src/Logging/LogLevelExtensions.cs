@@ -58,7 +58,7 @@ namespace Taldetec.Api.Logging
             }
             else
             {
-                Logger logger = iLogger4Net_ as Logger;
+                log4net.Repository.Hierarchy.Logger logger = iLogger4Net_ as log4net.Repository.Hierarchy.Logger;
                 if (null != logger) // Check specific type of interface
                 {
                     // An explicitly set level wins; when the logger has none, the level inherited

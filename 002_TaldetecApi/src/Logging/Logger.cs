@@ -8,6 +8,7 @@ using log4net.Core;
 
 namespace Taldetec.Api.Logging
 {
+    using Exception = System.Exception;
     public sealed class Logger
         : Taldetec.Api.Logging.ILogger, IDisposable
     {

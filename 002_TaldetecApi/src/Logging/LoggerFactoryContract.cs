@@ -10,6 +10,9 @@ namespace Taldetec.Api.Logging
     {
         #region Implementation of ILoggerFactory
 
+        public event EventHandler<LogEntry> Logged;
+        public event EventHandler<LogEntry> LoggedAll;
+
         public ILogger GetLogger(Type type_)
         {
             return null;

@@ -3,6 +3,7 @@ using System.Reflection;
 
 namespace Taldetec.Api.Logging
 {
+    using Exception = System.Exception;
     public static class Protocol
     {
         public const int LEVEL_ALWAYS = 0;

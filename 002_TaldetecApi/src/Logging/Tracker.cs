@@ -3,6 +3,7 @@ using System.Reflection;
 
 namespace Taldetec.Api.Logging
 {
+    using Exception = System.Exception;
     public static class Tracker
     {
         private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(Tracker));

@@ -7,6 +7,7 @@ using Taldetec.Api.Common.Information;
 
 namespace Taldetec.Api.MultiLang
 {
+    using Exception = System.Exception;
 	public class TextAssemblyLoader
 	{
 		readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(TextAssemblyLoader));

@@ -9,6 +9,7 @@ using Taldetec.Api.Logging;
 
 namespace Taldetec.Api.MultiLang
 {
+    using Exception = System.Exception;
 	public class TextFinder
 	{
 		readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(TextFinder));

@@ -7,7 +7,6 @@ namespace Taldetec.Api.Oem
     using System.Text;
     using System.Windows.Forms;
     using Taldetec.Api.Common.Information;
-    using Taldetec.Api.Common.Interfaces;
     using Taldetec.Api.Extensions;
     using Taldetec.Api.Logging;
     using Taldetec.Api.Oem.Interfaces;
@@ -406,12 +405,12 @@ namespace Taldetec.Api.Oem
         /// <summary>
         /// Returns a list of available support addresses derived from resource file.
         /// </summary>
-        public static IList<ISupportAddress> GetSupportedAddresses()
+        public static IList<Interfaces.ISupportAddress> GetSupportedAddresses()
         {
             // Reads groups of resources keyed by a letter and a two-digit index, for example
             // "A01Label", "A01", "A01Link" up to "A04Link", then "B01..." and so on. One
             // SupportAddress is produced per letter.
-            IList<ISupportAddress> retVal = new List<ISupportAddress>();
+            IList<Interfaces.ISupportAddress> retVal = new List<Interfaces.ISupportAddress>();
 
             // Letters run from 'A' upwards and stop before 'Z', so at most 25 groups ('A'..'Y')
             // are read even if 'Z' resources exist.

@@ -6,7 +6,7 @@ namespace Taldetec.Api.Oem
     /// Holds up to four support entries for one resource letter group; setters are internal so only
     /// this assembly fills them in.
     /// </summary>
-    public sealed class SupportAddress : ISupportAddress
+    public sealed class SupportAddress : Interfaces.ISupportAddress
     {
         #region Public Properties
 

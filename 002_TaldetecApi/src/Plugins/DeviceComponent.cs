@@ -33,6 +33,8 @@ namespace Taldetec.Api.Plugins
 
 		public abstract void Shutdown();
 
+		public abstract void CreateMdiChild(NewDeviceCommand ndc_, Form owner_);
+
 
         public abstract int Id { get; }
 
@@ -63,7 +65,7 @@ namespace Taldetec.Api.Plugins
         {
             string desc = string.Format("Init plugin: Id={0}, type={1}, Device={2}, Ver={3}, available={4}, help={5}", Id, PluginType, DeviceName, PluginVersion, IsAvailable, HelpFileName);
             _log.DebugFormat(desc);
-            Protocol.Write(this, desc);
+            Logging.Protocol.Write(this, desc);
         }
 
         /// <summary>

@@ -8,5 +8,19 @@ namespace Taldetec.Api.Settings {
     Small,
     Normal,
     Large,
+    /// <summary> The name the settings reader (047) uses for Large. </summary>
+    LARGE = Large,
+
+    // names the GUI library uses for the same sizes
+    None = InvalidValue,
+    NONE = InvalidValue,
+    HIDDEN = Hidden,
+    Text = Hidden,
+    SMALL = Small,
+    Image = Small,
+    ImageAndText = Normal,
+    SIZE_300x300 = Normal,
+    BIG = Large,
+    SIZE_300X900 = Large,
   }
 }

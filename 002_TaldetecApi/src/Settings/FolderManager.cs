@@ -8,13 +8,13 @@ using Taldetec.Api.Common.Information;
 using Taldetec.Api.Logging;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Oem;
-using Taldetec.Api.Oem.BusinessObjects;
 using Taldetec.Api.Security;
 using Taldetec.Api.Tools;
 #endregion
 
 namespace Taldetec.Api.Settings
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Singleton that builds and holds the per-user base, Data and Faults folders. The folders are
     /// created by the explicit ISingletonInit.InitInstance; the public InitInstance does nothing.

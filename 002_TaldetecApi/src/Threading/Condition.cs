@@ -34,7 +34,12 @@ namespace Taldetec.Api.Threading
             EXIT_CONDITION_START = 10,
             EXIT_CONDITION_END = 19,
             GOTO_CONDITION = 20,
-            USER_CONDITION_BEGIN = 100
+            USER_CONDITION_BEGIN = 100,
+            Entry = START_CONDITION,
+            Exit = EXIT_ON_BREAK_CONDITION,
+            Pending = 3,
+            Type = 6,
+            OnTimeOut = TIMEOUT_CONDITION
         }
 
         protected Condition()
@@ -137,7 +142,23 @@ namespace Taldetec.Api.Threading
             /// time, and ToString may print either name.
             /// </summary>
             EXIT_ON_BREAK = 9,
-            EXIT_ABORTED = 9
+            EXIT_ABORTED = 9,
+
+            // names the GUI library uses for the same exit codes
+            OK = EXIT_OK,
+            Success = EXIT_OK,
+            Success_SignalForwarded = EXIT_OK_FORWARDED,
+            General_Failed = EXIT_ON_ERROR,
+            Aborted = EXIT_ABORTED,
+            // exit codes an operation reports itself
+            ErrorSentFromOperation = EXIT_USER1,
+            Timeout = EXIT_USER2,
+            RawDataReceived = EXIT_USER3,
+            // names the M-Bus interaction uses
+            Ok = EXIT_OK,
+            Failed = EXIT_NOT_OK,
+            ErrorInData = EXIT_CMP_ERROR,
+            ConnectError = EXIT_ON_ERROR,
         }
 
         public EExitCode ExitCode { get; protected set; }

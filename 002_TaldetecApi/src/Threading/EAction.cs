@@ -27,6 +27,7 @@ namespace Taldetec.Api.Threading {
 
     CHECK_COMPATIBILITY,
     CLOSE_SESSION,
+    ProcessingOfTelegram,
     /// <summary>
     /// Set explicitly to 30, so codes up to 29 stay free.
     /// </summary>
@@ -36,5 +37,17 @@ namespace Taldetec.Api.Threading {
     /// Codes from 100 are meant for user actions.
     /// </summary>
     USER_ACTION_START = 100,
+
+    // names the GUI library uses for the same actions
+    None = Nothing,
+    Executing = DEVICE_INTERACTION,
+    OpenConnection = EXECUTE_CONNECTION,
+    Connect = EXECUTE_CONNECTION,
+    Read = MAIN_ACTION_READ,
+    Write = MAIN_ACTION_WRITE,
+    Verify = VERIFY_DATA,
+    ClearErrors = DEVICE_CLEAR_ERRORS,
+    SendRadioTelegrams = DEVICE_INSTALLATION,
+    SetToDefault = DEVICE_DEF_SETTINGS,
     }
 }

@@ -8,6 +8,7 @@ using Application = System.Windows.Forms.Application;
 
 namespace Taldetec.Api.Threading
 {
+    using Exception = System.Exception;
     /// <summary>
     /// A single step that runs DoWork on a BackgroundWorker. ExitCode, which starts as EXIT_OK,
     /// decides whether a queue goes on to the next step.

@@ -12,6 +12,7 @@ using Taldetec.Api.Logging;
 
 namespace Taldetec.Api.Threading
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Runs the enqueued steps one after another. Each step's completion starts the next one on a
     /// delegate thread; the chain stops on cancel, error or any exit code other than EXIT_OK.

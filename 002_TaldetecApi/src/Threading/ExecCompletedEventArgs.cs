@@ -3,6 +3,7 @@ using System;
 
 namespace Taldetec.Api.Threading
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Carries a step's final exit code together with the worker's error and cancel state to
     /// Finished listeners.

@@ -5,6 +5,7 @@ using Taldetec.Api.Logging;
 
 namespace Taldetec.Api.Tools
 {
+    using Exception = System.Exception;
   /// <summary>
   /// Static trace log. It appends lines to one file and copies every line containing "RD(" or "WR("
   /// to a sibling "&lt;name&gt;_prot&lt;ext&gt;" file. Call StartUp before use to choose the path

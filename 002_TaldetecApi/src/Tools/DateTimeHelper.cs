@@ -16,5 +16,13 @@ namespace Taldetec.Api.Tools
       var dt = new DateTime(2000, 1, 1, hours_, minutes_, 0);
       return dt.ToShortTimeString();
     }
+
+    /// <summary>Volle Stunde umrechnen</summary>
+    /// <param name="hours_">Stunden; ueber 23 zaehlt in den naechsten Tag (25 = 1 Uhr)</param>
+    /// <returns>Lokales Uhrzeitformat (12/24 Std.)</returns>
+    public static string GetLocalTimeString(int hours_)
+    {
+      return GetLocalTimeString(hours_ % 24, 0);
+    }
   }
 }

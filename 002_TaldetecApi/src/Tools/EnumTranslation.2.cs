@@ -91,7 +91,7 @@ namespace Taldetec.Api.Tools
             {
                 throw new ArgumentException("TEnum must be of type System.Enum");
             }
-            return Translate(((object)enumVal_).GetEnumValue(enumType, null));
+            return Translate(((object)enumVal_).ToEnumValue(enumType, null));
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -30,14 +32,36 @@ namespace Taldetec.Api.Tools
     /// <summary>The query performance counter.</summary>
     /// <param name="lpPerformanceCount">The lp performance count.</param>
     /// <returns>The <see cref="bool"/>.</returns>
-    [DllImport("Kernel32.dll")]
-    private static extern bool QueryPerformanceCounter(out long lpPerformanceCount);
+    [DllImport("Kernel32.dll", EntryPoint = "QueryPerformanceCounter")]
+    private static extern bool QueryPerformanceCounterWin(out long lpPerformanceCount);
 
     /// <summary>The query performance frequency.</summary>
     /// <param name="lpFrequency">The lp frequency.</param>
     /// <returns>The <see cref="bool"/>.</returns>
-    [DllImport("Kernel32.dll")]
-    private static extern bool QueryPerformanceFrequency(out long lpFrequency);
+    [DllImport("Kernel32.dll", EntryPoint = "QueryPerformanceFrequency")]
+    private static extern bool QueryPerformanceFrequencyWin(out long lpFrequency);
+
+    /// <summary>Kernel32 where Windows is; elsewhere the Stopwatch counter (the same counter
+    /// on Windows).</summary>
+    private static bool QueryPerformanceCounter(out long lpPerformanceCount)
+    {
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+      {
+        return QueryPerformanceCounterWin(out lpPerformanceCount);
+      }
+      lpPerformanceCount = Stopwatch.GetTimestamp();
+      return true;
+    }
+
+    private static bool QueryPerformanceFrequency(out long lpFrequency)
+    {
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+      {
+        return QueryPerformanceFrequencyWin(out lpFrequency);
+      }
+      lpFrequency = Stopwatch.Frequency;
+      return true;
+    }
 
     /// <summary>Store the start time</summary>
     public void StoreStartTime() 

@@ -137,7 +137,7 @@ namespace Taldetec.Api.Tools
             return (ret);
         }
 
-        public static string FormatDouble(double value_, int decimalPlaces_)
+        public static string FormatDouble(this double value_, int decimalPlaces_)
         {
             NumberFormatInfo numFmtInfo = GetCurrentFormatProvider();
             var ret = FormatDouble(value_, decimalPlaces_, numFmtInfo);

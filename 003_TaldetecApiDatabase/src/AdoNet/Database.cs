@@ -72,7 +72,16 @@ namespace Taldetec.Api.Database.AdoNet
             /// </summary>
             MoveDbAndCreateNew,
             ShowDlgAndExitPgm,
-            ExitPgmSilently
+            ExitPgmSilently,
+
+            /// <summary>
+            /// The names the databases use: Default rethrows, ReplaceWithDefaultOrExit asks the user,
+            /// ResetDb recreates the file, MsgAndExitApp shows the message and exits.
+            /// </summary>
+            Default = DoNothing,
+            ReplaceWithDefaultOrExit = AskUser,
+            ResetDb = MoveDbAndCreateNew,
+            MsgAndExitApp = ShowDlgAndExitPgm
         }
 
         #endregion

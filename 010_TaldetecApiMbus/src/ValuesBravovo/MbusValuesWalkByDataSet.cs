@@ -828,7 +828,7 @@ namespace Taldetec.Api.Mbus.ValuesBravovo
         {
             // Invalid placeholder returned for every rejected request, so callers never receive
             // null.
-            MbusValueIntOverflow absVal = new MbusValueUnitsHCA(0, 0, 0);
+            MbusValueIntOverflow absVal = new MbusValueUnitsHCA(0, 0, 0U);
             absVal.SetValid(false);
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.Helpers;
 using Taldetec.Api.Tools;
 
 namespace Taldetec.Api.Mbus.ValuesCommon {

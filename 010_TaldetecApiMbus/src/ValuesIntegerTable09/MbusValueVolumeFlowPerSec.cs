@@ -1,5 +1,6 @@
 using System;
 using Taldetec.Api.Mbus.ValuesCommon;
+using static Taldetec.Api.Data.Metric;
 using M = Taldetec.Api.Mbus;
 
 namespace Taldetec.Api.Mbus.ValuesIntegerTable09

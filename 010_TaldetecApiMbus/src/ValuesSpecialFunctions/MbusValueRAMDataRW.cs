@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Interfaces;
-using Taldetec.Api.Data.ValueConvertors;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Mbus.Attributes;
 using Taldetec.Api.Mbus.Exception;

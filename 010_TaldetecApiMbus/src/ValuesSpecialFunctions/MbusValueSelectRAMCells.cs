@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Interfaces;
-using Taldetec.Api.Data.ValueConvertors;
 using Taldetec.Api.Mbus.Attributes;
 using Taldetec.Api.Mbus.Exception;
 using Taldetec.Api.Mbus.ValuesCommon;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using Taldetec.Api.Mbus.ValueInformationField;
 
 namespace Taldetec.Api.Mbus.ValuesSpecialFunctions
   {
@@ -64,7 +63,7 @@ namespace Taldetec.Api.Mbus.ValuesSpecialFunctions
       {
       // Parse reads a 16-bit integer but does not store it, so DeviceByte, CommandByte and
       // AdditionalData stay unset after parsing.
-      var RawData = new MbusRawDataR(MbusDataInformationField.EDataFieldType.Integer16);
+      var RawData = new MbusRawDataR(EDataFieldType.Integer16);
       RawData.Parse(mbusStreamReader_);
 
       Debug.Assert(RawData.Value != null, "RawData.RawValue != null");
@@ -77,7 +76,7 @@ namespace Taldetec.Api.Mbus.ValuesSpecialFunctions
 
 
     #region IMbusWriter
-    public override void Write(MbusStreamWriter streamWriter_)
+    public override long Write(MbusStreamWriter streamWriter_)
       {
       byte[] Data = RawData;
       long Start = streamWriter_.Position;
@@ -87,6 +86,7 @@ namespace Taldetec.Api.Mbus.ValuesSpecialFunctions
       // Write always emits the 0x4F marker ahead of RawData, so the stored size counts it: two
       // bytes of data plus the marker gives 3, and each extra AdditionalData byte adds one.
       SizeInBytes = (byte)(Stop - Start);
+      return Stop - Start;
       }
     #endregion IMbusWriter
 

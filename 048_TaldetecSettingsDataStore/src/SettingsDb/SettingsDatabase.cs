@@ -25,7 +25,7 @@ namespace Taldetec.Settings.Data.Store.SettingsDb
 
 		public static SettingsDatabase Create(string pathName_, string pw_, bool dontCreate_ = false)
 		{
-		    return Create<SettingsDatabase>(new SettingsDdl(), pathName_, pw_, new DatabaseInfo(DbVersionMajor, DbVersionMinor, DbTypeName), DataAccess.DatabaseInfoDao, false);
+		    return Create<SettingsDatabase>(new SettingsDdl(), pathName_, pw_, new DatabaseInfo(DbVersionMajor, DbVersionMinor, DbTypeName), DataAccess.DatabaseInfoDao, dontCreate_);
 
 		}
         #region overrides

@@ -7,6 +7,7 @@ using Taldetec.Api.Threading;
 using Taldetec.Api.Tools;
 
 namespace Taldetec.Api.Common.Commands {
+	using Exception = System.Exception;
 	[ReadOnly(true)] // just for designer
 	public abstract class Command {
 		private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(Command));
@@ -33,7 +34,10 @@ namespace Taldetec.Api.Common.Commands {
 			Visible = 0x01,
 			Enable = 0x02,
 			Checked = 0x04,
+			AnyData = 0x08, // needs device data to work on
+			FileMode = 0x010, // works on the device database file
 			Async = 0x020, // is the command executed async - outside from the main GUI thread
+			ENABLED = Visible | Enable,
 		}
 
 		public enum ECommandState {
@@ -61,7 +65,7 @@ namespace Taldetec.Api.Common.Commands {
 
 		#region ctor./init.
 
-		protected Command(ECommandId cmdId_, EState state_) {
+		protected Command(ECommandId cmdId_, EState state_ = EState.ENABLED) {
 			_cmdId = cmdId_;
 			_state = state_;
 			_name = Enum.GetName(typeof(ECommandId), cmdId_);

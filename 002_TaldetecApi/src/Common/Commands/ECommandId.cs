@@ -109,5 +109,41 @@ namespace Taldetec.Api.Common.Commands
     HelpSearch,
     HelpSupport,
     HelpAbout,
+
+    // Names the commands of the GUI library use for the ids above
+    // --------
+    ReadDeviceData = StartReading,
+    EditData = DevParameterizing,
+    EditParameterizedDataRemote = DevParameterizing,
+    CloneDevice = DevParameterizingMp,
+    EditParameterizedDataRemoteMp = DevParameterizingMp,
+    WriteParameterizedData = WriteDataMp,
+    SendRadioTelegrams = InitializeDevice,
+    SetToDefault = WriteDefaultSettings,
+
+    CreateDatabase = FileNew,
+    OpenDatabase = FileOpen,
+    CloseDatabase = FileClose,
+    SaveDatabase = FileSave,
+    RenameDatabase = FileRename,
+    DeleteDatabase = FileDelete,
+    ExportExecute = FileExport,
+    CmdExportData = FileExport,
+
+    VIEW_DEVICELIST = ViewShowDeviceList,
+    VIEW_TOOLBAR = ViewShowToolbar,
+    VIEW_STATUSBAR = ViewShowStatusbar,
+    VIEW_SHOW_DEVS = ViewShowDeviceSelection,
+
+    DetectCurrentDevice = ActionReadParameterizationData,
+
+    ExternalEditor = ToolsExternalsEditor,
+    ExternalCalculator = ToolsExternalsCalculator,
+
+    WINDOW_TILE_HOR = WindowTileHorizontal,
+    WINDOW_TILE_VER = WindowTileVertical,
+    WINDOW_CASCADE = WindowCascade,
+
+    SupportAbout = HelpSupport,
   }
 }

@@ -153,7 +153,7 @@ namespace Taldetec.Api.Data.Converters
 					logMsg = string.Format(logMsg, value_.ToString(), value_.GetType().Name);
 					o = base.ConvertFrom(context_, culture_, value_);
 				}
-			} catch (Exception ex) {
+			} catch (System.Exception ex) {
 				_log.Debug(logMsg, ex);
 				o = null;
 				// The failure is logged at debug level and then rethrown, so callers still see the

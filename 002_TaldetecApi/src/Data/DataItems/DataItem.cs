@@ -28,6 +28,40 @@ namespace Taldetec.Api.Data.DataItems
             DisableItemAutoMark             = 0x0010,   // Signals, that this item cannot be auto-marked by the UI
             CloneDeviceMode                 = 0x0020,   // Mark all DataItems which don't have the flag CloneDeviceType
             AskAboutWalkbyToAmrSwitch       = 0x0040,   // Set if the walk-by to AMR switch can be done without data loss
+
+            // The names the plugin and GUI parts use. Same meaning, same bit:
+            READ_ONLY                       = ReadOnly,
+            Readonly                        = ReadOnly,
+            readOnly                        = ReadOnly,
+            RadioModeDialogRequest          = AskAboutWalkbyToAmrSwitch,   // set by the write set, read as WorkOrder by the radio check
+            WorkOrder                       = AskAboutWalkbyToAmrSwitch,
+            // Markers of their own, set and read by the parts that name them:
+            Hidden                          = 0x0080,
+            Hide                            = Hidden,
+            Invisible                       = Hidden,
+            Editable                        = 0x0100,
+            Enabled                         = Editable,
+            Edit                            = Editable,
+            Writable                        = Editable,
+            ReadWrite                       = Editable,
+            Advanced                        = 0x0200,
+            Dynamic                         = 0x0400,
+            Static                          = 0x0800,
+            System                          = 0x1000,
+            Changed                         = 0x2000,
+            DefaultForAllNotActiveDataItems = 0x4000,
+            DontCreateWidget                = 0x8000,
+            HideInTester                    = 0x10000,
+            IgnoreLength                    = 0x20000,
+            IgnoreWrite                     = 0x40000,
+            LOCK_VALID_EDIT                 = 0x80000,
+            LOCK_VALID_UPGRADE              = 0x100000,
+            Masked                          = 0x200000,
+            NoValues                        = 0x400000,
+            NotActiveAfterReadOnlyChecking  = 0x800000,
+            Text                            = 0x1000000,
+            UiCreated                       = 0x2000000,
+            UsCloseModal                    = 0x4000000,
         }
 
         /// <summary>
@@ -101,6 +135,15 @@ namespace Taldetec.Api.Data.DataItems
         }
 
         /// <summary>
+        /// Text with the id id_ from the string table of Taldetec.Api (ml); defaultText_ while the
+        /// table has none.
+        /// </summary>
+        protected static string ml_string(int id_, string defaultText_)
+        {
+            return MultiLang.MultiLangBase<ml>.ml_string(id_, defaultText_);
+        }
+
+        /// <summary>
         /// Returns true, if data item is readonly
         /// </summary>
         public virtual bool ReadOnly
@@ -130,6 +173,18 @@ namespace Taldetec.Api.Data.DataItems
         /// </summary>
         public virtual void UpdateReferencedValueCheckers()
         {
+        }
+
+        /// <summary>
+        /// Creates the child items of a compound item from its value; a plain item has none.
+        /// </summary>
+        public virtual void CreateChildren(DataItemDependencies dependencies_)
+        {
+        }
+
+        public void CreateChildren()
+        {
+            CreateChildren(null);
         }
 
         /// <summary>
@@ -648,7 +703,7 @@ namespace Taldetec.Api.Data.DataItems
                 // console and rethrown.
                 ret = converter.ConvertFrom(dbStr_);
             }
-            catch (Exception exc)
+            catch (System.Exception exc)
             {
                 Console.WriteLine(exc);
                 throw;

@@ -4,10 +4,8 @@ using Taldetec.Api.Core;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.Plugin;
 using Taldetec.Api.Tools;
 using log4net;
-using Qlib.Objects;
 
 namespace Taldetec.Api.Data.DataItems {
     /// <summary>
@@ -136,6 +134,52 @@ namespace Taldetec.Api.Data.DataItems {
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// Sets the on/off bits held here from the bits of newValue_ (null clears them); an
+        /// inverse bit shows On when its device bit is clear.
+        /// </summary>
+        public virtual void UpdateChildren(int? newValue_) {
+            var newVal = newValue_ ?? 0;
+            foreach (var item in Items) {
+                var bit = item as DataItemBitOnOff;
+                if (bit == null) {
+                    continue;
+                }
+
+                var isSet = (newVal & (1 << bit.BitPosition)) != 0;
+                if (bit is DataItemBitOnOffInverse) {
+                    isSet = !isSet;
+                }
+                bit.Value = isSet ? DataItemBitOnOff.EValue.On : DataItemBitOnOff.EValue.Off;
+            }
+        }
+
+        /// <summary>
+        /// Writes the bits held here into the value: each writable bit sets or clears its position,
+        /// the other positions keep their value.
+        /// </summary>
+        protected void CreateCommonValue() {
+            var mask = 0;
+            var bits = 0;
+            foreach (var item in Items) {
+                var bit = item as DataItemBitEnum;
+                if (bit == null || bit.ReadOnly) {
+                    continue;
+                }
+
+                var bitMask = 1 << bit.BitPosition;
+                mask |= bitMask;
+                if (bit.IsSetForDevice) {
+                    bits |= bitMask;
+                }
+            }
+
+            var newValue = (ItemValue & ~mask) | (bits & mask);
+            if (newValue != ItemValue) {
+                ItemValue = newValue;
+            }
         }
 
         /// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.Plugin;
-using Taldetec.Api.Sys;
 using Taldetec.Api.Tools;
 using Taldetec.Api.Core;
 

@@ -1,9 +1,7 @@
 using System;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.Sys;
 using Taldetec.Api.Tools;
-using Taldetec.Api.Plugin;
 using Taldetec.Api.Core;
 
 namespace Taldetec.Api.Data.DataItems

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using Taldetec.Api.Core;
-using Taldetec.Api.Plugin;
 using Taldetec.Api.Tools;
 using Taldetec.Api.Data.Converters;
 

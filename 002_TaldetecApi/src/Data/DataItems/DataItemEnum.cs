@@ -5,7 +5,6 @@ using Taldetec.Api.Core;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.Plugin;
 using Taldetec.Api.Tools;
 
 namespace Taldetec.Api.Data.DataItems

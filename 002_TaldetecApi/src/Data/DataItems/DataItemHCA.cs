@@ -3,8 +3,6 @@ using System.ComponentModel;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.Plugin;
-using Taldetec.Api.Sys;
 using Taldetec.Api.Tools;
 using log4net;
 

@@ -5,7 +5,6 @@ using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Exceptions;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Logging;
-using Taldetec.Api.Properties;
 using Taldetec.Api.Tools;
 using System.ComponentModel;
 using System.Globalization;
@@ -1057,6 +1056,18 @@ namespace Taldetec.Api.Data.DataItems
         public const int Channel1 = 1;
         public const int Channel2 = 2;
         public const int Channel3 = 3;
+
+        /// <summary>
+        /// What the channels of a heat meter measure; channels 2 and 3 are the pulse inputs (see
+        /// IsImp).
+        /// </summary>
+        public enum ChannelNumber
+        {
+            Heat = Channel0,
+            Cold = Channel1,
+            Imp1 = Channel2,
+            Imp2 = Channel3,
+        }
 
         public int Channel { get; private set; }
         public EMedium Medium { get; private set; }

@@ -26,6 +26,13 @@ namespace Taldetec.Api.Data.DataItems {
     /// <summary>
     /// This type means an object with access to data items.
     /// </summary>
-    DataCollection
+    DataCollection,
+
+    // DataId of the DataReadyEventArgs that carry a data item set: identification, read,
+    // written and write parameters (DataItemsSetIdent/R/W/WpEventArgs).
+    I = 10,
+    R,
+    W,
+    Wp
   }
 } //namespace Taldetec.Api.Data.DataItems

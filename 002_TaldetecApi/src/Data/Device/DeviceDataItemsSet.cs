@@ -728,6 +728,14 @@ namespace Taldetec.Api.Data.Device
             return ret;
         }
 
+        /// <summary>
+        /// The item that tells which device (model) this is: the model version.
+        /// </summary>
+        public DataItem GetDeviceData()
+        {
+            return ModelVersion;
+        }
+
         public virtual void AddMissingItems(DeviceDataItemsSet deviceData_)
         {
         }

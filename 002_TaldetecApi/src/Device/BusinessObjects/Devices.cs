@@ -1,5 +1,4 @@
 using System;
-using Taldetec.Api.Common.DeviceData;
 using Taldetec.Api.Common.Events;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Tools;

@@ -5,5 +5,12 @@ namespace Taldetec.Api.Device.Interfaces {
   public enum EDeviceDataType {
     Read = 1,
     Param = 2,
+
+    // names the GUI library uses for the same data kinds
+    Measurement = Read,
+    ScanReport = Read,
+    Device = Read,
+    Configuration = Param,
+    Params = Param,
   }
 } //namespace Taldetec.Api.Device.Interfaces

@@ -6,6 +6,7 @@ using Taldetec.Api.Export.BusinessObjects;
 
 namespace Taldetec.Api.Export.Objects
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Helpers for export plugins: looking up a format key and building version strings for export
     /// headers.

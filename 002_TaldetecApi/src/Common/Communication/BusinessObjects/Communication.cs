@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Taldetec.Api.Security.BusinessObjects;
-using Taldetec.Api.Security.ManagerObjects;
 
 namespace Taldetec.Api.Common.Communication.BusinessObjects
 {

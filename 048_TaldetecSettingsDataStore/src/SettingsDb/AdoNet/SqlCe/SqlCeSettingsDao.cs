@@ -12,6 +12,7 @@ using Taldetec.Api.Settings.BusinessObjects;
 
 namespace Taldetec.Settings.Data.Store.SettingsDb.AdoNet.SqlCe
 {
+    using Exception = System.Exception;
     internal class SqlCeSettingsDao : SqlCeBase, ISettingsDao
     {
         public int Save (ProgramSettingsDb settings_)

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Taldetec.Api.Data.DataItems
+{
+    /// <summary>
+    /// Dependency values of a device (dependency key to value, e.g. 3 = enabled display level
+    /// mask). They are stored with the device and decide which child items are created.
+    /// </summary>
+    [Serializable]
+    public class DataItemDependencies : Dictionary<int, int>
+    {
+        #region methods
+
+        public DataItemDependencies()
+        {
+        }
+
+        /// <summary>
+        /// Copies all entries of <paramref name="other_"/>, so the copy can change without
+        /// touching the original.
+        /// </summary>
+        public DataItemDependencies(DataItemDependencies other_)
+            : base(other_)
+        {
+        }
+
+        protected DataItemDependencies(SerializationInfo info_, StreamingContext context_)
+            : base(info_, context_)
+        {
+        }
+
+        #endregion
+    }
+}

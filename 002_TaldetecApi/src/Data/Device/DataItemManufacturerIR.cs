@@ -1,0 +1,36 @@
+using System;
+using System.ComponentModel;
+using Taldetec.Api.Data.DataItems;
+using Taldetec.Api.Data.Interfaces;
+
+// "Internal" manufacturer
+
+namespace Taldetec.Api.Data.Device
+{
+    /// <summary>
+    /// Hidden internal manufacturer item.
+    /// </summary>
+    [Serializable]
+    [Browsable(false)]
+    [ReadOnly(true)]
+    public class DataItemManufacturerIR : DataItemManufacturerBase, IDataCreator
+    {
+        private DataItemManufacturerIR()
+            : this(null, string.Empty, false, null)
+        {
+        }
+
+        public DataItemManufacturerIR(DataItemCollection itemCollection_, string value_, bool isValid_, DataItemCategory category_)
+            : base(itemCollection_, EDataItem.UserData72ManufacturerId, value_, isValid_, category_)
+        {
+            SetUIState(EUiState.Visible, false);
+            SetUIState(EUiState.ReadOnly, true);
+        }
+
+        public DataItem CreateNewDataItem(DataItemCreationParameters dataParams_)
+        {
+            // ValueAsString must not be null, since .Data is read from it.
+            return new DataItemManufacturerIR(ItemCollection, dataParams_.ValueAsString.Data, dataParams_.Valid, dataParams_.Category);
+        }
+    }
+}

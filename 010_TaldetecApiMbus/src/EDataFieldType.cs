@@ -1,0 +1,44 @@
+namespace Taldetec.Api.Mbus
+{
+    /// <summary>
+    /// Data field types of an M-Bus data record (EN 13757-3). The low nibble of each standard
+    /// member is the data field code of the DIF (0..F); the unsigned integers share the code of
+    /// their signed twin and set 0x10. BytesSequence and ReadoutDate have no DIF code of their
+    /// own: a byte sequence of a given length, and a 16-bit date (type G) read from memory.
+    /// </summary>
+    public enum EDataFieldType
+    {
+        NoData = 0x00,
+        Integer8 = 0x01,
+        Integer16 = 0x02,
+        Integer24 = 0x03,
+        Integer32 = 0x04,
+        Real32 = 0x05,
+        Integer48 = 0x06,
+        Integer64 = 0x07,
+        SelectionForReadout = 0x08,
+        Bcd2 = 0x09,
+        Bcd4 = 0x0A,
+        Bcd6 = 0x0B,
+        Bcd8 = 0x0C,
+        VariableLength = 0x0D,
+        Bcd12 = 0x0E,
+        SpecialFunction = 0x0F,
+
+        Integer8u = 0x11,
+        Integer16u = 0x12,
+        Integer24u = 0x13,
+        Integer32u = 0x14,
+        Integer48u = 0x16,
+        Integer64u = 0x17,
+
+        ReadoutDate = 0x22,
+        BytesSequence = 0x2D,
+
+        /// <summary>
+        /// No type given: integer values choose their type from their size.
+        /// </summary>
+        Select_No_Data = NoData,
+        Int8 = Integer8,
+    }
+}

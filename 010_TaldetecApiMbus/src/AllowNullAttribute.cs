@@ -1,7 +1,7 @@
-using System;
-
 namespace Taldetec.Api.Mbus
 {
+    using System;
+
     /// <summary>
     /// Marks a parameter that accepts null (net48 lacks the framework's own attribute).
     /// </summary>

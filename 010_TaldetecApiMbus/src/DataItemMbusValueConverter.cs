@@ -1,9 +1,9 @@
-using System;
-using System.ComponentModel;
-using System.Globalization;
-
 namespace Taldetec.Api.Mbus
 {
+    using System;
+    using System.ComponentModel;
+    using System.Globalization;
+
     /// <summary>
     /// Shows an M-Bus value as its exchange text (ToExString), e.g. in a property grid.
     /// </summary>

@@ -1,7 +1,7 @@
-using System.Runtime.InteropServices;
-
 namespace Taldetec.Api.Mbus
 {
+    using System.Runtime.InteropServices;
+
     /// <summary>
     /// One 8-byte cell seen as each integer width. Copied to bytes it gives the value in the
     /// machine's (little endian) order, which is the M-Bus order of integer data.

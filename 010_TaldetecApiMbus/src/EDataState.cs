@@ -1,7 +1,7 @@
-using System;
-
 namespace Taldetec.Api.Mbus
 {
+    using System;
+
     /// <summary>
     /// Flags of an item's data: Reading and Writing are set when a read or write has finished,
     /// WrongStructure when the content was found invalid.

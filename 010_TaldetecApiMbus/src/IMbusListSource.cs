@@ -1,7 +1,7 @@
-using System.Collections.Generic;
-
 namespace Taldetec.Api.Mbus
 {
+    using System.Collections.Generic;
+
     /// <summary>
     /// An M-Bus value that may hold sub values.
     /// </summary>

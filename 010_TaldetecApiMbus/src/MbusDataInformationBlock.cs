@@ -1,9 +1,9 @@
-using System;
-
-using Taldetec.Api.Mbus.Exception;
-
 namespace Taldetec.Api.Mbus
 {
+    using System;
+
+    using Taldetec.Api.Mbus.Exception;
+
     /// <summary>
     /// Data information block: the DIF and its extensions (DIFE), EN 13757-3, 6.3. DIF bit 7
     /// extends, bit 6 is the lowest storage number bit, bits 5-4 the function field, bits 3-0 the

@@ -1,13 +1,13 @@
-using System.Collections.Generic;
-
 namespace Taldetec.Api.Mbus
 {
+    using System.Collections.Generic;
+
     /// <summary>
     /// Reads one data record of a telegram: Parse reads its header (DIB, and the VIB unless the
     /// DIF is a special function, code F), CreateValueObject then reads the data and makes the
     /// value through MbusValueCreator. The value id is the VIF type (see MbusConst.EOBJECT_ID);
-    /// a special function has the id 0xF00 plus its DIF. ByteReadCount counts all bytes of the
-    /// record read so far.
+    /// a special function has the id 0xF00 plus its DIF (see GetSpecialFunctionType).
+    /// ByteReadCount counts all bytes of the record read so far.
     /// </summary>
     public class MbusDataRecordHeader : MbusReaderItemBase
     {
@@ -107,7 +107,8 @@ namespace Taldetec.Api.Mbus
 
             if (IsSpecialFunctions())
             {
-                value = creator.CreateSpecialFunction(0xF00 | _dib.Dif, mbusStreamReader_, ref readLength);
+                int functionType = GetSpecialFunctionType();
+                value = (functionType != 0) ? creator.CreateSpecialFunction(functionType, mbusStreamReader_, ref readLength) : null;
                 ByteReadCount += readLength;
             }
             else if (_vib.IsPlainTextVif)
@@ -140,6 +141,28 @@ namespace Taldetec.Api.Mbus
             return value;
         }
 
+        /// <summary>
+        /// In a telegram (default mode) 0Fh and 1Fh start the manufacturer specific data that
+        /// runs to the end of the user data (the special function holder), other codes (2Fh idle
+        /// filler, 7Fh global readout) carry nothing and give 0. Inside the holder every DIF xFh
+        /// is a special function of the device (1Fh RAM data, 2Fh RAM select, 4Fh service
+        /// command).
+        /// </summary>
+        private int GetSpecialFunctionType()
+        {
+            if (_mode == MbusValueCreator.EMode.SpecialFunction)
+            {
+                return 0xF00 | _dib.Dif;
+            }
+
+            if (_dib.Dif == 0x0F || _dib.Dif == 0x1F)
+            {
+                return (int)MbusConst.EOBJECT_ID.SpecialFunctionHolder;
+            }
+
+            return 0;
+        }
+
         private int GetVifType(out int packedData_)
         {
             if (_vib.IsMainExtensionVif)
@@ -155,6 +178,13 @@ namespace Taldetec.Api.Mbus
             if ((_vib.Vif & 0x7F) == 0x7F)
             {
                 return _vib.GetManufacturerSpecificVifType(out packedData_);
+            }
+
+            if (!_vib.IsPrimaryVif)
+            {
+                // 7Eh (any VIF) and the like name no value of their own.
+                packedData_ = 0;
+                return _vib.Vif & 0x7F;
             }
 
             return _vib.GetPrimaryVifType(out packedData_);

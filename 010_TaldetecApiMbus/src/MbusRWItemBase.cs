@@ -1,9 +1,9 @@
-using System.Collections.Generic;
-
-using Taldetec.Api.Data;
-
 namespace Taldetec.Api.Mbus
 {
+    using System.Collections.Generic;
+
+    using Taldetec.Api.Data;
+
     /// <summary>
     /// Base of the M-Bus items that are read from and written to a stream (frames, telegrams,
     /// user data). It keeps the item's state: the step it is in, whether that step has finished,

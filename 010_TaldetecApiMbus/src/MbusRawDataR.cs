@@ -1,10 +1,10 @@
-using System;
-
-using Taldetec.Api.Data;
-using Taldetec.Api.Mbus.Exception;
-
 namespace Taldetec.Api.Mbus
 {
+    using System;
+
+    using Taldetec.Api.Data;
+    using Taldetec.Api.Mbus.Exception;
+
     /// <summary>
     /// ----------------
     /// M-Bus Raw Data.

@@ -1,8 +1,8 @@
-using System.Collections;
-using System.Collections.Generic;
-
 namespace Taldetec.Api.Mbus
 {
+    using System.Collections;
+    using System.Collections.Generic;
+
     /// <summary>
     /// Ordered list of M-Bus values. A value that equals one already in the list (same id,
     /// storage number, function and device) replaces it, unless duplicates are asked for or the value

@@ -1,6 +1,5 @@
 using Taldetec.Api.Data;
 using Taldetec.Api.Mbus;
-using Taldetec.Api.Start.Config;
 using Taldetec.Api.Tools;
 using System;
 using System.Collections.Generic;
@@ -46,7 +45,7 @@ namespace Taldetec.MbusCodec
     public class MbusTelegram : MbusRWItemBase
     {
         #region Properties
-        public Exception LastException { get; private set; }
+        public System.Exception LastException { get; private set; }
         public byte Length { get; private set; }
 
         #endregion Properties
@@ -113,7 +112,7 @@ namespace Taldetec.MbusCodec
                 {
                     _userData.Parse(streamReader_);
                 }
-                catch (Exception x)
+                catch (System.Exception x)
                 {
                     ComTrace.Write(x.ToString());
                     _userData.SetValid(false);
@@ -134,7 +133,7 @@ namespace Taldetec.MbusCodec
                     {
                         _userData.Parse(streamReader_);
                     }
-                    catch (Exception x)
+                    catch (System.Exception x)
                     {
                         ComTrace.Write(x.ToString());
                         _userData.SetValid(false);
@@ -154,7 +153,7 @@ namespace Taldetec.MbusCodec
                     {
                         _userData.Parse(streamReader_);
                     }
-                    catch (Exception x)
+                    catch (System.Exception x)
                     {
                         ComTrace.Write(x.ToString());
                         _userData.SetValid(false);
@@ -173,7 +172,7 @@ namespace Taldetec.MbusCodec
                     {
                         _userData.Parse(streamReader_);
                     }
-                    catch (Exception x)
+                    catch (System.Exception x)
                     {
                         ComTrace.Write(x.ToString());
                         _userData.SetValid(false);
@@ -192,7 +191,7 @@ namespace Taldetec.MbusCodec
                     {
                         _userData.Parse(streamReader_);
                     }
-                    catch (Exception x)
+                    catch (System.Exception x)
                     {
                         ComTrace.Write(x.ToString());
                         _userData.SetValid(false);
@@ -211,7 +210,7 @@ namespace Taldetec.MbusCodec
                     {
                         _userData.Parse(streamReader_);
                     }
-                    catch (Exception x)
+                    catch (System.Exception x)
                     {
                         ComTrace.Write(x.ToString());
                         _userData.SetValid(false);

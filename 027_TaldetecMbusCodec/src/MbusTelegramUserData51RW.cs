@@ -93,7 +93,7 @@ namespace Taldetec.MbusCodec
                             {
                                 mbusValue = dataRecordHeader.CreateValueObject(ref streamReader_);
                             }
-                            catch (Exception x)
+                            catch (System.Exception x)
                             {
                                 ComTrace.Write(x.ToString());
 

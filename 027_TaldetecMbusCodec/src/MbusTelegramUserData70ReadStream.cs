@@ -14,6 +14,8 @@ namespace Taldetec.MbusCodec
     /// </summary>
     public class MbusTelegramUserData70ReadStream : MbusTelegramUserData
     {
+        public const byte CI = 0x70;
+
         public MbusTelegramUserData70ReadStream(byte len_)
             : base(len_)
         {

@@ -14,6 +14,8 @@ namespace Taldetec.MbusCodec
     /// </summary>
     public class MbusTelegramUserData71Rw : MbusTelegramUserData
     {
+        public const byte CI = 0x71;
+
         public MbusTelegramUserData71Rw(byte len_) : base(len_)
         {
         }

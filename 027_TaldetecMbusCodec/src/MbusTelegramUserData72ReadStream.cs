@@ -40,6 +40,8 @@ namespace Taldetec.MbusCodec
     /// </summary>
     public class MbusTelegramUserData72ReadStream : MbusTelegramUserData
     {
+        public const byte CI = 0x72;
+
         private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(MbusTelegramUserData));
 
         private MbusTelegramUserData72HeaderStruct _userData72Header;

@@ -111,7 +111,7 @@ namespace Taldetec.MbusCodec
         /// comes first in the block. The state flag is set to false on entry and to true only after
         /// Length is updated, so an exception partway leaves it unset.
         /// </summary>
-        public override void Write(MbusStreamWriter streamWriter_)
+        public override long Write(MbusStreamWriter streamWriter_)
         {
             SetState((int)EMbusTelegramUserDataState.WRITING, false);            
             // Ident and ManufacturerId are private and never assigned here, so the header carries
@@ -133,9 +133,10 @@ namespace Taldetec.MbusCodec
             // written before this block is counted too, and totals above 255 wrap.
             Length = (byte)streamWriter_.Length;            
             SetState((int)EMbusTelegramUserDataState.WRITING, true);            
+            return Length;
         }
 
-        public override IList GetDescriptionList()
+        public override IList<DescriptionItem> GetDescriptionList()
         {
             throw new NotSupportedException();
         }

@@ -10,7 +10,6 @@ namespace Taldetec.Protocol.Mbus
   using Taldetec.Api.Mbus.ValuesSpecialFunctions;
   using Taldetec.Api.Core.CommonHandlers;
   using Taldetec.Api.Tools;
-  using Taldetec.Api.Core.ThreadSafting;
   using Taldetec.MbusCodec;
 
   using ICommunication = Taldetec.Api.Common.Communication.Interfaces.ICommunicationDevice;
@@ -474,7 +473,7 @@ namespace Taldetec.Protocol.Mbus
             container.Parse( mbusReader );
             retData = container.MbusRW;
           }
-          catch ( Exception ex )
+          catch ( System.Exception ex )
           {
             ComTrace.Write( ex.ToString() );
           }

@@ -1,7 +1,7 @@
-using System;
-
 namespace Taldetec.Api.Mbus.Interaction
 {
+    using System;
+
     /// <summary>
     /// New meter reading (volume in litres) as 8 BCD digits; it is written to the slave selected
     /// before, so it names no channel (channel number 1).

@@ -1,7 +1,7 @@
-using System;
-
 namespace Taldetec.Api.Mbus.Interaction
 {
+    using System;
+
     /// <summary>
     /// New serial (identification) number of a channel, as 8 BCD digits.
     /// </summary>

@@ -1,8 +1,8 @@
-using System;
-using System.Collections.Generic;
-
 namespace Taldetec.Api.Mbus.Interaction
 {
+    using System;
+    using System.Collections.Generic;
+
     /// <summary>
     /// Link state shared by the states of an M-Bus session: the slave address, the frame count
     /// bit (FCB) to send next, the ACD/DFC bits, user data and command of the last answer, the

@@ -8,7 +8,7 @@ using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.Interaction;
 using Taldetec.Api.Plugins;
 using Taldetec.Api.Threading;
-using Taldetec.Protocol.Mbus.Parser.Protocol;
+using ValuesSpecialFunctions = Taldetec.Api.Mbus.ValuesSpecialFunctions;
 
 using System;
 

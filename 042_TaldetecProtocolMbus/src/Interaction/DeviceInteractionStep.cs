@@ -6,7 +6,6 @@ using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.Interaction;
 using Taldetec.Api.Plugins;
 using Taldetec.Api.Threading;
-using Taldetec.Protocol.Mbus.Parser.Protocol;
 
 
 namespace Taldetec.Protocol.Mbus.Interaction

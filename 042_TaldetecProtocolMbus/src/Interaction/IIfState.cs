@@ -5,7 +5,7 @@ namespace Taldetec.Protocol.Mbus.Interaction
     /// <summary>
     /// A state that chooses its exit condition from an expression.
     /// </summary>
-    public interface IIfState
+    public interface IIfState : IState
     {
         /// <summary>
         /// This is the condition used when IfExpression returns true.

@@ -8,31 +8,6 @@ using Taldetec.Api.Threading;
 
 namespace Taldetec.Protocol.Mbus.Interaction
 {
-    /// <summary>
-    /// A state whose exit condition is chosen by IfExpression rather than by the condition it was
-    /// left with.
-    /// </summary>
-    public interface IIfState : IState
-    {
-        /// <summary>
-        /// Condition if IfExpression returns true
-        /// </summary>
-        [SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords", MessageId = "If")]
-        Condition IfThenCondition { get; set; }
-
-        /// <summary>
-        /// Condition if IfExpression returns false
-        /// </summary>
-        [SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords", MessageId = "If")]
-        Condition IfElseCondition { get; set; }
-
-        /// <summary>
-        /// if expression
-        /// </summary>
-        /// <returns>true/false</returns>
-        bool IfExpression();
-    }
-
     public abstract class MbusIfState : MbusState, IIfState
     {
 		public MbusIfState(EMubsState id_, ProtocolAsyncBase protocol_, MbusStateData stateData_)

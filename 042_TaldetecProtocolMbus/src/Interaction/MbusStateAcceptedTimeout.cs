@@ -176,7 +176,7 @@ namespace Taldetec.Protocol.Mbus.Interaction
 		{
 		}
 
-		protected void TraceException(Exception ex_)
+		protected void TraceException(System.Exception ex_)
 		{
 			ComTrace.WriteFormat("MBS:exception happend {0}", ex_);
 		}
@@ -237,7 +237,7 @@ namespace Taldetec.Protocol.Mbus.Interaction
 
                     return;
                 }
-                catch (Exception ex_)
+                catch (System.Exception ex_)
                 {
                     TraceException(ex_);
 

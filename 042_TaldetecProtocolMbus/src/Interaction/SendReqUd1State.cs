@@ -98,7 +98,7 @@ namespace Taldetec.Protocol.Mbus.Interaction
                     ExitCondition = CancellationPending ? null : acceptCondition;
                     return;
                 }
-                catch (Exception err)
+                catch (System.Exception err)
                 {
                     // The exception is traced and then rethrown; the DefDataNotOk set here is only
                     // used for the answer event in finally.

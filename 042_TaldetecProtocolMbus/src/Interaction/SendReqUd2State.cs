@@ -107,7 +107,7 @@ namespace Taldetec.Protocol.Mbus.Interaction
                     ExitCondition = (CancellationPending) ? null : acceptCondition;
                     return;
                 }
-                catch (Exception err)
+                catch (System.Exception err)
                 {
                     TraceException(err);
                     // DefDataNotOk is set only so the finally block reports a failed answer; the

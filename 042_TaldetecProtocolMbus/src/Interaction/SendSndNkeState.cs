@@ -95,7 +95,7 @@ namespace Taldetec.Protocol.Mbus.Interaction
                     ExitCondition = (CancellationPending) ? null : acceptCondition;
                     return;
                 }
-                catch (Exception err)
+                catch (System.Exception err)
                 {
                     TraceException(err);
                     acceptCondition = MbusCondition.DefDataNotOk;

@@ -99,7 +99,7 @@ namespace Taldetec.Protocol.Mbus.Interaction
                     ExitCondition = (CancellationPending) ? null : acceptCondition;
                     return;
                 }
-                catch (Exception err)
+                catch (System.Exception err)
                 {
                     TraceException(err);
                     // This value only feeds the answer event in finally; the exception still

@@ -55,6 +55,11 @@ namespace Taldetec.Protocol.Mbus.Interaction
         /// </summary>
         private readonly ManualResetEvent _cancellationPending = new ManualResetEvent(false);
 
+        /// <summary>
+        /// Nesting depth of the state in the state machine (1 for a state made with an id).
+        /// </summary>
+        public int DeepLevel { get; protected set; }
+
         public bool Active
         {
             get { return _active; }

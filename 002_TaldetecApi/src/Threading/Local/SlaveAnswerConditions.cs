@@ -1,7 +1,7 @@
-using Taldetec.Api.Mbus.Interaction;
-
 namespace Taldetec.Api.Threading.Local
 {
+    using Taldetec.Api.Mbus.Interaction;
+
     /// <summary>
     /// The slave answered without user data.
     /// </summary>

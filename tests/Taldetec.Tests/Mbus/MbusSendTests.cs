@@ -1,0 +1,62 @@
+namespace Taldetec.Tests.Mbus
+{
+    using Taldetec.Api.Mbus;
+    using Taldetec.Api.Mbus.ValuesSpecialFunctions;
+    using Taldetec.Protocol.Mbus;
+    using Xunit;
+
+    /// <summary>
+    /// Frames the protocol sends, compared byte by byte with EN 13757-2: short frame
+    /// 10 C A CS 16, long frame 68 L L 68 C A CI data CS 16.
+    /// </summary>
+    public class MbusSendTests
+    {
+        private static string Send(MbusItemBase.EMbusCommand command_, object data_)
+        {
+            var line = new FakeMbusLine();
+            var protocol = new MbusProtocolAsync(line);
+            protocol.Send(command_, data_);
+            Assert.Single(line.Written);
+            return FakeMbusLine.Hex(line.Written[0]);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SndNke_IsShortFrame40_WithoutFcb(bool fcb_)
+        {
+            Assert.Equal("10 40 05 45 16", Send(MbusItemBase.EMbusCommand.SND_NKE, new MbusDataMasterSlave(0x05, fcb_)));
+        }
+
+        [Theory]
+        [InlineData(false, "10 5B FE 59 16")]
+        [InlineData(true, "10 7B FE 79 16")]
+        public void ReqUd2_IsShortFrame5B_Or7BWithFcb(bool fcb_, string expected_)
+        {
+            Assert.Equal(expected_, Send(MbusItemBase.EMbusCommand.REQ_UD2, new MbusDataMasterSlave(0xFE, fcb_)));
+        }
+
+        [Fact]
+        public void SndUd_CarriesSpecialFunctionRecords()
+        {
+            var functions = new MbusValuesList();
+            functions.Add(new MbusValueAppSelect(EMemoryBlock.MEM07), true);
+            functions.Add(new MbusValueSelectRAMCells(0x00, 0x0120, 0x10), true);
+            functions.Add(new MbusValueRAMDataRW(new MemoryBlock(0x0100, 4, new byte[] { 0x11, 0x22, 0x33, 0x44 })), true);
+            functions.Add(MbusValueServiceCmd.Create(EServiceCmd.ClearErrors), true);
+            var values = new MbusValuesList();
+            values.Add(new MbusValueSpecialFunctionHolder(functions), true);
+
+            string sent = Send(MbusItemBase.EMbusCommand.SEND_UD_DATA, new MbusDataMasterSlave(0xFE, true, values));
+
+            // C 73 (SND_UD, FCB), A FE, CI 51; 0F special functions: 02 7A application select,
+            // 2F RAM select (device, address, length), 1F RAM data, 4F service command.
+            byte[] telegram = { 0x73, 0xFE, 0x51, 0x0F,
+                                0x02, 0x7A, 0x07, 0x00,
+                                0x2F, 0x00, 0x20, 0x01, 0x10,
+                                0x1F, 0x00, 0x00, 0x01, 0x04, 0x11, 0x22, 0x33, 0x44,
+                                0x4F, 0x00, 0x00 };
+            Assert.Equal(FakeMbusLine.Hex(FakeMbusLine.LongFrame(telegram)), sent);
+        }
+    }
+}

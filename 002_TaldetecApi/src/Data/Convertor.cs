@@ -578,7 +578,7 @@ namespace Taldetec.Api.Data
         /// </summary>
         /// <param name="manufacturer_">three charcter string</param>
         /// <returns>15bit short</returns>
-        public static UInt16 ToManufacturerId(string manufacturer_)
+        public static UInt16 ToManufacturerId(this string manufacturer_)
         {
             // ThrowExceptionWrongManufacturerId always throws, so the loop below never sees a null
             // or wrong-length string.

@@ -1,15 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Linq;
-using Taldetec.Api.Common.Attributes;
-using Taldetec.Api.Data.Converters;
-using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Interfaces;
-
 namespace Taldetec.Api.Data
 {
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Linq;
+    using Taldetec.Api.Common.Attributes;
+    using Taldetec.Api.Data.Converters;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Interfaces;
+
     /// <summary>
     /// A data item that holds other data items: a device data set, a channel or a compound
     /// integer with its bits. A collection that is not inside another one is its own
@@ -441,6 +441,12 @@ namespace Taldetec.Api.Data
             foreach (DataItem item in Items)
             {
                 TakeOver(item);
+
+                DataItemValueBase diValue = item as DataItemValueBase;
+                if (diValue != null && diValue.ItemCollection == null)
+                {
+                    diValue.ItemCollection = ItemCollection ?? this;
+                }
 
                 DataItemCollection coll = item as DataItemCollection;
                 if (recursive_ && coll != null && !ReferenceEquals(coll, this))

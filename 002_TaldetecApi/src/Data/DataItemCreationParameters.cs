@@ -1,8 +1,8 @@
-using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Device;
-
 namespace Taldetec.Api.Data
 {
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Device;
+
     /// <summary>
     /// What a data item creator (IDataCreator) gets to build a new item: the stored value text
     /// and the flags it was stored with, the device data it goes into and the dependencies.

@@ -1,8 +1,8 @@
-using System;
-using System.Runtime.Serialization;
-
 namespace Taldetec.Api.Data
 {
+    using System;
+    using System.Runtime.Serialization;
+
     /// <summary>
     /// Key-value store of plain values (integer, double, string) under names, e.g. the settings
     /// of a plugin; keys are not case-sensitive (see DataDictionary).

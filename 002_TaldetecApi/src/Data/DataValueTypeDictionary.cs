@@ -1,8 +1,8 @@
-using System;
-using System.Runtime.Serialization;
-
 namespace Taldetec.Api.Data
 {
+    using System;
+    using System.Runtime.Serialization;
+
     /// <summary>
     /// Settings store handed between a settings owner and its updater (ISettingsUpdater): a
     /// value dictionary whose values keep the type they were stored with.

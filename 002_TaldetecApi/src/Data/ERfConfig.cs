@@ -1,7 +1,7 @@
-using System;
-
 namespace Taldetec.Api.Data
 {
+    using System;
+
     /// <summary>
     /// Bits of the radio configuration word of a device. The radio system is given by the two
     /// low bits: AmrStandardType alone is the monthly (4.2) system, BackBpokNetEngine alone the

@@ -15,6 +15,13 @@ namespace Taldetec.Api.Common.Attributes
             WasChanges,
             WasOkWritten,
             WasNotOkWritten,
+
+            // names the property grid uses for the same states
+            Undefined = None,
+            NoChanges = WasNoChanges,
+            Modified = WasChanges,
+            WriteOk = WasOkWritten,
+            WriteFailed = WasNotOkWritten,
         }
 
         public UseWriteStateAttribute.EWriteState WriteState { get; set; }

@@ -1,10 +1,10 @@
-using System;
-using System.ComponentModel;
-using System.Globalization;
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.Converters
 {
+    using System;
+    using System.ComponentModel;
+    using System.Globalization;
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Converter of date and time items (DataItemDateTime). Display text follows the culture;
     /// database and export text is the culture free form of Convertor ("2024-12-31 13:45",

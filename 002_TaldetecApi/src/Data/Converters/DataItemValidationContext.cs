@@ -1,9 +1,9 @@
-using System;
-using System.ComponentModel;
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.Converters
 {
+    using System;
+    using System.ComponentModel;
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Type descriptor context for checking or converting a data item outside a property grid:
     /// the item is the instance, there is no container and no property descriptor.

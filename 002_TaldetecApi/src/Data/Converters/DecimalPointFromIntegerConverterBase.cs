@@ -1,10 +1,10 @@
-using System;
-using System.ComponentModel;
-using System.Globalization;
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.Converters
 {
+    using System;
+    using System.ComponentModel;
+    using System.Globalization;
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Converter of integer items whose value holds a number with a fixed count of decimal
     /// places (hundredths by default): 250 is shown as 2.50. Database and export text keep the

@@ -1,12 +1,12 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Globalization;
-using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.PropertyGrid;
-
 namespace Taldetec.Api.Data.Converters
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Globalization;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.PropertyGrid;
+
     /// <summary>
     /// Converter of a data item set shown in a parameter dialog (property grid): the set
     /// expands to one row per data item it holds.
@@ -21,20 +21,32 @@ namespace Taldetec.Api.Data.Converters
         }
 
         /// <summary>
-        /// One DataItemPropertyDescriptor per item of the set, named after the item id.
+        /// One DataItemPropertyDescriptor per item of the set, named after the item id (a second
+        /// item with the same id gets its place in the set added, so each name is unique).
         /// </summary>
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context_, object value_, Attribute[] attributes_)
         {
             var rows = new List<PropertyDescriptor>();
+            var names = new HashSet<string>();
             DataItemsSet set = value_ as DataItemsSet;
             if (set != null)
             {
-                foreach (DataItem item in set.Items)
+                for (int i = 0; i < set.Count; i++)
                 {
-                    if (item != null)
+                    DataItem item = set[i];
+                    if (item == null)
                     {
-                        rows.Add(new DataItemPropertyDescriptor(item, item.Id.ToString()));
+                        continue;
                     }
+
+                    string name = item.Id.ToString();
+                    if (!names.Add(name))
+                    {
+                        name += "_" + i;
+                        names.Add(name);
+                    }
+
+                    rows.Add(new DataItemPropertyDescriptor(item, name));
                 }
             }
 

@@ -1,9 +1,9 @@
-using System;
-using System.Collections.Generic;
-using System.Runtime.Serialization;
-
 namespace Taldetec.Api.Data.DataItems
 {
+    using System;
+    using System.Collections.Generic;
+    using System.Runtime.Serialization;
+
     /// <summary>
     /// Dependency values of a device (dependency key to value, e.g. 3 = enabled display level
     /// mask). They are stored with the device and decide which child items are created.

@@ -1,8 +1,8 @@
-using System;
-using System.Collections.Generic;
-
 namespace Taldetec.Api.Data.DataItems
 {
+    using System;
+    using System.Collections.Generic;
+
     /// <summary>
     /// Ids of the data items that depend on one data item, e.g. the items whose ReadOnly state
     /// follows it.

@@ -1018,6 +1018,22 @@ namespace Taldetec.Api.Data.DataItems
             return false;
         }
 
+        /// <summary>
+        /// The copy gets its own value objects (see CreateNewReference), so changing a value in
+        /// place (e.g. a date through CopyFrom) does not change the original.
+        /// </summary>
+        protected override object Clone(int cloneLevel_)
+        {
+            var clone = (DataItemValueBase)base.Clone(cloneLevel_);
+            clone._initObjValue = CreateNewReference(_initObjValue);
+            clone._objValue = CreateNewReference(_objValue);
+            clone._objValueLast = CreateNewReference(_objValueLast);
+            clone._initObjValue2 = CreateNewReference(_initObjValue2);
+            clone._objValue2 = CreateNewReference(_objValue2);
+            clone._objValue2Last = CreateNewReference(_objValue2Last);
+            return clone;
+        }
+
         public static string TryCutPdwFakeTail(DataItemValueBase item_, string result_)
         {
             if (item_ != null && (item_.Id == EDataItem.UserIdR || item_.Id == EDataItem.UserIdW))

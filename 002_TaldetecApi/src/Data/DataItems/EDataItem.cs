@@ -1228,5 +1228,114 @@ namespace Taldetec.Api.Data.DataItems
         LeakageDuration = 8964,
 
         #endregion
+
+        #region Names of the GUI library (004, 009, 016)
+
+        /// <summary>
+        /// The names the GUI library, the property grid and the editors use. Where they name an
+        /// item above, they are that item; the others are items of their own in the block 13312
+        /// (0x3400).
+        /// </summary>
+        R_WALK_BY_DAYS_PER_SAISON = WalkbyDaysPerSaisonR,
+        I_WALK_BY_DAYS_PER_SAISON = WalkbyDaysPerSaisonIR,
+        I_WALK_BY_DAYS_PER_SAISON_W = WalkbyDaysPerSaisonIW,
+        R_WALK_BY_DELAY_DAYS = WalkbyDelayDaysR,
+        UserPassword = UserPassW,
+        PluseIn1 = DC_DualSensorBitW,
+        PluseIn2 = DC_DualSensorBitR,
+        MIU_WHEE_CI_KQ = WeightingFactorKqR,
+        MIU_WHEE_CI_KCHF = WeightingFactorKchfR,
+        MIU_WHEE_CI_KLEVEL = WeightingFactorK20xR,
+        MIU_WHEE_CI_WALK_WALK_DELAY_TIME = WalkbyDelayDaysR,
+        MIU_WHEE_SI_INFO_DAYS_HEATING_PER_SAISON = WalkbyDaysPerSaisonR,
+
+        UserManualPassword = 13312,
+        UserManualPasswordConfirm = 13313,
+        UserAutoPassword = 13314,
+        AMR_WALK_BY = 13315,
+        ID_DEV_CONSTRUCTION = 13316,
+        ID_OP1_CONFIGMODE = 13317,
+        ID_OP1_DETREPORTTYPE = 13318,
+        ID_OP1_LONGRANGE = 13319,
+        ID_OP1_LREXTENSION = 13320,
+        ID_OP1_MEASALGORITHM = 13321,
+        ID_OP1_UDFCONFIGMODE = 13322,
+        ID_OP1_UDF_ENABLE_FAR_FIXED = 13323,
+        ID_OP1_WALK_BY_ON_AFTER_T1T2 = 13324,
+        ID_OP1_WALK_BY_TO_STATE = 13325,
+        MIU_WHEE_AI_INFO_LOW_TEMP_DIFF = 13326,
+        MIU_WHEE_AI_INFO_MAX_ENERGY = 13327,
+        MIU_WHEE_AI_INFO_MEANWARE_TYPE = 13328,
+        MIU_WHEE_AI_INFO_REACT_RATE_CORR_FACTOR = 13329,
+        MIU_WHEE_AI_INFO_TOTAL_NUM_OF_WORKING_HOURS = 13330,
+        MIU_WHEE_AI_INFO_WATER_INDIC_VALUE = 13331,
+        MIU_WHEE_AI_INFO_Z_SHIFT = 13332,
+        MIU_WHEE_CI_ART_NO = 13333,
+        MIU_WHEE_CI_DAY_END_WALKBY = 13334,
+        MIU_WHEE_CI_Kc2F = 13335,
+        MIU_WHEE_CI_MODEL = 13336,
+        MIU_WHEE_CI_SUMMER_DIM = 13337,
+        MIU_WHEE_CI_VALVECALC_WHEE_AI_INFO_ENERGY_HOT_SCALE = 13338,
+        MIU_WHEE_CI_WALK_WALKBY_MON = 13339,
+        MIU_WHEE_CI_WALK_WALKBY_TUE = 13340,
+        MIU_WHEE_CI_WALK_WALKBY_WED = 13341,
+        MIU_WHEE_CI_WALK_WALKBY_THU = 13342,
+        MIU_WHEE_CI_WALK_WALKBY_FRI = 13343,
+        MIU_WHEE_CI_WALK_WALKBY_SAT = 13344,
+        MIU_WHEE_CI_WALK_WALKBY_SUN = 13345,
+        MIU_WHEE_CI_WALK_WALKBY_MODE = 13346,
+        MIU_WHEE_SI_INFO_PCAL_SHORT_MAX_WX_MEAN_VALUE = 13347,
+        MIU_WHEE_SI_INFO_RADIO_TYPE = 13348,
+        MIU_WHEE_SI_INFO_TYPE_OF_CALC_POINT = 13349,
+
+        #endregion
+
+        #region Names of the export plugins (035, 036)
+
+        /// <summary>
+        /// Items the REP (035) and XML (036) export plugins look up that no device plugin here
+        /// creates; items of their own in the block 13568 (0x3500). The export writes its
+        /// placeholder where they are missing. The plugins' other lookups name the items above.
+        /// </summary>
+        [EnumOrder(-1)]
+        Mode = 13568,
+        [EnumOrder(-1)]
+        MeasuredValue = 13569,
+        [EnumOrder(-1)]
+        MaxValTime = 13570,
+        [EnumOrder(-1)]
+        Al1Level = 13571,
+        [EnumOrder(-1)]
+        Al2Level = 13572,
+        [EnumOrder(-1)]
+        AlarmSetLevel = 13573,
+        [EnumOrder(-1)]
+        AlarmEntryOrExitDelay = 13574,
+        [EnumOrder(-1)]
+        AlarmSetDelay = 13575,
+        [EnumOrder(-1)]
+        DurationInterval = 13576,
+        [EnumOrder(-1)]
+        OperatingHours = 13577,
+        [EnumOrder(-1)]
+        OperatingHoursManufacturer = 13578,
+        [EnumOrder(-1)]
+        OperatingHoursTotalLifeTime = 13579,
+        [EnumOrder(-1)]
+        ProgramingModeId = 13580,
+        [EnumOrder(-1)]
+        ModelPara = 13581,
+        [EnumOrder(-1)]
+        AggregatedOperatingTime = 13582,
+        [EnumOrder(-1)]
+        LastClosingVolume = 13583,
+        [EnumOrder(-1)]
+        LastClosingDate = 13584,
+        [EnumOrder(-1)]
+        NumberOfPredecessorRecordings = 13585,
+        [EnumOrder(-1)]
+        StatisticsStartDate = 13586,
+
+        #endregion
     }
 }

@@ -1,7 +1,7 @@
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.Device
 {
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Device type of a device as read from its identification (user data code 72).
     /// </summary>

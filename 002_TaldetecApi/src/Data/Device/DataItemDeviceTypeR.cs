@@ -1,12 +1,12 @@
-using System;
-using System.ComponentModel;
-using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Interfaces;
-
 // Read-only device type
 
 namespace Taldetec.Api.Data.Device
 {
+    using System;
+    using System.ComponentModel;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Interfaces;
+
     /// <summary>
     /// Visible read-only device type item.
     /// </summary>

@@ -1,7 +1,7 @@
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.Device
 {
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Fabrication number of a device, e.g. 35200056.
     /// </summary>

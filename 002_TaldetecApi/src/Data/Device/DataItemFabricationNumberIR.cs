@@ -1,12 +1,12 @@
-using System;
-using System.ComponentModel;
-using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Interfaces;
-
 // "Internal" fabrication number
 
 namespace Taldetec.Api.Data.Device
 {
+    using System;
+    using System.ComponentModel;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Interfaces;
+
     /// <summary>
     /// Hidden internal fabrication number item.
     /// </summary>

@@ -1,7 +1,7 @@
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.Device
 {
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Identification (serial) number of a device or channel, the number of its M-Bus secondary
     /// address.

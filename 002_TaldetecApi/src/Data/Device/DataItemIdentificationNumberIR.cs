@@ -1,12 +1,12 @@
-using System;
-using System.ComponentModel;
-using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Interfaces;
-
 // "Internal" identification number
 
 namespace Taldetec.Api.Data.Device
 {
+    using System;
+    using System.ComponentModel;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Interfaces;
+
     /// <summary>
     /// Hidden internal identification number item.
     /// </summary>

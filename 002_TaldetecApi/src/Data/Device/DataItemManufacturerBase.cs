@@ -1,7 +1,7 @@
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.Device
 {
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Manufacturer of a device as its three letter code, e.g. "LSE".
     /// </summary>

@@ -1,11 +1,11 @@
-using System;
-using System.ComponentModel;
-using System.Globalization;
-using System.Linq;
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.PropertyGrid
 {
+    using System;
+    using System.ComponentModel;
+    using System.Globalization;
+    using System.Linq;
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Property grid row of one data item: the row shows the item's translated name, category and
     /// description, carries the item's attributes (value checkers, formats) and converts through

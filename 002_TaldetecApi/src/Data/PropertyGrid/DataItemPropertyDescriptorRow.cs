@@ -1,10 +1,10 @@
-using System.ComponentModel;
-using System.Globalization;
-using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Interfaces;
-
 namespace Taldetec.Api.Data.PropertyGrid
 {
+    using System.ComponentModel;
+    using System.Globalization;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Interfaces;
+
     /// <summary>
     /// Row of an item inside an expanded collection (e.g. the data of a channel). Its value is
     /// the row itself, so the editors reach the item (DataItem) and its text

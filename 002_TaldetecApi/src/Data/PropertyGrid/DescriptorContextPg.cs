@@ -1,9 +1,9 @@
-using System;
-using System.ComponentModel;
-using Taldetec.Api.Data.DataItems;
-
 namespace Taldetec.Api.Data.PropertyGrid
 {
+    using System;
+    using System.ComponentModel;
+    using Taldetec.Api.Data.DataItems;
+
     /// <summary>
     /// Type descriptor context of a data item shown in the property grid; converters take the
     /// item from it, e.g. to offer only the enum values the item allows.

@@ -1,7 +1,7 @@
-using System;
-
 namespace Taldetec.Api.Exception.BusinessObjects
 {
+    using System;
+
     /// <summary>
     /// Checks the values given to the business objects before they are stored.
     /// </summary>

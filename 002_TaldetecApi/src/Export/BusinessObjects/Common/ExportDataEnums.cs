@@ -15,7 +15,15 @@ namespace Taldetec.Api.Export.BusinessObjects.Common
             Y,
             M,
             E,
-            G
+            G,
+            /// <summary>
+            /// Header type of a REP file written without a communicator.
+            /// </summary>
+            None,
+            /// <summary>
+            /// Communicator type written in the XML 1.1 header.
+            /// </summary>
+            IAGateway
         }
 
         /// <summary>

@@ -1,0 +1,126 @@
+namespace Taldetec.Tests.Api
+{
+    using System;
+    using System.ComponentModel;
+    using System.Globalization;
+    using Taldetec.Api.Data;
+    using Taldetec.Api.Data.Converters;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Device;
+    using Xunit;
+
+    /// <summary>
+    /// How data items turn into text for the grid and for the device database, and back.
+    /// </summary>
+    public class DataItemConverterTests
+    {
+        private static readonly CultureInfo English = new CultureInfo("en-US");
+        private static readonly CultureInfo German = new CultureInfo("de-DE");
+
+        /// <summary>
+        /// Shows integers as hundredths with two decimal places (the base converter unchanged).
+        /// </summary>
+        private sealed class HundredthsConverter : DecimalPointFromIntegerConverterBase
+        {
+        }
+
+        [Fact]
+        public void Hundredths_of_an_hour_are_shown_as_hours_and_minutes()
+        {
+            var converter = new Hour100DecimalDurationFromIntegerConverter();
+
+            Assert.Equal("2 h, 30 min", converter.ConvertTo(null, English, new TestIntegerItem(null, EDataItem.UserData72DeviceSoftwareVersion, 250), typeof(string)));
+            Assert.Equal("0 h, 45 min", converter.ConvertTo(null, English, new TestIntegerItem(null, EDataItem.UserData72DeviceSoftwareVersion, 75), typeof(string)));
+        }
+
+        [Fact]
+        public void A_duration_is_stored_as_the_plain_integer_and_an_invalid_one_shown_as_invalid()
+        {
+            var converter = new Hour100DecimalDurationFromIntegerConverter();
+            var invalid = new TestIntegerItem(null, EDataItem.UserData72DeviceSoftwareVersion, 250, false);
+
+            Assert.Equal("250", converter.ConvertTo(null, German, new TestIntegerItem(null, EDataItem.UserData72DeviceSoftwareVersion, 250), typeof(DbString)));
+            Assert.Equal(invalid.GetInvalidValueRepresentation(), converter.ConvertTo(null, English, invalid, typeof(string)));
+        }
+
+        [Fact]
+        public void An_integer_with_an_implied_decimal_point_is_shown_in_the_culture()
+        {
+            var converter = new HundredthsConverter();
+            var item = new TestIntegerItem(null, EDataItem.UserData72DeviceSoftwareVersion, 1250);
+
+            Assert.Equal("12.50", converter.ConvertTo(null, English, item, typeof(string)));
+            Assert.Equal("12,50", converter.ConvertTo(null, German, item, typeof(string)));
+            Assert.Equal("1250", converter.ConvertTo(null, German, item, typeof(DbString)));
+        }
+
+        [Fact]
+        public void A_set_in_the_parameter_grid_shows_one_row_per_item_and_hides_the_internal_ones()
+        {
+            var set = new TestDeviceSet();
+            var version = new DataItemSoftwareVersionR(set, 13, true, null);
+            set.Add(version);
+            set.Add(new DataItemSignatureIR(set, 5, true, null));
+
+            PropertyDescriptorCollection rows = TypeDescriptor.GetConverter(set).GetProperties(set);
+
+            Assert.Equal(2, rows.Count);
+            Assert.Same(version, rows[0].GetValue(set));
+            Assert.True(rows[0].IsBrowsable);
+            Assert.True(rows[0].IsReadOnly);
+            Assert.False(rows[1].IsBrowsable);
+        }
+
+        [Fact]
+        public void Text_entered_in_a_row_is_converted_and_marks_the_item_changed()
+        {
+            var set = new TestSet();
+            var item = new TestIntegerItem(set, EDataItem.UserData72DeviceSoftwareVersion, 13);
+            set.Add(item);
+            PropertyDescriptor row = TypeDescriptor.GetConverter(set).GetProperties(set)[0];
+
+            row.SetValue(set, "14");
+
+            Assert.Equal(14, item.ItemValue);
+            Assert.True(item.Modified);
+            Assert.True(row.CanResetValue(set));
+        }
+
+        [Fact]
+        public void A_yearly_date_item_is_stored_culture_free_and_read_back()
+        {
+            var converter = new DataItemDateTimeConverter();
+            var cutoff = new TaldetecDateTime(new DateTime(2024, 12, 31), TaldetecDateTime.EPartsIncluded.DateOnly, TaldetecDateTime.EDateIntervals.EveryYear);
+
+            object stored = converter.ConvertTo(null, German, new TestDateItem(cutoff), typeof(DbString));
+            var loaded = (TaldetecDateTime)converter.ConvertFrom(new DbString((string)stored));
+
+            Assert.Equal("2024-12-31 @y", stored);
+            Assert.True(loaded.Equals(cutoff));
+        }
+
+        [Fact]
+        public void An_empty_date_item_is_stored_as_empty_text_and_read_back_as_empty()
+        {
+            var converter = new DataItemDateTimeConverter();
+
+            Assert.Equal(string.Empty, converter.ConvertTo(null, English, new TestDateItem(TaldetecDateTime.GetEmpty()), typeof(DbString)));
+            Assert.True(((TaldetecDateTime)converter.ConvertFrom(new DbString(string.Empty))).IsEmpty);
+        }
+
+        [Fact]
+        public void An_entered_date_is_read_in_the_culture_and_wrong_text_is_refused()
+        {
+            var converter = new DataItemDateTimeConverter();
+
+            var date = (TaldetecDateTime)converter.ConvertFrom(null, German, "31.12.2024");
+            var dateAndTime = (TaldetecDateTime)converter.ConvertFrom(null, German, "31.12.2024 13:45");
+
+            Assert.Equal(TaldetecDateTime.EPartsIncluded.DateOnly, date.PartsIncluded);
+            Assert.Equal(new DateTime(2024, 12, 31), date.ValueDateTime.DateTime);
+            Assert.Equal(TaldetecDateTime.EPartsIncluded.DateTime, dateAndTime.PartsIncluded);
+            Assert.Equal(45, dateAndTime.Minute);
+            Assert.Throws<FormatException>(() => converter.ConvertFrom(null, German, "Silvester"));
+        }
+    }
+}

@@ -1337,5 +1337,2030 @@ namespace Taldetec.Api.Data.DataItems
         StatisticsStartDate = 13586,
 
         #endregion
+
+        #region Names of the device plugins and their masks (005-008, 028-034, 040, 041), from 16384 (0x4000)
+
+        [EnumOrder(-1)]
+        ACTION_READ_CUMULATION_VALUES = 16384,
+        [EnumOrder(-1)]
+        ACTION_READ_FACTORY_SETTINGS = 16385,
+        [EnumOrder(-1)]
+        ACTUAL_CUTOFF_DATE = 16386,
+        [EnumOrder(-1)]
+        ACTUAL_CUTOFF_VALUE = 16387,
+        [EnumOrder(-1)]
+        ACTUAL_REV_VALUE = 16388,
+        [EnumOrder(-1)]
+        ACTUAL_VALUE = 16389,
+        [EnumOrder(-1)]
+        AES128_RF = 16390,
+        [EnumOrder(-1)]
+        AES_USER_KEY_CONTROL = 16391,
+        [EnumOrder(-1)]
+        ATM_DEV_DATE = 16392,
+        [EnumOrder(-1)]
+        ATM_FLOW_DATE = 16393,
+        [EnumOrder(-1)]
+        AbsoluteConsumptionValue = 16394,
+        [EnumOrder(-1)]
+        AcFarSensorR = 16395,
+        [EnumOrder(-1)]
+        AcHeatingR = 16396,
+        [EnumOrder(-1)]
+        AcHighR = 16397,
+        [EnumOrder(-1)]
+        AcManipulationR = 16398,
+        [EnumOrder(-1)]
+        AcSummerR = 16399,
+        [EnumOrder(-1)]
+        AcWinterR = 16400,
+        [EnumOrder(-1)]
+        AccEnergy = 16401,
+        [EnumOrder(-1)]
+        AccEnergyCutoffDate = 16402,
+        [EnumOrder(-1)]
+        AccEnergyPreviousYear = 16403,
+        [EnumOrder(-1)]
+        AccVolume = 16404,
+        [EnumOrder(-1)]
+        AccVolumeCutoffDate = 16405,
+        [EnumOrder(-1)]
+        AccVolumePreviousYear = 16406,
+        [EnumOrder(-1)]
+        AccessLevelId = 16407,
+        [EnumOrder(-1)]
+        AccessNumber = 16408,
+        [EnumOrder(-1)]
+        AccessNumberIR = 16409,
+        [EnumOrder(-1)]
+        AccessNumberR = 16410,
+        [EnumOrder(-1)]
+        ActivationDate = 16411,
+        [EnumOrder(-1)]
+        ActiveAlarm_5134 = 16412,
+        [EnumOrder(-1)]
+        Active_5133 = 16413,
+        [EnumOrder(-1)]
+        ActualCutoffDate = 16414,
+        [EnumOrder(-1)]
+        ActualCutoffDateIW = 16415,
+        [EnumOrder(-1)]
+        ActualCutoffDate_HeatW = 16416,
+        [EnumOrder(-1)]
+        ActualDate = 16417,
+        [EnumOrder(-1)]
+        ActualDateTime = 16418,
+        [EnumOrder(-1)]
+        ActualFlow = 16419,
+        [EnumOrder(-1)]
+        ActualFlowTemperature = 16420,
+        [EnumOrder(-1)]
+        ActualPower = 16421,
+        [EnumOrder(-1)]
+        ActualReturnTemperature = 16422,
+        [EnumOrder(-1)]
+        ActualTemperatureDifference = 16423,
+        [EnumOrder(-1)]
+        AesKey = 16424,
+        [EnumOrder(-1)]
+        AlbatrosDeviceID = 16425,
+        [EnumOrder(-1)]
+        AlbatrosGlobalError = 16426,
+        [EnumOrder(-1)]
+        AlbatrosGlobalInformation = 16427,
+        [EnumOrder(-1)]
+        Algorithm20x = 16428,
+        [EnumOrder(-1)]
+        AlgorithmBitsInteger = 16429,
+        [EnumOrder(-1)]
+        AlgorithmControlIR = 16430,
+        [EnumOrder(-1)]
+        AlgorithmControlR = 16431,
+        [EnumOrder(-1)]
+        AlgorithmR = 16432,
+        [EnumOrder(-1)]
+        AlgorithmSettingsIR = 16433,
+        [EnumOrder(-1)]
+        AlgorithmSettingsR = 16434,
+        [EnumOrder(-1)]
+        AlgorithmSettingsW = 16435,
+        [EnumOrder(-1)]
+        All1HDUB = 16436,
+        [EnumOrder(-1)]
+        AmrConfigDayCounts = 16437,
+        [EnumOrder(-1)]
+        AmrConfigIholdSeasons = 16438,
+        [EnumOrder(-1)]
+        AmsLeakageDetection = 16439,
+        [EnumOrder(-1)]
+        AvgVolumeFlow = 16440,
+        [EnumOrder(-1)]
+        BATTERY_REST_TIME = 16441,
+        [EnumOrder(-1)]
+        BYTE_REMAINING_BATTERY_SERVICE_LIFE = 16442,
+        [EnumOrder(-1)]
+        BatteryLifetime = 16443,
+        [EnumOrder(-1)]
+        BatteryWarnTimeR = 16444,
+        [EnumOrder(-1)]
+        BillingYMD = 16445,
+        [EnumOrder(-1)]
+        BitAcFarSensorR = 16446,
+        [EnumOrder(-1)]
+        BitAcFarSensorRModbus = 16447,
+        [EnumOrder(-1)]
+        BitAsDualSensorAllowedR = 16448,
+        [EnumOrder(-1)]
+        BitAsDualSensorAllowedRModbus = 16449,
+        [EnumOrder(-1)]
+        BitAsSummerSuppressionAllowedR = 16450,
+        [EnumOrder(-1)]
+        BitDcDualSensor = 16451,
+        [EnumOrder(-1)]
+        BitDcDualSensorModbus = 16452,
+        [EnumOrder(-1)]
+        BitDcHeatingFri = 16453,
+        [EnumOrder(-1)]
+        BitDcHeatingFriModbus = 16454,
+        [EnumOrder(-1)]
+        BitDcHeatingMon = 16455,
+        [EnumOrder(-1)]
+        BitDcHeatingMonModbus = 16456,
+        [EnumOrder(-1)]
+        BitDcHeatingSat = 16457,
+        [EnumOrder(-1)]
+        BitDcHeatingSatModbus = 16458,
+        [EnumOrder(-1)]
+        BitDcHeatingSun = 16459,
+        [EnumOrder(-1)]
+        BitDcHeatingSunModbus = 16460,
+        [EnumOrder(-1)]
+        BitDcHeatingThu = 16461,
+        [EnumOrder(-1)]
+        BitDcHeatingThuModbus = 16462,
+        [EnumOrder(-1)]
+        BitDcHeatingTue = 16463,
+        [EnumOrder(-1)]
+        BitDcHeatingTueModbus = 16464,
+        [EnumOrder(-1)]
+        BitDcHeatingWed = 16465,
+        [EnumOrder(-1)]
+        BitDcHeatingWedModbus = 16466,
+        [EnumOrder(-1)]
+        BitDcSummerWinterAnalyse = 16467,
+        [EnumOrder(-1)]
+        BitsRFRadioMode = 16468,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonMaxTempCount = 16469,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonMinTempCount = 16470,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue10 = 16471,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue11 = 16472,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue12 = 16473,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue13 = 16474,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue14 = 16475,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue3 = 16476,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue4 = 16477,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue5 = 16478,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue6 = 16479,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue7 = 16480,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue8 = 16481,
+        [EnumOrder(-1)]
+        BufferValueBeforeLastSaisonValue9 = 16482,
+        [EnumOrder(-1)]
+        BufferValueConsupmtionMininmum = 16483,
+        [EnumOrder(-1)]
+        BufferValueConsupmtionPeak = 16484,
+        [EnumOrder(-1)]
+        BufferValueSaisonMaxTempCount = 16485,
+        [EnumOrder(-1)]
+        BufferValueTemperatureDifference = 16486,
+        [EnumOrder(-1)]
+        BufferValueTemperatureMax = 16487,
+        [EnumOrder(-1)]
+        BufferValueTemperatureMin = 16488,
+        [EnumOrder(-1)]
+        CH1_Serviceable_area = 16489,
+        [EnumOrder(-1)]
+        CH1_log_sollstichtag = 16490,
+        [EnumOrder(-1)]
+        CHANNEL_COLD = 16491,
+        [EnumOrder(-1)]
+        CHANNEL_HEAT = 16492,
+        [EnumOrder(-1)]
+        CHANNEL_IMP1 = 16493,
+        [EnumOrder(-1)]
+        CHANNEL_IMP2 = 16494,
+        [EnumOrder(-1)]
+        CHANNEL_SND_NKE_1 = 16495,
+        [EnumOrder(-1)]
+        CHANNEL_SND_NKE_2 = 16496,
+        [EnumOrder(-1)]
+        CHANNEL_SND_NKE_3 = 16497,
+        [EnumOrder(-1)]
+        CH_3_IR = 16498,
+        [EnumOrder(-1)]
+        CMDATELLS_1IFERRDECODE_D = 16499,
+        [EnumOrder(-1)]
+        CMDATELLS_1TEERRDECODE_D = 16500,
+        [EnumOrder(-1)]
+        CO2 = 16501,
+        [EnumOrder(-1)]
+        CURRENT_CUTOFF_DATE = 16502,
+        [EnumOrder(-1)]
+        CURRENT_FLOW = 16503,
+        [EnumOrder(-1)]
+        CaloricAlgorithmControlIR = 16504,
+        [EnumOrder(-1)]
+        CaloricAlgorithmControlIW = 16505,
+        [EnumOrder(-1)]
+        CaloricAlgorithmSelectIW = 16506,
+        [EnumOrder(-1)]
+        CaloricAlgorithmSelectR = 16507,
+        [EnumOrder(-1)]
+        CaloricDualSensor = 16508,
+        [EnumOrder(-1)]
+        CaloricDualSensorOrigin = 16509,
+        [EnumOrder(-1)]
+        CaloricDualSensorWithStart = 16510,
+        [EnumOrder(-1)]
+        CaloricModeFlags = 16511,
+        [EnumOrder(-1)]
+        CaloricRadioSystem = 16512,
+        [EnumOrder(-1)]
+        CaloricRadioSystemW = 16513,
+        [EnumOrder(-1)]
+        CaloricSensorWithStartOnly = 16514,
+        [EnumOrder(-1)]
+        CaloricSingleSensorOnly = 16515,
+        [EnumOrder(-1)]
+        CaloricSingleSensorWithStart = 16516,
+        [EnumOrder(-1)]
+        CaloricUserBitsIW = 16517,
+        [EnumOrder(-1)]
+        CaloricUserBitsR = 16518,
+        [EnumOrder(-1)]
+        CaloricWalkByDelaySelectR = 16519,
+        [EnumOrder(-1)]
+        CaloricWalkByDelaySelectW = 16520,
+        [EnumOrder(-1)]
+        CaloricWeightingFactorK20xW = 16521,
+        [EnumOrder(-1)]
+        CaloricWeightingFactorKc2fR = 16522,
+        [EnumOrder(-1)]
+        CaloricWeightingFactorKc2fW = 16523,
+        [EnumOrder(-1)]
+        CaloricWeightingFactorKchfR = 16524,
+        [EnumOrder(-1)]
+        CaloricWeightingFactorKchfW = 16525,
+        [EnumOrder(-1)]
+        CategoryDeviceConfiguration = 16526,
+        [EnumOrder(-1)]
+        Ch0IR = 16527,
+        [EnumOrder(-1)]
+        Ch1IR = 16528,
+        [EnumOrder(-1)]
+        Ch2IR = 16529,
+        [EnumOrder(-1)]
+        ChanDataMultiplier = 16530,
+        [EnumOrder(-1)]
+        ChanMedium = 16531,
+        [EnumOrder(-1)]
+        ChanSerialNumber = 16532,
+        [EnumOrder(-1)]
+        ChanSoftwareVersion = 16533,
+        [EnumOrder(-1)]
+        Channel1 = 16534,
+        [EnumOrder(-1)]
+        Channel2 = 16535,
+        [EnumOrder(-1)]
+        Channel3 = 16536,
+        [EnumOrder(-1)]
+        Channel4 = 16537,
+        [EnumOrder(-1)]
+        ChannelContainers = 16538,
+        [EnumOrder(-1)]
+        ChannelE0 = 16539,
+        [EnumOrder(-1)]
+        ChannelE1 = 16540,
+        [EnumOrder(-1)]
+        ChannelE2 = 16541,
+        [EnumOrder(-1)]
+        ChannelE3 = 16542,
+        [EnumOrder(-1)]
+        ChannelMedium = 16543,
+        [EnumOrder(-1)]
+        ChannelMedium_0 = 16544,
+        [EnumOrder(-1)]
+        ChannelMedium_1 = 16545,
+        [EnumOrder(-1)]
+        ChannelMedium_2 = 16546,
+        [EnumOrder(-1)]
+        ChannelNum = 16547,
+        [EnumOrder(-1)]
+        ChannelNum70 = 16548,
+        [EnumOrder(-1)]
+        ChannelPulseValency = 16549,
+        [EnumOrder(-1)]
+        ChannelUnitCh0 = 16550,
+        [EnumOrder(-1)]
+        ChannelUnitCh1 = 16551,
+        [EnumOrder(-1)]
+        ChannelUnitCh2 = 16552,
+        [EnumOrder(-1)]
+        ClearCutoffEnergyRst = 16553,
+        [EnumOrder(-1)]
+        CommChannel_0 = 16554,
+        [EnumOrder(-1)]
+        CommChannel_1 = 16555,
+        [EnumOrder(-1)]
+        CommChannel_2 = 16556,
+        [EnumOrder(-1)]
+        CommChannel_3 = 16557,
+        [EnumOrder(-1)]
+        CommonDeviceSerialNumber = 16558,
+        [EnumOrder(-1)]
+        CommonMBusPrimAddr = 16559,
+        [EnumOrder(-1)]
+        ConsumptionValueActualR = 16560,
+        [EnumOrder(-1)]
+        ConsumptionValueActualSaison = 16561,
+        [EnumOrder(-1)]
+        ConsumptionValueAtLastMonthEnd = 16562,
+        [EnumOrder(-1)]
+        ConsumptionValueBeforeLastSaison = 16563,
+        [EnumOrder(-1)]
+        ConsumptionValueCoolCons = 16564,
+        [EnumOrder(-1)]
+        ConsumptionValueHeatMissing = 16565,
+        [EnumOrder(-1)]
+        ConsumptionValueHighCons = 16566,
+        [EnumOrder(-1)]
+        ConsumptionValueLastMonthEnd = 16567,
+        [EnumOrder(-1)]
+        ConsumptionValueLastSaison = 16568,
+        [EnumOrder(-1)]
+        ConsumptionValueMonthEnd = 16569,
+        [EnumOrder(-1)]
+        ConsumptionValueOverall = 16570,
+        [EnumOrder(-1)]
+        ConsumptionWaterVolume = 16571,
+        [EnumOrder(-1)]
+        ContributorUserId = 16572,
+        [EnumOrder(-1)]
+        ContributorUserName = 16573,
+        [EnumOrder(-1)]
+        CurrentConditions = 16574,
+        [EnumOrder(-1)]
+        CurrentEnergy = 16575,
+        [EnumOrder(-1)]
+        CurrentFlowTemperature = 16576,
+        [EnumOrder(-1)]
+        CurrentReturnTemperature = 16577,
+        [EnumOrder(-1)]
+        CurrentVolume = 16578,
+        [EnumOrder(-1)]
+        CurrentVolumeFlow = 16579,
+        [EnumOrder(-1)]
+        CurrentVolumeTariff = 16580,
+        [EnumOrder(-1)]
+        CutoffDate = 16581,
+        [EnumOrder(-1)]
+        CutoffDatePreviousYear = 16582,
+        [EnumOrder(-1)]
+        CutoffEnergyRst1 = 16583,
+        [EnumOrder(-1)]
+        CutoffEnergyRst2 = 16584,
+        [EnumOrder(-1)]
+        CutoffEnergyRst3 = 16585,
+        [EnumOrder(-1)]
+        CutoffEnergyRst4 = 16586,
+        [EnumOrder(-1)]
+        CutoffEnergyRst5 = 16587,
+        [EnumOrder(-1)]
+        CutoffEnergyRst6 = 16588,
+        [EnumOrder(-1)]
+        DATE = 16589,
+        [EnumOrder(-1)]
+        DATETIME = 16590,
+        [EnumOrder(-1)]
+        DC_INSTALL_ON_SABOTAGE_CONTACT = 16591,
+        [EnumOrder(-1)]
+        DC_SABOTAGE_CONTACT_ON = 16592,
+        [EnumOrder(-1)]
+        DC_SHOW_PLAIN_TEXT_OPEN = 16593,
+        [EnumOrder(-1)]
+        DC_SLEEP_MODE = 16594,
+        [EnumOrder(-1)]
+        DC_WHEEL_COUNTER_BEHAVIOR = 16595,
+        [EnumOrder(-1)]
+        DEVICE_DETAILS_MODEL_VERSION = 16596,
+        [EnumOrder(-1)]
+        DEVICE_LG_MEASURED_LEVEL_VALUE_IN_MM = 16597,
+        [EnumOrder(-1)]
+        DEVICE_LG_MEASURED_LEVEL_VALUE_IN_UNIT = 16598,
+        [EnumOrder(-1)]
+        DEVICE_PROOF_TOTAL = 16599,
+        [EnumOrder(-1)]
+        DEVICE_REMAINING_BATTERY_PERIOD = 16600,
+        [EnumOrder(-1)]
+        DEVICE_SENSOR_SYSTEM = 16601,
+        [EnumOrder(-1)]
+        DEV_CREATION_DATE = 16602,
+        [EnumOrder(-1)]
+        DEV_CURRENT_DATE = 16603,
+        [EnumOrder(-1)]
+        DEV_MAIN_TV_VIDEO_OUT_SETTING = 16604,
+        [EnumOrder(-1)]
+        DEV_NETWORK_SERIAL = 16605,
+        [EnumOrder(-1)]
+        DEV_SECOND_TV_VIDEO_OUT_SETTING = 16606,
+        [EnumOrder(-1)]
+        DEV_SW_VERSION = 16607,
+        [EnumOrder(-1)]
+        DI1287_WeightingFactorK20C = 16608,
+        [EnumOrder(-1)]
+        DI1287_WeightingFactorK20CModbus = 16609,
+        [EnumOrder(-1)]
+        DI_2X11_MBUS_PRIM_ADDRESS = 16610,
+        [EnumOrder(-1)]
+        DI_CHANNEL_BIT_DICT = 16611,
+        [EnumOrder(-1)]
+        DI_COMPLETE = 16612,
+        [EnumOrder(-1)]
+        DI_CONTROL = 16613,
+        [EnumOrder(-1)]
+        DI_HEAD_IMP_UNIT = 16614,
+        [EnumOrder(-1)]
+        DI_HEAD_READINGVALUE = 16615,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_0 = 16616,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_1 = 16617,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_2 = 16618,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_3 = 16619,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_4 = 16620,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_5 = 16621,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_6 = 16622,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_7 = 16623,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_8 = 16624,
+        [EnumOrder(-1)]
+        DI_HEAT_DL_BIT_9 = 16625,
+        [EnumOrder(-1)]
+        DI_HPTA_HEAT_PULSE_INPUT_ON = 16626,
+        [EnumOrder(-1)]
+        DI_HTA_INPUT_FILTER = 16627,
+        [EnumOrder(-1)]
+        DI_IU_HEAT_COLD_WATER = 16628,
+        [EnumOrder(-1)]
+        DI_MASTER_PARAMETERS = 16629,
+        [EnumOrder(-1)]
+        DI_NO_CLOCK = 16630,
+        [EnumOrder(-1)]
+        DI_USER_NAME = 16631,
+        [EnumOrder(-1)]
+        DI_USER_PASSWORD = 16632,
+        [EnumOrder(-1)]
+        DI_VALUE_BAR = 16633,
+        [EnumOrder(-1)]
+        DST_Enabled = 16634,
+        [EnumOrder(-1)]
+        DataChannel1 = 16635,
+        [EnumOrder(-1)]
+        DataChannel2 = 16636,
+        [EnumOrder(-1)]
+        DataChannel3 = 16637,
+        [EnumOrder(-1)]
+        DataChannel4 = 16638,
+        [EnumOrder(-1)]
+        DataItemOmsTransmitPeriodeW = 16639,
+        [EnumOrder(-1)]
+        DataItemOmsTransmitPeriodeW2 = 16640,
+        [EnumOrder(-1)]
+        DataItemOmsTransmitPeriodeW3 = 16641,
+        [EnumOrder(-1)]
+        DataItemOmsWbAverageTransmitPeriodIW = 16642,
+        [EnumOrder(-1)]
+        DataItemRFSynchronousTimerR = 16643,
+        [EnumOrder(-1)]
+        DataItemWalkByDelayDaysW = 16644,
+        [EnumOrder(-1)]
+        DataItemWbAverageTransmitPeriodIW = 16645,
+        [EnumOrder(-1)]
+        DataItemWeightingFactorKcValueIW = 16646,
+        [EnumOrder(-1)]
+        DataItemWeightingFactorKchfValueIW = 16647,
+        [EnumOrder(-1)]
+        DataItemWeightingFactorKqIW = 16648,
+        [EnumOrder(-1)]
+        DataItemsTempChannels = 16649,
+        [EnumOrder(-1)]
+        DateActualSCDclutoffDate = 16650,
+        [EnumOrder(-1)]
+        DateOfLastMonthEndR = 16651,
+        [EnumOrder(-1)]
+        DateOfNextBillPeriod = 16652,
+        [EnumOrder(-1)]
+        DateOfStatisticsMonthEnd = 16653,
+        [EnumOrder(-1)]
+        DelayWalkByDays = 16654,
+        [EnumOrder(-1)]
+        DelayWalkByDays2 = 16655,
+        [EnumOrder(-1)]
+        DeviceArticleNumber = 16656,
+        [EnumOrder(-1)]
+        DeviceClock = 16657,
+        [EnumOrder(-1)]
+        DeviceConfigurationBitsContainer = 16658,
+        [EnumOrder(-1)]
+        DeviceConfigurationBitsIR = 16659,
+        [EnumOrder(-1)]
+        DeviceConfigurationFlags = 16660,
+        [EnumOrder(-1)]
+        DeviceConfigurationIW = 16661,
+        [EnumOrder(-1)]
+        DeviceConfigurationR = 16662,
+        [EnumOrder(-1)]
+        DeviceDate = 16663,
+        [EnumOrder(-1)]
+        DeviceDateOnlyNoTimeBase = 16664,
+        [EnumOrder(-1)]
+        DeviceDateTime = 16665,
+        [EnumOrder(-1)]
+        DeviceDateWoTime = 16666,
+        [EnumOrder(-1)]
+        DeviceLocation = 16667,
+        [EnumOrder(-1)]
+        DeviceLocationW = 16668,
+        [EnumOrder(-1)]
+        DeviceMachineNumber = 16669,
+        [EnumOrder(-1)]
+        DeviceNameStatistics = 16670,
+        [EnumOrder(-1)]
+        DeviceOmsCapableIR = 16671,
+        [EnumOrder(-1)]
+        DevicePosition = 16672,
+        [EnumOrder(-1)]
+        DeviceSetupBitsIW = 16673,
+        [EnumOrder(-1)]
+        DeviceStateR = 16674,
+        [EnumOrder(-1)]
+        DeviceTimeZone = 16675,
+        [EnumOrder(-1)]
+        DeviceType = 16676,
+        [EnumOrder(-1)]
+        DeviceTypeIR = 16677,
+        [EnumOrder(-1)]
+        DeviceTypeR = 16678,
+        [EnumOrder(-1)]
+        DeviceVersion = 16679,
+        [EnumOrder(-1)]
+        DeviceWorkingTimeDaysR = 16680,
+        [EnumOrder(-1)]
+        DeviceWorkingTimeHoursR = 16681,
+        [EnumOrder(-1)]
+        Device_HardwareFeaturesBipsMaxCount = 16682,
+        [EnumOrder(-1)]
+        Device_HardwareFeaturesHearingIndicatorAvail = 16683,
+        [EnumOrder(-1)]
+        Device_HardwareFeaturesMicrophoneType = 16684,
+        [EnumOrder(-1)]
+        Device_HardwareFeaturesRetractorAvail = 16685,
+        [EnumOrder(-1)]
+        Device_Mode = 16686,
+        [EnumOrder(-1)]
+        Device_OptionalABCCIfPresence = 16687,
+        [EnumOrder(-1)]
+        Device_OptionalXABCIfPresence = 16688,
+        [EnumOrder(-1)]
+        DiAlgorithmBitsIntegerR = 16689,
+        [EnumOrder(-1)]
+        DiAlgorithmSettingsIR = 16690,
+        [EnumOrder(-1)]
+        DiCaloricParameterSetIdentString = 16691,
+        [EnumOrder(-1)]
+        DigPicGettingMessageDigest = 16692,
+        [EnumOrder(-1)]
+        DisplayLoopW = 16693,
+        [EnumOrder(-1)]
+        DualSensorAllowedR = 16694,
+        [EnumOrder(-1)]
+        DualSensorR = 16695,
+        [EnumOrder(-1)]
+        DualSensorW = 16696,
+        [EnumOrder(-1)]
+        DueDate = 16697,
+        [EnumOrder(-1)]
+        Dw7Off = 16698,
+        [EnumOrder(-1)]
+        ERROR_CODE = 16699,
+        [EnumOrder(-1)]
+        EnergyR = 16700,
+        [EnumOrder(-1)]
+        EnergyValue = 16701,
+        [EnumOrder(-1)]
+        ErrCode = 16702,
+        [EnumOrder(-1)]
+        ErrorCodeR = 16703,
+        [EnumOrder(-1)]
+        ErrorDateR = 16704,
+        [EnumOrder(-1)]
+        ErrorHours = 16705,
+        [EnumOrder(-1)]
+        FABRICATION_NUMBER = 16706,
+        [EnumOrder(-1)]
+        FLOW_DURATION_EXCEED = 16707,
+        [EnumOrder(-1)]
+        FLOW_RATE = 16708,
+        [EnumOrder(-1)]
+        FLOW_TEMP = 16709,
+        [EnumOrder(-1)]
+        FlowTemperature = 16710,
+        [EnumOrder(-1)]
+        GUI_DEVICE_NAME = 16711,
+        [EnumOrder(-1)]
+        HCA_PREVIOUS_YEAR_CUTOFF_VALUE = 16712,
+        [EnumOrder(-1)]
+        HEAT_DISPLAYS_LEVELS_BITS_IW = 16713,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_CHANNEL = 16714,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_CHANNEL_VIRTUAL = 16715,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_CHECK = 16716,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_0 = 16717,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_1 = 16718,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_2 = 16719,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_3 = 16720,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_4 = 16721,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_5 = 16722,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_6 = 16723,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_7 = 16724,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_8 = 16725,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_GRAPH_LEVEL_9 = 16726,
+        [EnumOrder(-1)]
+        HEAT_DISPLAY_LEVELS_VIRTUAL = 16727,
+        [EnumOrder(-1)]
+        HEAT_GLYCOL_MIX_RATIO = 16728,
+        [EnumOrder(-1)]
+        HEAT_PULSE_INPUT = 16729,
+        [EnumOrder(-1)]
+        HalfMonthlyDate = 16730,
+        [EnumOrder(-1)]
+        HalfMonthlyEnergy = 16731,
+        [EnumOrder(-1)]
+        HalfMonthlyVolume = 16732,
+        [EnumOrder(-1)]
+        HaloMonthlyWalkBy5132 = 16733,
+        [EnumOrder(-1)]
+        HardwareConfiguration = 16734,
+        [EnumOrder(-1)]
+        HeatActPulseInput = 16735,
+        [EnumOrder(-1)]
+        HeatActiveEnergyTariff1 = 16736,
+        [EnumOrder(-1)]
+        HeatActiveEnergyTariff2 = 16737,
+        [EnumOrder(-1)]
+        HeatBitFlags = 16738,
+        [EnumOrder(-1)]
+        HeatChannel1 = 16739,
+        [EnumOrder(-1)]
+        HeatChannel2 = 16740,
+        [EnumOrder(-1)]
+        HeatChannel3 = 16741,
+        [EnumOrder(-1)]
+        HeatChannel4 = 16742,
+        [EnumOrder(-1)]
+        HeatCom1 = 16743,
+        [EnumOrder(-1)]
+        HeatCom2 = 16744,
+        [EnumOrder(-1)]
+        HeatCom3 = 16745,
+        [EnumOrder(-1)]
+        HeatCom4 = 16746,
+        [EnumOrder(-1)]
+        HeatComComponent = 16747,
+        [EnumOrder(-1)]
+        HeatComDataContainerDisplayLevelsBits = 16748,
+        [EnumOrder(-1)]
+        HeatComDataContainerId = 16749,
+        [EnumOrder(-1)]
+        HeatComDataContainerParamBits = 16750,
+        [EnumOrder(-1)]
+        HeatComFirmwareVersion = 16751,
+        [EnumOrder(-1)]
+        HeatComFirmwareVersionFlash1 = 16752,
+        [EnumOrder(-1)]
+        HeatComFirmwareVersionFlash2 = 16753,
+        [EnumOrder(-1)]
+        HeatComHardwareVariant = 16754,
+        [EnumOrder(-1)]
+        HeatComImpUnit1 = 16755,
+        [EnumOrder(-1)]
+        HeatComMediumWater = 16756,
+        [EnumOrder(-1)]
+        HeatComPulseInputFilterBit1 = 16757,
+        [EnumOrder(-1)]
+        HeatComPulseValencyCombo1 = 16758,
+        [EnumOrder(-1)]
+        HeatComRtcDate = 16759,
+        [EnumOrder(-1)]
+        HeatComRtcHourMinuteSecond = 16760,
+        [EnumOrder(-1)]
+        HeatComRtcTime = 16761,
+        [EnumOrder(-1)]
+        HeatComRtcYearMonthDay = 16762,
+        [EnumOrder(-1)]
+        HeatComSerialNumber = 16763,
+        [EnumOrder(-1)]
+        HeatComUserId = 16764,
+        [EnumOrder(-1)]
+        HeatComUserPassword = 16765,
+        [EnumOrder(-1)]
+        HeatConfigInstallationLocation = 16766,
+        [EnumOrder(-1)]
+        HeatConfigMBusSecondAddr = 16767,
+        [EnumOrder(-1)]
+        HeatConfigSerial = 16768,
+        [EnumOrder(-1)]
+        HeatCooled = 16769,
+        [EnumOrder(-1)]
+        HeatDeltaT = 16770,
+        [EnumOrder(-1)]
+        HeatDesignDT = 16771,
+        [EnumOrder(-1)]
+        HeatDesignFlow1 = 16772,
+        [EnumOrder(-1)]
+        HeatDesignFlow2 = 16773,
+        [EnumOrder(-1)]
+        HeatDesignPower = 16774,
+        [EnumOrder(-1)]
+        HeatDisplayLevelFallbackDispValue = 16775,
+        [EnumOrder(-1)]
+        HeatDsMeasurementUnitScale_Ir = 16776,
+        [EnumOrder(-1)]
+        HeatDsMeasurementUnitScale_Kwh = 16777,
+        [EnumOrder(-1)]
+        HeatDsMeasurementUnitScale_Mj = 16778,
+        [EnumOrder(-1)]
+        HeatEnergyFlow = 16779,
+        [EnumOrder(-1)]
+        HeatEnergyMeasurementUnitBit100M3 = 16780,
+        [EnumOrder(-1)]
+        HeatEnergyMeasurementUnitBitM3 = 16781,
+        [EnumOrder(-1)]
+        HeatErrorE = 16782,
+        [EnumOrder(-1)]
+        HeatErrorS = 16783,
+        [EnumOrder(-1)]
+        HeatExtendedBitFlags = 16784,
+        [EnumOrder(-1)]
+        HeatExternalEnergy = 16785,
+        [EnumOrder(-1)]
+        HeatFaultConfigFlag = 16786,
+        [EnumOrder(-1)]
+        HeatFlow = 16787,
+        [EnumOrder(-1)]
+        HeatFlow1 = 16788,
+        [EnumOrder(-1)]
+        HeatFlow2 = 16789,
+        [EnumOrder(-1)]
+        HeatFlowTempInletPresent = 16790,
+        [EnumOrder(-1)]
+        HeatGlycolMixRatioData = 16791,
+        [EnumOrder(-1)]
+        HeatLastCutOffDate = 16792,
+        [EnumOrder(-1)]
+        HeatLastCutOffValue = 16793,
+        [EnumOrder(-1)]
+        HeatMBusPrimAddress = 16794,
+        [EnumOrder(-1)]
+        HeatMaxFlow = 16795,
+        [EnumOrder(-1)]
+        HeatMaxFlow1 = 16796,
+        [EnumOrder(-1)]
+        HeatMaxFlow2 = 16797,
+        [EnumOrder(-1)]
+        HeatMbusPrimAddr = 16798,
+        [EnumOrder(-1)]
+        HeatMedium = 16799,
+        [EnumOrder(-1)]
+        HeatMeterCoolingEnergy = 16800,
+        [EnumOrder(-1)]
+        HeatMeterDevSystemPassword = 16801,
+        [EnumOrder(-1)]
+        HeatMeterMedium = 16802,
+        [EnumOrder(-1)]
+        HeatMeterReadingImp1 = 16803,
+        [EnumOrder(-1)]
+        HeatMeterReadingImp2 = 16804,
+        [EnumOrder(-1)]
+        HeatMeterThermalEnergy = 16805,
+        [EnumOrder(-1)]
+        HeatOnTimeETotal = 16806,
+        [EnumOrder(-1)]
+        HeatPulseInput0 = 16807,
+        [EnumOrder(-1)]
+        HeatPulseInput1 = 16808,
+        [EnumOrder(-1)]
+        HeatPulseValue = 16809,
+        [EnumOrder(-1)]
+        HeatRemainingOperatingTime = 16810,
+        [EnumOrder(-1)]
+        HeatReturnMaxTemperatureDate = 16811,
+        [EnumOrder(-1)]
+        HeatReturnTemp1 = 16812,
+        [EnumOrder(-1)]
+        HeatReturnTemp2 = 16813,
+        [EnumOrder(-1)]
+        HeatSerialNumber = 16814,
+        [EnumOrder(-1)]
+        HeatSerialNumberW = 16815,
+        [EnumOrder(-1)]
+        HeatSettlement = 16816,
+        [EnumOrder(-1)]
+        HeatSimulatedInput = 16817,
+        [EnumOrder(-1)]
+        HeatSupplyTemp1 = 16818,
+        [EnumOrder(-1)]
+        HeatSupplyTemp2 = 16819,
+        [EnumOrder(-1)]
+        HeatTransferMedium = 16820,
+        [EnumOrder(-1)]
+        HeatType = 16821,
+        [EnumOrder(-1)]
+        HeatUserIdW = 16822,
+        [EnumOrder(-1)]
+        HeatUserPasswordIW = 16823,
+        [EnumOrder(-1)]
+        HeatUserPasswordW = 16824,
+        [EnumOrder(-1)]
+        HeatingTempMeasured = 16825,
+        [EnumOrder(-1)]
+        INSTALLATION_LOCATION = 16826,
+        [EnumOrder(-1)]
+        IUnit = 16827,
+        [EnumOrder(-1)]
+        IdentificationNumber = 16828,
+        [EnumOrder(-1)]
+        IdentificationNumberIR = 16829,
+        [EnumOrder(-1)]
+        ImpComBitCfgDisplayUnit = 16830,
+        [EnumOrder(-1)]
+        ImpComBitCfgMedium = 16831,
+        [EnumOrder(-1)]
+        ImpComConfiguration = 16832,
+        [EnumOrder(-1)]
+        InstallationDateIR = 16833,
+        [EnumOrder(-1)]
+        InstallationLocation = 16834,
+        [EnumOrder(-1)]
+        InstallationLocationId = 16835,
+        [EnumOrder(-1)]
+        InstallationTimeIR = 16836,
+        [EnumOrder(-1)]
+        Interval = 16837,
+        [EnumOrder(-1)]
+        Invalid = 16838,
+        [EnumOrder(-1)]
+        IrdaCommunicationCreditR = 16839,
+        [EnumOrder(-1)]
+        IsSelectableLogicalDevice = 16840,
+        [EnumOrder(-1)]
+        LABEL_INST_LOC = 16841,
+        [EnumOrder(-1)]
+        LAST_CUTOFF_DATE = 16842,
+        [EnumOrder(-1)]
+        LAST_CUTOFF_VALUE = 16843,
+        [EnumOrder(-1)]
+        LAST_MONTH_END = 16844,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_01 = 16845,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_02 = 16846,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_03 = 16847,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_04 = 16848,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_05 = 16849,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_06 = 16850,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_07 = 16851,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_08 = 16852,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_09 = 16853,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_10 = 16854,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_11 = 16855,
+        [EnumOrder(-1)]
+        LAST_MONTH_VALUE_12 = 16856,
+        [EnumOrder(-1)]
+        Lang0Te = 16857,
+        [EnumOrder(-1)]
+        LastCutOffDayEnergyR = 16858,
+        [EnumOrder(-1)]
+        LastCutoffDateR = 16859,
+        [EnumOrder(-1)]
+        LastCutoffEnergyRst = 16860,
+        [EnumOrder(-1)]
+        LastSaisonMaxTempDateR = 16861,
+        [EnumOrder(-1)]
+        LastSaisonMinTempDateR = 16862,
+        [EnumOrder(-1)]
+        LeakageDateR = 16863,
+        [EnumOrder(-1)]
+        LeakageDetectionW = 16864,
+        [EnumOrder(-1)]
+        LeakageDetectionWater = 16865,
+        [EnumOrder(-1)]
+        LeakageDurationR = 16866,
+        [EnumOrder(-1)]
+        LeakageThresholdW = 16867,
+        [EnumOrder(-1)]
+        LogicalDeviceImp1 = 16868,
+        [EnumOrder(-1)]
+        LogicalDeviceImp2 = 16869,
+        [EnumOrder(-1)]
+        LogicalDeviceKmz = 16870,
+        [EnumOrder(-1)]
+        LogicalDeviceMedium = 16871,
+        [EnumOrder(-1)]
+        LogicalDeviceNumber = 16872,
+        [EnumOrder(-1)]
+        LogicalDeviceWmz = 16873,
+        [EnumOrder(-1)]
+        MANUAL_KEY_INPUT_5123 = 16874,
+        [EnumOrder(-1)]
+        MANUFACTURER_II = 16875,
+        [EnumOrder(-1)]
+        MAX_FLOW_RATE = 16876,
+        [EnumOrder(-1)]
+        MBDevice_ModelVersion = 16877,
+        [EnumOrder(-1)]
+        MBMetering_Diagnose = 16878,
+        [EnumOrder(-1)]
+        MBusIdentificationNumber = 16879,
+        [EnumOrder(-1)]
+        MBusManufacturer = 16880,
+        [EnumOrder(-1)]
+        MBusMedium = 16881,
+        [EnumOrder(-1)]
+        MBusMedium2 = 16882,
+        [EnumOrder(-1)]
+        MBusSecondaryAddress = 16883,
+        [EnumOrder(-1)]
+        MBusSetupButtons = 16884,
+        [EnumOrder(-1)]
+        MBusSoftwareVersion = 16885,
+        [EnumOrder(-1)]
+        MEDIUM = 16886,
+        [EnumOrder(-1)]
+        MEDIUM_II = 16887,
+        [EnumOrder(-1)]
+        MIN_FLOW_RATE = 16888,
+        [EnumOrder(-1)]
+        Manufacturer = 16889,
+        [EnumOrder(-1)]
+        ManufacturerId = 16890,
+        [EnumOrder(-1)]
+        ManufacturerR = 16891,
+        [EnumOrder(-1)]
+        MaxFlowTemperature = 16892,
+        [EnumOrder(-1)]
+        MaxPower = 16893,
+        [EnumOrder(-1)]
+        MaxVolumeFlow = 16894,
+        [EnumOrder(-1)]
+        MaximumHeatBuildingDate = 16895,
+        [EnumOrder(-1)]
+        MaximumHeatBuildingMonthly_0x404 = 16896,
+        [EnumOrder(-1)]
+        MaximumHeatBuildingYearly = 16897,
+        [EnumOrder(-1)]
+        MbManufacturer = 16898,
+        [EnumOrder(-1)]
+        MeasuredDataImp1MeterReading = 16899,
+        [EnumOrder(-1)]
+        MeasuredDataImp2MeterReading = 16900,
+        [EnumOrder(-1)]
+        MediumR = 16901,
+        [EnumOrder(-1)]
+        MeduiumIR = 16902,
+        [EnumOrder(-1)]
+        MeterMedium = 16903,
+        [EnumOrder(-1)]
+        MeterMonthValue1 = 16904,
+        [EnumOrder(-1)]
+        MeterMonthValue15 = 16905,
+        [EnumOrder(-1)]
+        MeterMonthValue2 = 16906,
+        [EnumOrder(-1)]
+        MeterMonthValue3 = 16907,
+        [EnumOrder(-1)]
+        MeterMonthValue4 = 16908,
+        [EnumOrder(-1)]
+        MeterMonthValue5 = 16909,
+        [EnumOrder(-1)]
+        MeterMonthValue6 = 16910,
+        [EnumOrder(-1)]
+        MeterToData_MeterInformation = 16911,
+        [EnumOrder(-1)]
+        MeterToData_MeterReading = 16912,
+        [EnumOrder(-1)]
+        MetrologyConfig = 16913,
+        [EnumOrder(-1)]
+        MidafenBatteryExpectedLifetime = 16914,
+        [EnumOrder(-1)]
+        MidafenDeviceWorkingTimeDays = 16915,
+        [EnumOrder(-1)]
+        ModuleCutoffDateW = 16916,
+        [EnumOrder(-1)]
+        ModuleFirmwareVersion = 16917,
+        [EnumOrder(-1)]
+        ModuleHardwareVersion = 16918,
+        [EnumOrder(-1)]
+        ModuleInstallationDate = 16919,
+        [EnumOrder(-1)]
+        ModuleRadioInterval = 16920,
+        [EnumOrder(-1)]
+        ModuleRadioMode = 16921,
+        [EnumOrder(-1)]
+        ModuleSerialNumber = 16922,
+        [EnumOrder(-1)]
+        ModuleWalkByPreceedingDaysC = 16923,
+        [EnumOrder(-1)]
+        ModuleWalkByPreceedingDaysLtP = 16924,
+        [EnumOrder(-1)]
+        ModuleWalkbyThersholdDay = 16925,
+        [EnumOrder(-1)]
+        ModuleWalkbyThersholdHour = 16926,
+        [EnumOrder(-1)]
+        MonthValue10R = 16927,
+        [EnumOrder(-1)]
+        MonthValue11R = 16928,
+        [EnumOrder(-1)]
+        MonthValue12R = 16929,
+        [EnumOrder(-1)]
+        MonthValue13R = 16930,
+        [EnumOrder(-1)]
+        MonthValue14R = 16931,
+        [EnumOrder(-1)]
+        MonthValue15R = 16932,
+        [EnumOrder(-1)]
+        MonthValue1R = 16933,
+        [EnumOrder(-1)]
+        MonthValue2R = 16934,
+        [EnumOrder(-1)]
+        MonthValue3R = 16935,
+        [EnumOrder(-1)]
+        MonthValue4R = 16936,
+        [EnumOrder(-1)]
+        MonthValue5R = 16937,
+        [EnumOrder(-1)]
+        MonthValue6R = 16938,
+        [EnumOrder(-1)]
+        MonthValue7R = 16939,
+        [EnumOrder(-1)]
+        MonthValue8R = 16940,
+        [EnumOrder(-1)]
+        MonthValue9R = 16941,
+        [EnumOrder(-1)]
+        MonthlyDate = 16942,
+        [EnumOrder(-1)]
+        MonthlyEnergy = 16943,
+        [EnumOrder(-1)]
+        MonthlyTargetExtraction_3 = 16944,
+        [EnumOrder(-1)]
+        MonthlyTargetExtraction_4 = 16945,
+        [EnumOrder(-1)]
+        MonthlyVolume = 16946,
+        [EnumOrder(-1)]
+        NONE = 16947,
+        [EnumOrder(-1)]
+        NOT_SET = 16948,
+        [EnumOrder(-1)]
+        NetworkAddressR = 16949,
+        [EnumOrder(-1)]
+        NetworkId_5138 = 16950,
+        [EnumOrder(-1)]
+        NoOfDevCh0 = 16951,
+        [EnumOrder(-1)]
+        NoOfDevCh1 = 16952,
+        [EnumOrder(-1)]
+        NoOfDevCh2 = 16953,
+        [EnumOrder(-1)]
+        NoOfDevCh3 = 16954,
+        [EnumOrder(-1)]
+        NoRadioSupport5130 = 16955,
+        [EnumOrder(-1)]
+        NumWalkbySCDaysChannels1 = 16956,
+        [EnumOrder(-1)]
+        NumWalkbySCDaysChannels2 = 16957,
+        [EnumOrder(-1)]
+        NumWalkbySCDaysChannels3 = 16958,
+        [EnumOrder(-1)]
+        NumWalkbySCLeftChannels1 = 16959,
+        [EnumOrder(-1)]
+        NumWalkbySCLeftChannels2 = 16960,
+        [EnumOrder(-1)]
+        NumWalkbySCLeftChannels3 = 16961,
+        [EnumOrder(-1)]
+        OldArticleNumberIR = 16962,
+        [EnumOrder(-1)]
+        OmsConfig = 16963,
+        [EnumOrder(-1)]
+        OmsTransmitPeriodeIR = 16964,
+        [EnumOrder(-1)]
+        OmsTransmitPeriodeIW = 16965,
+        [EnumOrder(-1)]
+        OmsTransmitPeriodeR = 16966,
+        [EnumOrder(-1)]
+        OmsWalkByAverageTransmitPeriod = 16967,
+        [EnumOrder(-1)]
+        OmsWbAverageTransmitPeriodIW = 16968,
+        [EnumOrder(-1)]
+        OperatingMode = 16969,
+        [EnumOrder(-1)]
+        PARAMETERSETIDENT_STRING = 16970,
+        [EnumOrder(-1)]
+        PEAK_OUTPUT = 16971,
+        [EnumOrder(-1)]
+        POWER = 16972,
+        [EnumOrder(-1)]
+        PULSE_INPUT_BIT_IW = 16973,
+        [EnumOrder(-1)]
+        ParaMediumType = 16974,
+        [EnumOrder(-1)]
+        ParameterSet = 16975,
+        [EnumOrder(-1)]
+        ParameterSetVersion = 16976,
+        [EnumOrder(-1)]
+        ProofTotalR = 16977,
+        [EnumOrder(-1)]
+        PublicHolidays_263 = 16978,
+        [EnumOrder(-1)]
+        RETURN_FLOW_TEMP = 16979,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_CONFIGURE_RFCONFIGURATION = 16980,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_FUNKPARA = 16981,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_R = 16982,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_RADIOMODE = 16983,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_RADIOSYSTEM = 16984,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_RADIOSYSTEM_VIRT_AMR = 16985,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_RADIOSYSTEM_VIRT_C = 16986,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_RADIOSYSTEM_VIRT_S = 16987,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_W = 16988,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_WALK_BY_DAYS_VIRTUAL = 16989,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_WALK_BY_INVERSE = 16990,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_W_RADIOMODE = 16991,
+        [EnumOrder(-1)]
+        RFCONFIGURATION_W_RADIOSYSTEM = 16992,
+        [EnumOrder(-1)]
+        RFConfigByte1 = 16993,
+        [EnumOrder(-1)]
+        RFConfigByte2 = 16994,
+        [EnumOrder(-1)]
+        RFConfiguration = 16995,
+        [EnumOrder(-1)]
+        RFConfiguration12548 = 16996,
+        [EnumOrder(-1)]
+        RFConfiguration12552 = 16997,
+        [EnumOrder(-1)]
+        RFConfigurationIW = 16998,
+        [EnumOrder(-1)]
+        RFConfigurationR = 16999,
+        [EnumOrder(-1)]
+        RFConfigurationValue1 = 17000,
+        [EnumOrder(-1)]
+        RFConfigurationValue10 = 17001,
+        [EnumOrder(-1)]
+        RFConfigurationValue11 = 17002,
+        [EnumOrder(-1)]
+        RFConfigurationValue12 = 17003,
+        [EnumOrder(-1)]
+        RFConfigurationValue13 = 17004,
+        [EnumOrder(-1)]
+        RFConfigurationValue14 = 17005,
+        [EnumOrder(-1)]
+        RFConfigurationValue17 = 17006,
+        [EnumOrder(-1)]
+        RFConfigurationValue18 = 17007,
+        [EnumOrder(-1)]
+        RFConfigurationValue19 = 17008,
+        [EnumOrder(-1)]
+        RFConfigurationValue2 = 17009,
+        [EnumOrder(-1)]
+        RFConfigurationValue3 = 17010,
+        [EnumOrder(-1)]
+        RFConfigurationValue4 = 17011,
+        [EnumOrder(-1)]
+        RFConfigurationValue5 = 17012,
+        [EnumOrder(-1)]
+        RFConfigurationValue6 = 17013,
+        [EnumOrder(-1)]
+        RFConfigurationValue7 = 17014,
+        [EnumOrder(-1)]
+        RFConfigurationValue8 = 17015,
+        [EnumOrder(-1)]
+        RFConfigurationValue9 = 17016,
+        [EnumOrder(-1)]
+        RFID_Configuration = 17017,
+        [EnumOrder(-1)]
+        RFLongHeader = 17018,
+        [EnumOrder(-1)]
+        RFMode = 17019,
+        [EnumOrder(-1)]
+        RFMonthlyWalkByMode = 17020,
+        [EnumOrder(-1)]
+        RFNoWalkByDaysVirtual = 17021,
+        [EnumOrder(-1)]
+        RFRadioMode = 17022,
+        [EnumOrder(-1)]
+        RFRadioModeBitVirtualSMode = 17023,
+        [EnumOrder(-1)]
+        RFRadioSystem = 17024,
+        [EnumOrder(-1)]
+        RFRadioSystem2 = 17025,
+        [EnumOrder(-1)]
+        RFRadioSystemVirtualAnyOmsOnly = 17026,
+        [EnumOrder(-1)]
+        RFRadioSystemVirtualCModeOnly = 17027,
+        [EnumOrder(-1)]
+        RFRadioSystemVirtualSModeOnly = 17028,
+        [EnumOrder(-1)]
+        RFSynchronousTimerR = 17029,
+        [EnumOrder(-1)]
+        RFTransmissionMode = 17030,
+        [EnumOrder(-1)]
+        RF_04_deactivate_Day = 17031,
+        [EnumOrder(-1)]
+        RF_05_deactivate_Day = 17032,
+        [EnumOrder(-1)]
+        RF_06_deactivate_Day = 17033,
+        [EnumOrder(-1)]
+        RF_07_deactivate_Day = 17034,
+        [EnumOrder(-1)]
+        RF_08_deactivate_Day = 17035,
+        [EnumOrder(-1)]
+        RF_09_deactivate_Day = 17036,
+        [EnumOrder(-1)]
+        RF_CONFIGURATION = 17037,
+        [EnumOrder(-1)]
+        RF_Configuration = 17038,
+        [EnumOrder(-1)]
+        RF_ConfigurationW = 17039,
+        [EnumOrder(-1)]
+        RadioMode = 17040,
+        [EnumOrder(-1)]
+        RadioRelevant = 17041,
+        [EnumOrder(-1)]
+        RadioSetup = 17042,
+        [EnumOrder(-1)]
+        Radio_Configuration = 17043,
+        [EnumOrder(-1)]
+        ReadoutOption = 17044,
+        [EnumOrder(-1)]
+        RecordedPeak = 17045,
+        [EnumOrder(-1)]
+        RegulationType = 17046,
+        [EnumOrder(-1)]
+        RemainingBatteryPeriodR = 17047,
+        [EnumOrder(-1)]
+        ReturnDurationExceedance = 17048,
+        [EnumOrder(-1)]
+        ReturnTemperature = 17049,
+        [EnumOrder(-1)]
+        ReturnTemperatureWithMax = 17050,
+        [EnumOrder(-1)]
+        RfConfigurationW = 17051,
+        [EnumOrder(-1)]
+        RfLongHeader = 17052,
+        [EnumOrder(-1)]
+        RfMonthly = 17053,
+        [EnumOrder(-1)]
+        RfRadioSystem = 17054,
+        [EnumOrder(-1)]
+        RfReadingOff = 17055,
+        [EnumOrder(-1)]
+        RfReadingOnOff = 17056,
+        [EnumOrder(-1)]
+        RoomTempMeasured = 17057,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_ANALYSE_BITS_CODED_R = 17058,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_ANALYSE_BITS_CODED_W = 17059,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_ANALYSE_I_W = 17060,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_ANALYSE_R = 17061,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_01 = 17062,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_02 = 17063,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_03 = 17064,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_04 = 17065,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_05 = 17066,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_06 = 17067,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_07 = 17068,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_08 = 17069,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_09 = 17070,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_10 = 17071,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_11 = 17072,
+        [EnumOrder(-1)]
+        SUMMER_WINTER_BIT_12 = 17073,
+        [EnumOrder(-1)]
+        SUPPRESS_BATTERY_WARNING = 17074,
+        [EnumOrder(-1)]
+        SUPPRESS_VALUE_DURING_ERROR = 17075,
+        [EnumOrder(-1)]
+        SabotageDetectionDelayW = 17076,
+        [EnumOrder(-1)]
+        SecureNetworkEnable_5122 = 17077,
+        [EnumOrder(-1)]
+        SensorChinese = 17078,
+        [EnumOrder(-1)]
+        SensorSingleDual = 17079,
+        [EnumOrder(-1)]
+        SensorType = 17080,
+        [EnumOrder(-1)]
+        SerialNumber = 17081,
+        [EnumOrder(-1)]
+        ServiceUserW_Bit = 17082,
+        [EnumOrder(-1)]
+        SetupView = 17083,
+        [EnumOrder(-1)]
+        ShowNumberTypeHeat = 17084,
+        [EnumOrder(-1)]
+        SignatureIR = 17085,
+        [EnumOrder(-1)]
+        SignatureR = 17086,
+        [EnumOrder(-1)]
+        SingleSensorWithStart = 17087,
+        [EnumOrder(-1)]
+        SoftwareVersionIR = 17088,
+        [EnumOrder(-1)]
+        StartDate = 17089,
+        [EnumOrder(-1)]
+        Start_5139 = 17090,
+        [EnumOrder(-1)]
+        StatisticChannelValue = 17091,
+        [EnumOrder(-1)]
+        StatisticContainerIW = 17092,
+        [EnumOrder(-1)]
+        StatisticContainerR = 17093,
+        [EnumOrder(-1)]
+        StatisticContainerValue1 = 17094,
+        [EnumOrder(-1)]
+        StatisticContainerValue10 = 17095,
+        [EnumOrder(-1)]
+        StatisticContainerValue11 = 17096,
+        [EnumOrder(-1)]
+        StatisticContainerValue12 = 17097,
+        [EnumOrder(-1)]
+        StatisticContainerValue2 = 17098,
+        [EnumOrder(-1)]
+        StatisticContainerValue3 = 17099,
+        [EnumOrder(-1)]
+        StatisticContainerValue4 = 17100,
+        [EnumOrder(-1)]
+        StatisticContainerValue5 = 17101,
+        [EnumOrder(-1)]
+        StatisticContainerValue6 = 17102,
+        [EnumOrder(-1)]
+        StatisticContainerValue7 = 17103,
+        [EnumOrder(-1)]
+        StatisticContainerValue8 = 17104,
+        [EnumOrder(-1)]
+        StatisticContainerValue9 = 17105,
+        [EnumOrder(-1)]
+        StatisticVal01 = 17106,
+        [EnumOrder(-1)]
+        StatisticVal02 = 17107,
+        [EnumOrder(-1)]
+        StatisticVal03 = 17108,
+        [EnumOrder(-1)]
+        StatisticVal04 = 17109,
+        [EnumOrder(-1)]
+        StatisticVal05 = 17110,
+        [EnumOrder(-1)]
+        StatisticVal06 = 17111,
+        [EnumOrder(-1)]
+        StatisticVal07 = 17112,
+        [EnumOrder(-1)]
+        StatisticVal08 = 17113,
+        [EnumOrder(-1)]
+        StatisticVal09 = 17114,
+        [EnumOrder(-1)]
+        StatisticVal10 = 17115,
+        [EnumOrder(-1)]
+        StatisticVal11 = 17116,
+        [EnumOrder(-1)]
+        StatisticVal12 = 17117,
+        [EnumOrder(-1)]
+        StatisticVal13 = 17118,
+        [EnumOrder(-1)]
+        StatisticVal14 = 17119,
+        [EnumOrder(-1)]
+        StatisticValue00 = 17120,
+        [EnumOrder(-1)]
+        StatisticValue01 = 17121,
+        [EnumOrder(-1)]
+        StatisticValue02 = 17122,
+        [EnumOrder(-1)]
+        StatisticValue03 = 17123,
+        [EnumOrder(-1)]
+        StatisticValue04 = 17124,
+        [EnumOrder(-1)]
+        StatisticValue05 = 17125,
+        [EnumOrder(-1)]
+        StatisticValue06 = 17126,
+        [EnumOrder(-1)]
+        StatisticValue07 = 17127,
+        [EnumOrder(-1)]
+        StatisticValue08 = 17128,
+        [EnumOrder(-1)]
+        StatisticValue09 = 17129,
+        [EnumOrder(-1)]
+        StatisticValue10 = 17130,
+        [EnumOrder(-1)]
+        StatisticValue11 = 17131,
+        [EnumOrder(-1)]
+        StatisticValue12 = 17132,
+        [EnumOrder(-1)]
+        Statistics1707 = 17133,
+        [EnumOrder(-1)]
+        Status = 17134,
+        [EnumOrder(-1)]
+        StopDateOfBilling = 17135,
+        [EnumOrder(-1)]
+        StorageDepth = 17136,
+        [EnumOrder(-1)]
+        StorageInt = 17137,
+        [EnumOrder(-1)]
+        StorageInterval = 17138,
+        [EnumOrder(-1)]
+        SumStorageInt = 17139,
+        [EnumOrder(-1)]
+        SumStorageMonth = 17140,
+        [EnumOrder(-1)]
+        SumStorageNumber = 17141,
+        [EnumOrder(-1)]
+        SumTariff1Rate = 17142,
+        [EnumOrder(-1)]
+        SumTariff2Rate = 17143,
+        [EnumOrder(-1)]
+        SumTariff3Rate = 17144,
+        [EnumOrder(-1)]
+        SumTariff4Rate = 17145,
+        [EnumOrder(-1)]
+        SummerSuppressionAllowedR = 17146,
+        [EnumOrder(-1)]
+        SummerValues = 17147,
+        [EnumOrder(-1)]
+        SummerWinter = 17148,
+        [EnumOrder(-1)]
+        SummerWinterAnalyse = 17149,
+        [EnumOrder(-1)]
+        SummerWinterAnalyseIW = 17150,
+        [EnumOrder(-1)]
+        SummerWinterAnalyseR = 17151,
+        [EnumOrder(-1)]
+        SummerWinterTimeOnOff = 17152,
+        [EnumOrder(-1)]
+        SummerweekEndW = 17153,
+        [EnumOrder(-1)]
+        SuppressDisplayOfKValue = 17154,
+        [EnumOrder(-1)]
+        TECH_FLOW_MAX_OCC = 17155,
+        [EnumOrder(-1)]
+        TECH_LEAKAGE_DATE = 17156,
+        [EnumOrder(-1)]
+        TECH_LEAKAGE_DURATION = 17157,
+        [EnumOrder(-1)]
+        TEMPERATURE_DIFF = 17158,
+        [EnumOrder(-1)]
+        TEMPERATURE_DIFFERENCE = 17159,
+        [EnumOrder(-1)]
+        TEMPERATURE_DIFFERENCE_FLOW = 17160,
+        [EnumOrder(-1)]
+        TEMPERATURE_INLET = 17161,
+        [EnumOrder(-1)]
+        TEMPERATURE_INLET_MAX = 17162,
+        [EnumOrder(-1)]
+        TEMPERATURE_INLET_MAX_COUNTER = 17163,
+        [EnumOrder(-1)]
+        TEMPERATURE_INLET_MAX_DATE = 17164,
+        [EnumOrder(-1)]
+        TEMPERATURE_MAX = 17165,
+        [EnumOrder(-1)]
+        TEMPERATURE_MAX_DATE = 17166,
+        [EnumOrder(-1)]
+        TEMPERATURE_MIN = 17167,
+        [EnumOrder(-1)]
+        TEMPERATURE_MIN_DATE = 17168,
+        [EnumOrder(-1)]
+        TEMPERATURE_OUTLET_MAX = 17169,
+        [EnumOrder(-1)]
+        TEMPERATURE_OUTLET_MAX_COUNTER = 17170,
+        [EnumOrder(-1)]
+        TEMPERATURE_OUTLET_MAX_DATE = 17171,
+        [EnumOrder(-1)]
+        TagOne = 17172,
+        [EnumOrder(-1)]
+        Tariff1Rate = 17173,
+        [EnumOrder(-1)]
+        Tariff2Rate = 17174,
+        [EnumOrder(-1)]
+        Tariff3Rate = 17175,
+        [EnumOrder(-1)]
+        Tariff4Rate = 17176,
+        [EnumOrder(-1)]
+        TariffRegister1 = 17177,
+        [EnumOrder(-1)]
+        TariffRegister2 = 17178,
+        [EnumOrder(-1)]
+        TempSensorConfiguration = 17179,
+        [EnumOrder(-1)]
+        TemperatureMaxDateR = 17180,
+        [EnumOrder(-1)]
+        TemperatureMinDateR = 17181,
+        [EnumOrder(-1)]
+        TransmissionPeriodIW = 17182,
+        [EnumOrder(-1)]
+        UDF_LAST_MONTH_CONSUMPTION = 17183,
+        [EnumOrder(-1)]
+        UINT_STARTUP_TIME = 17184,
+        [EnumOrder(-1)]
+        UINT_STOP_TIME = 17185,
+        [EnumOrder(-1)]
+        USER_ID = 17186,
+        [EnumOrder(-1)]
+        UdfObject = 17187,
+        [EnumOrder(-1)]
+        Undefined = 17188,
+        [EnumOrder(-1)]
+        UserId = 17189,
+        [EnumOrder(-1)]
+        UserPasswordIW = 17190,
+        [EnumOrder(-1)]
+        User_codeN1PassPhrase = 17191,
+        [EnumOrder(-1)]
+        User_codeN1UserNameIdx_1 = 17192,
+        [EnumOrder(-1)]
+        Version = 17193,
+        [EnumOrder(-1)]
+        VolVerbrauch = 17194,
+        [EnumOrder(-1)]
+        VolumeOfDevCh1 = 17195,
+        [EnumOrder(-1)]
+        WGLookUpR = 17196,
+        [EnumOrder(-1)]
+        WGLookUpRead = 17197,
+        [EnumOrder(-1)]
+        WGLookUpW = 17198,
+        [EnumOrder(-1)]
+        WGLookUpWhf = 17199,
+        [EnumOrder(-1)]
+        WalkByDayCount = 17200,
+        [EnumOrder(-1)]
+        WalkByDelayDays = 17201,
+        [EnumOrder(-1)]
+        WalkByDelayMonths = 17202,
+        [EnumOrder(-1)]
+        WalkByEndDate = 17203,
+        [EnumOrder(-1)]
+        WalkByEndHour = 17204,
+        [EnumOrder(-1)]
+        WalkByMaxFreqSupport5131 = 17205,
+        [EnumOrder(-1)]
+        WalkByMonths = 17206,
+        [EnumOrder(-1)]
+        WalkByOnlyReadVolatile5135 = 17207,
+        [EnumOrder(-1)]
+        WalkByStartDate = 17208,
+        [EnumOrder(-1)]
+        WalkByStartHour = 17209,
+        [EnumOrder(-1)]
+        WalkByTransmissionCount = 17210,
+        [EnumOrder(-1)]
+        WalkByWeekdays = 17211,
+        [EnumOrder(-1)]
+        Walk_by_and_G3_5127 = 17212,
+        [EnumOrder(-1)]
+        Walk_by_and_OMS_5126 = 17213,
+        [EnumOrder(-1)]
+        Walk_by_annually_5129 = 17214,
+        [EnumOrder(-1)]
+        Walk_by_only_5125 = 17215,
+        [EnumOrder(-1)]
+        Walk_by_permanent_5128 = 17216,
+        [EnumOrder(-1)]
+        WalkbyChannel0ConfigW = 17217,
+        [EnumOrder(-1)]
+        WalkbyChannel1ConfigW = 17218,
+        [EnumOrder(-1)]
+        WalkbyChannel2ConfigW = 17219,
+        [EnumOrder(-1)]
+        WalkbyChannel3ConfigW = 17220,
+        [EnumOrder(-1)]
+        WalkbyChannel4ConfigW = 17221,
+        [EnumOrder(-1)]
+        WalkbyChannel5ConfigW = 17222,
+        [EnumOrder(-1)]
+        WalkbyChannel6ConfigW = 17223,
+        [EnumOrder(-1)]
+        WalkbyChannel7ConfigW = 17224,
+        [EnumOrder(-1)]
+        WalkbyChannel8ConfigW = 17225,
+        [EnumOrder(-1)]
+        WalkbyChannel9ConfigW = 17226,
+        [EnumOrder(-1)]
+        WalkbyChannelAConfigW = 17227,
+        [EnumOrder(-1)]
+        WalkbyChannelBConfigW = 17228,
+        [EnumOrder(-1)]
+        WalkbyChannelCConfigW = 17229,
+        [EnumOrder(-1)]
+        WalkbyChannelDConfigW = 17230,
+        [EnumOrder(-1)]
+        WalkbyChannelMonthModeConfigW = 17231,
+        [EnumOrder(-1)]
+        WalkbyChannelMonthModeStatusConfigW = 17232,
+        [EnumOrder(-1)]
+        WalkbyChannelYearModeConfigW = 17233,
+        [EnumOrder(-1)]
+        WalkbyDayCountDeviceStartFailed = 17234,
+        [EnumOrder(-1)]
+        WalkbyDaysPerSaison = 17235,
+        [EnumOrder(-1)]
+        WalkbyHours = 17236,
+        [EnumOrder(-1)]
+        WalkbyHoursR = 17237,
+        [EnumOrder(-1)]
+        WalkbyHoursW = 17238,
+        [EnumOrder(-1)]
+        WalkbyOnlyWhenReady_5140 = 17239,
+        [EnumOrder(-1)]
+        WalkbySCDaysChannels = 17240,
+        [EnumOrder(-1)]
+        WalkbySCDaysIW = 17241,
+        [EnumOrder(-1)]
+        WalkbySCDaysW = 17242,
+        [EnumOrder(-1)]
+        WalkbySCLeftChannels = 17243,
+        [EnumOrder(-1)]
+        WalkbySCLeftIW = 17244,
+        [EnumOrder(-1)]
+        WalkbySCLeftW = 17245,
+        [EnumOrder(-1)]
+        WalkbyUnknownSettableW = 17246,
+        [EnumOrder(-1)]
+        WalkbyUnknownW = 17247,
+        [EnumOrder(-1)]
+        WaterCutoffDateW = 17248,
+        [EnumOrder(-1)]
+        WaterDisplayLoopW = 17249,
+        [EnumOrder(-1)]
+        WaterMediumW = 17250,
+        [EnumOrder(-1)]
+        WaterMeterReadingW = 17251,
+        [EnumOrder(-1)]
+        WaterVolumeReverse = 17252,
+        [EnumOrder(-1)]
+        WbAverageResultKmh = 17253,
+        [EnumOrder(-1)]
+        WbAverageTransmitPeriodIW = 17254,
+        [EnumOrder(-1)]
+        WbAvgPeriod = 17255,
+        [EnumOrder(-1)]
+        WeightingFactorKc2F = 17256,
+        [EnumOrder(-1)]
+        WeightingFactorKcChW = 17257,
+        [EnumOrder(-1)]
+        WeightingFactorKcDivValueIR = 17258,
+        [EnumOrder(-1)]
+        WeightingFactorKcValue = 17259,
+        [EnumOrder(-1)]
+        WeightingFactorKcWhW = 17260,
+        [EnumOrder(-1)]
+        WeightingFactorKccalCh = 17261,
+        [EnumOrder(-1)]
+        WeightingFactorKccalWh = 17262,
+        [EnumOrder(-1)]
+        WeightingFactorKchW = 17263,
+        [EnumOrder(-1)]
+        WeightingFactorKchfValue = 17264,
+        [EnumOrder(-1)]
+        WeightingFactorKq = 17265,
+        [EnumOrder(-1)]
+        WirelessDeviceAddress = 17266,
+        [EnumOrder(-1)]
+        WirelessFrequency = 17267,
+        [EnumOrder(-1)]
+        WirelessInterval = 17268,
+        [EnumOrder(-1)]
+        WirelessLastTelegramDate = 17269,
+        [EnumOrder(-1)]
+        WirelessMode = 17270,
+        [EnumOrder(-1)]
+        WirelessRssi = 17271,
+        [EnumOrder(-1)]
+        WirelessTelegramCount = 17272,
+        [EnumOrder(-1)]
+        WirelessTransmissionMode = 17273,
+        [EnumOrder(-1)]
+        WkbDayCount1 = 17274,
+        [EnumOrder(-1)]
+        WkbDayCount2 = 17275,
+        [EnumOrder(-1)]
+        WkbDayCount3 = 17276,
+        [EnumOrder(-1)]
+        WkbDayCountIR = 17277,
+        [EnumOrder(-1)]
+        WkbDayCountIW = 17278,
+        [EnumOrder(-1)]
+        WkbDayCountModification = 17279,
+        [EnumOrder(-1)]
+        WkbDayCountR = 17280,
+        [EnumOrder(-1)]
+        WriteAccessToDevice_AesKey = 17281,
+        [EnumOrder(-1)]
+        WriteAccessToDevice_UserId = 17282,
+        [EnumOrder(-1)]
+        WriteAccessToDevice_UserPassword = 17283,
+        [EnumOrder(-1)]
+        aDeltaOn_5123 = 17284,
+        [EnumOrder(-1)]
+        aQnMax_5139 = 17285,
+        [EnumOrder(-1)]
+        aSmaxLimit_5138 = 17286,
+        [EnumOrder(-1)]
+        aTMaxLimit_5137 = 17287,
+        [EnumOrder(-1)]
+        aTMaxMinus1Limit_5136 = 17288,
+        [EnumOrder(-1)]
+        cDim_v5_lower_limit_c_appMethod_4614 = 17289,
+        [EnumOrder(-1)]
+        dP_Flag_5140 = 17290,
+        [EnumOrder(-1)]
+        heat_GesamtFluss = 17291,
+        [EnumOrder(-1)]
+        heat_ImpulseEingangsfilter = 17292,
+        [EnumOrder(-1)]
+        heat_Impulseingang = 17293,
+        [EnumOrder(-1)]
+        heat_aktuellerDurchfluss = 17294,
+        [EnumOrder(-1)]
+        mbusActualCutoffDate = 17295,
+        [EnumOrder(-1)]
+        mbusActualCutoffDay = 17296,
+        [EnumOrder(-1)]
+        mbusAlarmRecord = 17297,
+        [EnumOrder(-1)]
+        mbusLastMonthCutoffDate = 17298,
+        [EnumOrder(-1)]
+        mbusVolumeActual = 17299,
+        [EnumOrder(-1)]
+        mbusVolumeLatest = 17300,
+        [EnumOrder(-1)]
+        oCIU_BlockID_4106 = 17301,
+        [EnumOrder(-1)]
+        oCIU_DataType_4104 = 17302,
+        [EnumOrder(-1)]
+        oCIU_DataVersion_4103 = 17303,
+        [EnumOrder(-1)]
+        oCIU_RadioModulation_4107 = 17304,
+        [EnumOrder(-1)]
+        oCIU_RadioOptions_4109 = 17305,
+        [EnumOrder(-1)]
+        oCIU_RadioType_4102 = 17306,
+        [EnumOrder(-1)]
+        oCIU_TxRateEW_4108 = 17307,
+        [EnumOrder(-1)]
+        oCutoffDay2DateTime_90386 = 17308,
+        [EnumOrder(-1)]
+        oCutoffDay2_90385 = 17309,
+        [EnumOrder(-1)]
+        oCutoffDay3DateTime_94482 = 17310,
+        [EnumOrder(-1)]
+        oCutoffDay3_94481 = 17311,
+        [EnumOrder(-1)]
+        oDateSetRTC_5121 = 17312,
+        [EnumOrder(-1)]
+        oLD_Max_Vol_777 = 17313,
+        [EnumOrder(-1)]
+        oLd_AlarmCountersLast_266 = 17314,
+        [EnumOrder(-1)]
+        oLd_AlarmCountersLast_269 = 17315,
+        [EnumOrder(-1)]
+        oLd_AlarmCountersLast_512 = 17316,
+        [EnumOrder(-1)]
+        oLd_AlarmCountersLast_514 = 17317,
+        [EnumOrder(-1)]
+        oLd_AlarmCounters_268 = 17318,
+        [EnumOrder(-1)]
+        oLd_AlarmCounters_513 = 17319,
+        [EnumOrder(-1)]
+        oLd_ContMinutes_265 = 17320,
+        [EnumOrder(-1)]
+        oLd_ContValue_264 = 17321,
+        [EnumOrder(-1)]
+        oLogActualCutoffDate2_257 = 17322,
+        [EnumOrder(-1)]
+        oLogActualCutoffDateTime_86290 = 17323,
+        [EnumOrder(-1)]
+        oLogActualCutoffDate_256 = 17324,
+        [EnumOrder(-1)]
+        oLogCutWaterOFF_267 = 17325,
+        [EnumOrder(-1)]
+        oLogCutoff3_258 = 17326,
+        [EnumOrder(-1)]
+        oLogCutoff4_259 = 17327,
+        [EnumOrder(-1)]
+        oLogCutoff5_260 = 17328,
+        [EnumOrder(-1)]
+        oLogCutoff6_261 = 17329,
+        [EnumOrder(-1)]
+        oLogCutoff7_262 = 17330,
+        [EnumOrder(-1)]
+        oLogCutoffWarningLimit_86289 = 17331,
+        [EnumOrder(-1)]
+        oMTUEncrypt_CIURadioDecrementActive_4879 = 17332,
+        [EnumOrder(-1)]
+        oMTUEncrypt_CIURadio_4101 = 17333,
+        [EnumOrder(-1)]
+        oMTUSignalStrengthTransponder_4099 = 17334,
+        [EnumOrder(-1)]
+        oMTUSignalStrengthTransponder_4865 = 17335,
+        [EnumOrder(-1)]
+        oMbusNmx4_99 = 17336,
+        [EnumOrder(-1)]
+        oMbusOmsUi_100 = 17337,
+        [EnumOrder(-1)]
+        oMod01_MinPressureVoltage_12801 = 17338,
+        [EnumOrder(-1)]
+        oMod10_CoilEnable_4358 = 17339,
+        [EnumOrder(-1)]
+        oMod10_CoilOutPutEnabled_4355 = 17340,
+        [EnumOrder(-1)]
+        oMod10_ExtendRadioLifetime_4354 = 17341,
+        [EnumOrder(-1)]
+        oMod10_OrificeAlarmContactRemove_4352 = 17342,
+        [EnumOrder(-1)]
+        oMod10_RadioBlockPower_4353 = 17343,
+        [EnumOrder(-1)]
+        oMod10_SendStartUpAlarmStatus_4357 = 17344,
+        [EnumOrder(-1)]
+        oMod10_SendStartUpAlarm_4356 = 17345,
+        [EnumOrder(-1)]
+        oMod18_Ye_Negative_4612 = 17346,
+        [EnumOrder(-1)]
+        oMod18_Ye_Positive_4613 = 17347,
+        [EnumOrder(-1)]
+        oMod18_Ym_Negative_4608 = 17348,
+        [EnumOrder(-1)]
+        oMod18_Ym_Positive_4609 = 17349,
+        [EnumOrder(-1)]
+        oMod18_Yt_Negative_4610 = 17350,
+        [EnumOrder(-1)]
+        oMod18_Yt_Positive_4611 = 17351,
+        [EnumOrder(-1)]
+        oMod24_WM_MultiModbusMode_12800 = 17352,
+        [EnumOrder(-1)]
+        oMultiModbusAddress_12802 = 17353,
+        [EnumOrder(-1)]
+        oParAlarmDN_1024 = 17354,
+        [EnumOrder(-1)]
+        oParClearVol1_769 = 17355,
+        [EnumOrder(-1)]
+        oParColdMD1Dummy5_776 = 17356,
+        [EnumOrder(-1)]
+        oParConfigName_768 = 17357,
+        [EnumOrder(-1)]
+        oParCounterFormat_772 = 17358,
+        [EnumOrder(-1)]
+        oParEVCtrl_1025 = 17359,
+        [EnumOrder(-1)]
+        oParNmxID_774 = 17360,
+        [EnumOrder(-1)]
+        oParNmxVersion_775 = 17361,
+        [EnumOrder(-1)]
+        oParNniPower_1028 = 17362,
+        [EnumOrder(-1)]
+        oParNniRxDIP_1027 = 17363,
+        [EnumOrder(-1)]
+        oParNniRxP2P_1029 = 17364,
+        [EnumOrder(-1)]
+        oParNniRxSF_1026 = 17365,
+        [EnumOrder(-1)]
+        oParNniTxP2P_1030 = 17366,
+        [EnumOrder(-1)]
+        oParNniTxSF_1031 = 17367,
+        [EnumOrder(-1)]
+        oParPulseFactor_1286 = 17368,
+        [EnumOrder(-1)]
+        oParPulseIn_1284 = 17369,
+        [EnumOrder(-1)]
+        oParPulseMaximum_1288 = 17370,
+        [EnumOrder(-1)]
+        oParPulseOutput_1290 = 17371,
+        [EnumOrder(-1)]
+        oParSerialModbusSlaveSetting_771 = 17372,
+        [EnumOrder(-1)]
+        oParValveCtrl_773 = 17373,
+        [EnumOrder(-1)]
+        userId2Encoded = 17374,
+        [EnumOrder(-1)]
+        userIdEncoded = 17375,
+        [EnumOrder(-1)]
+        userPwdEncoded = 17376,
+        [EnumOrder(-1)]
+        vActualCutoffDate_52 = 17377,
+        [EnumOrder(-1)]
+        virtDayCountI = 17378,
+        [EnumOrder(-1)]
+        virtDayCountII = 17379,
+        [EnumOrder(-1)]
+        virtDayCountIII = 17380,
+        [EnumOrder(-1)]
+        virtDayCountIV = 17381,
+        [EnumOrder(-1)]
+        virtDayCountW = 17382,
+        [EnumOrder(-1)]
+        virtDaysPerSaison = 17383,
+        [EnumOrder(-1)]
+        virtDaysPerSaisonI = 17384,
+        [EnumOrder(-1)]
+        virtDaysPerSaisonIW = 17385,
+        [EnumOrder(-1)]
+        virtSeasonsLeftIIIW = 17386,
+        [EnumOrder(-1)]
+        virtSeasonsLeftIIW = 17387,
+        [EnumOrder(-1)]
+        virtSeasonsLeftIVW = 17388,
+        [EnumOrder(-1)]
+        virtSeasonsLeftIW = 17389,
+        [EnumOrder(-1)]
+        virtSeasonsLeftW = 17390,
+        [EnumOrder(-1)]
+        virtWalkByHoursW = 17391,
+        [EnumOrder(-1)]
+        virtWalkbyDelayDaysW = 17392,
+        [EnumOrder(-1)]
+        xTimeSetRTC_5122 = 17393,
+
+        #endregion
     }
 }

@@ -6,7 +6,7 @@ namespace Taldetec.Communication.Data.Access
     using Taldetec.Api;
     using Taldetec.Api.Common.Communication;
     using Taldetec.Api.Common.Communication.BusinessObjects;
-    using Taldetec.Api.Common.Communication.CommunicationType;
+    using static Taldetec.Api.Common.Communication.CommunicationType;
     using Taldetec.Api.Common.Communication.Interfaces;
     using Taldetec.Api.Logging;
 
@@ -125,6 +125,12 @@ namespace Taldetec.Communication.Data.Access
 
                 _communicationDataStoreInterface.SaveCommunicationSetting(device);
             }
+        }
+
+        public void SaveCommunicationSetting(DeviceCommunicationSetting setting_)
+        {
+            // One setting is saved like a list of one: its device's old records go first.
+            SaveAllCommunicationSettings(new List<DeviceCommunicationSetting> { setting_ });
         }
 
         public DeviceCommunicationSetting LoadCommunicationSetting(int pluginId_, EType comType_)

@@ -15,6 +15,7 @@ using IDevice = Taldetec.Api.Device.Interfaces.IDevice;
 
 namespace Taldetec.Device
 {
+    using Exception = System.Exception;
     public class DeviceManager : Singleton<DeviceManager>, ISingletonInit, IDevice, IDeviceData, IDeviceDatabase, IArchitecture
     {
         private readonly ILogger _log = LoggerFactory.Inst.GetLogger (typeof (DeviceManager));
@@ -261,6 +262,14 @@ namespace Taldetec.Device
         public int SaveThisRawData (IList<Api.Device.BusinessObjects.RawData> rawDatas_, int deviceId_)
         {
             return (_deviceData == null) ? -1 : _deviceData.SaveThisRawData (rawDatas_, deviceId_);
+        }
+
+        /// <summary>
+        /// False when no data interface is connected.
+        /// </summary>
+        public bool SaveThisConfigData (DeviceDataItemsSet devDataItemsSet_)
+        {
+            return (_deviceData != null) && _deviceData.SaveThisConfigData (devDataItemsSet_);
         }
 
         /// <summary>

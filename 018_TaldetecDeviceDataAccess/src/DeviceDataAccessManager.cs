@@ -15,6 +15,7 @@ using Taldetec.Api.Plugins;
 using Taldetec.Device.Data.Store.DeviceDb;
 
 namespace Taldetec.Device.Data.Access {
+  using Exception = System.Exception;
   /// <summary>
   /// DeviceDataAccess-Manager: Singleton list of components
   /// </summary>
@@ -232,7 +233,7 @@ namespace Taldetec.Device.Data.Access {
       if (int.TryParse(fabNum_, out fabr)) {
         var db = (DeviceDatabase)this._deviceDataStore.GetDb();
         UdfDatabaseHelper dbHelper = new UdfDatabaseHelper(db);
-        dbHelper.DeviceDataType = EDeviceDataType.Parameter;
+        dbHelper.DeviceDataType = EDeviceDataType.Param;
         db.CloseConnection();
         return dbHelper.ReadOneDeviceIdentDbData(this.Plugins, fabr);
       }
@@ -295,6 +296,13 @@ namespace Taldetec.Device.Data.Access {
         db.CloseConnection();
       }
       return retVal;
+    }
+
+    /// <summary>
+    /// Saves the set as parameter (configuration) data; true when a device row was stored.
+    /// </summary>
+    public bool SaveThisConfigData(DeviceDataItemsSet devDataItemsSet_) {
+      return this.SaveThisData(devDataItemsSet_, EDeviceDataType.Param) > 0;
     }
 
     /// <summary>

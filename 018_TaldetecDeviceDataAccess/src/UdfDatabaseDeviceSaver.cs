@@ -149,10 +149,10 @@ namespace Taldetec.Device.Data.Access {
       int existDevId = 0;
       // Other data types keep existDevId at 0 and are always inserted as new devices.
       switch (this._deviceDataType) {
-        case EDeviceDataType.Readout:
+        case EDeviceDataType.Read:
           existDevId = this._devDb.DeviceDao.CheckDuplicateReadOut(device_);
           break;
-        case EDeviceDataType.Parameter:
+        case EDeviceDataType.Param:
           existDevId = this._devDb.DeviceDao.CheckDuplicateParam(device_);
           break;
       }

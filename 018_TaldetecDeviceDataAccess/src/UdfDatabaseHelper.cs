@@ -19,6 +19,7 @@ using Taldetec.Device.Data.Store.DeviceDb;
 
 namespace Taldetec.Device.Data.Access
 {
+    using Exception = System.Exception;
     /// <summary>
     /// helper class for database access that uses the UDFs of the device install
     /// </summary>
@@ -1147,12 +1148,12 @@ namespace Taldetec.Device.Data.Access
 
             // get relevant UDFs
             var foundUdfs = udfs_.Where(udf_ => itemIds_.Contains(
-                                                            udf_.UdfKnotenKey.GetEnumValue(EDataItem.Unknown)));
+                                                            udf_.UdfKnotenKey.GetEnumValue(EDataItem.None)));
 
             // memorize for deleting
             IList<Udfs> removeUdfs = new List<Udfs>();
 
-            var tmpRes = new KeyValuePair<EDataItem, DataItem>(EDataItem.Unknown, null);
+            var tmpRes = new KeyValuePair<EDataItem, DataItem>(EDataItem.None, null);
             // foreach UDF
             foreach (var udf in foundUdfs)
             {
@@ -1176,7 +1177,7 @@ namespace Taldetec.Device.Data.Access
                 }
 
                 // save to result
-                var eId = udf.UdfKnotenKey.GetEnumValue(EDataItem.Unknown);
+                var eId = udf.UdfKnotenKey.GetEnumValue(EDataItem.None);
                 tmpRes = new KeyValuePair<EDataItem,DataItem>(eId, item);
                 retVal.Add(tmpRes);
             }
@@ -1232,7 +1233,7 @@ namespace Taldetec.Device.Data.Access
             if (cat == null)
             {
                 cat = GetCategory(ref dbCategories_, 
-                                  (int)ECategory.Unknown, 
+                                  (int)ECategory.None, 
                                   items_);
                 // A UDF whose category is not found falls back to the Unknown category and is
                 // flagged as a debug value, which later hides the item in the UI (see the Hidden
@@ -1247,7 +1248,7 @@ namespace Taldetec.Device.Data.Access
             }
             
             DataItem    item     = null;
-            var         itemId   = udf_.UdfKnotenKey.GetEnumValue(EDataItem.Unknown);
+            var         itemId   = udf_.UdfKnotenKey.GetEnumValue(EDataItem.None);
 
             // Creation is wrapped so a plugin throwing on one malformed stored value only drops
             // that item; the exception is logged as a warning and item becomes null, and the
@@ -1578,7 +1579,7 @@ namespace Taldetec.Device.Data.Access
             try
             {
                 // remove in sequnce
-                EDeviceDataType devDataType = EDeviceDataType.DeviceDefaultData;
+                EDeviceDataType devDataType = EDeviceDataType.Param;
                 int delRows     = _devDb.UdfDao.DeleteUdf(dev_.Id,
                                                           (int)devDataType);
                 retVal += delRows;
@@ -1587,7 +1588,7 @@ namespace Taldetec.Device.Data.Access
                                                           (int)devDataType);
                 retVal += delRows;
 
-                devDataType = EDeviceDataType.DeviceMeasuredData;
+                devDataType = EDeviceDataType.Read;
                 delRows = _devDb.UdfDao.DeleteUdf(dev_.Id,
                                                   (int)devDataType);
                 retVal += delRows;

@@ -5,6 +5,7 @@ using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.DataItems;
 
 namespace Taldetec.Device.Data.Access {
+  using Exception = System.Exception;
   /// <summary>
   /// Helper class for UDF items to convert for database
   /// </summary>

@@ -14,6 +14,7 @@ using Taldetec.Api.Security.Interfaces;
 
 namespace Taldetec.Security
 {
+	using Exception = System.Exception;
 	/// <summary>
 	/// Loads each plugin named by a plugin permission from one folder, keeps those whose version
 	/// and id match, and collects load errors so they can be raised after all plugins are tried and

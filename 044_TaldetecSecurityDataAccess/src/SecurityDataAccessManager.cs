@@ -10,6 +10,7 @@ using Taldetec.Api.Logging;
 
 namespace Taldetec.Security.Data.Access
 {
+	using Exception = System.Exception;
 	#region class SecurityDataAccessManager
 
 	/// <summary>

@@ -692,7 +692,8 @@ public class AssemblyInformation
         {
             if (result.StartsWith("file:///"))
             {
-                result = result.Substring("file:///".Length);
+                // off Windows the path itself starts with the slash: file:///work/x.dll
+                result = result.Substring("file:///".Length - (System.IO.Path.DirectorySeparatorChar == '/' ? 1 : 0));
                 result = result.Replace('/', System.IO.Path.DirectorySeparatorChar);
             }
             else

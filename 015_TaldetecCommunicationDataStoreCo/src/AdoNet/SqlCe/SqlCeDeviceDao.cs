@@ -27,7 +27,7 @@ class SqlCeDeviceDao : SqlCeBase, IDeviceDao
         {
             lock (_lockObj)
             {
-                int devId = MyDb.Insert(sb.ToString(), bReturnInsertKey: true);
+                int devId = MyDb.Insert(sb.ToString(), doGetId_: true);
                 device_.DevId = devId;
 
                 return device_;

@@ -30,7 +30,7 @@ class SqlCeHardwareCommunicationDao : SqlCeBase, IHardwareCommunicationDao
         {
             lock (_lockObject)
             {
-                int harId = MyDb.Insert(sb.ToString(), bReturnInsertKey: true);
+                int harId = MyDb.Insert(sb.ToString(), doGetId_: true);
                 hwComm_.Id = harId;
             }
         }

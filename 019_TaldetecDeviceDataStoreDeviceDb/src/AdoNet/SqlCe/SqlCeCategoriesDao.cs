@@ -12,6 +12,7 @@ using System.Text;
 
 namespace Taldetec.Device.Data.Store.DeviceDb.AdoNet.SqlCe
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Data access for the Categories table; every read returns null when MyDb is null, and row
     /// fields are parsed with the invariant culture.

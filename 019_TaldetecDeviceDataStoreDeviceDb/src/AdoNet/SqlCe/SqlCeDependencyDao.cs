@@ -12,6 +12,7 @@ using System.Text;
 
 namespace Taldetec.Device.Data.Store.DeviceDb.AdoNet.SqlCe
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Data access for the Dependency table. Deletes are serialized through _lockObj, which is per
     /// instance and so only orders calls made on the same DAO.

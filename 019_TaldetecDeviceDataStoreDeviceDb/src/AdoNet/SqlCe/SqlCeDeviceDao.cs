@@ -12,6 +12,7 @@ using System.Text;
 
 namespace Taldetec.Device.Data.Store.DeviceDb.AdoNet.SqlCe
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Data access for the Devices table. Lookups that match a manufacturer treat the codes in
     /// BravovoManufacturer as one manufacturer.

@@ -12,6 +12,7 @@ using Taldetec.Api.Database.AdoNet.SqlCe;
 
 namespace Taldetec.Device.Data.Store.DeviceDb.AdoNet.SqlCe
 {
+	using Exception = System.Exception;
 	// ReSharper disable InconsistentNaming
 
 	internal class SqlCeUdfDao : SqlCeBase, IUdfDao

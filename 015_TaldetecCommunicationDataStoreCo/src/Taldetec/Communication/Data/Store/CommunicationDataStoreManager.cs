@@ -126,6 +126,20 @@ public partial class CommunicationDataStoreManager : Singleton< CommunicationDat
         CloseConnection();
     }
 
+    public void SaveAllCommunicationSettings(IList<CommDevice> devices_)
+    {
+        // The stored records of every listed device are replaced by the given ones.
+        foreach (CommDevice device in devices_)
+        {
+            DeleteCommunication(device);
+        }
+
+        foreach (CommDevice device in devices_)
+        {
+            SaveCommunicationSetting(device);
+        }
+    }
+
     public int DeleteCommunication(CommDevice device_)
     {
         return _communicationDb.DeviceDao.DeleteDeviceById(device_.PluginId);

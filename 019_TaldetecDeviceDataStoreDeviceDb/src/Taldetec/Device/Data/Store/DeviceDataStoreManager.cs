@@ -1,6 +1,7 @@
 namespace Taldetec.Device.Data.Store
 {
     using System;
+    using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.IO;
     using System.Reflection;
@@ -468,6 +469,80 @@ namespace Taldetec.Device.Data.Store
             }
             Utils.FileDelete(destPathName_);
             return (Utils.FileMove(srcPathName_, destPathName_, false));
+        }
+
+        public IList<Devices> GetExportData()
+        {
+            return (this.GetDeviceListData());
+        }
+
+        public IList<Devices> GetDeviceListData()
+        {
+            this.GetDb();
+            return (this.Db.DeviceDao.GetAllDevices());
+        }
+
+        public Devices GetThisData(string fabNum_)
+        {
+            return (this.GetDeviceByFabNum(fabNum_));
+        }
+
+        public Devices GetThisConfigureData(string fabNum_)
+        {
+            return (this.GetDeviceByFabNum(fabNum_));
+        }
+
+        /// <summary>
+        /// A read-out device that is already stored (same identification number) is updated,
+        /// otherwise inserted.
+        /// </summary>
+        public bool SaveThisData(Devices devices_)
+        {
+            this.GetDb();
+            return (this.SaveDevice(devices_, this.Db.DeviceDao.CheckDuplicateReadOut(devices_)));
+        }
+
+        /// <summary>
+        /// A parameterised device that is already stored (same fabrication number) is updated,
+        /// otherwise inserted.
+        /// </summary>
+        public bool SaveThisConfigData(Devices devices_)
+        {
+            this.GetDb();
+            return (this.SaveDevice(devices_, this.Db.DeviceDao.CheckDuplicateParam(devices_)));
+        }
+
+        public bool SaveThisRawData(RawData rawData_)
+        {
+            this.GetDb();
+            return (this.Db.RawDataDao.InsertRawData(rawData_) > 0);
+        }
+
+        private Devices GetDeviceByFabNum(string fabNum_)
+        {
+            IList<Devices> devices = this.GetDeviceListData();
+            if (devices == null)
+            {
+                return (null);
+            }
+            foreach (Devices device in devices)
+            {
+                if (String.Equals(device.FabricationNumber, fabNum_))
+                {
+                    return (device);
+                }
+            }
+            return (null);
+        }
+
+        private bool SaveDevice(Devices devices_, int existDevId_)
+        {
+            if (existDevId_ > 0)
+            {
+                devices_.Id = existDevId_;
+                return (this.Db.DeviceDao.UpdateDevice(devices_) > 0);
+            }
+            return (this.Db.DeviceDao.InsertDevice(devices_) > 0);
         }
 
         public static bool IsDefaultDevDb(string dbPath_)

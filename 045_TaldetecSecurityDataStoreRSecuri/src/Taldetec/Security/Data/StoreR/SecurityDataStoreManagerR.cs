@@ -12,6 +12,7 @@ using System.Reflection;
 
 namespace Taldetec.Security.Data.StoreR
 {
+    using Exception = System.Exception;
     public class SecurityDataStoreManagerR : Singleton<SecurityDataStoreManagerR>, ISingletonInit, IArchitecture, ISecurityData
     {
         #region Variables

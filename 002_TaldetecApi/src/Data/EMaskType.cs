@@ -17,5 +17,9 @@ namespace Taldetec.Api.Data
     Regular,                // the standard type,
     Simple,
     Custom,
+
+    // names the device plugins (029) use: digits only, the numeric mask
+    Number = Numeric,
+    Hashes = Numeric,
   }
 }

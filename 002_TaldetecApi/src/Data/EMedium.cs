@@ -47,6 +47,17 @@ namespace Taldetec.Api.Data
 
     DualWaterMeter = 17,
 
-    RadioConverterMeter = 55
+    RadioConverterMeter = 55,
+
+    // names the device plugin base (029) uses: All and Unknown stand for "no medium given"
+    All = Undefined,
+    Unknown = Undefined,
+    OTHER = Other,
+    HEAT = HeatMeterReturnFlow,
+    HEAT_INLET = HeatMeterForwardFlow,
+    WARM_WATER = WarmWaterMeter,
+    WATER = WaterMeter,
+    COOLING_LOAD_METER_OUTLET = CoolingLoadMeterReturnFlow,
+    COOLING_LOAD_METER_INLET = CoolingLoadMeterForwardFlow,
   }
 }

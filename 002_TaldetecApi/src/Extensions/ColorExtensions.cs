@@ -96,7 +96,7 @@ namespace Taldetec.Api.Extensions
         /// <returns>Color.Black or Color.White</returns>
         public static Color GetReadableForeColor(this Color bgColor_, Color normalFgColor_, int threshold_, Func<Color, float> brightnessFunc_ = null)
         {
-            return GetReadableForeColor(bgColor_, normalFgColor_, threshold_ /* as float by int conversion implicitly */, brightnessFunc_);
+            return GetReadableForeColor(bgColor_, normalFgColor_, (float)threshold_ /* as float by int conversion implicitly */, brightnessFunc_);
         }
 
         /// <summary>

@@ -159,6 +159,15 @@ namespace Taldetec.Api.Threading
             Failed = EXIT_NOT_OK,
             ErrorInData = EXIT_CMP_ERROR,
             ConnectError = EXIT_ON_ERROR,
+            // names the device plugin base (029) uses
+            unknown = EXIT_NOT_DEFINED,
+            SUCCESS = EXIT_OK,
+            ERROR = EXIT_ON_ERROR,
+            Error_Exception = EXIT_ON_ERROR,
+            Failure = EXIT_NOT_OK,
+            Werror = EXIT_NOT_OK,
+            EExitCodeFail = EXIT_NOT_OK,
+            Cancel = EXIT_ABORTED,
         }
 
         public EExitCode ExitCode { get; protected set; }

@@ -49,5 +49,13 @@ namespace Taldetec.Api.Threading {
     ClearErrors = DEVICE_CLEAR_ERRORS,
     SendRadioTelegrams = DEVICE_INSTALLATION,
     SetToDefault = DEVICE_DEF_SETTINGS,
+
+    // names the device plugin base (029) uses
+    Idle = Nothing,
+    InitializeBlock = EXECUTE_CONNECTION,
+    READ_CHANGED_DATA = SEARCH_CHANGED_DATA,
+    CheckDataCompatibility = CHECK_COMPATIBILITY,
+    Checker = CHECK_COMPATIBILITY,
+    UpdateReadOnlyData = DEVICE_INTERACTION,
     }
 }

@@ -113,6 +113,7 @@ namespace Taldetec.Api.Common.Commands
     // Names the commands of the GUI library use for the ids above
     // --------
     ReadDeviceData = StartReading,
+    cIDC_READ = StartReading,        // name the device plugin base (029) uses
     EditData = DevParameterizing,
     EditParameterizedDataRemote = DevParameterizing,
     CloneDevice = DevParameterizingMp,

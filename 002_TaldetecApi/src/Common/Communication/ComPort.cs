@@ -1,4 +1,6 @@
+using System;
 using System.IO.Ports;
+using System.Threading;
 
 namespace Taldetec.Api.Common.Communication
 {
@@ -10,7 +12,33 @@ namespace Taldetec.Api.Common.Communication
     {
         #region fields
         private ComPortSettingsBase _settings;
+        private SerialDataReceivedEventHandler _dataReceived;
+        private Timer _poll;
         #endregion fields
+
+        #region events
+        /// <summary>
+        /// Mono's serial port raises no DataReceived: off Windows the open port is polled and the
+        /// event raised while bytes wait.
+        /// </summary>
+        public new event SerialDataReceivedEventHandler DataReceived
+        {
+            add
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    base.DataReceived += value;
+                else
+                    _dataReceived += value;
+            }
+            remove
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    base.DataReceived -= value;
+                else
+                    _dataReceived -= value;
+            }
+        }
+        #endregion events
 
         #region properties
         public ComPortSettingsBase Settings
@@ -53,6 +81,36 @@ namespace Taldetec.Api.Common.Communication
         #endregion properties
 
         #region methods
+        public new void Open()
+        {
+            base.Open();
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                _poll = new Timer(Poll, null, 5, 5);
+        }
+
+        public new void Close()
+        {
+            if (_poll != null)
+            {
+                _poll.Dispose();
+                _poll = null;
+            }
+            base.Close();
+        }
+
+        private void Poll(object state_)
+        {
+            SerialDataReceivedEventHandler handler = _dataReceived;
+            try
+            {
+                if (handler != null && IsOpen && BytesToRead > 0)
+                    handler(this, null);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
         /// <summary>
         /// Hands port name and read timeout on to the port; derived ports hand on their own
         /// values. Does nothing while the settings are not valid.

@@ -1005,6 +1005,21 @@ namespace Taldetec.Api.Data.DataItems
             DayOfWeek05Off      = (1 << 13),
             DayOfWeek06Off      = (1 << 14),
             MonthlyWalkByMode   = (1 << 15),
+
+            // names the RF configuration items (029) use for the same bits
+            bitRFOperationMode1 = Bit0,
+            bitRFOperationMode2 = Bit1,
+            bitTransmitting     = Bit0 | Bit1,
+            bitRfCoding         = RfCoding,
+            bitLongerHeader     = LongHeader,
+            bitDayOfWeek07_off  = DayOfWeek07Off,
+            bitDayOfWeek01_off  = DayOfWeek01Off,
+            bitDayOfWeek02_off  = DayOfWeek02Off,
+            bitDayOfWeek03_off  = DayOfWeek03Off,
+            bitDayOfWeek04_off  = DayOfWeek04Off,
+            bitDayOfWeek05_off  = DayOfWeek05Off,
+            bitDayOfWeek06_off  = DayOfWeek06Off,
+            bitDOWWOWB          = MonthlyWalkByMode,
         }
 
         private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(DataItemValueBase));

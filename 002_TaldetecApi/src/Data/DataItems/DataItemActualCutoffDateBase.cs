@@ -91,6 +91,12 @@ namespace Taldetec.Api.Data.DataItems
             NotDefined,
             Disabled,
             Enabled,
+
+            // names the device families use for the same states
+            None = NotDefined,
+            Uninitialized = NotDefined,
+            DisabledBySource = Enabled,
+            DisabledByUser = Disabled,
         }
 
 

@@ -1293,10 +1293,34 @@ namespace Taldetec.Api.Data.DataItems
         #region Names of the export plugins (035, 036)
 
         /// <summary>
-        /// Items the REP (035) and XML (036) export plugins look up that no device plugin here
-        /// creates; items of their own in the block 13568 (0x3500). The export writes its
-        /// placeholder where they are missing. The plugins' other lookups name the items above.
+        /// The names the REP (035) and XML (036) export plugins look up. The M-Bus header items
+        /// (the "MBus" names), the fabrication numbers, volume, energy and dates are the items
+        /// above; the others are items of their own in the block 13568 (0x3500), which no device
+        /// plugin here fills, so the export writes its placeholder for them.
         /// </summary>
+        [EnumOrder(-1)]
+        DateTimeMBus = DeviceDateTimeR,
+        [EnumOrder(-1)]
+        DeviceTypeMBus = UserData72DeviceTypeR,
+        [EnumOrder(-1)]
+        EnergyMBus = Energy,
+        [EnumOrder(-1)]
+        ErrorDateMBus = ErrorDate,
+        [EnumOrder(-1)]
+        FabricationNumber = FabricationNumberR,
+        [EnumOrder(-1)]
+        FabricationNumberMBus = FabricationNumberIR,
+        [EnumOrder(-1)]
+        ManufacturerMBus = UserData72ManufacturerId,
+        [EnumOrder(-1)]
+        SignatureMBus = UserData72SignatureR,
+        [EnumOrder(-1)]
+        StatusMBus = UserData72DeviceState,
+        [EnumOrder(-1)]
+        VersionOnBusMBus = UserData72DeviceSoftwareVersion,
+        [EnumOrder(-1)]
+        VolumeMBus = VolumeValueActual,
+
         [EnumOrder(-1)]
         Mode = 13568,
         [EnumOrder(-1)]
@@ -1322,11 +1346,11 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         OperatingHoursTotalLifeTime = 13579,
         [EnumOrder(-1)]
-        ProgramingModeId = 13580,
+        LogEntryTime = 13580,
         [EnumOrder(-1)]
-        ModelPara = 13581,
+        AggregatedOperatingTime = 13581,
         [EnumOrder(-1)]
-        AggregatedOperatingTime = 13582,
+        Class = 13582,
         [EnumOrder(-1)]
         LastClosingVolume = 13583,
         [EnumOrder(-1)]
@@ -1334,7 +1358,11 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         NumberOfPredecessorRecordings = 13585,
         [EnumOrder(-1)]
-        StatisticsStartDate = 13586,
+        ProgramingModeId = 13586,
+        [EnumOrder(-1)]
+        ModelPara = 13587,
+        [EnumOrder(-1)]
+        StatisticsStartDate = 13588,
 
         #endregion
 
@@ -1345,7 +1373,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ACTION_READ_FACTORY_SETTINGS = 16385,
         [EnumOrder(-1)]
-        ACTUAL_CUTOFF_DATE = 16386,
+        ACTUAL_CUTOFF_DATE = ActualCutoffDateW,
         [EnumOrder(-1)]
         ACTUAL_CUTOFF_VALUE = 16387,
         [EnumOrder(-1)]
@@ -1353,7 +1381,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ACTUAL_VALUE = 16389,
         [EnumOrder(-1)]
-        AES128_RF = 16390,
+        AES128_RF = RF_CodingBit,
         [EnumOrder(-1)]
         AES_USER_KEY_CONTROL = 16391,
         [EnumOrder(-1)]
@@ -1361,7 +1389,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ATM_FLOW_DATE = 16393,
         [EnumOrder(-1)]
-        AbsoluteConsumptionValue = 16394,
+        AbsoluteConsumptionValue = CompleteConsumptionValue,
         [EnumOrder(-1)]
         AcFarSensorR = 16395,
         [EnumOrder(-1)]
@@ -1391,23 +1419,23 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         AccessNumber = 16408,
         [EnumOrder(-1)]
-        AccessNumberIR = 16409,
+        AccessNumberIR = UserData72AccessNumberIR,
         [EnumOrder(-1)]
-        AccessNumberR = 16410,
+        AccessNumberR = UserData72AccessNumberR,
         [EnumOrder(-1)]
         ActivationDate = 16411,
         [EnumOrder(-1)]
-        ActiveAlarm_5134 = 16412,
+        ActiveAlarm_5134 = 5134,
         [EnumOrder(-1)]
-        Active_5133 = 16413,
+        Active_5133 = 5133,
         [EnumOrder(-1)]
-        ActualCutoffDate = 16414,
+        ActualCutoffDate = ActualCutoffDateW,
         [EnumOrder(-1)]
         ActualCutoffDateIW = 16415,
         [EnumOrder(-1)]
         ActualCutoffDate_HeatW = 16416,
         [EnumOrder(-1)]
-        ActualDate = 16417,
+        ActualDate = DeviceDateIR,
         [EnumOrder(-1)]
         ActualDateTime = 16418,
         [EnumOrder(-1)]
@@ -1423,7 +1451,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         AesKey = 16424,
         [EnumOrder(-1)]
-        AlbatrosDeviceID = 16425,
+        AlbatrosDeviceID = ModelVersionIR,
         [EnumOrder(-1)]
         AlbatrosGlobalError = 16426,
         [EnumOrder(-1)]
@@ -1431,7 +1459,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         Algorithm20x = 16428,
         [EnumOrder(-1)]
-        AlgorithmBitsInteger = 16429,
+        AlgorithmBitsInteger = AlgorithmBitsIntegerR,
         [EnumOrder(-1)]
         AlgorithmControlIR = 16430,
         [EnumOrder(-1)]
@@ -1445,7 +1473,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         AlgorithmSettingsW = 16435,
         [EnumOrder(-1)]
-        All1HDUB = 16436,
+        All1HDUB = VolumeFlow,
         [EnumOrder(-1)]
         AmrConfigDayCounts = 16437,
         [EnumOrder(-1)]
@@ -1461,7 +1489,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         BatteryLifetime = 16443,
         [EnumOrder(-1)]
-        BatteryWarnTimeR = 16444,
+        BatteryWarnTimeR = BatteryWarnTime,
         [EnumOrder(-1)]
         BillingYMD = 16445,
         [EnumOrder(-1)]
@@ -1509,47 +1537,47 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         BitDcSummerWinterAnalyse = 16467,
         [EnumOrder(-1)]
-        BitsRFRadioMode = 16468,
+        BitsRFRadioMode = RF_RadioModeBits,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonMaxTempCount = 16469,
+        BufferValueBeforeLastSaisonMaxTempCount = DeviceConfigurationBitsContainerR,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonMinTempCount = 16470,
+        BufferValueBeforeLastSaisonMinTempCount = 4098,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue10 = 16471,
+        BufferValueBeforeLastSaisonValue10 = 4106,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue11 = 16472,
+        BufferValueBeforeLastSaisonValue11 = 4107,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue12 = 16473,
+        BufferValueBeforeLastSaisonValue12 = 4108,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue13 = 16474,
+        BufferValueBeforeLastSaisonValue13 = 4109,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue14 = 16475,
+        BufferValueBeforeLastSaisonValue14 = 4110,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue3 = 16476,
+        BufferValueBeforeLastSaisonValue3 = 4099,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue4 = 16477,
+        BufferValueBeforeLastSaisonValue4 = 4100,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue5 = 16478,
+        BufferValueBeforeLastSaisonValue5 = 4101,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue6 = 16479,
+        BufferValueBeforeLastSaisonValue6 = 4102,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue7 = 16480,
+        BufferValueBeforeLastSaisonValue7 = 4103,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue8 = 16481,
+        BufferValueBeforeLastSaisonValue8 = 4104,
         [EnumOrder(-1)]
-        BufferValueBeforeLastSaisonValue9 = 16482,
+        BufferValueBeforeLastSaisonValue9 = 4105,
         [EnumOrder(-1)]
-        BufferValueConsupmtionMininmum = 16483,
+        BufferValueConsupmtionMininmum = TemperatureDifference,
         [EnumOrder(-1)]
-        BufferValueConsupmtionPeak = 16484,
+        BufferValueConsupmtionPeak = TemperatureMin,
         [EnumOrder(-1)]
-        BufferValueSaisonMaxTempCount = 16485,
+        BufferValueSaisonMaxTempCount = LastSaisonTempMinCounter,
         [EnumOrder(-1)]
-        BufferValueTemperatureDifference = 16486,
+        BufferValueTemperatureDifference = LastSaisonTempMaxCounter,
         [EnumOrder(-1)]
-        BufferValueTemperatureMax = 16487,
+        BufferValueTemperatureMax = LastSaisonMaxTemp,
         [EnumOrder(-1)]
-        BufferValueTemperatureMin = 16488,
+        BufferValueTemperatureMin = LastSaisonMinTemp,
         [EnumOrder(-1)]
         CH1_Serviceable_area = 16489,
         [EnumOrder(-1)]
@@ -1661,11 +1689,11 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ChannelMedium = 16543,
         [EnumOrder(-1)]
-        ChannelMedium_0 = 16544,
+        ChannelMedium_0 = HeatCh0IR,
         [EnumOrder(-1)]
-        ChannelMedium_1 = 16545,
+        ChannelMedium_1 = HeatCh1IR,
         [EnumOrder(-1)]
-        ChannelMedium_2 = 16546,
+        ChannelMedium_2 = HeatCh2IR,
         [EnumOrder(-1)]
         ChannelNum = 16547,
         [EnumOrder(-1)]
@@ -1679,41 +1707,41 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ChannelUnitCh2 = 16552,
         [EnumOrder(-1)]
-        ClearCutoffEnergyRst = 16553,
+        ClearCutoffEnergyRst = AlgorithmControlBitsContainerIR,
         [EnumOrder(-1)]
-        CommChannel_0 = 16554,
+        CommChannel_0 = ChannelData0,
         [EnumOrder(-1)]
-        CommChannel_1 = 16555,
+        CommChannel_1 = ChannelData1,
         [EnumOrder(-1)]
-        CommChannel_2 = 16556,
+        CommChannel_2 = ChannelData2,
         [EnumOrder(-1)]
-        CommChannel_3 = 16557,
+        CommChannel_3 = ChannelData3,
         [EnumOrder(-1)]
         CommonDeviceSerialNumber = 16558,
         [EnumOrder(-1)]
         CommonMBusPrimAddr = 16559,
         [EnumOrder(-1)]
-        ConsumptionValueActualR = 16560,
+        ConsumptionValueActualR = ConsumptionValueActual,
         [EnumOrder(-1)]
-        ConsumptionValueActualSaison = 16561,
+        ConsumptionValueActualSaison = CurrentConsumptionValue,
         [EnumOrder(-1)]
-        ConsumptionValueAtLastMonthEnd = 16562,
+        ConsumptionValueAtLastMonthEnd = ConsumptionValueLastCutOffDay,
         [EnumOrder(-1)]
-        ConsumptionValueBeforeLastSaison = 16563,
+        ConsumptionValueBeforeLastSaison = DeviceConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        ConsumptionValueCoolCons = 16564,
+        ConsumptionValueCoolCons = MeasureRoomTemp,
         [EnumOrder(-1)]
-        ConsumptionValueHeatMissing = 16565,
+        ConsumptionValueHeatMissing = TemperatureMax,
         [EnumOrder(-1)]
-        ConsumptionValueHighCons = 16566,
+        ConsumptionValueHighCons = MeasureHeatingTemp,
         [EnumOrder(-1)]
-        ConsumptionValueLastMonthEnd = 16567,
+        ConsumptionValueLastMonthEnd = LastMonthConsumption,
         [EnumOrder(-1)]
-        ConsumptionValueLastSaison = 16568,
+        ConsumptionValueLastSaison = PreviousYearCutOffValue,
         [EnumOrder(-1)]
-        ConsumptionValueMonthEnd = 16569,
+        ConsumptionValueMonthEnd = ConsumptionValueLastCutOffDay,
         [EnumOrder(-1)]
-        ConsumptionValueOverall = 16570,
+        ConsumptionValueOverall = CompleteConsumptionValue,
         [EnumOrder(-1)]
         ConsumptionWaterVolume = 16571,
         [EnumOrder(-1)]
@@ -1739,31 +1767,31 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         CutoffDatePreviousYear = 16582,
         [EnumOrder(-1)]
-        CutoffEnergyRst1 = 16583,
+        CutoffEnergyRst1 = 4609,
         [EnumOrder(-1)]
-        CutoffEnergyRst2 = 16584,
+        CutoffEnergyRst2 = 4610,
         [EnumOrder(-1)]
-        CutoffEnergyRst3 = 16585,
+        CutoffEnergyRst3 = 4611,
         [EnumOrder(-1)]
-        CutoffEnergyRst4 = 16586,
+        CutoffEnergyRst4 = 4612,
         [EnumOrder(-1)]
-        CutoffEnergyRst5 = 16587,
+        CutoffEnergyRst5 = 4613,
         [EnumOrder(-1)]
-        CutoffEnergyRst6 = 16588,
+        CutoffEnergyRst6 = 4614,
         [EnumOrder(-1)]
-        DATE = 16589,
+        DATE = DeviceDateIR,
         [EnumOrder(-1)]
-        DATETIME = 16590,
+        DATETIME = DeviceDateTimeR,
         [EnumOrder(-1)]
-        DC_INSTALL_ON_SABOTAGE_CONTACT = 16591,
+        DC_INSTALL_ON_SABOTAGE_CONTACT = DC_InstallOnSabotageContactBit,
         [EnumOrder(-1)]
-        DC_SABOTAGE_CONTACT_ON = 16592,
+        DC_SABOTAGE_CONTACT_ON = DC_SabotageContactOnBit,
         [EnumOrder(-1)]
-        DC_SHOW_PLAIN_TEXT_OPEN = 16593,
+        DC_SHOW_PLAIN_TEXT_OPEN = DC_ShowPlainTextOpenBit,
         [EnumOrder(-1)]
-        DC_SLEEP_MODE = 16594,
+        DC_SLEEP_MODE = DC_SleepModeBit,
         [EnumOrder(-1)]
-        DC_WHEEL_COUNTER_BEHAVIOR = 16595,
+        DC_WHEEL_COUNTER_BEHAVIOR = DC_WheelCounterBehaviorBit,
         [EnumOrder(-1)]
         DEVICE_DETAILS_MODEL_VERSION = 16596,
         [EnumOrder(-1)]
@@ -1771,11 +1799,11 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DEVICE_LG_MEASURED_LEVEL_VALUE_IN_UNIT = 16598,
         [EnumOrder(-1)]
-        DEVICE_PROOF_TOTAL = 16599,
+        DEVICE_PROOF_TOTAL = ProofTotal,
         [EnumOrder(-1)]
-        DEVICE_REMAINING_BATTERY_PERIOD = 16600,
+        DEVICE_REMAINING_BATTERY_PERIOD = RemainingBatteryPeriodMonths,
         [EnumOrder(-1)]
-        DEVICE_SENSOR_SYSTEM = 16601,
+        DEVICE_SENSOR_SYSTEM = SensorSystemR,
         [EnumOrder(-1)]
         DEV_CREATION_DATE = 16602,
         [EnumOrder(-1)]
@@ -1799,7 +1827,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DI_COMPLETE = 16612,
         [EnumOrder(-1)]
-        DI_CONTROL = 16613,
+        DI_CONTROL = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
         DI_HEAD_IMP_UNIT = 16614,
         [EnumOrder(-1)]
@@ -1833,7 +1861,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DI_MASTER_PARAMETERS = 16629,
         [EnumOrder(-1)]
-        DI_NO_CLOCK = 16630,
+        DI_NO_CLOCK = RFConfigurationBitsContainerR,
         [EnumOrder(-1)]
         DI_USER_NAME = 16631,
         [EnumOrder(-1)]
@@ -1851,33 +1879,33 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DataChannel4 = 16638,
         [EnumOrder(-1)]
-        DataItemOmsTransmitPeriodeW = 16639,
+        DataItemOmsTransmitPeriodeW = OMSTransmitPeriodeIW,
         [EnumOrder(-1)]
         DataItemOmsTransmitPeriodeW2 = 16640,
         [EnumOrder(-1)]
         DataItemOmsTransmitPeriodeW3 = 16641,
         [EnumOrder(-1)]
-        DataItemOmsWbAverageTransmitPeriodIW = 16642,
+        DataItemOmsWbAverageTransmitPeriodIW = OmsWalkbyAverageTransmitPeriodIW,
         [EnumOrder(-1)]
-        DataItemRFSynchronousTimerR = 16643,
+        DataItemRFSynchronousTimerR = RFSynchronousTimer,
         [EnumOrder(-1)]
-        DataItemWalkByDelayDaysW = 16644,
+        DataItemWalkByDelayDaysW = WalkbyDelayDaysW,
         [EnumOrder(-1)]
-        DataItemWbAverageTransmitPeriodIW = 16645,
+        DataItemWbAverageTransmitPeriodIW = WalkbyAverageTransmitPeriodIW,
         [EnumOrder(-1)]
-        DataItemWeightingFactorKcValueIW = 16646,
+        DataItemWeightingFactorKcValueIW = WeightingFactorKcValueIW,
         [EnumOrder(-1)]
-        DataItemWeightingFactorKchfValueIW = 16647,
+        DataItemWeightingFactorKchfValueIW = WeightingFactorKchfValueIW,
         [EnumOrder(-1)]
-        DataItemWeightingFactorKqIW = 16648,
+        DataItemWeightingFactorKqIW = WeightingFactorKqIW,
         [EnumOrder(-1)]
         DataItemsTempChannels = 16649,
         [EnumOrder(-1)]
-        DateActualSCDclutoffDate = 16650,
+        DateActualSCDclutoffDate = ActualCutoffDateR,
         [EnumOrder(-1)]
-        DateOfLastMonthEndR = 16651,
+        DateOfLastMonthEndR = DateOfLastMonthEnd,
         [EnumOrder(-1)]
-        DateOfNextBillPeriod = 16652,
+        DateOfNextBillPeriod = ActualCutoffDateW,
         [EnumOrder(-1)]
         DateOfStatisticsMonthEnd = 16653,
         [EnumOrder(-1)]
@@ -1899,13 +1927,13 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DeviceConfigurationR = 16662,
         [EnumOrder(-1)]
-        DeviceDate = 16663,
+        DeviceDate = DeviceDateTimeR,
         [EnumOrder(-1)]
-        DeviceDateOnlyNoTimeBase = 16664,
+        DeviceDateOnlyNoTimeBase = DeviceDateIR,
         [EnumOrder(-1)]
-        DeviceDateTime = 16665,
+        DeviceDateTime = DeviceDateTimeR,
         [EnumOrder(-1)]
-        DeviceDateWoTime = 16666,
+        DeviceDateWoTime = DeviceDateIR,
         [EnumOrder(-1)]
         DeviceLocation = 16667,
         [EnumOrder(-1)]
@@ -1915,27 +1943,27 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DeviceNameStatistics = 16670,
         [EnumOrder(-1)]
-        DeviceOmsCapableIR = 16671,
+        DeviceOmsCapableIR = DeviceOmsCapable,
         [EnumOrder(-1)]
         DevicePosition = 16672,
         [EnumOrder(-1)]
         DeviceSetupBitsIW = 16673,
         [EnumOrder(-1)]
-        DeviceStateR = 16674,
+        DeviceStateR = UserData72DeviceState,
         [EnumOrder(-1)]
         DeviceTimeZone = 16675,
         [EnumOrder(-1)]
         DeviceType = 16676,
         [EnumOrder(-1)]
-        DeviceTypeIR = 16677,
+        DeviceTypeIR = UserData72DeviceTypeIR,
         [EnumOrder(-1)]
-        DeviceTypeR = 16678,
+        DeviceTypeR = UserData72DeviceTypeR,
         [EnumOrder(-1)]
         DeviceVersion = 16679,
         [EnumOrder(-1)]
-        DeviceWorkingTimeDaysR = 16680,
+        DeviceWorkingTimeDaysR = DeviceWorkingTimeDays,
         [EnumOrder(-1)]
-        DeviceWorkingTimeHoursR = 16681,
+        DeviceWorkingTimeHoursR = DeviceWorkingTimeHours,
         [EnumOrder(-1)]
         Device_HardwareFeaturesBipsMaxCount = 16682,
         [EnumOrder(-1)]
@@ -1969,19 +1997,19 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DueDate = 16697,
         [EnumOrder(-1)]
-        Dw7Off = 16698,
+        Dw7Off = RF_SundayOffBit,
         [EnumOrder(-1)]
         ERROR_CODE = 16699,
         [EnumOrder(-1)]
-        EnergyR = 16700,
+        EnergyR = Energy,
         [EnumOrder(-1)]
-        EnergyValue = 16701,
+        EnergyValue = Energy,
         [EnumOrder(-1)]
-        ErrCode = 16702,
+        ErrCode = ErrorCode,
         [EnumOrder(-1)]
         ErrorCodeR = 16703,
         [EnumOrder(-1)]
-        ErrorDateR = 16704,
+        ErrorDateR = ErrorDate,
         [EnumOrder(-1)]
         ErrorHours = 16705,
         [EnumOrder(-1)]
@@ -1997,7 +2025,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         GUI_DEVICE_NAME = 16711,
         [EnumOrder(-1)]
-        HCA_PREVIOUS_YEAR_CUTOFF_VALUE = 16712,
+        HCA_PREVIOUS_YEAR_CUTOFF_VALUE = PreviousYearCutOffValue,
         [EnumOrder(-1)]
         HEAT_DISPLAYS_LEVELS_BITS_IW = 16713,
         [EnumOrder(-1)]
@@ -2039,7 +2067,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         HalfMonthlyVolume = 16732,
         [EnumOrder(-1)]
-        HaloMonthlyWalkBy5132 = 16733,
+        HaloMonthlyWalkBy5132 = 5132,
         [EnumOrder(-1)]
         HardwareConfiguration = 16734,
         [EnumOrder(-1)]
@@ -2223,15 +2251,15 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         HeatUserPasswordW = 16824,
         [EnumOrder(-1)]
-        HeatingTempMeasured = 16825,
+        HeatingTempMeasured = MeasureHeatingTemp,
         [EnumOrder(-1)]
-        INSTALLATION_LOCATION = 16826,
+        INSTALLATION_LOCATION = InstallationLocationIdW,
         [EnumOrder(-1)]
-        IUnit = 16827,
+        IUnit = Unit,
         [EnumOrder(-1)]
         IdentificationNumber = 16828,
         [EnumOrder(-1)]
-        IdentificationNumberIR = 16829,
+        IdentificationNumberIR = UserData72IdentificationNumber,
         [EnumOrder(-1)]
         ImpComBitCfgDisplayUnit = 16830,
         [EnumOrder(-1)]
@@ -2239,19 +2267,19 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ImpComConfiguration = 16832,
         [EnumOrder(-1)]
-        InstallationDateIR = 16833,
+        InstallationDateIR = InstallationDate,
         [EnumOrder(-1)]
         InstallationLocation = 16834,
         [EnumOrder(-1)]
-        InstallationLocationId = 16835,
+        InstallationLocationId = InstallationLocationIdR,
         [EnumOrder(-1)]
-        InstallationTimeIR = 16836,
+        InstallationTimeIR = InstallationTime,
         [EnumOrder(-1)]
-        Interval = 16837,
+        Interval = RF_RadioSystemBits,
         [EnumOrder(-1)]
-        Invalid = 16838,
+        Invalid = None,
         [EnumOrder(-1)]
-        IrdaCommunicationCreditR = 16839,
+        IrdaCommunicationCreditR = IrdaCommunicationCredit,
         [EnumOrder(-1)]
         IsSelectableLogicalDevice = 16840,
         [EnumOrder(-1)]
@@ -2287,17 +2315,17 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         LAST_MONTH_VALUE_12 = 16856,
         [EnumOrder(-1)]
-        Lang0Te = 16857,
+        Lang0Te = TemperatureOutlet,
         [EnumOrder(-1)]
-        LastCutOffDayEnergyR = 16858,
+        LastCutOffDayEnergyR = LastCutOffDayEnergy,
         [EnumOrder(-1)]
-        LastCutoffDateR = 16859,
+        LastCutoffDateR = LastCutoffDate,
         [EnumOrder(-1)]
-        LastCutoffEnergyRst = 16860,
+        LastCutoffEnergyRst = AlgorithmControlBitsContainerR,
         [EnumOrder(-1)]
-        LastSaisonMaxTempDateR = 16861,
+        LastSaisonMaxTempDateR = LastSaisonMaxTempDate,
         [EnumOrder(-1)]
-        LastSaisonMinTempDateR = 16862,
+        LastSaisonMinTempDateR = LastSaisonMinTempDate,
         [EnumOrder(-1)]
         LeakageDateR = 16863,
         [EnumOrder(-1)]
@@ -2321,13 +2349,13 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         LogicalDeviceWmz = 16873,
         [EnumOrder(-1)]
-        MANUAL_KEY_INPUT_5123 = 16874,
+        MANUAL_KEY_INPUT_5123 = 5123,
         [EnumOrder(-1)]
         MANUFACTURER_II = 16875,
         [EnumOrder(-1)]
         MAX_FLOW_RATE = 16876,
         [EnumOrder(-1)]
-        MBDevice_ModelVersion = 16877,
+        MBDevice_ModelVersion = ModelVersionR,
         [EnumOrder(-1)]
         MBMetering_Diagnose = 16878,
         [EnumOrder(-1)]
@@ -2355,7 +2383,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ManufacturerId = 16890,
         [EnumOrder(-1)]
-        ManufacturerR = 16891,
+        ManufacturerR = UserData72ManufacturerId,
         [EnumOrder(-1)]
         MaxFlowTemperature = 16892,
         [EnumOrder(-1)]
@@ -2375,35 +2403,35 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         MeasuredDataImp2MeterReading = 16900,
         [EnumOrder(-1)]
-        MediumR = 16901,
+        MediumR = UserData72MediumR,
         [EnumOrder(-1)]
-        MeduiumIR = 16902,
+        MeduiumIR = UserData72MediumIR,
         [EnumOrder(-1)]
         MeterMedium = 16903,
         [EnumOrder(-1)]
-        MeterMonthValue1 = 16904,
+        MeterMonthValue1 = Month1,
         [EnumOrder(-1)]
-        MeterMonthValue15 = 16905,
+        MeterMonthValue15 = Month15,
         [EnumOrder(-1)]
-        MeterMonthValue2 = 16906,
+        MeterMonthValue2 = Month2,
         [EnumOrder(-1)]
-        MeterMonthValue3 = 16907,
+        MeterMonthValue3 = Month3,
         [EnumOrder(-1)]
-        MeterMonthValue4 = 16908,
+        MeterMonthValue4 = Month4,
         [EnumOrder(-1)]
-        MeterMonthValue5 = 16909,
+        MeterMonthValue5 = Month5,
         [EnumOrder(-1)]
-        MeterMonthValue6 = 16910,
+        MeterMonthValue6 = Month6,
         [EnumOrder(-1)]
-        MeterToData_MeterInformation = 16911,
+        MeterToData_MeterInformation = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        MeterToData_MeterReading = 16912,
+        MeterToData_MeterReading = RFConfigurationBitsContainerR,
         [EnumOrder(-1)]
         MetrologyConfig = 16913,
         [EnumOrder(-1)]
-        MidafenBatteryExpectedLifetime = 16914,
+        MidafenBatteryExpectedLifetime = BatteryWarnTime,
         [EnumOrder(-1)]
-        MidafenDeviceWorkingTimeDays = 16915,
+        MidafenDeviceWorkingTimeDays = DeviceWorkingTimeDays,
         [EnumOrder(-1)]
         ModuleCutoffDateW = 16916,
         [EnumOrder(-1)]
@@ -2427,35 +2455,35 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ModuleWalkbyThersholdHour = 16926,
         [EnumOrder(-1)]
-        MonthValue10R = 16927,
+        MonthValue10R = Month10,
         [EnumOrder(-1)]
-        MonthValue11R = 16928,
+        MonthValue11R = Month11,
         [EnumOrder(-1)]
-        MonthValue12R = 16929,
+        MonthValue12R = Month12,
         [EnumOrder(-1)]
-        MonthValue13R = 16930,
+        MonthValue13R = Month13,
         [EnumOrder(-1)]
-        MonthValue14R = 16931,
+        MonthValue14R = Month14,
         [EnumOrder(-1)]
-        MonthValue15R = 16932,
+        MonthValue15R = Month15,
         [EnumOrder(-1)]
-        MonthValue1R = 16933,
+        MonthValue1R = Month1,
         [EnumOrder(-1)]
-        MonthValue2R = 16934,
+        MonthValue2R = Month2,
         [EnumOrder(-1)]
-        MonthValue3R = 16935,
+        MonthValue3R = Month3,
         [EnumOrder(-1)]
-        MonthValue4R = 16936,
+        MonthValue4R = Month4,
         [EnumOrder(-1)]
-        MonthValue5R = 16937,
+        MonthValue5R = Month5,
         [EnumOrder(-1)]
-        MonthValue6R = 16938,
+        MonthValue6R = Month6,
         [EnumOrder(-1)]
-        MonthValue7R = 16939,
+        MonthValue7R = Month7,
         [EnumOrder(-1)]
-        MonthValue8R = 16940,
+        MonthValue8R = Month8,
         [EnumOrder(-1)]
-        MonthValue9R = 16941,
+        MonthValue9R = Month9,
         [EnumOrder(-1)]
         MonthlyDate = 16942,
         [EnumOrder(-1)]
@@ -2469,11 +2497,11 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         NONE = 16947,
         [EnumOrder(-1)]
-        NOT_SET = 16948,
+        NOT_SET = None,
         [EnumOrder(-1)]
-        NetworkAddressR = 16949,
+        NetworkAddressR = NetworkAddress,
         [EnumOrder(-1)]
-        NetworkId_5138 = 16950,
+        NetworkId_5138 = 5138,
         [EnumOrder(-1)]
         NoOfDevCh0 = 16951,
         [EnumOrder(-1)]
@@ -2483,37 +2511,37 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         NoOfDevCh3 = 16954,
         [EnumOrder(-1)]
-        NoRadioSupport5130 = 16955,
+        NoRadioSupport5130 = 5130,
         [EnumOrder(-1)]
-        NumWalkbySCDaysChannels1 = 16956,
+        NumWalkbySCDaysChannels1 = WalkbyDayCount1IW,
         [EnumOrder(-1)]
-        NumWalkbySCDaysChannels2 = 16957,
+        NumWalkbySCDaysChannels2 = WalkbyDayCount2IW,
         [EnumOrder(-1)]
-        NumWalkbySCDaysChannels3 = 16958,
+        NumWalkbySCDaysChannels3 = WalkbyDayCount3IW,
         [EnumOrder(-1)]
-        NumWalkbySCLeftChannels1 = 16959,
+        NumWalkbySCLeftChannels1 = WalkbySaisonsLeft1IW,
         [EnumOrder(-1)]
-        NumWalkbySCLeftChannels2 = 16960,
+        NumWalkbySCLeftChannels2 = WalkbySaisonsLeft2IW,
         [EnumOrder(-1)]
-        NumWalkbySCLeftChannels3 = 16961,
+        NumWalkbySCLeftChannels3 = WalkbySaisonsLeft3IW,
         [EnumOrder(-1)]
         OldArticleNumberIR = 16962,
         [EnumOrder(-1)]
-        OmsConfig = 16963,
+        OmsConfig = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        OmsTransmitPeriodeIR = 16964,
+        OmsTransmitPeriodeIR = OMSTransmitPeriodeIR,
         [EnumOrder(-1)]
-        OmsTransmitPeriodeIW = 16965,
+        OmsTransmitPeriodeIW = OMSTransmitPeriodeIW,
         [EnumOrder(-1)]
-        OmsTransmitPeriodeR = 16966,
+        OmsTransmitPeriodeR = OMSTransmitPeriodeR,
         [EnumOrder(-1)]
-        OmsWalkByAverageTransmitPeriod = 16967,
+        OmsWalkByAverageTransmitPeriod = OmsWalkbyAverageTransmitPeriodIW,
         [EnumOrder(-1)]
-        OmsWbAverageTransmitPeriodIW = 16968,
+        OmsWbAverageTransmitPeriodIW = OmsWalkbyAverageTransmitPeriodIW,
         [EnumOrder(-1)]
         OperatingMode = 16969,
         [EnumOrder(-1)]
-        PARAMETERSETIDENT_STRING = 16970,
+        PARAMETERSETIDENT_STRING = ParameterSetIdentStringR,
         [EnumOrder(-1)]
         PEAK_OUTPUT = 16971,
         [EnumOrder(-1)]
@@ -2527,131 +2555,131 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ParameterSetVersion = 16976,
         [EnumOrder(-1)]
-        ProofTotalR = 16977,
+        ProofTotalR = ProofTotal,
         [EnumOrder(-1)]
         PublicHolidays_263 = 16978,
         [EnumOrder(-1)]
         RETURN_FLOW_TEMP = 16979,
         [EnumOrder(-1)]
-        RFCONFIGURATION_CONFIGURE_RFCONFIGURATION = 16980,
+        RFCONFIGURATION_CONFIGURE_RFCONFIGURATION = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
         RFCONFIGURATION_FUNKPARA = 16981,
         [EnumOrder(-1)]
-        RFCONFIGURATION_R = 16982,
+        RFCONFIGURATION_R = RFConfigurationBitsContainerR,
         [EnumOrder(-1)]
-        RFCONFIGURATION_RADIOMODE = 16983,
+        RFCONFIGURATION_RADIOMODE = RF_RadioModeBits,
         [EnumOrder(-1)]
-        RFCONFIGURATION_RADIOSYSTEM = 16984,
+        RFCONFIGURATION_RADIOSYSTEM = RF_RadioSystemBits,
         [EnumOrder(-1)]
-        RFCONFIGURATION_RADIOSYSTEM_VIRT_AMR = 16985,
+        RFCONFIGURATION_RADIOSYSTEM_VIRT_AMR = RF_RadioSystemBitsVirtAmrOnly,
         [EnumOrder(-1)]
-        RFCONFIGURATION_RADIOSYSTEM_VIRT_C = 16986,
+        RFCONFIGURATION_RADIOSYSTEM_VIRT_C = RF_RadioSystemBitsVirtC,
         [EnumOrder(-1)]
-        RFCONFIGURATION_RADIOSYSTEM_VIRT_S = 16987,
+        RFCONFIGURATION_RADIOSYSTEM_VIRT_S = RF_RadioSystemBitsVirtS,
         [EnumOrder(-1)]
-        RFCONFIGURATION_W = 16988,
+        RFCONFIGURATION_W = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        RFCONFIGURATION_WALK_BY_DAYS_VIRTUAL = 16989,
+        RFCONFIGURATION_WALK_BY_DAYS_VIRTUAL = RF_NoWalkByDaysVirtual,
         [EnumOrder(-1)]
-        RFCONFIGURATION_WALK_BY_INVERSE = 16990,
+        RFCONFIGURATION_WALK_BY_INVERSE = RF_RadioSystemBitsVirtWalkByOnly,
         [EnumOrder(-1)]
-        RFCONFIGURATION_W_RADIOMODE = 16991,
+        RFCONFIGURATION_W_RADIOMODE = RF_RadioModeBits,
         [EnumOrder(-1)]
-        RFCONFIGURATION_W_RADIOSYSTEM = 16992,
+        RFCONFIGURATION_W_RADIOSYSTEM = RF_RadioSystemBits,
         [EnumOrder(-1)]
-        RFConfigByte1 = 16993,
+        RFConfigByte1 = RF_MonthlyWalkByModeBit,
         [EnumOrder(-1)]
-        RFConfigByte2 = 16994,
+        RFConfigByte2 = RF_RadioModeBits,
         [EnumOrder(-1)]
         RFConfiguration = 16995,
         [EnumOrder(-1)]
-        RFConfiguration12548 = 16996,
+        RFConfiguration12548 = 12548,
         [EnumOrder(-1)]
-        RFConfiguration12552 = 16997,
+        RFConfiguration12552 = 12552,
         [EnumOrder(-1)]
-        RFConfigurationIW = 16998,
+        RFConfigurationIW = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        RFConfigurationR = 16999,
+        RFConfigurationR = RFConfigurationBitsContainerR,
         [EnumOrder(-1)]
-        RFConfigurationValue1 = 17000,
+        RFConfigurationValue1 = 5122,
         [EnumOrder(-1)]
-        RFConfigurationValue10 = 17001,
+        RFConfigurationValue10 = 5131,
         [EnumOrder(-1)]
-        RFConfigurationValue11 = 17002,
+        RFConfigurationValue11 = 5132,
         [EnumOrder(-1)]
-        RFConfigurationValue12 = 17003,
+        RFConfigurationValue12 = 5133,
         [EnumOrder(-1)]
-        RFConfigurationValue13 = 17004,
+        RFConfigurationValue13 = 5134,
         [EnumOrder(-1)]
-        RFConfigurationValue14 = 17005,
+        RFConfigurationValue14 = 5135,
         [EnumOrder(-1)]
-        RFConfigurationValue17 = 17006,
+        RFConfigurationValue17 = 5138,
         [EnumOrder(-1)]
-        RFConfigurationValue18 = 17007,
+        RFConfigurationValue18 = 5139,
         [EnumOrder(-1)]
-        RFConfigurationValue19 = 17008,
+        RFConfigurationValue19 = 5140,
         [EnumOrder(-1)]
-        RFConfigurationValue2 = 17009,
+        RFConfigurationValue2 = 5123,
         [EnumOrder(-1)]
-        RFConfigurationValue3 = 17010,
+        RFConfigurationValue3 = 5124,
         [EnumOrder(-1)]
-        RFConfigurationValue4 = 17011,
+        RFConfigurationValue4 = 5125,
         [EnumOrder(-1)]
-        RFConfigurationValue5 = 17012,
+        RFConfigurationValue5 = 5126,
         [EnumOrder(-1)]
-        RFConfigurationValue6 = 17013,
+        RFConfigurationValue6 = 5127,
         [EnumOrder(-1)]
-        RFConfigurationValue7 = 17014,
+        RFConfigurationValue7 = 5128,
         [EnumOrder(-1)]
-        RFConfigurationValue8 = 17015,
+        RFConfigurationValue8 = 5129,
         [EnumOrder(-1)]
-        RFConfigurationValue9 = 17016,
+        RFConfigurationValue9 = 5130,
         [EnumOrder(-1)]
-        RFID_Configuration = 17017,
+        RFID_Configuration = RFConfigurationBitsContainerR,
         [EnumOrder(-1)]
-        RFLongHeader = 17018,
+        RFLongHeader = RF_LongHeaderBit,
         [EnumOrder(-1)]
-        RFMode = 17019,
+        RFMode = RFConfigurationBitsContainerR,
         [EnumOrder(-1)]
-        RFMonthlyWalkByMode = 17020,
+        RFMonthlyWalkByMode = RF_MonthlyWalkByModeBit,
         [EnumOrder(-1)]
-        RFNoWalkByDaysVirtual = 17021,
+        RFNoWalkByDaysVirtual = RF_NoWalkByDaysVirtual,
         [EnumOrder(-1)]
-        RFRadioMode = 17022,
+        RFRadioMode = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        RFRadioModeBitVirtualSMode = 17023,
+        RFRadioModeBitVirtualSMode = RF_RadioModeBits,
         [EnumOrder(-1)]
-        RFRadioSystem = 17024,
+        RFRadioSystem = RF_RadioSystemBits,
         [EnumOrder(-1)]
         RFRadioSystem2 = 17025,
         [EnumOrder(-1)]
-        RFRadioSystemVirtualAnyOmsOnly = 17026,
+        RFRadioSystemVirtualAnyOmsOnly = RF_RadioSystemBitsVirtS,
         [EnumOrder(-1)]
-        RFRadioSystemVirtualCModeOnly = 17027,
+        RFRadioSystemVirtualCModeOnly = RF_RadioSystemBitsVirtC,
         [EnumOrder(-1)]
-        RFRadioSystemVirtualSModeOnly = 17028,
+        RFRadioSystemVirtualSModeOnly = RF_RadioSystemBitsVirtAmrOnly,
         [EnumOrder(-1)]
-        RFSynchronousTimerR = 17029,
+        RFSynchronousTimerR = RFSynchronousTimer,
         [EnumOrder(-1)]
         RFTransmissionMode = 17030,
         [EnumOrder(-1)]
-        RF_04_deactivate_Day = 17031,
+        RF_04_deactivate_Day = RF_MondayOffBit,
         [EnumOrder(-1)]
-        RF_05_deactivate_Day = 17032,
+        RF_05_deactivate_Day = RF_TuesdayOffBit,
         [EnumOrder(-1)]
-        RF_06_deactivate_Day = 17033,
+        RF_06_deactivate_Day = RF_WednesdayOffBit,
         [EnumOrder(-1)]
-        RF_07_deactivate_Day = 17034,
+        RF_07_deactivate_Day = RF_ThursdayOffBit,
         [EnumOrder(-1)]
-        RF_08_deactivate_Day = 17035,
+        RF_08_deactivate_Day = RF_FridayOffBit,
         [EnumOrder(-1)]
-        RF_09_deactivate_Day = 17036,
+        RF_09_deactivate_Day = RF_SaturdayOffBit,
         [EnumOrder(-1)]
-        RF_CONFIGURATION = 17037,
+        RF_CONFIGURATION = RF_RadioSystemBits,
         [EnumOrder(-1)]
-        RF_Configuration = 17038,
+        RF_Configuration = RFConfigurationBitsContainerR,
         [EnumOrder(-1)]
-        RF_ConfigurationW = 17039,
+        RF_ConfigurationW = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
         RadioMode = 17040,
         [EnumOrder(-1)]
@@ -2659,7 +2687,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         RadioSetup = 17042,
         [EnumOrder(-1)]
-        Radio_Configuration = 17043,
+        Radio_Configuration = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
         ReadoutOption = 17044,
         [EnumOrder(-1)]
@@ -2667,7 +2695,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         RegulationType = 17046,
         [EnumOrder(-1)]
-        RemainingBatteryPeriodR = 17047,
+        RemainingBatteryPeriodR = RemainingBatteryPeriodMonths,
         [EnumOrder(-1)]
         ReturnDurationExceedance = 17048,
         [EnumOrder(-1)]
@@ -2675,19 +2703,19 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ReturnTemperatureWithMax = 17050,
         [EnumOrder(-1)]
-        RfConfigurationW = 17051,
+        RfConfigurationW = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        RfLongHeader = 17052,
+        RfLongHeader = RF_LongHeaderBit,
         [EnumOrder(-1)]
-        RfMonthly = 17053,
+        RfMonthly = RF_MonthlyWalkByModeBit,
         [EnumOrder(-1)]
-        RfRadioSystem = 17054,
+        RfRadioSystem = RF_RadioSystemBits,
         [EnumOrder(-1)]
         RfReadingOff = 17055,
         [EnumOrder(-1)]
         RfReadingOnOff = 17056,
         [EnumOrder(-1)]
-        RoomTempMeasured = 17057,
+        RoomTempMeasured = MeasureRoomTemp,
         [EnumOrder(-1)]
         SUMMER_WINTER_ANALYSE_BITS_CODED_R = 17058,
         [EnumOrder(-1)]
@@ -2721,13 +2749,13 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         SUMMER_WINTER_BIT_12 = 17073,
         [EnumOrder(-1)]
-        SUPPRESS_BATTERY_WARNING = 17074,
+        SUPPRESS_BATTERY_WARNING = DC_SuppressBatteryWarningBit,
         [EnumOrder(-1)]
-        SUPPRESS_VALUE_DURING_ERROR = 17075,
+        SUPPRESS_VALUE_DURING_ERROR = DC_SuppressValueDuringErrorBit,
         [EnumOrder(-1)]
-        SabotageDetectionDelayW = 17076,
+        SabotageDetectionDelayW = SabotageDetectionDelay,
         [EnumOrder(-1)]
-        SecureNetworkEnable_5122 = 17077,
+        SecureNetworkEnable_5122 = 5122,
         [EnumOrder(-1)]
         SensorChinese = 17078,
         [EnumOrder(-1)]
@@ -2743,47 +2771,47 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ShowNumberTypeHeat = 17084,
         [EnumOrder(-1)]
-        SignatureIR = 17085,
+        SignatureIR = UserData72SignatureIR,
         [EnumOrder(-1)]
-        SignatureR = 17086,
+        SignatureR = UserData72SignatureR,
         [EnumOrder(-1)]
         SingleSensorWithStart = 17087,
         [EnumOrder(-1)]
-        SoftwareVersionIR = 17088,
+        SoftwareVersionIR = UserData72DeviceSoftwareVersion,
         [EnumOrder(-1)]
         StartDate = 17089,
         [EnumOrder(-1)]
-        Start_5139 = 17090,
+        Start_5139 = 5139,
         [EnumOrder(-1)]
         StatisticChannelValue = 17091,
         [EnumOrder(-1)]
-        StatisticContainerIW = 17092,
+        StatisticContainerIW = SummerWinterAnalyseBitsContainerIW,
         [EnumOrder(-1)]
-        StatisticContainerR = 17093,
+        StatisticContainerR = SummerWinterAnalyseBitsContainerR,
         [EnumOrder(-1)]
-        StatisticContainerValue1 = 17094,
+        StatisticContainerValue1 = 4866,
         [EnumOrder(-1)]
-        StatisticContainerValue10 = 17095,
+        StatisticContainerValue10 = 4875,
         [EnumOrder(-1)]
-        StatisticContainerValue11 = 17096,
+        StatisticContainerValue11 = 4876,
         [EnumOrder(-1)]
-        StatisticContainerValue12 = 17097,
+        StatisticContainerValue12 = 4877,
         [EnumOrder(-1)]
-        StatisticContainerValue2 = 17098,
+        StatisticContainerValue2 = 4867,
         [EnumOrder(-1)]
-        StatisticContainerValue3 = 17099,
+        StatisticContainerValue3 = 4868,
         [EnumOrder(-1)]
-        StatisticContainerValue4 = 17100,
+        StatisticContainerValue4 = 4869,
         [EnumOrder(-1)]
-        StatisticContainerValue5 = 17101,
+        StatisticContainerValue5 = 4870,
         [EnumOrder(-1)]
-        StatisticContainerValue6 = 17102,
+        StatisticContainerValue6 = 4871,
         [EnumOrder(-1)]
-        StatisticContainerValue7 = 17103,
+        StatisticContainerValue7 = 4872,
         [EnumOrder(-1)]
-        StatisticContainerValue8 = 17104,
+        StatisticContainerValue8 = 4873,
         [EnumOrder(-1)]
-        StatisticContainerValue9 = 17105,
+        StatisticContainerValue9 = 4874,
         [EnumOrder(-1)]
         StatisticVal01 = 17106,
         [EnumOrder(-1)]
@@ -2891,33 +2919,33 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         TEMPERATURE_DIFF = 17158,
         [EnumOrder(-1)]
-        TEMPERATURE_DIFFERENCE = 17159,
+        TEMPERATURE_DIFFERENCE = TemperatureDifference,
         [EnumOrder(-1)]
-        TEMPERATURE_DIFFERENCE_FLOW = 17160,
+        TEMPERATURE_DIFFERENCE_FLOW = TemperatureDifferenceFlow,
         [EnumOrder(-1)]
-        TEMPERATURE_INLET = 17161,
+        TEMPERATURE_INLET = TemperatureInlet,
         [EnumOrder(-1)]
-        TEMPERATURE_INLET_MAX = 17162,
+        TEMPERATURE_INLET_MAX = TemperatureInletMax,
         [EnumOrder(-1)]
-        TEMPERATURE_INLET_MAX_COUNTER = 17163,
+        TEMPERATURE_INLET_MAX_COUNTER = TemperatureInletMaxCounter,
         [EnumOrder(-1)]
-        TEMPERATURE_INLET_MAX_DATE = 17164,
+        TEMPERATURE_INLET_MAX_DATE = TemperatureInletMaxDate,
         [EnumOrder(-1)]
-        TEMPERATURE_MAX = 17165,
+        TEMPERATURE_MAX = TemperatureMax,
         [EnumOrder(-1)]
-        TEMPERATURE_MAX_DATE = 17166,
+        TEMPERATURE_MAX_DATE = TemperatureMaxDate,
         [EnumOrder(-1)]
-        TEMPERATURE_MIN = 17167,
+        TEMPERATURE_MIN = TemperatureMin,
         [EnumOrder(-1)]
-        TEMPERATURE_MIN_DATE = 17168,
+        TEMPERATURE_MIN_DATE = TemperatureMinDate,
         [EnumOrder(-1)]
-        TEMPERATURE_OUTLET_MAX = 17169,
+        TEMPERATURE_OUTLET_MAX = TemperatureOutletMax,
         [EnumOrder(-1)]
-        TEMPERATURE_OUTLET_MAX_COUNTER = 17170,
+        TEMPERATURE_OUTLET_MAX_COUNTER = TemperatureOutletMaxCounter,
         [EnumOrder(-1)]
-        TEMPERATURE_OUTLET_MAX_DATE = 17171,
+        TEMPERATURE_OUTLET_MAX_DATE = TemperatureOutletMaxDate,
         [EnumOrder(-1)]
-        TagOne = 17172,
+        TagOne = RFConfigurationBitsContainerR,
         [EnumOrder(-1)]
         Tariff1Rate = 17173,
         [EnumOrder(-1)]
@@ -2933,11 +2961,11 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         TempSensorConfiguration = 17179,
         [EnumOrder(-1)]
-        TemperatureMaxDateR = 17180,
+        TemperatureMaxDateR = TemperatureMaxDate,
         [EnumOrder(-1)]
-        TemperatureMinDateR = 17181,
+        TemperatureMinDateR = TemperatureMinDate,
         [EnumOrder(-1)]
-        TransmissionPeriodIW = 17182,
+        TransmissionPeriodIW = OMSTransmitPeriodeIW,
         [EnumOrder(-1)]
         UDF_LAST_MONTH_CONSUMPTION = 17183,
         [EnumOrder(-1)]
@@ -2945,37 +2973,37 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         UINT_STOP_TIME = 17185,
         [EnumOrder(-1)]
-        USER_ID = 17186,
+        USER_ID = UserIdW,
         [EnumOrder(-1)]
         UdfObject = 17187,
         [EnumOrder(-1)]
-        Undefined = 17188,
+        Undefined = None,
         [EnumOrder(-1)]
         UserId = 17189,
         [EnumOrder(-1)]
-        UserPasswordIW = 17190,
+        UserPasswordIW = UserPassW,
         [EnumOrder(-1)]
-        User_codeN1PassPhrase = 17191,
+        User_codeN1PassPhrase = UserPassW,
         [EnumOrder(-1)]
-        User_codeN1UserNameIdx_1 = 17192,
+        User_codeN1UserNameIdx_1 = UserIdW,
         [EnumOrder(-1)]
-        Version = 17193,
+        Version = WeightingFactorKchfR,
         [EnumOrder(-1)]
-        VolVerbrauch = 17194,
+        VolVerbrauch = VolumeValueActual,
         [EnumOrder(-1)]
         VolumeOfDevCh1 = 17195,
         [EnumOrder(-1)]
         WGLookUpR = 17196,
         [EnumOrder(-1)]
-        WGLookUpRead = 17197,
+        WGLookUpRead = WeightingFactorKcR,
         [EnumOrder(-1)]
-        WGLookUpW = 17198,
+        WGLookUpW = WeightingFactorKcValueIW,
         [EnumOrder(-1)]
-        WGLookUpWhf = 17199,
+        WGLookUpWhf = WeightingFactorKchfValueIW,
         [EnumOrder(-1)]
-        WalkByDayCount = 17200,
+        WalkByDayCount = WalkbyDayCountIW,
         [EnumOrder(-1)]
-        WalkByDelayDays = 17201,
+        WalkByDelayDays = WalkbyDelayDaysW,
         [EnumOrder(-1)]
         WalkByDelayMonths = 17202,
         [EnumOrder(-1)]
@@ -2983,11 +3011,11 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         WalkByEndHour = 17204,
         [EnumOrder(-1)]
-        WalkByMaxFreqSupport5131 = 17205,
+        WalkByMaxFreqSupport5131 = 5131,
         [EnumOrder(-1)]
         WalkByMonths = 17206,
         [EnumOrder(-1)]
-        WalkByOnlyReadVolatile5135 = 17207,
+        WalkByOnlyReadVolatile5135 = 5135,
         [EnumOrder(-1)]
         WalkByStartDate = 17208,
         [EnumOrder(-1)]
@@ -2997,69 +3025,69 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         WalkByWeekdays = 17211,
         [EnumOrder(-1)]
-        Walk_by_and_G3_5127 = 17212,
+        Walk_by_and_G3_5127 = 5127,
         [EnumOrder(-1)]
-        Walk_by_and_OMS_5126 = 17213,
+        Walk_by_and_OMS_5126 = 5126,
         [EnumOrder(-1)]
-        Walk_by_annually_5129 = 17214,
+        Walk_by_annually_5129 = 5129,
         [EnumOrder(-1)]
-        Walk_by_only_5125 = 17215,
+        Walk_by_only_5125 = 5125,
         [EnumOrder(-1)]
-        Walk_by_permanent_5128 = 17216,
+        Walk_by_permanent_5128 = 5128,
         [EnumOrder(-1)]
-        WalkbyChannel0ConfigW = 17217,
+        WalkbyChannel0ConfigW = 5122,
         [EnumOrder(-1)]
-        WalkbyChannel1ConfigW = 17218,
+        WalkbyChannel1ConfigW = 5123,
         [EnumOrder(-1)]
-        WalkbyChannel2ConfigW = 17219,
+        WalkbyChannel2ConfigW = 5124,
         [EnumOrder(-1)]
-        WalkbyChannel3ConfigW = 17220,
+        WalkbyChannel3ConfigW = 5125,
         [EnumOrder(-1)]
-        WalkbyChannel4ConfigW = 17221,
+        WalkbyChannel4ConfigW = 5126,
         [EnumOrder(-1)]
-        WalkbyChannel5ConfigW = 17222,
+        WalkbyChannel5ConfigW = 5127,
         [EnumOrder(-1)]
-        WalkbyChannel6ConfigW = 17223,
+        WalkbyChannel6ConfigW = 5128,
         [EnumOrder(-1)]
-        WalkbyChannel7ConfigW = 17224,
+        WalkbyChannel7ConfigW = 5129,
         [EnumOrder(-1)]
-        WalkbyChannel8ConfigW = 17225,
+        WalkbyChannel8ConfigW = 5130,
         [EnumOrder(-1)]
-        WalkbyChannel9ConfigW = 17226,
+        WalkbyChannel9ConfigW = 5131,
         [EnumOrder(-1)]
-        WalkbyChannelAConfigW = 17227,
+        WalkbyChannelAConfigW = 5132,
         [EnumOrder(-1)]
-        WalkbyChannelBConfigW = 17228,
+        WalkbyChannelBConfigW = 5133,
         [EnumOrder(-1)]
-        WalkbyChannelCConfigW = 17229,
+        WalkbyChannelCConfigW = 5134,
         [EnumOrder(-1)]
-        WalkbyChannelDConfigW = 17230,
+        WalkbyChannelDConfigW = 5135,
         [EnumOrder(-1)]
-        WalkbyChannelMonthModeConfigW = 17231,
+        WalkbyChannelMonthModeConfigW = 5138,
         [EnumOrder(-1)]
-        WalkbyChannelMonthModeStatusConfigW = 17232,
+        WalkbyChannelMonthModeStatusConfigW = 5140,
         [EnumOrder(-1)]
-        WalkbyChannelYearModeConfigW = 17233,
+        WalkbyChannelYearModeConfigW = 5139,
         [EnumOrder(-1)]
         WalkbyDayCountDeviceStartFailed = 17234,
         [EnumOrder(-1)]
-        WalkbyDaysPerSaison = 17235,
+        WalkbyDaysPerSaison = WalkbyDaysPerSaisonIW,
         [EnumOrder(-1)]
-        WalkbyHours = 17236,
+        WalkbyHours = WalkByHoursVirtualW,
         [EnumOrder(-1)]
-        WalkbyHoursR = 17237,
+        WalkbyHoursR = WalkByHoursVirtualR,
         [EnumOrder(-1)]
-        WalkbyHoursW = 17238,
+        WalkbyHoursW = WalkByHoursVirtualW,
         [EnumOrder(-1)]
-        WalkbyOnlyWhenReady_5140 = 17239,
+        WalkbyOnlyWhenReady_5140 = 5140,
         [EnumOrder(-1)]
-        WalkbySCDaysChannels = 17240,
+        WalkbySCDaysChannels = WalkbyDayCountIW,
         [EnumOrder(-1)]
         WalkbySCDaysIW = 17241,
         [EnumOrder(-1)]
         WalkbySCDaysW = 17242,
         [EnumOrder(-1)]
-        WalkbySCLeftChannels = 17243,
+        WalkbySCLeftChannels = WalkbySaisonsLeftIW,
         [EnumOrder(-1)]
         WalkbySCLeftIW = 17244,
         [EnumOrder(-1)]
@@ -3081,15 +3109,15 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         WbAverageResultKmh = 17253,
         [EnumOrder(-1)]
-        WbAverageTransmitPeriodIW = 17254,
+        WbAverageTransmitPeriodIW = WalkbyAverageTransmitPeriodIW,
         [EnumOrder(-1)]
-        WbAvgPeriod = 17255,
+        WbAvgPeriod = WalkbyAverageTransmitPeriodIW,
         [EnumOrder(-1)]
         WeightingFactorKc2F = 17256,
         [EnumOrder(-1)]
         WeightingFactorKcChW = 17257,
         [EnumOrder(-1)]
-        WeightingFactorKcDivValueIR = 17258,
+        WeightingFactorKcDivValueIR = WGLookUpR,
         [EnumOrder(-1)]
         WeightingFactorKcValue = 17259,
         [EnumOrder(-1)]
@@ -3099,7 +3127,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         WeightingFactorKccalWh = 17262,
         [EnumOrder(-1)]
-        WeightingFactorKchW = 17263,
+        WeightingFactorKchW = WeightingFactorKchfW,
         [EnumOrder(-1)]
         WeightingFactorKchfValue = 17264,
         [EnumOrder(-1)]
@@ -3121,19 +3149,19 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         WirelessTransmissionMode = 17273,
         [EnumOrder(-1)]
-        WkbDayCount1 = 17274,
+        WkbDayCount1 = WalkbyDayCount1IW,
         [EnumOrder(-1)]
-        WkbDayCount2 = 17275,
+        WkbDayCount2 = WalkbyDayCount2IW,
         [EnumOrder(-1)]
-        WkbDayCount3 = 17276,
+        WkbDayCount3 = WalkbyDayCount3IW,
         [EnumOrder(-1)]
-        WkbDayCountIR = 17277,
+        WkbDayCountIR = WalkbyDayCountIR,
         [EnumOrder(-1)]
-        WkbDayCountIW = 17278,
+        WkbDayCountIW = WalkbyDayCountIW,
         [EnumOrder(-1)]
         WkbDayCountModification = 17279,
         [EnumOrder(-1)]
-        WkbDayCountR = 17280,
+        WkbDayCountR = WalkbyDayCountR,
         [EnumOrder(-1)]
         WriteAccessToDevice_AesKey = 17281,
         [EnumOrder(-1)]
@@ -3163,17 +3191,17 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         heat_aktuellerDurchfluss = 17294,
         [EnumOrder(-1)]
-        mbusActualCutoffDate = 17295,
+        mbusActualCutoffDate = ActualCutoffDateW,
         [EnumOrder(-1)]
-        mbusActualCutoffDay = 17296,
+        mbusActualCutoffDay = ActualCutoffDateR,
         [EnumOrder(-1)]
-        mbusAlarmRecord = 17297,
+        mbusAlarmRecord = UserData72DeviceState,
         [EnumOrder(-1)]
-        mbusLastMonthCutoffDate = 17298,
+        mbusLastMonthCutoffDate = DateOfLastMonthEnd,
         [EnumOrder(-1)]
-        mbusVolumeActual = 17299,
+        mbusVolumeActual = ConsumptionValueActual,
         [EnumOrder(-1)]
-        mbusVolumeLatest = 17300,
+        mbusVolumeLatest = CurrentConsumptionValue,
         [EnumOrder(-1)]
         oCIU_BlockID_4106 = 17301,
         [EnumOrder(-1)]
@@ -3329,35 +3357,35 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         vActualCutoffDate_52 = 17377,
         [EnumOrder(-1)]
-        virtDayCountI = 17378,
+        virtDayCountI = WalkbyDayCountIW,
         [EnumOrder(-1)]
-        virtDayCountII = 17379,
+        virtDayCountII = WalkbyDayCount1IW,
         [EnumOrder(-1)]
-        virtDayCountIII = 17380,
+        virtDayCountIII = WalkbyDayCount2IW,
         [EnumOrder(-1)]
-        virtDayCountIV = 17381,
+        virtDayCountIV = WalkbyDayCount3IW,
         [EnumOrder(-1)]
-        virtDayCountW = 17382,
+        virtDayCountW = WalkbySCDaysW,
         [EnumOrder(-1)]
-        virtDaysPerSaison = 17383,
+        virtDaysPerSaison = WalkbyDaysPerSaisonR,
         [EnumOrder(-1)]
-        virtDaysPerSaisonI = 17384,
+        virtDaysPerSaisonI = WalkbyDaysPerSaisonIR,
         [EnumOrder(-1)]
-        virtDaysPerSaisonIW = 17385,
+        virtDaysPerSaisonIW = WalkbyDaysPerSaisonIW,
         [EnumOrder(-1)]
-        virtSeasonsLeftIIIW = 17386,
+        virtSeasonsLeftIIIW = WalkbySaisonsLeft2IW,
         [EnumOrder(-1)]
-        virtSeasonsLeftIIW = 17387,
+        virtSeasonsLeftIIW = WalkbySaisonsLeft1IW,
         [EnumOrder(-1)]
-        virtSeasonsLeftIVW = 17388,
+        virtSeasonsLeftIVW = WalkbySaisonsLeft3IW,
         [EnumOrder(-1)]
-        virtSeasonsLeftIW = 17389,
+        virtSeasonsLeftIW = WalkbySaisonsLeftIW,
         [EnumOrder(-1)]
-        virtSeasonsLeftW = 17390,
+        virtSeasonsLeftW = WalkbySCLeftW,
         [EnumOrder(-1)]
-        virtWalkByHoursW = 17391,
+        virtWalkByHoursW = WalkByHoursVirtualW,
         [EnumOrder(-1)]
-        virtWalkbyDelayDaysW = 17392,
+        virtWalkbyDelayDaysW = WalkbyDelayDaysW,
         [EnumOrder(-1)]
         xTimeSetRTC_5122 = 17393,
 

@@ -4,7 +4,7 @@ namespace Taldetec.Api.Gui {
 	/// <summary>
 	/// Passes itself as the type argument to MultiLangBase.
 	/// </summary>
-	public class ml : MultiLangBase<ml> {
+	public partial class ml : MultiLangBase<ml> {
 		#region Constructor
 		static ml()	{
 		}

@@ -663,11 +663,11 @@ namespace Taldetec.Api.GuiItems {
 					// password row.
 					if (attribState.WriteState == Api.Common.Attributes.UseWriteStateAttribute.EWriteState.NoChanges
 						|| attribState.WriteState == Api.Common.Attributes.UseWriteStateAttribute.EWriteState.WriteOk) {
-						var pswdConfirm = dataItem.ItemCollection.FindAnyOf<Api.Data.DataItems.DataItemUserPasswordBase>(
+						var pswdConfirm = ((Api.Data.DataItems.DataItemValueBase)dataItem).ItemCollection.FindAnyOf<Api.Data.DataItems.DataItemUserPasswordBase>(
 							Taldetec.Api.Data.DataItems.EDataItem.UserManualPasswordConfirm, Data.DataItems.EDataItem.UserAutoPassword);
 						if(pswdConfirm != null) {
-							if (pswdConfirm.WriteState != Data.DataItems.DataItem.EWriteState.Undefined
-								&& pswdConfirm.WriteState != Data.DataItems.DataItem.EWriteState.WriteOk) {
+							if (pswdConfirm.WriteState != Data.DataItems.DataItem.EWriteState.None
+								&& pswdConfirm.WriteState != Data.DataItems.DataItem.EWriteState.OkWritten) {
 								attribState.WriteState = Data.DataItems.DataItem.WriteStateToAttrib(pswdConfirm.WriteState);
 							}
 						}
@@ -1000,7 +1000,7 @@ namespace Taldetec.Api.GuiItems {
 
 				ClearErrorState();
 
-			} catch (Exception err) {
+			} catch (System.Exception err) {
 				Taldetec.Api.Data.DataItems.DataItem di = o as Data.DataItems.DataItem;
 				if(di != null) {
 					di.MarkErroneous(err.Message);

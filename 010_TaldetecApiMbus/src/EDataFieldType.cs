@@ -40,5 +40,19 @@ namespace Taldetec.Api.Mbus
         /// </summary>
         Select_No_Data = NoData,
         Int8 = Integer8,
+
+        // names the caloric plugin (030) memory maps use
+        DATA_TYPE_INT8 = Integer8,
+        DATA_TYPE_UINT8 = Integer8u,
+        DATA_TYPE_INT16 = Integer16,
+        DATA_TYPE_UINT16 = Integer16u,
+        DATA_TYPE_UINT24 = Integer24u,
+        DATA_TYPE_INT32 = Integer32,
+        DATA_TYPE_UINT32 = Integer32u,
+        DATA_TYPE_BCD = Bcd4,
+        DATA_TYPE_BCD6 = Bcd6,
+        DATA_TYPE_BCD8 = Bcd8,
+        DATA_TYPE_STRING = VariableLength,
+        DATA_TYPE_DATA = VariableLength,
     }
 }

@@ -7,7 +7,6 @@ namespace Taldetec.Communication
     using Taldetec.Api.Logging;
     using Taldetec.Api.Threading;
     using Taldetec.Api.Tools;
-    using Taldetec.Api.MbusHandling;
     using Taldetec.Communication.ComPortIrda;
     using Taldetec.Communication.Events;
     using Taldetec.Protocol.Mbus;

@@ -403,7 +403,7 @@ namespace Taldetec.Communication.ComPort
             get
             {
                 var eParity = DEFAULT_PARITY;
-                GetValue("Parity", out var obj);
+                GetValue("Parity", out object obj);
                 // The exact type must match. A stored int or string, such as one from another
                 // source, is ignored and the default is used.
                 if (obj != null && obj.GetType() == typeof(EParity))
@@ -422,7 +422,7 @@ namespace Taldetec.Communication.ComPort
             {
                 var eBaudRate = DEFAULT_BAUD_RATE;
                 // The key "Baudrate" must match the case label in GetTranslatedName.
-                GetValue("Baudrate", out var obj);
+                GetValue("Baudrate", out object obj);
                 if (obj != null && obj.GetType() == typeof(EBaudRate))
                 {
                     eBaudRate = (EBaudRate)obj;
@@ -438,7 +438,7 @@ namespace Taldetec.Communication.ComPort
             get
             {
                 var eDataBits = DEFAULT_DATA_BITS;
-                GetValue("DataBits", out var obj);
+                GetValue("DataBits", out object obj);
                 if (obj != null && obj.GetType() == typeof(EDataBits))
                 {
                     eDataBits = (EDataBits)obj;
@@ -454,7 +454,7 @@ namespace Taldetec.Communication.ComPort
             get
             {
                 var eStopBits = DEFAULT_STOP_BITS;
-                GetValue("StopBits", out var obj);
+                GetValue("StopBits", out object obj);
                 if (obj != null && obj.GetType() == typeof(EStopBits))
                 {
                     eStopBits = (EStopBits)obj;
@@ -470,7 +470,7 @@ namespace Taldetec.Communication.ComPort
             get
             {
                 var eHandshake = DEFAULT_HANDSHAKE;
-                GetValue("Handshake", out var obj);
+                GetValue("Handshake", out object obj);
                 if (obj != null && obj.GetType() == typeof(EHandshake))
                 {
                     eHandshake = (EHandshake)obj;

@@ -19,7 +19,6 @@ using Taldetec.Api.Export.Interfaces;
 using Taldetec.Api.Gui;
 using Taldetec.Api.Language.Interfaces;
 using Taldetec.Api.Logging;
-using Taldetec.Api.Logging.Implementation;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Oem;
 using Taldetec.Api.Plugins;
@@ -33,6 +32,7 @@ using static Taldetec.Api.MultiLang.MultiLangBase<Taldetec.Framework.LocalizedTe
 
 namespace Taldetec.Framework
 {
+    using Exception = System.Exception;
 
     /// <summary>
     /// Single entry point for the GUI. Each call is passed on to the connected component, and

@@ -13,6 +13,7 @@ using Taldetec.Api.Settings;
 
 namespace Taldetec.Language
 {
+    using Exception = System.Exception;
     public interface ISupportedPluginLanguages
     {
         bool IsSupportedByPlugin(int pluginId, CultureInfo info);

@@ -13,6 +13,7 @@ using Tracker = Taldetec.Api.Logging.Tracker;
 
 namespace Taldetec.Logging
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Writes the activity record: on first init an existing record is renamed to the first free
     /// numbered name, then a header and one line per tracked entry are appended.

@@ -295,6 +295,16 @@ namespace Taldetec.Api.Data
         }
 
         /// <summary>
+        /// True when the items hold a valid walk-by-permanent flag (Walk_by_permanent_5128, looked
+        /// up here and in the collections held here) that is set; false without one.
+        /// </summary>
+        public bool IsWalkByPermanent()
+        {
+            var flag = Find<DataItemInteger>(EDataItem.Walk_by_permanent_5128, true);
+            return flag != null && flag.Valid && !flag.Undefined && flag.ItemValue != 0;
+        }
+
+        /// <summary>
         /// Finds the first item with the id <paramref name="eId_"/>; null if there is none.
         /// </summary>
         public DataItemValueBase Find(EDataItem eId_)

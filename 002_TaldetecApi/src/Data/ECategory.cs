@@ -105,5 +105,8 @@ namespace Taldetec.Api.Data
     AdditionalInfo = 12,
     [EnumOrder(13)]
     ShowOnDisplay = 13,
+    // name the module design (007) uses for the diagnostic (test) items
+    [EnumOrder(21)]
+    DIAG_STATUS = Test,
   }
 }

@@ -15,5 +15,8 @@ namespace Taldetec.Api.Enums {
     Waiting = Warning,
     Fatal = FatalError,
     Okay = Success,
+    // names the device designs (006, 008) use for the same levels
+    Info = Information,
+    ERROR = Error,
   }
 } //namespace Taldetec.Api.Enums

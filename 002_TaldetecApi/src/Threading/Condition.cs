@@ -168,6 +168,19 @@ namespace Taldetec.Api.Threading
             Werror = EXIT_NOT_OK,
             EExitCodeFail = EXIT_NOT_OK,
             Cancel = EXIT_ABORTED,
+            // names the caloric plugin (030) uses
+            ConnectionError = EXIT_ON_ERROR,
+            NoDeviceAnswer = EXIT_USER2,
+            Exception = EXIT_ON_ERROR,
+            BreakSignal = EXIT_ON_BREAK,
+            // names the heat device mask (040) uses
+            Error = EXIT_ON_ERROR,
+            Cancelled = EXIT_ABORTED,
+            DataReady = EXIT_OK,
+            EXIT_CODE__NOT_ASSIGNED = EXIT_NOT_DEFINED,
+            EXIT_CODE__EVENT_SPECIFIC = EXIT_USER1,
+            EXIT_CODE__WAITING_NO_ANSWER = EXIT_USER2,
+            EXIT_CODE__USER_INTERRUPT = EXIT_ON_BREAK,
         }
 
         public EExitCode ExitCode { get; protected set; }

@@ -49,6 +49,15 @@ namespace Taldetec.Api.Threading {
     ClearErrors = DEVICE_CLEAR_ERRORS,
     SendRadioTelegrams = DEVICE_INSTALLATION,
     SetToDefault = DEVICE_DEF_SETTINGS,
+    // names the caloric plugin (030) uses
+    SetSetting = DEVICE_SETTING,
+    DeviceReadAll = MAIN_ACTION_READ,
+    DevActionReadParameterizing = PARAM_ACTION_READ,
+    DevActionWriteParameterizing = MAIN_ACTION_WRITE,
+    DeviceClearErrors = DEVICE_CLEAR_ERRORS,
+    DeviceInstallationOfDevice = DEVICE_INSTALLATION,
+    DeviceDefaultSettings = DEVICE_DEF_SETTINGS,
+    DevDefaultSettings = DEVICE_DEF_SETTINGS,
 
     // names the device plugin base (029) uses
     Idle = Nothing,
@@ -57,5 +66,16 @@ namespace Taldetec.Api.Threading {
     CheckDataCompatibility = CHECK_COMPATIBILITY,
     Checker = CHECK_COMPATIBILITY,
     UpdateReadOnlyData = DEVICE_INTERACTION,
+    // names the heat device mask (040, 041) uses; AutoComplete is the whole command
+    AutoComplete = DEVICE_INTERACTION,
+    Unknown = Nothing,
+    ChannelConnect = EXECUTE_CONNECTION,
+    EstablishConnection = EXECUTE_CONNECTION,
+    ConfigDevice = DEVICE_SETTING,
+    ReadFromDevice = MAIN_ACTION_READ,
+    WriteDataIndoDevice = MAIN_ACTION_WRITE,
+    VerifyData = VERIFY_DATA,
+    ResetDevice = DEVICE_CLEAR_ERRORS,
+    Shutdown = CLOSE_SESSION,
     }
 }

@@ -738,7 +738,7 @@ namespace Taldetec.Api.Tools
             }
             var bFound = false;
             var allCmdLineArgs = Environment.GetCommandLineArgs();
-            foreach(var cmdLineArgStr in allCmdLineArgs.Reverse())
+            foreach(var cmdLineArgStr in Enumerable.Reverse(allCmdLineArgs))
             {
                 if(!cmdLineArgStr.StartsWith("--") && !cmdLineArgStr.StartsWith("/"))
                 {

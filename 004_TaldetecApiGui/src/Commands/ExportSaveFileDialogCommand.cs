@@ -51,7 +51,7 @@ namespace Taldetec.Api.Gui.Commands {
                 ExportFormat format = null;
 
                 // Returns null unless the dialog finished OK and FilterIndex lies in 1..Count.
-                if (IsState(EWorkingState.FINISHED_EXECUTION_OK) && FilterIndex > 0 && FilterIndex <= ExportFormats.Count) {
+                if (IsState(EWorkingState.DialogOkResult) && FilterIndex > 0 && FilterIndex <= ExportFormats.Count) {
                     format = ExportFormats[FilterIndex - 1];
                 }
 

@@ -479,7 +479,7 @@ namespace Taldetec.Api.Gui.Elements
             ToggleMinMaxVisible();
         }
 
-        void OnEventManager_UpdateProgramSettings(object sender_, Common.Events.ProgramSettingsEventArgs eventArgs_)
+        void OnEventManager_UpdateProgramSettings(object sender_, Taldetec.Api.Common.Events.ProgramSettingsEventArgs eventArgs_)
         {
             _currentSetting = eventArgs_.Settings.OptDeviceIconSize;
             CheckResizeElements();

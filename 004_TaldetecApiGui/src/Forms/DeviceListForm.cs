@@ -14,7 +14,6 @@ using Taldetec.Api.Gui.Extensions;
 using Taldetec.Api.Gui.Forms.Templates;
 using Taldetec.Api.Gui.Properties;
 using Taldetec.Api.Help;
-using Taldetec.Api.Interfaces;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Oem;
 using Taldetec.Api.Plugins;

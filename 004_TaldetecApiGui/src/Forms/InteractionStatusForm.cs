@@ -211,7 +211,7 @@ namespace Taldetec.Api.Gui.Forms {
 		#region Windows Form Designer generated code
 
 		private void InitializeComponent() {
-			this.Footer = new Taldetec.Api.Gui.Forms.Foot();
+			this.Footer = new Taldetec.Api.Gui.Foot();
 			this.Copyright = new System.Windows.Forms.Label();
 			this.btnClose = new Taldetec.Api.Gui.Elements.Buttons.ButtonClose();
 			this.Workspace = new System.Windows.Forms.Panel();

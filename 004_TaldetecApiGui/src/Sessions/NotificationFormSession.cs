@@ -1,4 +1,5 @@
 using Taldetec.Api.Core;
+using CommonHandlers = Taldetec.Api.Core.CommonHandlers;
 using Taldetec.Api.Threading;
 using Taldetec.Api.Data;
 

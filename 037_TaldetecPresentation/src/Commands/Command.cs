@@ -6,7 +6,9 @@ using Taldetec.Presentation.Commands.Interfaces;
 
 
 namespace Taldetec.Presentation.Commands
-{   public abstract class Command
+{   using Exception = System.Exception;
+
+    public abstract class Command
                     : ICommand
     {   //--- private fields
         /// <summary>
@@ -290,6 +292,12 @@ namespace Taldetec.Presentation.Commands
         Finishing,
         Sleeping,
         Cancelled,
-        Aborted
+        Aborted,
+
+        // names the common commands use for the stages of a run
+        RUNNING = Preparing,
+        FINISHED = Sleeping,
+        CANCELED = Cancelled,
+        FAILED = Aborted,
     }
 }

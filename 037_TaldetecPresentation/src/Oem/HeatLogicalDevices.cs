@@ -12,5 +12,11 @@ namespace Taldetec.Presentation.Oem
         ColdFlowMeter,
         PulseCounter1,
         PulseCounter2,
+
+        // names of the heat meter's logical devices as the heat mask (041) uses them
+        WMZ = HeatFlowMeter,
+        KMZ = ColdFlowMeter,
+        IMP1 = PulseCounter1,
+        IMP2 = PulseCounter2,
     }
 }

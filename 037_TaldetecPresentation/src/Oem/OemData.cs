@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Taldetec.Api;
-using Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
+using static Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
 using Taldetec.Presentation.Oem.Adaption;
 using Taldetec.Presentation.Oem.Data;
 using Taldetec.Presentation.Oem.Interfaces;

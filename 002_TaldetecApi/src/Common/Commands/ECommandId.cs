@@ -146,5 +146,11 @@ namespace Taldetec.Api.Common.Commands
     WINDOW_CASCADE = WindowCascade,
 
     SupportAbout = HelpSupport,
+
+    // names the heat device mask (040, 041) uses for the read and the parameterising command
+    ReadData = StartReading,
+    ReadDevImageCmd = StartReading,
+    Edit = DevParameterizing,
+    WriteDevImageCmd = DevParameterizing,
   }
 }

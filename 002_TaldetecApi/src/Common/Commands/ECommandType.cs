@@ -28,6 +28,27 @@ namespace Taldetec.Api.Common.Commands
     MultiConfiguring = CloneDevice,
     ClearErrors = ClearDeviceErrors,
     SetToDefault = SetToDefaultValues,
+    // names the device designs (006) use for the same command kinds
+    ResetErrorStatus = ClearDeviceErrors,
+    StandardParameterize = SetToDefaultValues,
+    SendInstallationTelegrams = SendRadioTelegrams,
+    // names the heat device mask (040, 041) uses for the same command kinds
+    Command = ReadDeviceData,
+    ReadDevice = ReadDeviceData,
+    DEV_READ_TEMP_DATA = ReadDeviceData,
+    Work = ConfigDevice,
+    Param = ConfigDevice,
+    ParamDevice = ConfigDevice,
+    Parameterize = ConfigDevice,
+    WriteDevice = ConfigDevice,
+    DEV_IDENTIFY = IdentifyAbsolute,
+
+    // names the caloric plugin (030) uses
+    ReadParam = ReadDeviceData,
+    WriteAndRestart = ConfigDevice,
+    WriteAndContinue = CloneDevice,
+    WriteDefaultSettings = SetToDefaultValues,
+    Install = SendRadioTelegrams,
 
     // device interactions of the device masks that read or write no device data of their own
     IdentifyAbsolute = 7,

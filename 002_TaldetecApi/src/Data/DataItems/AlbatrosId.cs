@@ -407,6 +407,10 @@ namespace Taldetec.Api.Data.DataItems
             /// unchanged for it.
             /// </summary>
             Unknown = 0xffff,
+            // names the module design (007) uses for the module families
+            E_ALBATROS2_UC = ModuleHeat,
+            E_ALBATROS2_MULTICAL_ = ModuleWaterMO,
+            E_ALBATROS2_MULTICAL_POWER = ModuleWaterAMS,
         }
         public static UInt16 GetFamilyCode(UInt64 albatrosId_)
         {

@@ -12,5 +12,9 @@ namespace Taldetec.Api.Device.Interfaces {
     Device = Read,
     Configuration = Param,
     Params = Param,
+    // names the heat device mask (040, 041) uses
+    ReadData = Read,
+    Config = Param,
+    ParamData = Param,
   }
 } //namespace Taldetec.Api.Device.Interfaces

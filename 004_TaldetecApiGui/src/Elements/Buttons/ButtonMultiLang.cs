@@ -20,11 +20,11 @@ namespace Taldetec.Api.Gui.Elements.Buttons
         /// Called from the derived constructors, before the button has a parent, so form
         /// registration usually waits for OnHandleCreated.
         /// </summary>
-        protected void InitBtn(DialogResult dlgRes_, string btnText_)
+        protected void InitBtn(DialogResult dialogResult, string text)
         {
-            _dialogResult = dlgRes_;
-            DialogResult = dlgRes_;
-            _btnText = btnText_;
+            _dialogResult = dialogResult;
+            DialogResult = dialogResult;
+            _btnText = text;
 
             SetTextAndParentBtn();
         }

@@ -80,8 +80,8 @@ namespace Taldetec.Data.Editors.AESKey
 
             private void InitializeComponent()
             {
-                Taldetec.Data.Events.EventHandlerEditors.Dataselect += EventHandlerEditorsDataselect;
-                Taldetec.Data.Events.EventHandlerEditors.CloseEditor += EventHandlerEditorsCloseEditor;
+                Taldetec.Data.Editors.Events.EventHandlerEditors.Dataselect += EventHandlerEditorsDataselect;
+                Taldetec.Data.Editors.Events.EventHandlerEditors.CloseEditor += EventHandlerEditorsCloseEditor;
 
                 Controls.Add(_aesEditorControl);
             }

@@ -232,7 +232,7 @@ namespace Taldetec.Data.Editors.CutOffDate
         {
             // An active monthly walk-by that is not permanent forbids disabling. The setter may
             // also hide the off box and compact the layout.
-            if (this.MonthlyWalkByModeState == DataItemActualCutoffDateBase.EState.Activated && (!this.IsPermanentWalkBy))
+            if (this.MonthlyWalkByModeState == DataItemActualCutoffDateBase.EState.Enabled && (!this.IsPermanentWalkBy))
             {
                 this.IsCutoffDisablingAllowed = false;
             }

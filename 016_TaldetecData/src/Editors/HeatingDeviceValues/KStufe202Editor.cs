@@ -48,7 +48,7 @@ namespace Taldetec.Data.Editors.HeatingDeviceValues
 
 						ui.End();
 					}
-					catch (Exception ex)
+					catch (System.Exception ex)
 					{
 						// Failures are logged and the incoming value is kept, because ui.Value is
 						// only read after a successful drop-down.

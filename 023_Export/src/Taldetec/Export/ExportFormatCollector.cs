@@ -15,6 +15,7 @@ using Taldetec.Api.Plugins;
 
 namespace Taldetec.Export
 {
+  using Exception = System.Exception;
   /// <summary>
   /// Gathers export plug-ins announced through PluginEvent and runs the one whose format matches a
   /// requested key.
@@ -69,7 +70,7 @@ namespace Taldetec.Export
                 if (item.IsExportFormatType(exportTypeKey_))
                 {
                   item.ExecuteExport(storePath_, exportTypeKey_, exportData_);
-                  SendEvents(ECmdResult.Completed, storePath_);
+                  SendEvents(ECmdResult.Succeeded, storePath_);
                   break;
                 }
               }
@@ -92,7 +93,7 @@ namespace Taldetec.Export
 
       switch (cmdResult_)
       {
-        case ECmdResult.Completed:
+        case ECmdResult.Succeeded:
           statusText = ExportLanguage.StatusTextExportSucceeded;
           break;
         case ECmdResult.Failed:
@@ -106,7 +107,7 @@ namespace Taldetec.Export
       EventManager.OnSendStatusInfo(this, statusText);
 
       // Hands the result, text and path back to the export command so the interface can update.
-      var enableGui = new EnableGuiEventArgs(ECommandId.CmdExportData, cmdResult_, statusText, storePath_, false, true);
+      var enableGui = new EnableGuiEventArgs(ECommandId.FileExport, cmdResult_, statusText, storePath_, false, true);
       EventManager.InvokeSetGuiEnabled(this, enableGui);
     }
 

@@ -2,7 +2,9 @@ using System;
 using System.ComponentModel;
 
 namespace Taldetec.Presentation.Commands.Interfaces
-{   public interface ICommand
+{   using Exception = System.Exception;
+
+    public interface ICommand
             : ICommandExecutor
             , ICommandEvents
     {   // After reset, the command is free foe executing again...

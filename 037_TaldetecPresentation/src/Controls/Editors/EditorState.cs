@@ -8,6 +8,17 @@ namespace Taldetec.Presentation.Controls.Editors
         Expected,
         Unexpected,
         Error,
-        Unknown
+        Unknown,
+
+        // names the label editors use for the same states
+        DontCare = None,
+        ExpectedValue = Expected,
+        NotExpectedValue = Unexpected,
+
+        // names the heat data points use for the same states
+        NoValue = None,
+        Inactive = None,
+        Forbidden = Unknown,
+        Comm_Error = Error,
     }
 }

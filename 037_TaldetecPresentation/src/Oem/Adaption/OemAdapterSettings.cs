@@ -1,5 +1,5 @@
 using System.Drawing;
-using Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
+using static Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Logging;
 using Taldetec.Calratro.Oem;

@@ -1,4 +1,4 @@
-using Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
+using static Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
 using System.Collections.Generic;
 
 namespace Taldetec.Presentation.Oem.Data

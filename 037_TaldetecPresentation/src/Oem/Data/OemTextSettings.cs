@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
+using static Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
 
 namespace Taldetec.Presentation.Oem.Data
 {

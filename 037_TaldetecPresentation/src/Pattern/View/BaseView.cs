@@ -11,20 +11,17 @@ using Taldetec.Api.Gui;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Oem;
 using Taldetec.Api.Settings.BusinessObjects;
-using Taldetec.Api.Settings.BusinessObjects.Enum;
 using Taldetec.Api.Tools;
 using Taldetec.Framework;
-using Taldetec.Framework.UserDefined;
 using Taldetec.Presentation.Data.Interfaces;
-using Taldetec.Presentation.Data.Properties;
 using Taldetec.Presentation.Interfaces;
-using Taldetec.Presentation.Interfaces.GlobalSettings;
 using Taldetec.Presentation.Interfaces.Properties;
-using Taldetec.Presentation.MultiLanguage;
 using Taldetec.Presentation.Oem;
 using Taldetec.Presentation.Oem.Interfaces;
 using Taldetec.Presentation.Pattern.Presenter;
 using Taldetec.Presentation.Pattern.View.Interfaces;
+using IOemDesign = Taldetec.Presentation.Oem.Interfaces.IOemDesign;
+using OemDesign = Taldetec.Presentation.Oem.OemDesign;
 
 #endregion
 
@@ -271,7 +268,7 @@ namespace Taldetec.Presentation.Pattern.View
             if (configData != null)
             {
                 string tempMLString =
-                    MultiLangBase<Framework.ml>.ml_string(
+                    MultiLangBase<Framework.LocalizedText>.ml_string(
                         560, //"Changes will be lost when closing the device mask!", 
                         "Changes will be lost when closing the device mask!");
 

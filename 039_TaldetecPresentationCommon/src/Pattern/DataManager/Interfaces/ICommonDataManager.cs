@@ -1,4 +1,5 @@
 using System;
+using Taldetec.Api.Gui.Design.Devices.Presenter.DataManagement;
 
 namespace Taldetec.Presentation.Common.Pattern.DataManager.Interfaces
 {

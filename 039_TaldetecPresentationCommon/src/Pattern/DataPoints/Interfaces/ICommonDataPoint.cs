@@ -1,4 +1,3 @@
-using Taldetec.Presentation.Controls.Primitive;
 using Taldetec.Presentation.Pattern.DataPoints.Interfaces;
 
 namespace Taldetec.Presentation.Common.Pattern.DataPoints.Interfaces

@@ -244,7 +244,7 @@ namespace Taldetec.Api.Gui.Design.Base.View.Pattern
                }
 
             }
-            catch( Exception ex)
+            catch( System.Exception ex)
             {
                if ( _log.IsWarnEnabled )
                {

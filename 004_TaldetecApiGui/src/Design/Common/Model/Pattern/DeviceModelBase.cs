@@ -282,7 +282,7 @@ namespace Taldetec.Api.Gui.Design.Common.Model.Pattern {
                     manager.SaveThisData( this._tempConfigData, EDeviceDataType.Configuration );
                 }
             }
-            catch( Exception ) {
+            catch( System.Exception ) {
                 result = false;
             }
 

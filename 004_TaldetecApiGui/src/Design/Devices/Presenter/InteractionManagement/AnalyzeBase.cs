@@ -6,7 +6,7 @@ using Taldetec.Api.Gui.Design.Devices.Presenter.InteractionManagement.Interfaces
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
 using Taldetec.Api.Gui.Localization.Provider.StatusMessgae.Summary.Error_Messages;
 using Taldetec.Api.Gui.Localization.Provider.StatusMessgae.Summary.Error_Messages.Interfaces;
-using Taldetec.Api.Core.ErrorEventArgs;
+using static Taldetec.Api.Core.ErrorEventArgs;
 namespace Taldetec.Api.Gui.Design.Devices.Presenter.InteractionManagement
 {
     // internal for test proposes

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using Taldetec.Api.Common.Commands;
-using Taldetec.Api.Core.ErrorEventArgs;
+using static Taldetec.Api.Core.ErrorEventArgs;
 using Taldetec.Api.Threading;
 using Taldetec.Api.Gui.Design.Common.Model.Components.Notification;
 using Taldetec.Api.Gui.Design.Common.Model.Data.Device_Interaction_EventArgs;

@@ -1,5 +1,5 @@
 using System;
-using Taldetec.Api.Core.ErrorEventArgs;
+using static Taldetec.Api.Core.ErrorEventArgs;
 using Taldetec.Api.Common.Commands;
 using Taldetec.Api.Threading;
 using Taldetec.Api.Gui.Design.Common.Model.Components.Notification;

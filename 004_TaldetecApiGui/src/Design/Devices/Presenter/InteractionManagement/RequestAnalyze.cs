@@ -97,7 +97,7 @@ namespace Taldetec.Api.Gui.Design.Devices.Presenter.InteractionManagement {
                                                    , BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.CreateInstance
                                                    , null, new object[] {_collector}, (CultureInfo) null);
                 return obj;
-            } catch (Exception ex) {
+            } catch (System.Exception ex) {
                 throw new InvalidOperationException("Can't create object from given type!", ex);
             }
         }

@@ -1,7 +1,6 @@
 using Taldetec.Api.Gui.Localization.Provider.DeviceData.Summary.Interfaces;
 using Taldetec.Api.Gui.Localization.Provider.Navigation.Nodes;
 using Taldetec.Api.Gui.Localization.Provider.DeviceData.Nodes.Page_Consumtion_Values;
-using Taldetec.Api.Gui.Localization.Provider.DeviceData.Nodes.Page_Consumption_Values;
 
 namespace Taldetec.Api.Gui.Localization.Provider.DeviceData.Summary
 {

@@ -1,5 +1,5 @@
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
-using static Taldetec.Api.MultiLang.MultiLangBase<ml>;
+using static Taldetec.Api.MultiLang.MultiLangBase<Taldetec.Api.Gui.ml>;
 
 namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
 {
@@ -12,14 +12,14 @@ namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
         {
             get
             {
-                return ml_string((int)global::ml.menu_reset_error_status, "Reset &error status");
+                return ml_string((int)ml.menu_reset_error_status, "Reset &error status");
             }
         }
         string IPropertyToolTip.ToolTipText
         {
             get
             {
-                var retVal = ml_string((int)global::ml.menu_reset_error_status, "Reset &error status");
+                var retVal = ml_string((int)ml.menu_reset_error_status, "Reset &error status");
                 // Windows Forms shows "&" as an underlined access key in menus but literally in
                 // tooltips, so it is stripped here; "Reset &error status" becomes "Reset error
                 // status".

@@ -1,5 +1,5 @@
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
-using static Taldetec.Api.MultiLang.MultiLangBase<ml>;
+using static Taldetec.Api.MultiLang.MultiLangBase<Taldetec.Api.Gui.ml>;
 
 namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
 {
@@ -13,14 +13,14 @@ namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
         {
             get
             {
-                return ml_string((int)global::ml.menu_multi_configuring, "&Multi Configuring...");
+                return ml_string((int)ml.menu_multi_configuring, "&Multi Configuring...");
             }
         }
         string IPropertyToolTip.ToolTipText
         {
             get
             {
-                return ml_string((int)global::ml.tooltip_multi_configuring, "Transmits the current device settings to other meters.");
+                return ml_string((int)ml.tooltip_multi_configuring, "Transmits the current device settings to other meters.");
             }
         }
     }

@@ -1,5 +1,5 @@
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
-using static Taldetec.Api.MultiLang.MultiLangBase<ml>;
+using static Taldetec.Api.MultiLang.MultiLangBase<Taldetec.Api.Gui.ml>;
 
 namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
 {
@@ -13,14 +13,14 @@ namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
         {
             get
             {
-                return ml_string((int)global::ml.menu_send_installation_telegrams, "&Send installation telegrams");
+                return ml_string((int)ml.menu_send_installation_telegrams, "&Send installation telegrams");
             }
         }
         string IPropertyToolTip.ToolTipText
         {
             get
             {
-                var retVal = ml_string((int)global::ml.menu_send_installation_telegrams, "&Send installation telegrams");
+                var retVal = ml_string((int)ml.menu_send_installation_telegrams, "&Send installation telegrams");
                 // Removes the "&" access-key marker so the tooltip does not show it literally.
                 retVal = retVal.Replace("&", "");
 

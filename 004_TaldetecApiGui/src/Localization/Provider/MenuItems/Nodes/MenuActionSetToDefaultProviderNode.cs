@@ -1,5 +1,5 @@
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
-using static Taldetec.Api.MultiLang.MultiLangBase<ml>;
+using static Taldetec.Api.MultiLang.MultiLangBase<Taldetec.Api.Gui.ml>;
 
 namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
 {
@@ -13,14 +13,14 @@ namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
         {
             get
             {
-                return ml_string((int)global::ml.menu_configure_default_parameters, "&Configure default parameters");
+                return ml_string((int)ml.menu_configure_default_parameters, "&Configure default parameters");
             }
         }
         string IPropertyToolTip.ToolTipText
         {
             get
             {
-                var retVal = ml_string((int)global::ml.menu_configure_default_parameters, "&Configure default parameters");
+                var retVal = ml_string((int)ml.menu_configure_default_parameters, "&Configure default parameters");
                 // "&Configure default parameters" becomes "Configure default parameters" in the
                 // tooltip.
                 retVal = retVal.Replace("&", "");

@@ -1,5 +1,5 @@
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
-using static Taldetec.Api.MultiLang.MultiLangBase<ml>;
+using static Taldetec.Api.MultiLang.MultiLangBase<Taldetec.Api.Gui.ml>;
 
 namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
 {
@@ -15,14 +15,14 @@ namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
             {
                 // With the fallback text this gives " - Contents"; translations must not include
                 // the dash themselves.
-                return " - " + ml_string((int)global::ml.help_contents, "Contents");
+                return " - " + ml_string((int)ml.help_contents, "Contents");
             }
         }
         string IPropertyToolTip.ToolTipText
         {
             get
             {
-                return ml_string((int)global::ml.tooltip_help_contents, "Opens device online help and  table of contents.");
+                return ml_string((int)ml.tooltip_help_contents, "Opens device online help and  table of contents.");
             }
         }
     }

@@ -1,5 +1,5 @@
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
-using static Taldetec.Api.MultiLang.MultiLangBase<ml>;
+using static Taldetec.Api.MultiLang.MultiLangBase<Taldetec.Api.Gui.ml>;
 
 namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
 {
@@ -12,14 +12,14 @@ namespace Taldetec.Api.Gui.Localization.Provider.MenuItems.Nodes
         {
             get
             {
-                return " - " + ml_string((int)global::ml.help_index, "Index");
+                return " - " + ml_string((int)ml.help_index, "Index");
             }
         }
         string IPropertyToolTip.ToolTipText
         {
             get
             {
-                return ml_string((int)global::ml.tooltip_help_index, "Opens device online help and index directory.");
+                return ml_string((int)ml.tooltip_help_index, "Opens device online help and index directory.");
             }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 
-using Taldetec.Api.Gui.Localization.BaseLib;
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
 using Taldetec.Api.MultiLang;
 

@@ -21,6 +21,7 @@ namespace Taldetec.Device.Data.Store
     using Taldetec.Api.Oem;
     using Taldetec.Api.Tools;
     using Taldetec.Device.Data.Store.DeviceDb;
+    using ml = Taldetec.Api.ml;
 
     [SuppressMessage(
         "Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling",

@@ -19,7 +19,13 @@ namespace Taldetec.Api.Gui.Design.Base.Model.Controls.Commands {
             [Description("Device Detail Data")]IdentData,
             [Description("Write Device Default Data")]DeviceData,
             [Description("Device Config Data")]ConfigData,
-            [Description("Write Motion Profile Default Data")]DeviceDataForWriteMp
+            [Description("Write Motion Profile Default Data")]DeviceDataForWriteMp,
+
+            // names the common device design (006) uses for the same data
+            Identify = IdentData,
+            Device = DeviceData,
+            Config = ConfigData,
+            ConfigMulti = DeviceDataForWriteMp,
         }
 
 #region abstract

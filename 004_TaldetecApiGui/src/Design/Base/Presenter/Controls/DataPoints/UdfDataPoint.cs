@@ -126,7 +126,7 @@ namespace Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints
                 {
                     obj = UdfCollection.Find(containerId_, dataItemId_, channelNumber_) as DataItemValueBase;
                 }
-                catch (Exception e)
+                catch (System.Exception e)
                 {
                     _log.Error(e);
                     obj = null;
@@ -146,7 +146,7 @@ namespace Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints
                 {
                     obj = UdfCollection.Find(udfId_, channelNumber_) as DataItemValueBase;
                 }
-                catch (Exception e)
+                catch (System.Exception e)
                 {
                     _log.Error(e);
                     obj = null;

@@ -65,7 +65,7 @@ namespace Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase
         /// Builds a table with rows_ auto-sized rows and four columns: a 252 pixel title column, a
         /// column that takes the rest of the width, then a 70 and a 20 pixel column.
         /// </summary>
-        protected void CreateTable(int rows_)
+        public void CreateTable(int rows_)
         {
             Table = new TableLayoutPanel();
 

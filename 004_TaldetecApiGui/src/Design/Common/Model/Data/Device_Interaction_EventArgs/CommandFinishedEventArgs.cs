@@ -1,7 +1,7 @@
 using Taldetec.Api.Gui.Design.Base.Model.Controls.Commands;
 using Taldetec.Api.Gui.Design.Common.Model.Components.Notification;
 using Taldetec.Api.Threading;
-using Taldetec.Api.Threading.DefaultExitCondition;
+using static Taldetec.Api.Threading.DefaultExitCondition;
 using System;
 using System.Diagnostics.CodeAnalysis;
 

@@ -25,12 +25,12 @@ namespace Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints {
             // applies; any other family leaves the radio part empty.
             var ai = AlbatrosId.FromString((string)diModel.Value, null);
             switch (ai.FamilyKnown) {
-                case EAlbatrosFamily.WHE3:
+                case AlbatrosId.EFamilyCode.Caloric5:
                     // Only the low two bits are used here, so for example a raw value of 6 is read
                     // as 2 and gives "FA".
                     sRadioType = GetRadioTypeCaloric5(iRadioType & 3);
                     break;
-                case EAlbatrosFamily.WHE5P5:
+                case AlbatrosId.EFamilyCode.Caloric5p5:
                     // Here the full value is used, and a zero season-day count selects the second
                     // letter, e.g. 1 with 0 days gives "FO" and with 90 days gives "FC".
                     sRadioType = GetRadioTypeCaloric5P5(iRadioType, iDaysPerSaison);

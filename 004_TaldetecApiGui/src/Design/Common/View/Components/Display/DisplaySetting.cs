@@ -9,5 +9,14 @@ namespace Taldetec.Api.Gui.Design.Common.View.Components.Display
         Off = 0,
         Status,
         Progress,
+
+        // names the device designs (005-008) use for the same settings
+        None = Off,
+        Empty = Off,
+        Normal = Status,
+        LiveViewAlways = Status,
+        ErrorWarning = Status,
+        MODE_ERROR = Status,
+        BusSniffer = Status,
     }
 }

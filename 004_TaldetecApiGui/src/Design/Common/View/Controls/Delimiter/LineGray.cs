@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Taldetec.Api.Gui.Design.Base.View.Container.PanelBase;
 using Taldetec.Api.Oem;
-using MlaGui = Taldetec.Api.Gui.Localization.BaseLib.Properties.Nodes.Gui;
 
 namespace Taldetec.Api.Gui.Design.Common.View.Controls.Delimiter
 {

@@ -10,6 +10,10 @@ namespace Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems
         Expected,
         Unexpected,
         UnexpectedError,
-        Unknown
+        Unknown,
+
+        // names the device designs (006) use for the same states
+        Valid = Expected,
+        Invalid = UnexpectedError,
     }
 }

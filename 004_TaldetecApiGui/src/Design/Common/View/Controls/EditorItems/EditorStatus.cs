@@ -1,13 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Taldetec.Api.Gui.Design.Base.View.Controls.EditorBase;
 using Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems.Interfaces;
 using Taldetec.Api.Gui.Design.Common.View.Controls.PictureBoxItems;
 using Taldetec.Api.Gui.Properties;
 using Taldetec.Api.Oem;
-using MlaGui = Taldetec.Api.Gui.Localization.BaseLib.Properties.Nodes.Gui;
-using MlaNode = Taldetec.Api.Gui.Design.Common.DeviceCommon.Localization.Properties.Nodes; 
 
 namespace Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems
 {

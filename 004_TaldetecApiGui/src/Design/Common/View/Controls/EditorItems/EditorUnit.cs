@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Taldetec.Api.Gui.Design.Common.View.Controls.LabelItems;
 using Taldetec.Api.Oem;
-using MlaNode = Taldetec.Api.Gui.Design.Common.DeviceCommon.Localization.Properties.Nodes;
 
 namespace Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems
 {

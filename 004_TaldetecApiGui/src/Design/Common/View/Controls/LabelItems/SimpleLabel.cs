@@ -1,7 +1,6 @@
 using System;
 using Taldetec.Api.Gui.Design.Base.View.Controls.LabelBase;
 using Taldetec.Api.Oem;
-using MlaNode = Taldetec.Api.Gui.Design.Common.DeviceCommon.Localization.Properties.Nodes;
 
 namespace Taldetec.Api.Gui.Design.Common.View.Controls.LabelItems
 {

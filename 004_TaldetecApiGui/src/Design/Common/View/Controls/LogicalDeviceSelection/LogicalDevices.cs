@@ -5,8 +5,6 @@ using Taldetec.Api.Gui.Design.Base.View.Container.PanelBase;
 using Taldetec.Api.Gui.Design.Base.View.Controls.LogicalDeviceSelection;
 using Taldetec.Api.Gui.Design.Base.View.Controls.PictureBoxBase.Interfaces;
 using Taldetec.Api.Oem;
-using Taldetec.Api.Oem.Logical;
-using MlaNode = Taldetec.Api.Gui.Design.Common.DeviceCommon.Localization.Properties.Nodes;
 
 namespace Taldetec.Api.Gui.Design.Common.View.Controls.LogicalDeviceSelection
 {

@@ -5,7 +5,6 @@ using Taldetec.Api.Gui.Design.Common.View.Controls.LabelItems;
 using Taldetec.Api.Oem;
 using Taldetec.Api.Gui.Properties;
 
-using MlaNode = Taldetec.Api.Gui.Design.Common.DeviceCommon.Localization.Properties.Nodes;
 
 namespace Taldetec.Api.Gui.Design.Common.View.Controls.ButtonItems.SingleConfigDeviceButton
 { 

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 using Taldetec.Api.Gui.Design.Base.View.Controls.LabelBase;
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
-using Taldetec.Api.Gui.Common.View.Pages.Common.General;
-using Taldetec.Api.Gui.Design.Common.DeviceCommon.Localization.Properties.Nodes.Page_Appearance;
 using Taldetec.Api.Oem;
 
 namespace Taldetec.Api.Gui.Design.Common.View.Controls.LabelItems.HeaderTitle

@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Taldetec.Api.Gui.Design.Base.View.Controls.MenuStripItemBase;
-using Taldetec.Api.Gui.Design.Common.View.BaseClasses;
 using Taldetec.Api.Oem;
 using Taldetec.Api.Gui.Properties;
 
-using MlaNode = Taldetec.Api.Gui.Design.Common.DeviceCommon.Localization.Properties.Nodes;
 
 namespace Taldetec.Api.Gui.Design.Common.View.Controls.MenuStripItems.MenuAction
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Taldetec.Api.Gui.Design.Common.View.Controls.MenuStripItems;
-using Taldetec.Api.Gui.Localization.Provider.Common.MenuItems.MenuHelp;
 using Taldetec.Api.Oem;
 using System.Drawing;
 

@@ -11,5 +11,10 @@ namespace Taldetec.Api.Gui.Design.Common.View.Controls.PictureBoxItems.HeaderRad
         RadioDisabled,
         RadioEnabled,
 
+        // names the device designs (006) use for the same states
+        NoCompatible = RadioNotAvailable,
+        Off3 = RadioDisabled,
+        AmplitudeShiftKeyingEnabled = RadioEnabled,
+
     }
 }

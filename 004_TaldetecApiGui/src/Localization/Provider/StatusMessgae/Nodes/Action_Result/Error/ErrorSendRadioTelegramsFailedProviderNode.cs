@@ -1,4 +1,3 @@
-using Taldetec.Api.Gui.Localization.BaseLib;
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
 using Taldetec.Api.Gui.Localization.Provider.StatusMessgae.Nodes.Action_Definitions;
 using Taldetec.Api.MultiLang;

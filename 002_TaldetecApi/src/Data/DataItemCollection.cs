@@ -16,7 +16,7 @@ namespace Taldetec.Api.Data
     /// ItemCollection, so the items created for it find the device data through it.
     /// </summary>
     [Serializable]
-    public abstract class DataItemCollection : DataItemValueBase, IDataCollection, IEnumerable<DataItem>,
+    public abstract partial class DataItemCollection : DataItemValueBase, IDataCollection, IEnumerable<DataItem>,
         IComparable<DataItemCollection>, IEquatable<DataItemCollection>
     {
         #region fields

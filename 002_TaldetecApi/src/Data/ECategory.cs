@@ -108,5 +108,40 @@ namespace Taldetec.Api.Data
     // name the module design (007) uses for the diagnostic (test) items
     [EnumOrder(21)]
     DIAG_STATUS = Test,
+    // name the heat plugin (031) uses for the read device information
+    [EnumOrder(2)]
+    Info = DeviceInfoR,
+
+    // names the categories of the device plugin base (029) use
+    [EnumOrder(14)]
+    CommonData = Common,
+    [EnumOrder(1)]
+    Identification = DeviceIdentification,
+    [EnumOrder(2)]
+    DeviceDescription = DeviceInfoR,
+    [EnumOrder(3)]
+    SecurityInformation = SecurityInfo,
+    [EnumOrder(4)]
+    DueDateValues = ConsumptionValuesAn,
+    [EnumOrder(20)]
+    HeatMeterValues = HeatingDeviceValues,
+    [EnumOrder(8)]
+    ParameterData = ParamData,
+    [EnumOrder(9)]
+    ParameterSummerWinterAnalyze = ParamSummerWinterAnalyze,
+    [EnumOrder(16)]
+    MeterReadingsValues = ConsumptionValues,
+    [EnumOrder(18)]
+    DataForLogicalDevice2 = DataForModuleMeter,
+    [EnumOrder(21)]
+    TEST = Test,
+    [EnumOrder(22)]
+    LogicalDevice1Data = ChannelData,
+    [EnumOrder(10)]
+    WalkByInformation = WalkByInfo,
+    [EnumOrder(11)]
+    WirelessInformation = WirelessInfo,
+    [EnumOrder(12)]
+    AdditionalInformation = AdditionalInfo,
   }
 }

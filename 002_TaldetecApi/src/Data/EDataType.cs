@@ -20,5 +20,20 @@ namespace Taldetec.Api.Data
         /// Text, e.g. settings as XML.
         /// </summary>
         public const int String = 3;
+
+        /// <summary>
+        /// The negotiated transaction model of a device connection.
+        /// </summary>
+        public const int NegotiatedTransactionModel = 4;
+
+        /// <summary>
+        /// The device settings as a data item set (DataItemsSetWEventArgs).
+        /// </summary>
+        public const int DataItemDeviceSettings = (int)DataItems.EDataType.W;
+
+        /// <summary>
+        /// The written device settings as a data item set (DataItemsSetWpEventArgs).
+        /// </summary>
+        public const int DataItemDeviceSettingsWritten = (int)DataItems.EDataType.Wp;
     }
 }

@@ -59,5 +59,24 @@ namespace Taldetec.Api.Data
     WATER = WaterMeter,
     COOLING_LOAD_METER_OUTLET = CoolingLoadMeterReturnFlow,
     COOLING_LOAD_METER_INLET = CoolingLoadMeterForwardFlow,
+    // names the water plugin (033) uses
+    Water = WaterMeter,
+    WarmWater = WarmWaterMeter,
+    DontCare = Undefined,
+    // names the heat plugin (031) uses
+    Heat = HeatMeterReturnFlow,
+    HeatingHW = HeatMeterReturnFlow,
+    HeatInlet = HeatMeterForwardFlow,
+    Heat_Calorimeter = HeatMeterForwardFlow,
+    HeatingHHW = HeatOrColdMeter,
+    Cold = CoolingLoadMeterReturnFlow,
+    CoolingCW = CoolingLoadMeterReturnFlow,
+    Cold_Calorimeter = CoolingLoadMeterForwardFlow,
+    CoolingCHW = CoolingLoadMeterForwardFlow,
+    HeatCostAloc = HeatCostAllocator,
+    HotWater = WarmWaterMeter,
+    Hot_Water = WarmWaterMeter,
+    MediumUnknown = UnknownDeviceType,
+    UnknownMedium = UnknownDeviceType,
   }
 }

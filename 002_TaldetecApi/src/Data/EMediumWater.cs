@@ -7,6 +7,8 @@ namespace Taldetec.Api.Data
     /// </summary>
     Undefined = 2147483647,
     WarmWaterMeter = 6,
-    WaterMeter = 7
+    WaterMeter = 7,
+    // name the heat plugin (031) uses
+    Water = WaterMeter,
   }
 }

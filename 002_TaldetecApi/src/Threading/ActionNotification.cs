@@ -23,7 +23,14 @@ namespace Taldetec.Api.Threading
             OnStarted = 1,
             OnFinished = (1 << 1),
             OnDataReady = (1 << 2),
-            OnError = (1 << 3)
+            OnError = (1 << 3),
+            // names the heat plugin (031) uses: its queues pass data events on to the owner
+            DataReady = OnDataReady,
+            PostWriteData = OnDataReady,
+            // names the water plugin (033) queues use: its write queue hands its data on itself
+            bothEvents = OnStarted | OnFinished | OnDataReady | OnError,
+            readParamCompleted = OnStarted | OnFinished | OnDataReady | OnError,
+            writeParam = OnStarted | OnFinished | OnError,
         }
 
         #region constants

@@ -174,13 +174,37 @@ namespace Taldetec.Api.Threading
             Exception = EXIT_ON_ERROR,
             BreakSignal = EXIT_ON_BREAK,
             // names the heat device mask (040) uses
-            Error = EXIT_ON_ERROR,
-            Cancelled = EXIT_ABORTED,
+            Cancelled = EXIT_NOT_DEFINED,
             DataReady = EXIT_OK,
             EXIT_CODE__NOT_ASSIGNED = EXIT_NOT_DEFINED,
             EXIT_CODE__EVENT_SPECIFIC = EXIT_USER1,
             EXIT_CODE__WAITING_NO_ANSWER = EXIT_USER2,
             EXIT_CODE__USER_INTERRUPT = EXIT_ON_BREAK,
+            // names the water plugin (033) uses: Config01 is a read whose answer was not judged,
+            // InnerFault a write that never reached its answer check
+            Config01 = EXIT_NOT_DEFINED,
+            InnerFault = EXIT_ON_ERROR,
+            Terminate = EXIT_ON_ERROR,
+            DevNoAnswer = EXIT_USER2,
+            NoDeviceFound = EXIT_USER2,
+            Break = EXIT_ON_BREAK,
+            UserBreak = EXIT_ON_BREAK,
+            Error = EXIT_ON_ERROR,
+            // names the heat plugin (031) uses
+            NotSpecified = EXIT_NOT_DEFINED,
+            NotStarted = EXIT_NOT_OK,
+            ExecutionError = EXIT_ON_ERROR,
+            NotRespondable = EXIT_USER2,
+            BreakReceived = EXIT_ON_BREAK,
+            // names the module plugin (032) uses: Init and Unknown before the answer is judged,
+            // NoAnswer until the device answered, Done for a finished run
+            Init = EXIT_NOT_DEFINED,
+            Unknown = EXIT_NOT_DEFINED,
+            Done = EXIT_OK,
+            Fail = EXIT_NOT_OK,
+            NoAnswer = EXIT_USER2,
+            DeviceNoAnswer = EXIT_USER2,
+            NoResponse = EXIT_USER2,
         }
 
         public EExitCode ExitCode { get; protected set; }

@@ -77,5 +77,27 @@ namespace Taldetec.Api.Threading {
     VerifyData = VERIFY_DATA,
     ResetDevice = DEVICE_CLEAR_ERRORS,
     Shutdown = CLOSE_SESSION,
+    // names the water plugin (033) uses; its queues compare ReadParam and WriteDefSetting with the
+    // DataId of the item sets its execs raise (parameters read: W, default settings written: Wp)
+    ReadParam = (int)Data.DataItems.EDataType.W,
+    WriteDefSetting = (int)Data.DataItems.EDataType.Wp,
+    WriteParamData = MAIN_ACTION_WRITE,
+    WriteParamCompleted = MAIN_ACTION_WRITE,
+    WriteDeviceInstallation = DEVICE_INSTALLATION,
+    WriteDefaultSettings = DEVICE_DEF_SETTINGS,
+    Stop = DEVICE_SETTING,
+    // names the heat plugin (031) uses
+    ReadAll = MAIN_ACTION_READ,
+    RTR_ReadParameterize = PARAM_ACTION_READ,
+    RTR_WriteParameterize = MAIN_ACTION_WRITE,
+    // names the module plugin (032) uses; InitializeDevice carries the plugin's device settings
+    ReadAllData = MAIN_ACTION_READ,
+    eReadAll = PRODUCE_READ_DATA,
+    eReadPrmData = PARAM_ACTION_READ,
+    SetConfiguration = MAIN_ACTION_WRITE,
+    WriteData = MAIN_ACTION_WRITE,
+    SetInstallationParameters = DEVICE_INSTALLATION,
+    DefSet = DEVICE_DEF_SETTINGS,
+    InitializeDevice = DEVICE_SETTING,
     }
 }

@@ -4,7 +4,6 @@ using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Module.Design.Devices.View.Pattern;
 using Taldetec.Api.Gui.Module.Design.Devices.Presenter.Pattern;
 using Taldetec.Api.Common.NewCommands;
-using Taldetec.Api.Gui.Design.Base.Controller.Adapter;
 //============================================================PLUGIN TYPE 6 START============================================================
 namespace Taldetec.Api.Gui.Module.Design.PluginType6
 {

@@ -1,6 +1,5 @@
 using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern;
 using Taldetec.Api.Gui.Water.Design.Devices.View.Pattern;
-using Taldetec.Api.Gui.Water.Properties;
 
 namespace Taldetec.Api.Gui.Water.Design.PluginType7
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Taldetec.Api.Common.Events;
-using Taldetec.Interface;
 using Taldetec.Presentation.Common.Controls;
 using Taldetec.Presentation.Common.Controls.Interfaces;
 using Taldetec.Presentation.Common.Interfaces;

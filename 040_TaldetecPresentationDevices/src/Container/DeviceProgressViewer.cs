@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Taldetec.Interface;
 using Taldetec.Presentation.Common.Controls;
 using Taldetec.Presentation.Common.Interfaces;
 using Taldetec.Presentation.Controls;

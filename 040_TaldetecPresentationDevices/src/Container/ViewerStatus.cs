@@ -1,6 +1,5 @@
 namespace Taldetec.Presentation.Devices.Container {
-    /// <summary>
-    /// None is the first member, so it is the default value.
-    /// </summary>
-    public enum ViewerStatus { None, Status, Progress }
+    public enum ViewerStatus { None, Status, Progress,
+        // name the heat mask (041) uses for showing a result
+        Result = Status }
 }

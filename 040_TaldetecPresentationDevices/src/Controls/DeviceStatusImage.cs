@@ -98,6 +98,7 @@ namespace Taldetec.Presentation.Devices.Controls
                     break;
 
                 case StatusImageStates.Warning:
+                case StatusImageStates.Warned:
                     this.Image = Resources.statuswarning.ToBitmap();
                     break;
 
@@ -108,6 +109,8 @@ namespace Taldetec.Presentation.Devices.Controls
                 // FatalError shares the error icon; only the state passed in StateChanged tells it
                 // apart from Error.
                 case StatusImageStates.FatalError:
+                case StatusImageStates.Poor:
+                case StatusImageStates.Bad:
                     this.Image = Resources.statuserror.ToBitmap();
                     break;
 

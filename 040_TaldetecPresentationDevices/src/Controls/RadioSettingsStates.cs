@@ -1,6 +1,5 @@
 namespace Taldetec.Presentation.Devices.Controls {
-    /// <summary>
-    /// None is the default and is neither Activated nor Deactivated.
-    /// </summary>
-    public enum RadioSettingsStates { None, Activated, Deactivated }
+    public enum RadioSettingsStates { None, Activated, Deactivated,
+        // name the heat view (041) uses
+        Disabled = Deactivated }
 }

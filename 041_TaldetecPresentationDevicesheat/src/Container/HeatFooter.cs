@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Taldetec.Presentation;
 using Taldetec.Presentation.Common.Controls.Editors;
 
-using Taldetec.Presentation.Localization.Properties;
+using ISummaryText = Taldetec.Presentation.Localization.Interfaces.ILocalizationText;
 
 // Devices.Heat -->
 using Taldetec.Presentation.Devices.Container;

@@ -5,7 +5,7 @@ using Taldetec.Presentation.Common.Controls;
 using Taldetec.Presentation.Common.Controls.Editors;
 using Taldetec.Presentation.Common.Container;
 
-using Taldetec.Presentation.Localization.Properties;
+using ISummaryText = Taldetec.Presentation.Localization.Interfaces.ILocalizationText;
 
 // Devices.Heat -->
 using Taldetec.Presentation.Devices.Container;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Taldetec.Presentation.Common.Controls.Editors;
 using Taldetec.Presentation.Common.Controls.Editors.Interfaces;
 
-using Taldetec.Presentation.Localization.Properties.Provider;
 
 // Devices.Heat -->
 using Taldetec.Presentation.Devices.heat.EditorPages.Interfaces;

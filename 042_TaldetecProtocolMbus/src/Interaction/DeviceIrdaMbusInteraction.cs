@@ -45,6 +45,16 @@ namespace Taldetec.Protocol.Mbus.Interaction
 			Channel1,
 			Channel2,
 			Channel3,
+
+			// names the device families use: the master (E0) and the logical devices
+			MASTER = Channel0,
+			E0 = Channel0,
+			E1 = Channel1,
+			E2 = Channel2,
+			E3 = Channel3,
+			LOGICAL_1 = Channel1,
+			LOGICAL_2 = Channel2,
+			ALL = Channel3,
 		};
 
 		private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(DeviceIrdaMbusInteraction));

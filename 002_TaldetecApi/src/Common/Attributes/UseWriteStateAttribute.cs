@@ -22,6 +22,13 @@ namespace Taldetec.Api.Common.Attributes
             Modified = WasChanges,
             WriteOk = WasOkWritten,
             WriteFailed = WasNotOkWritten,
+
+            // names the verification of the device plugin base (029) uses
+            Read = WasNoChanges,
+            Changed_Wanted_error = WasChanges,
+            Successful = WasOkWritten,
+            Error = WasNotOkWritten,
+            Written_not_validated = WasNotOkWritten,
         }
 
         public UseWriteStateAttribute.EWriteState WriteState { get; set; }

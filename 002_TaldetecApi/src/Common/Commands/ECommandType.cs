@@ -50,6 +50,13 @@ namespace Taldetec.Api.Common.Commands
     WriteDefaultSettings = SetToDefaultValues,
     Install = SendRadioTelegrams,
 
+    // names the water plugin (033) uses (its progress steps per kind; it reads no Read command)
+    Program = ConfigDevice,
+    IdNumber = CloneDevice,
+    CutoffDate = SendRadioTelegrams,
+    Test = ClearDeviceErrors,
+    Dump = SetToDefaultValues,
+
     // device interactions of the device masks that read or write no device data of their own
     IdentifyAbsolute = 7,
     IdentifyQuick = 8,
@@ -59,6 +66,22 @@ namespace Taldetec.Api.Common.Commands
     ManualRadioGeneration = 12,
     ReadRadioTelegrams = 13,
     ReadRadioTelegramsLegacy = 14,
+    // names the heat plugin (031) uses; the heat meter has no reset or EV mode commands of its own
+    ReadParameterOk = ReadDeviceData,
+    WriteParameterOk = ConfigDevice,
+    SetResetOne = 15,
+    SetResetAll = 16,
+    SetResetAllChannels = 17,
+    SetEvModus = 18,
+    // names the module plugin (032) uses for the commands of its mask: ReadParams and
+    // WriteParams are the single and the multi configure (both read, then write parameters),
+    // UpdateValue the clear errors only water modules have
+    ReadAllData = ReadDeviceData,
+    ReadParams = ConfigDevice,
+    WriteParams = CloneDevice,
+    UpdateValue = ClearDeviceErrors,
+    SetDefaults = SetToDefaultValues,
+    InstallDevice = SendRadioTelegrams,
 
   }
 }

@@ -411,6 +411,11 @@ namespace Taldetec.Api.Data.DataItems
             E_ALBATROS2_UC = ModuleHeat,
             E_ALBATROS2_MULTICAL_ = ModuleWaterMO,
             E_ALBATROS2_MULTICAL_POWER = ModuleWaterAMS,
+            // names the heat plugin (031) uses
+            HEAT = Heat5,
+            HEAT_US = Heat5US,
+            // names the water plugin (033) uses
+            AARFWATER = Water,
         }
         public static UInt16 GetFamilyCode(UInt64 albatrosId_)
         {
@@ -807,6 +812,28 @@ namespace Taldetec.Api.Data.DataItems
                 return vVal;
             }
 
+            #endregion
+
+            #region heat variants
+            /// <summary>
+            /// Variant codes of the heat family (031): BASIC 0x0001 as in 0x020D.0001.07DA, the
+            /// communication variants 0x0006 and 0x0007 as in 0x020D.0006.0BC2.
+            /// </summary>
+            public enum HEAT
+            {
+                BASIC = 1,
+                COM = 6,
+                COM_IMP = 7,
+            }
+
+            /// <summary>
+            /// Magic of the heat version (OvVersion.Magic): 3 marks the communication revision,
+            /// e.g. version 3010 = 0x0BC2.
+            /// </summary>
+            public enum HEAT_Revision
+            {
+                COMMUNICATION = 3,
+            }
             #endregion
         }
 

@@ -97,6 +97,9 @@ namespace Taldetec.Api.Data.DataItems
             Uninitialized = NotDefined,
             DisabledBySource = Enabled,
             DisabledByUser = Disabled,
+            // names the water plugin (033) uses
+            Blank = NotDefined,
+            Visible = Enabled,
         }
 
 

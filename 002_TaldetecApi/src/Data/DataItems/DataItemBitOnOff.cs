@@ -13,6 +13,9 @@ namespace Taldetec.Api.Data.DataItems
         {
             Off   = 0,
             On    = 1,
+            // names the heat plugin (031) uses
+            OFF = Off,
+            ON = On,
         }
         
         protected DataItemBitOnOff()

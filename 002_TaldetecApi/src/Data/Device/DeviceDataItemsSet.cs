@@ -660,6 +660,11 @@ namespace Taldetec.Api.Data.Device
             None = 1,
             IgnoreMedium = 2,
             IgnoreDeviceType = 4,
+
+            // names the device plugin base (029) uses: the full comparison, and without medium
+            ModeA = None,
+            Block = None,
+            ModeWithoutMedium = IgnoreMedium,
         }
         private ECompFlags _compareFlags = ECompFlags.None;
 

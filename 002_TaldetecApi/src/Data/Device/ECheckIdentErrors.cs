@@ -17,5 +17,15 @@ namespace Taldetec.Api.Data.Device {
     Medium = 0x00000040,
     ModelVersion = 0x00000080,
     FabricationNumber = 0x00000100,
+
+    // names the device plugin base (029) uses
+    None = Ok,
+    NONE = Ok,
+    CheckIdentNoError = Ok,
+    IdentificationDiffer = IdentificationNumber,
+    IDENTIFICATION_NUM = IdentificationNumber,
+
+    // names the caloric plugin (030) uses
+    OK = Ok,
   }
 } //namespace Taldetec.Api.Data.Device

@@ -9,7 +9,7 @@ namespace Taldetec.Presentation.Devices.Commands.Base
   //***************************************************************************
   // [29.01.2015] Created
   //***************************************************************************
-  public abstract class DeviceCommand : CommonCommand, IDeviceCommand
+  public abstract class DeviceCommand : CommonCommand, IDeviceCommand, IDeviceCommandProperties
   {
     //.........................................................................
     /// <summary>

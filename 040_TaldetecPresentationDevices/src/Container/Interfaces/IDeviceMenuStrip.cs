@@ -1,4 +1,5 @@
 using Taldetec.Presentation.Common.Controls.MenuBarItems.Interfaces;
+using Taldetec.Presentation.Controls.Interfaces;
 using Taldetec.Presentation.Interfaces;
 using Taldetec.Presentation.Interfaces.Properties;
 using Taldetec.Presentation.Oem.Interfaces;

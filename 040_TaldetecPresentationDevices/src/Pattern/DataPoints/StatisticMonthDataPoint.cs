@@ -5,6 +5,7 @@ using Taldetec.Presentation.Common.Pattern.DataPoints;
 
 namespace Taldetec.Presentation.Devices.Pattern.DataPoints
 {
+    using Controls = Taldetec.Presentation.Controls;
     /// <summary>
     /// The title is TranslatedText with a date put into its {0} placeholder. Without a valid
     /// reading, the invalid-date placeholder text is used instead.

@@ -1,6 +1,5 @@
 namespace Taldetec.Presentation.Devices.Pattern.Model {
-	/// <summary>
-	/// None is the default; Failed and Error are kept as separate outcomes.
-	/// </summary>
-	public enum BaseInteractionExit { None, Success, Failed, Error}
+	public enum BaseInteractionExit { None, Success, Failed, Error,
+		// names the heat mask (041) uses for the same exits
+		Undefined = None, Ok = Success, Failure = Failed }
 }

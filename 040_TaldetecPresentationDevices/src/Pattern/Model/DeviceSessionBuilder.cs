@@ -7,6 +7,7 @@ using Taldetec.Presentation.Devices.Pattern.Model.Interfaces;
 
 namespace Taldetec.Presentation.Devices.Pattern.Model
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Creates the notification monitor and a device session that reports to it, and exposes the
     /// monitor as the data and interaction event source.

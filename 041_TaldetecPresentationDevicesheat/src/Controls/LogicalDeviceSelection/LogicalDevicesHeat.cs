@@ -7,7 +7,6 @@ using Taldetec.Api.Gui.Design.Base.View.Controls.LogicalDeviceSelection;
 using Taldetec.Presentation.Common.Controls;
 using Taldetec.Presentation.Common.Controls.Interfaces;
 
-using Taldetec.Presentation.Localization.Properties.Provider;
 
 // Devices.Heat -->
 namespace Taldetec.Presentation.Devices.heat.Controls.LogicalDeviceSelection

@@ -1,4 +1,3 @@
-using Taldetec.Api.Gui.Localization.Base;
 using Taldetec.Api.Gui.Localization.BaseLib.Properties;
 using Taldetec.Api.Gui.Localization.Provider.DeviceData.Nodes.Page_Information;
 using Taldetec.Presentation.Devices.heat.Localization.Nodes;

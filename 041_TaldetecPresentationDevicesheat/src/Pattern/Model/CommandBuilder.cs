@@ -1,5 +1,4 @@
 using Taldetec.Api.Common.Commands;
-using Taldetec.Api.Gui.Localization.Provider.ProgressMessages;
 using Taldetec.Api.GuiItems;
 using Taldetec.Api.Plugins;
 using Taldetec.Presentation.Devices.Commands.Builder;

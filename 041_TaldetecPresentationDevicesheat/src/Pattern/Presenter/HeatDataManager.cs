@@ -13,7 +13,6 @@ using Taldetec.Api.Logging;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Oem;
 using Taldetec.Api.Tools;
-using Taldetec.Api.Tools.Compare;
 using Taldetec.Data.Editors.Events;
 using Taldetec.Framework;
 using Taldetec.Presentation.Interfaces.Properties;
@@ -23,12 +22,9 @@ using Taldetec.Presentation.Devices.Controls;
 using Taldetec.Presentation.Devices.Container;
 using Taldetec.Presentation.Devices.Container.Interfaces;
 using Taldetec.Presentation.Devices.Commands.Base;
-using Taldetec.Presentation.Devices.EditorPages;
 using Taldetec.Presentation.Devices.heat.EditorPages.Interfaces;
-using Taldetec.Presentation.Devices.heat.Pattern.Presenter.Data_Management.Data_Points.Page_Consumption;
 using Taldetec.Presentation.Devices.heat.Pattern.Presenter.Data_Management.Data_Points.Page_General;
 using Taldetec.Presentation.Devices.heat.Pattern.Presenter.Data_Management.Data_Points.Page_Information;
-using Taldetec.Presentation.Devices.heat.Pattern.Presenter.Data_Management.Data_Points.Page_Statistics;
 using Taldetec.Presentation.Devices.heat.Pattern.Model.Interfaces;
 using Taldetec.Presentation.Devices.heat.Pattern.View.Interfaces;
 using Taldetec.Presentation.Devices.Pattern.DataPoints.Interfaces;
@@ -42,6 +38,7 @@ using Taldetec.Presentation.Commands.Interfaces;
 
 namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
 {
+    using Exception = System.Exception;
     internal class HeatDataManager : DeviceDataManager, IHeatDataManager
     {
         #region private data

@@ -11,6 +11,8 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
     using Taldetec.Presentation.Data.Interfaces;
     using Taldetec.Presentation.Devices.Commands.Base;
     using Taldetec.Presentation.Devices.Container.Interfaces;
+    using Container = Taldetec.Presentation.Devices.Container;
+    using Controls = Taldetec.Presentation.Devices.Controls;
     using Taldetec.Presentation.Devices.heat.Pattern.Model;
     using Taldetec.Presentation.Devices.heat.Pattern.Model.Interfaces;
     using Taldetec.Presentation.Devices.heat.Pattern.Presenter.StatusManagement;

@@ -1,6 +1,6 @@
 using System;
 using Taldetec.Api.Common.Commands;
-using Taldetec.Api.Core.ErrorEventArgs;
+using static Taldetec.Api.Core.ErrorEventArgs;
 using Taldetec.Api.Threading;
 using Taldetec.Presentation.Devices.Commands.Base;
 using Taldetec.Presentation.Devices.Controls;

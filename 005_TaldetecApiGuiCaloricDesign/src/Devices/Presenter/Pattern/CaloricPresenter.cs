@@ -17,7 +17,6 @@ using Taldetec.Api.Logging;
 using Taldetec.Api.Plugins;
 using Taldetec.Api.Settings.BusinessObjects;
 using Taldetec.Framework;
-using Taldetec.Api.NewCommands;
 using Taldetec.Api.Common.NewCommands;
 using Taldetec.Api.Data.Device;
 using System;

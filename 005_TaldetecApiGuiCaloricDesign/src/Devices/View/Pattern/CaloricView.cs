@@ -5,7 +5,6 @@ using Taldetec.Api.Gui.Caloric.Design.Devices.View.Components.Footer;
 using Taldetec.Api.Gui.Caloric.Design.Devices.View.Components.MenuStrip;
 using Taldetec.Api.Gui.Caloric.Design.Devices.View.Components.ToolStrip;
 using Taldetec.Api.Gui.Caloric.Design.Devices.View.Components.Workspace;
-using Taldetec.Api.Gui.Common.Design.Base.View.Components.Header.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Components.MenuStrips;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Components.ToolStrips;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Pattern;

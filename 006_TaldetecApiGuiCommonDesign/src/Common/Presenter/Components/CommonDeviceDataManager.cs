@@ -22,14 +22,14 @@ using Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems;
 using Taldetec.Api.Gui.Design.Common.View.Controls.PictureBoxItems;
 using Taldetec.Api.Gui.Design.Common.View.Pattern.Interfaces;
 using Taldetec.Api.Gui.Design.Devices.Presenter.DataManagement;
-using Taldetec.Api.Gui.Design.Devices.Presenter.DataManagement.Interfaces;
-using Taldetec.Api.Gui.Design.Devices.View.Components.Workspace.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.Presenter.DataManagement;
 using RadioStates = Taldetec.Api.Gui.Design.Common.View.Controls.PictureBoxItems.HeaderRadioState.RadioStates;
 
 namespace Taldetec.Api.Gui.Common.Design.Common.Presenter.Components
 {
+    using Exception = System.Exception;
+    using AlbatrosFamMember = Taldetec.Api.Gui.Common.Design.Devices.FamilyCode;
     public partial class CommonDeviceDataManager : DeviceDataManager, IDataManager
     {
         /// <summary>

@@ -1,6 +1,5 @@
 using Taldetec.Api.Data;
 using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
-using Taldetec.Api.Gui.Design.Base.Model.Components.Devices.Param;
 using Taldetec.Api.Gui.Design.Base.Model.Controls.Commands;
 using Taldetec.Api.Gui.Design.Common.Model.Components.Commands;
 using Taldetec.Api.Gui.Design.Common.Model.Components.Commands.Interfaces;

@@ -1,4 +1,3 @@
-using Taldetec.Api.Common.Exceptions;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Enums;

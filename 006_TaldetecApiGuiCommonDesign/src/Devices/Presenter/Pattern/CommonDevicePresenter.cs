@@ -18,6 +18,7 @@ using Taldetec.Api.Gui.Design.Base.Presenter.Components;
 using Taldetec.Api.Gui.Design.Common.Model.Properties;
 using Taldetec.Api.Gui.Design.Common.View.Components.Display;
 using Taldetec.Api.Gui.Design.Common.Model.Pattern.Interfaces;
+using Taldetec.Api.Gui.Design.Common.View.Pattern.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Base.View.Properties;
 using Taldetec.Api.Gui.Common.Design.Common.Presenter.Components;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Components.Workspace;
@@ -29,7 +30,6 @@ using Taldetec.Api.Data;
 using Taldetec.Api.Settings.BusinessObjects;
 using Taldetec.Api.Gui.Common.Design.Base.View.Controls.PropertyGridBase.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
-using Taldetec.Api.Gui.Design.Cs.Presenter.Components;
 
 
 
@@ -46,7 +46,13 @@ namespace Taldetec.Api.Gui.Common.Design.Devices.Presenter.Pattern
         {
             None = 0,
             MultiParam = 0x0001,
-            ResetErrorStatus = 0x0002
+            ResetErrorStatus = 0x0002,
+            // Names the device families give the multi-configuration feature.
+            HasMultiButton = MultiParam,
+            Download = MultiParam,
+            AskWalkbyToAmrAfterMultiConfig = MultiParam,
+            CanRadioMode = 0x0004,
+            PositionDialogForHelp = 0x0008
         }
 
         private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(CommonDevicePresenter));

@@ -6,11 +6,7 @@ using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.Presenter.DataManagement.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Components.Workspace.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Pattern.Interfaces;
-using Taldetec.Api.Gui.Design.Base.Common.Events;
-using Taldetec.Api.Gui.Design.Base.Common.Logging;
 using Taldetec.Api.Gui.Design.Base.Common.Properties;
-using Taldetec.Api.Gui.Design.Base.Common.Tools.Database;
-using Taldetec.Api.Gui.Design.Base.View.Components.Footer.Interfaces;
 using Taldetec.Api.Gui.Design.Base.View.Pattern.Interfaces;
 using Taldetec.Api.Gui.Design.Common.Model.Data.Device_Interaction_EventArgs;
 using Taldetec.Api.Gui.Design.Common.View.Components.Footer.Interfaces;
@@ -21,6 +17,7 @@ using Taldetec.Api.Logging;
 using Taldetec.Api.Settings.BusinessObjects;
 using Taldetec.Api.Tools;
 using Taldetec.Communication.Events;
+using HeaderRadioState = Taldetec.Api.Gui.Design.Common.View.Controls.PictureBoxItems.HeaderRadioState;
 
 namespace Taldetec.Api.Gui.Common.Design.Devices.Presenter.StatusManagement
 {

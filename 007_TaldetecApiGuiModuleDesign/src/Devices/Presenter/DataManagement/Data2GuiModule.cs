@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.DataItems.AlbatrosId;
+using static Taldetec.Api.Data.DataItems.AlbatrosId;
 using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Design.Base.Common.Properties;
 using Taldetec.Api.Oem;
@@ -10,12 +10,9 @@ using ml = Taldetec.Api.ml;
 using Taldetec.Api.Core;
 using Taldetec.Api.Gui.Design.Common.Model.Data.Device_Interaction_EventArgs;
 using Taldetec.Api;
-using Taldetec.Api.Common.Gui.Tools;
 using Taldetec.Api.Data;
 using Taldetec.Api.MultiLang;
-using Taldetec.Api.Gui.Design.Common.View.Components.Statusbar;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Components.Workspace.Interfaces;
-using Taldetec.Api.Gui.Design.Common.View.Components.EditorPages;
 using Taldetec.Api.Gui.Module.Design.Common.View.Components.EditorPages;
 using Taldetec.Api.Gui.Module.Design.Devices.View.Pattern;
 

@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Taldetec.Api.Common.Events;
-using Taldetec.Api.Data.DataItems.AlbatrosId;
+using static Taldetec.Api.Data.DataItems.AlbatrosId;
 using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.Presenter.DataManagement.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Pattern.Interfaces;
@@ -15,7 +15,6 @@ using Taldetec.Api.Gui.Design.Common.Model.Data.Device_Interaction_EventArgs;
 using Taldetec.Api.Gui.Design.Common.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Design.Common.Model.Properties;
 using Taldetec.Api.Gui.Design.Common.View.Container.NavigationContainer;
-using Taldetec.Api.Gui.Design.Common.View.Toolbar;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Settings.BusinessObjects;
 

@@ -1,7 +1,6 @@
 using Taldetec.Api.Gui.Common.Design.Common.Presenter.Components;
 using Taldetec.Api.Gui.Common.Design.Common.Presenter.Controls.DataPoints;
 using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces;
-using Taldetec.Api.Gui.Common.Design.Devices.Model.Data.Enum;
 using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints.Interfaces;
 using Taldetec.Api.Gui.Design.Common.Model.Data.Device_Interaction_EventArgs;
@@ -10,11 +9,8 @@ using Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints.Interfaces;
 using Taldetec.Api.Gui.Design.Common.View.Components.Display;
 using Taldetec.Api.Gui.Design.Common.View.Components.Header.Interfaces;
 using Taldetec.Api.Gui.Design.Common.View.Pattern.Interfaces;
-using Taldetec.Api.Gui.Water.Design.Common.Presenter.DataManagement;
 using Taldetec.Api.Gui.Water.Design.Common.View.Components.Interfaces;
-using Taldetec.Api.Gui.Water.Design.Devices.View.Components.Workspace.Interfaces;
 using Taldetec.Api.Gui.Water.Design.Devices.View.Pattern;
-using Taldetec.Api.Gui.Water.Design.Gen2.Presenter.DataManagement;
 using System;
 
 namespace Taldetec.Api.Gui.Water.Design.Devices.Presenter.DataManagement

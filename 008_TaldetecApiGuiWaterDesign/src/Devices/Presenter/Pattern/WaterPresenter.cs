@@ -4,7 +4,6 @@ using Taldetec.Api.Common;
 using Taldetec.Api.Common.NewCommands;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Gui.Common.Design.Common.Presenter.Components;
-using Taldetec.Api.Gui.Common.Design.Device;
 using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.Presenter.Pattern;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Components.Workspace.Interfaces;

@@ -5,7 +5,6 @@ using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.Presenter;
 using Taldetec.Api.Gui.Common.Design.Devices.Presenter.DataManagement.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Pattern.Interfaces;
-using Taldetec.Api.Gui.Common.Events;
 using Taldetec.Api.Gui.Design.Common.Model.Data;
 using Taldetec.Api.Gui.Design.Common.Model.Data.Device_Interaction_EventArgs;
 using Taldetec.Api.Gui.Design.Common.Model.Pattern.Interfaces;

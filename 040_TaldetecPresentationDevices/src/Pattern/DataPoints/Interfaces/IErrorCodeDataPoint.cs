@@ -1,4 +1,3 @@
-using Taldetec.Api.Common.Data;
 using Taldetec.Presentation.Common.Pattern.DataPoints.Interfaces;
 using Taldetec.Presentation.Pattern.DataPoints.Interfaces;
 

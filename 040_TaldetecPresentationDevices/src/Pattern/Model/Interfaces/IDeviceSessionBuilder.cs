@@ -1,7 +1,5 @@
 using Taldetec.Api.Common.Communication;
 using Taldetec.Api.Common.Events;
-using Taldetec.Api.Common.Resources;
-using Taldetec.Presentation.Oem.Core;
 using System;
 
 namespace Taldetec.Presentation.Devices.Pattern.Model.Interfaces

@@ -9,24 +9,19 @@ using Taldetec.Presentation.Devices.heat.Pattern.View.Interfaces;
 using Taldetec.Presentation.Common.Pattern.DataManager;
 using Taldetec.Presentation.Common.Controls.Interfaces;
 using Taldetec.Presentation.Devices.Pattern.Model;
-using Taldetec.Api.Common.Localization;
 using Taldetec.Api.Common.Events;
 using Taldetec.Api.Logging;
 using System.Reflection;
 using Taldetec.Api.Common.Commands;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Configuration.Interfaces;
-using Taldetec.Api.Configuration.UserSettings;
 using Taldetec.Api.Common;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Tools;
-using Taldetec.Api.Common.NewCommands.Interface;
 using Taldetec.Presentation.Commands.Interfaces;
 using Taldetec.Presentation.Devices.Commands.Base;
 using Taldetec.Presentation.Devices.Container;
 using Taldetec.Presentation.Devices.heat.Pattern.Model;
-using Taldetec.Plugin.heat;
  
 namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter.StatusManagement
 {

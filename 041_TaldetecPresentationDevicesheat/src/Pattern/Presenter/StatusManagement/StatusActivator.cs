@@ -12,7 +12,6 @@ using Taldetec.Presentation.Devices.heat.Pattern.View.Interfaces;
 using Taldetec.Presentation.Devices.Pattern.View.Interfaces;
 using Taldetec.Presentation.Interfaces.Properties;
 using Taldetec.Presentation.Pattern.View.Interfaces;
-using Taldetec.Presentation.ReusableComponents.PropertyGrid;
 
 namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter.StatusManagement
 {

@@ -1,5 +1,4 @@
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Gui.Design.Base.Constants.Displays;
 using Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints;
 using Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints.Interfaces;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;

@@ -1,7 +1,6 @@
 using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces;
 using Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase;
 using Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase.Interfaces;
-using Taldetec.Api.Gui.Design.Common.View.Common;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
 using Taldetec.Api.Gui.Design.Common.View.Controls.NavigationButtonItems;

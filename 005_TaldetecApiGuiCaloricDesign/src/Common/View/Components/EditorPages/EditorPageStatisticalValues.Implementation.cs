@@ -1,4 +1,3 @@
-using Taldetec.Api.Gui.Design.Base.Constants.ApplicationColors;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
 using Taldetec.Api.Gui.Design.Common.View.Controls.NavigationButtonItems;

@@ -1,6 +1,7 @@
 using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces;
 using Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer;
+using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
 using Taldetec.Api.Oem;
 
 namespace Taldetec.Api.Gui.Caloric.Design.Common.View.Components.EditorPages

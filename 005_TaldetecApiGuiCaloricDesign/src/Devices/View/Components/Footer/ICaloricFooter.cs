@@ -1,7 +1,6 @@
 using Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints.Interfaces;
 using Taldetec.Api.Gui.Design.Base.View.Controls.ActionButtonBase.Interfaces;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
-using Taldetec.Api.Gui.Design.Common.View.Controls.ActionButtonItems.Interfaces;
 
 namespace Taldetec.Api.Gui.Caloric.Design.Devices.View.Components.Footer
 {

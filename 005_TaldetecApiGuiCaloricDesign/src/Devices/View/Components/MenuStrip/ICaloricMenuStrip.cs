@@ -2,7 +2,6 @@ using Taldetec.Api.Gui.Common.Design.Devices.View.Components.MenuStrips;
 using Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints.Interfaces;
 using Taldetec.Api.Gui.Design.Base.View.Controls.ToolStripMenuItemBase.Interfaces;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
-using Taldetec.Api.Gui.Design.Common.View.Controls.ToolStripMenuItemItems.Interfaces;
 
 namespace Taldetec.Api.Gui.Caloric.Design.Devices.View.Components.MenuStrip
 {

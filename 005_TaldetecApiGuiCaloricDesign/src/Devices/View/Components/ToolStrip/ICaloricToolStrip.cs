@@ -6,7 +6,7 @@ namespace Taldetec.Api.Gui.Caloric.Design.Devices.View.Components.ToolStrip
     /// Toolbar of the heat-meter device screen, adding a button for configuring several devices at
     /// once to the common device toolbar.
     /// </summary>
-    public interface ICaloricToolStrip : Common.Design.Devices.View.Components.ToolStrips.IDeviceViewToolStrip
+    public interface ICaloricToolStrip : Gui.Common.Design.Devices.View.Components.ToolStrips.IDeviceViewToolStrip
     {
         IToolStripButtonBase ButtonMultiConfiguring { get; }
     }

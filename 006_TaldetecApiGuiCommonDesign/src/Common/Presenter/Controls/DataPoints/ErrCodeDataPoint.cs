@@ -2,9 +2,7 @@ using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces;
-using Taldetec.Api.Gui.Design.Base.Model.Components.Devices.Param;
 using Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints;
-using Taldetec.Api.Gui.Design.Base.Presenter.Properties;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
 using System;
 

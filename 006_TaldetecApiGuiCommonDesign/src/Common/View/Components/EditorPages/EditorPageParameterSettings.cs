@@ -2,7 +2,6 @@ using Taldetec.Api.Gui.Common.Design.Base.View.Controls.PropertyGridBase.Interfa
 using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages;
 using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces;
 using Taldetec.Api.Gui.Common.Design.Common.View.Controls.PropertyGridItems;
-using Taldetec.Api.Gui.Design.Base.Localization.Elements;
 using Taldetec.Api.Gui.Design.Base.View.Container;
 using Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase;
 using Taldetec.Api.Gui.Design.Base.View.Controls.NavigationButtonBase.Interfaces;

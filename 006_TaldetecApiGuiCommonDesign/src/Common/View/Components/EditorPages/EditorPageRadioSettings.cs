@@ -1,7 +1,6 @@
 using Taldetec.Api.Data;
 using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages;
 using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces;
-using Taldetec.Api.Gui.Design.Base.Localization.Elements;
 using Taldetec.Api.Gui.Design.Base.View.Container;
 using Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer;

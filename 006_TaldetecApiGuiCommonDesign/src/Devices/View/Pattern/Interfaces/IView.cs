@@ -1,3 +1,4 @@
+using Taldetec.Api.Gui.Common.Design.Base.View.Properties;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Components.MenuStrips;
 using Taldetec.Api.Gui.Common.Design.Devices.View.Components.ToolStrips;
 using Taldetec.Api.Gui.Design.Common.View.Components.Footer.Interfaces;
@@ -8,7 +9,7 @@ namespace Taldetec.Api.Gui.Common.Design.Devices.View.Pattern.Interfaces
     /// <summary>
     /// DeviceModule provides access to commands for reading out and configuring a single device, MultiParameter Instruments as well as Device specific profile-commands
     /// </summary>
-    public interface IView : Taldetec.Api.Gui.Design.Common.View.Pattern.Interfaces.IDeviceView
+    public interface IView : Taldetec.Api.Gui.Design.Common.View.Pattern.Interfaces.IDeviceView, IPropertyActionSummary, Taldetec.Api.Gui.Design.Base.View.Properties.IPropertyHelpSummary
     {
         /// <summary>
         /// Menu strip and tool strip expose the same device commands through two entry points.

@@ -41,7 +41,7 @@ namespace Taldetec.Api.Gui.module.Design.Common.Presenter.Controls.DataPoints
       // When neither item is found, Value keeps its previous content.
       if (udfObject == null)
         return;
-      this.Value = (object) this.GetUdfValue(udfObject);
+      this.Value = this.GetUdfValue(udfObject);
     }
   }
 }

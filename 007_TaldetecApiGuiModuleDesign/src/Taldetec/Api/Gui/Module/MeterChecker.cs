@@ -66,20 +66,20 @@ namespace Taldetec.Api.Gui.module
         // Argument {1} is the newline, so {1}{1} leaves a blank line between parts.
         var separateInfo = "{0}{1}{2}{1}{1}{3}{1}{4}{1}";
         text = string.Format(separateInfo,
-          ml.ml_string(1255U, "ATTENTION!"),
+          ml.ml_string(1255, "ATTENTION!"),
           Environment.NewLine,
-          ml.ml_string(1257U, "If the managed water meter will be exchanged, default parameter settings have to be set!"),
-          ml.ml_string(1251U, "The initial meter reading of the device will be changed."),
-          ml.ml_string(1256U, "Continue?"));
+          ml.ml_string(1257, "If the managed water meter will be exchanged, default parameter settings have to be set!"),
+          ml.ml_string(1251, "The initial meter reading of the device will be changed."),
+          ml.ml_string(1256, "Continue?"));
       }
       else
       {
         var separateInfo = "{0}{1}{1}{2}{1}{3}{1}";
         text = string.Format(separateInfo,
-          ml.ml_string(1255U, "ATTENTION!"),
+          ml.ml_string(1255, "ATTENTION!"),
           Environment.NewLine,
-          ml.ml_string(1251U, "The initial meter reading of the device will be changed."),
-          ml.ml_string(1256U, "Continue?"));
+          ml.ml_string(1251, "The initial meter reading of the device will be changed."),
+          ml.ml_string(1256, "Continue?"));
       }
       
       DialogResult dialogResult = TaldetecMsgBox.Show(text, OemSettings.ProductNameShort, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);

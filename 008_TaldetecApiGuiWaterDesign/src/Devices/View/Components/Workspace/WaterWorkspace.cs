@@ -128,9 +128,9 @@ namespace Taldetec.Api.Gui.Water.Design.Devices.View.Components.Workspace
             _meterReadings           = new EditorPageMeterReadings(Design);
             _statisticalValues       = new EditorPageStatisticalValues(Design);
             // The three settings pages share a description size limit of 50000.
-            _radioSettings           = new EditorPageRadioSettings(Design, maxDescSize_: 50000);
-            _parameterSettings       = new EditorPageParameterSettings(Design, maxDescSize_: 50000);
-            _multiParameterSettings  = new EditorPageMultiParameterSettings(Design, maxDescSize_: 50000);
+            _radioSettings           = new EditorPageRadioSettings(Design, helpFileJumpAddress_: 50000);
+            _parameterSettings       = new EditorPageParameterSettings(Design, helpFileJumpAddress_: 50000);
+            _multiParameterSettings  = new EditorPageMultiParameterSettings(Design, helpFileJumpAddress_: 50000);
         }
 
 		private void CreateStatusDisplay()

@@ -72,6 +72,19 @@ namespace Taldetec.Api.Gui.Design.Base.View.Controls.LogicalDeviceSelection
          set { PanelControl.Enabled = value; }
       }
 
+      /// <summary>
+      /// Index of the selected logical device; -1 when none is selected.
+      /// </summary>
+      public int SelectedChannelIndex
+      {
+         get { return _deviceList.SelectedIndex; }
+      }
+
+      public string SelectedChannelName
+      {
+         get { return _deviceList.SelectedIndex >= 0 ? Convert.ToString( _deviceList.SelectedItem ) : string.Empty; }
+      }
+
       #endregion
 
       #region events

@@ -1,0 +1,231 @@
+using System;
+
+using Taldetec.Api.Data.DataItems;
+using Taldetec.Api.Enums;
+using Taldetec.Api.Gui.Common.Design.Common.Presenter.Components;
+using Taldetec.Api.Gui.Common.Design.Common.Presenter.Controls.DataPoints;
+using Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces;
+using Taldetec.Api.Gui.Common.Design.Devices.Model.Pattern.Interfaces;
+using Taldetec.Api.Gui.Common.Design.Devices.View.Components.Workspace.Interfaces;
+using Taldetec.Api.Gui.Design.Common.Model.Data.Device_Interaction_EventArgs;
+using Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints;
+using Taldetec.Api.Gui.Design.Common.View.Components.Display;
+using Taldetec.Api.Gui.Design.Common.View.Components.Display.Interfaces;
+using Taldetec.Api.Gui.Design.Common.View.Components.Header.Interfaces;
+using Taldetec.Api.Gui.Caloric.Design.Common.Presenter.Controls.DataPoints;
+using Taldetec.Api.Gui.Caloric.Design.Devices.View.Pattern;
+using Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints.Interfaces;
+using Taldetec.Api.Data.Device;
+using Taldetec.Api.Gui.Design.Base.Common.Properties;
+
+namespace Taldetec.Api.Gui.Caloric.Design.Devices.Presenter.DataManagement
+{
+    /// <summary>
+    /// Data manager of the heat cost allocator: binds the device data items to the editors of the
+    /// caloric workspace pages and puts the configuration data into the parameter grids.
+    /// </summary>
+    public class DataManagerCaloric : CommonDeviceDataManager
+    {
+        #region properties
+
+        private CaloricSectionInformation DevSectionInformation { get; set; }
+
+        private new ICaloricView View { get { return base.View as ICaloricView; } }
+
+        #endregion
+
+        #region methods
+
+        public DataManagerCaloric(IModel model_, ICaloricView view_)
+            : base(model_, view_)
+        {
+            DevSectionInformation = new CaloricSectionInformation();
+        }
+
+        private IDeviceWorkspace GetWorkspace()
+        {
+            return View.CaloricWorkspace;
+        }
+
+        protected override void CreateDataPointsGeneral()
+        {
+            var generalView = View.CaloricWorkspace.General;
+
+            SectionGeneral.SerialNumber = new NumericDataPoint(EDataItem.FABRICATION_NUMBER, generalView.SerialNumber, "00000000");
+            SectionGeneral.InstallationLocation = new CommonDataPoint(EDataItem.LABEL_INST_LOC, generalView.InstallationLocation);
+            SectionGeneral.DeviceType = new DeviceTypeDataPoint(generalView.DeviceType);
+            SectionGeneral.SoftwareVersion = new CommonDataPoint(EDataItem.DEV_SW_VERSION, generalView.SoftwareVersion);
+            SectionGeneral.Medium = new CommonDataPoint(EDataItem.MEDIUM, generalView.Medium);
+            SectionGeneral.InstallationDate = new CommonDataPoint(EDataItem.DEV_CREATION_DATE, generalView.InstallationDate);
+            SectionGeneral.BatteryRestTime = new CommonDataPoint(EDataItem.BATTERY_REST_TIME, generalView.BatteryRestTime);
+            SectionGeneral.DeviceDate = new CommonDataPoint(EDataItem.DEV_CURRENT_DATE, generalView.DeviceDate);
+            SectionGeneral.ErrorDate = new CommonDataPoint(EDataItem.ATM_DEV_DATE, generalView.ErrorDate);
+            SectionGeneral.ErrorCode = new ErrorCodeDataPointCaloric(generalView.ErrorCode);
+
+            Controls.Add(SectionGeneral.SerialNumber);
+            Controls.Add(SectionGeneral.InstallationLocation);
+            Controls.Add(SectionGeneral.DeviceType);
+            Controls.Add(SectionGeneral.SoftwareVersion);
+            Controls.Add(SectionGeneral.Medium);
+            Controls.Add(SectionGeneral.InstallationDate);
+            Controls.Add(SectionGeneral.BatteryRestTime);
+            Controls.Add(SectionGeneral.DeviceDate);
+            Controls.Add(SectionGeneral.ErrorDate);
+            Controls.Add(SectionGeneral.ErrorCode);
+        }
+
+        protected override void CreateDataPointsInformation()
+        {
+            var informationView = View.CaloricWorkspace.DeviceInformation;
+
+            SectionInformation.DeviceName = new CommonDataPoint(EDataItem.GUI_DEVICE_NAME, informationView.DeviceName);
+            DevSectionInformation.MeasureAlgorithm = new CommonDataPoint(EDataItem.CaloricAlgorithmSelectR, informationView.MeasureAlgorithm);
+            DevSectionInformation.SensorType = new SensorTypeDataPoint(informationView.SensorType);
+            DevSectionInformation.SensorCategory = new SensorCategoryDataPoint(informationView.SensorCategory);
+            DevSectionInformation.KLevel = new KLevelDataPoint(informationView.KLevel, "0.000");
+            DevSectionInformation.KCHF = new KchfDataPoint(informationView.Kchf);
+            DevSectionInformation.KC2F = new Kc2FDataPoint(informationView.Kc2F);
+            DevSectionInformation.KQ = new KqDataPoint(informationView.Kq);
+            DevSectionInformation.SummerMonth = new SummerMonthDataPoint(informationView.SummerMonth);
+            DevSectionInformation.WheelCounterBehavior = new CommonDataPoint(EDataItem.DC_WheelCounterBehaviorBit, informationView.WheelCounterBehavior);
+            DevSectionInformation.SuppressBatteryWarning = new CommonDataPoint(EDataItem.DC_SuppressBatteryWarningBit, informationView.SuppressBatteryWarning);
+            DevSectionInformation.ShowPlainText = new CommonDataPoint(EDataItem.DC_ShowPlainTextOpenBit, informationView.ShowPlainText);
+            DevSectionInformation.SuppressValueDuringError = new CommonDataPoint(EDataItem.DC_SuppressValueDuringErrorBit, informationView.SuppressValueDuringError);
+            DevSectionInformation.OpenDate1 = new CommonDataPoint(EDataItem.OpenDate1R, informationView.OpenDate1);
+            DevSectionInformation.OpenDate2 = new CommonDataPoint(EDataItem.OpenDate2R, informationView.OpenDate2);
+            DevSectionInformation.OpenDate3 = new CommonDataPoint(EDataItem.OpenDate3R, informationView.OpenDate3);
+
+            Controls.Add(SectionInformation.DeviceName);
+            Controls.Add(DevSectionInformation.MeasureAlgorithm);
+            Controls.Add(DevSectionInformation.SensorType);
+            Controls.Add(DevSectionInformation.SensorCategory);
+            Controls.Add(DevSectionInformation.KLevel);
+            Controls.Add(DevSectionInformation.KCHF);
+            Controls.Add(DevSectionInformation.KC2F);
+            Controls.Add(DevSectionInformation.KQ);
+            Controls.Add(DevSectionInformation.SummerMonth);
+            Controls.Add(DevSectionInformation.WheelCounterBehavior);
+            Controls.Add(DevSectionInformation.SuppressBatteryWarning);
+            Controls.Add(DevSectionInformation.ShowPlainText);
+            Controls.Add(DevSectionInformation.SuppressValueDuringError);
+            Controls.Add(DevSectionInformation.OpenDate1);
+            Controls.Add(DevSectionInformation.OpenDate2);
+            Controls.Add(DevSectionInformation.OpenDate3);
+        }
+
+        protected override void CreateDataPointsConsumption()
+        {
+            var readingsView = View.CaloricWorkspace.MeterReadings;
+
+            SectionConsumption.CurrentConsumptionValue = new CommonDataPoint(EDataItem.ACTUAL_VALUE, readingsView.CurrentMeterReadingValue);
+            SectionConsumption.LastCutOffDate = new CutOffDateDataPoint(EDataItem.LAST_CUTOFF_DATE, readingsView.LastCutOffDate);
+            SectionConsumption.LastCutOffValue = new CommonDataPoint(EDataItem.LAST_CUTOFF_VALUE, readingsView.LastCutOffValue);
+            SectionConsumption.CutOffDate = new CommonDataPoint(EDataItem.CURRENT_CUTOFF_DATE, readingsView.CutOffDate);
+
+            Controls.Add(SectionConsumption.CurrentConsumptionValue);
+            Controls.Add(SectionConsumption.LastCutOffDate);
+            Controls.Add(SectionConsumption.LastCutOffValue);
+            Controls.Add(SectionConsumption.CutOffDate);
+            Controls.Add(new CutOffDateDataPoint(EDataItem.CutoffDatePreviousYear, readingsView.PreviousCutOffDate));
+            Controls.Add(new MaxMinTempDataPoint(EDataItem.LastSaisonMaxTemp, readingsView.LastSaisonMaxTemp));
+            Controls.Add(new CommonDataPoint(EDataItem.LastSaisonMaxTempDate, readingsView.LastSaisonMaxTempDate));
+            Controls.Add(new MaxMinTempDataPoint(EDataItem.TemperatureMax, readingsView.MaxTempUpperLimit));
+            Controls.Add(new CommonDataPoint(EDataItem.LastSaisonTempMaxCounter, readingsView.LastSaisonMaxTempCounter));
+            Controls.Add(new MaxMinTempDataPoint(EDataItem.LastSaisonMinTemp, readingsView.LastSaisonMinTemp));
+            Controls.Add(new CommonDataPoint(EDataItem.LastSaisonMinTempDate, readingsView.LastSaisonMinTempDate));
+            Controls.Add(new MaxMinTempDataPoint(EDataItem.TemperatureMin, readingsView.MinTempLowerLimit));
+            Controls.Add(new CommonDataPoint(EDataItem.LastSaisonTempMinCounter, readingsView.LastSaisonMinTempCounter));
+        }
+
+        protected override void CreateDataPointsStatistics()
+        {
+            IEditorPageStatisticalValues statisticsView = GetWorkspace().StatisticalValues;
+
+            SectionStatistics.DateOfLastMonthEnd = new DateOfLastMonthEndDataPoint(EDataItem.LAST_MONTH_END, statisticsView.DateOfLastMonthEnd);
+            Controls.Add(SectionStatistics.DateOfLastMonthEnd);
+            SectionStatistics.StatisticValueMonth01 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_01, statisticsView.StatisticValueMonth01);
+            Controls.Add(SectionStatistics.StatisticValueMonth01);
+            SectionStatistics.StatisticValueMonth02 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_02, statisticsView.StatisticValueMonth02);
+            Controls.Add(SectionStatistics.StatisticValueMonth02);
+            SectionStatistics.StatisticValueMonth03 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_03, statisticsView.StatisticValueMonth03);
+            Controls.Add(SectionStatistics.StatisticValueMonth03);
+            SectionStatistics.StatisticValueMonth04 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_04, statisticsView.StatisticValueMonth04);
+            Controls.Add(SectionStatistics.StatisticValueMonth04);
+            SectionStatistics.StatisticValueMonth05 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_05, statisticsView.StatisticValueMonth05);
+            Controls.Add(SectionStatistics.StatisticValueMonth05);
+            SectionStatistics.StatisticValueMonth06 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_06, statisticsView.StatisticValueMonth06);
+            Controls.Add(SectionStatistics.StatisticValueMonth06);
+            SectionStatistics.StatisticValueMonth07 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_07, statisticsView.StatisticValueMonth07);
+            Controls.Add(SectionStatistics.StatisticValueMonth07);
+            SectionStatistics.StatisticValueMonth08 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_08, statisticsView.StatisticValueMonth08);
+            Controls.Add(SectionStatistics.StatisticValueMonth08);
+            SectionStatistics.StatisticValueMonth09 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_09, statisticsView.StatisticValueMonth09);
+            Controls.Add(SectionStatistics.StatisticValueMonth09);
+            SectionStatistics.StatisticValueMonth10 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_10, statisticsView.StatisticValueMonth10);
+            Controls.Add(SectionStatistics.StatisticValueMonth10);
+            SectionStatistics.StatisticValueMonth11 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_11, statisticsView.StatisticValueMonth11);
+            Controls.Add(SectionStatistics.StatisticValueMonth11);
+            SectionStatistics.StatisticValueMonth12 = new StatisticDataPoint(EDataItem.LAST_MONTH_VALUE_12, statisticsView.StatisticValueMonth12);
+            Controls.Add(SectionStatistics.StatisticValueMonth12);
+        }
+
+        protected override void CreateDataPointsRadioSettings()
+        {
+            IEditorPageRadioSettings radioView = GetWorkspace().RadioSettings;
+
+            SectionRadio.RFMode = new RfModeDataPoint(radioView);
+            SectionRadio.RFSystem = new RfSystemDataPoint(radioView);
+            SectionRadio.WalkByTypeOfRead = new WalkByTypeOfReadDataPoint(radioView.WalkByTypeOfRead);
+            SectionRadio.WalkByDelayDays = new WalkByDelayDaysDataPoint(radioView.WalkByDelayDays);
+            SectionRadio.WalkByHours = new WalkByHoursDataPoint(radioView.WalkByHours);
+            SectionRadio.WalkByNoTransmission = new WalkByNoTransmissionDataPoint(radioView.WalkByNoTransmission);
+
+            Controls.Add(SectionRadio.RFMode);
+            Controls.Add(SectionRadio.RFSystem);
+            Controls.Add(SectionRadio.WalkByTypeOfRead);
+            Controls.Add(SectionRadio.WalkByDelayDays);
+            Controls.Add(SectionRadio.WalkByHours);
+            Controls.Add(SectionRadio.WalkByNoTransmission);
+        }
+
+        protected override void OnShowErrorStatus(object sender_, EventArgs evArgs_)
+        {
+            IStatusDisplay display = GetWorkspace().Display;
+            display.Setting = DisplaySetting.Status;
+            display.Status.SetStatus(SectionGeneral.ErrorCode.ErrorStatus, StatusLevel.Error);
+        }
+
+        protected override IDeviceHeader GetViewHeader()
+        {
+            return View.Header;
+        }
+
+        /// <summary>
+        /// The configuration data go to the parameter grid and a copy of them to the
+        /// multi-parameter grid; in multi-parameter mode the other way round.
+        /// </summary>
+        protected override void AssignDataToPropertyGrids(CommandFinishedEventArgs evArgs_)
+        {
+            DeviceDataItemsSet original = ConfigDataCollection;
+            if (original == null)
+                return;
+
+            var clone = original.CloneReplace() as DeviceDataItemsSet;
+            if (clone == null)
+                return;
+
+            bool restorePowerOnFlag = (evArgs_ == null);
+            DeviceDataItemsSet single = IsCloneDataForMultiparameterization ? clone : original;
+            DeviceDataItemsSet multi = IsCloneDataForMultiparameterization ? original : clone;
+            single.SetSingleParamMode(restorePowerOnFlag);
+            multi.SetMultiParamMode();
+
+            View.CaloricWorkspace.ParameterSettings.PropertyGrid.SelectedObject = single;
+            View.CaloricWorkspace.MultiParameterSettings.PropertyGrid.SelectedObject = multi;
+            ((IPropertyConfigData)Model).ConfigData = single;
+            ((IPropertyDeviceDataForWriteMp)Model).DeviceDataForWriteMp = multi;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,44 @@
+namespace Taldetec.Tests.Masks
+{
+    using System.Windows.Forms;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints;
+    using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer;
+    using Taldetec.Api.Oem;
+    using Xunit;
+
+    /// <summary>
+    /// A data point of the device family pages writes its data item into its row of the page
+    /// table: value and state.
+    /// </summary>
+    public class EditorDataPointTests
+    {
+        [Fact]
+        public void TheItemOfTheDataPointFillsItsEditorRow()
+        {
+            var table = new TableLayoutPanel { ColumnCount = 4 };
+            var editor = new LabelEditor(OemDesign.DefaultDesign, table, 0);
+            editor.CreateControls(null, null);
+            var dataPoint = new CommonDataPoint(EDataItem.ACTUAL_VALUE, editor);
+
+            dataPoint.UdfCollection = new MaskTestData().With(EDataItem.ACTUAL_VALUE, 4711);
+
+            Assert.Equal("4711", editor.Value.Text);
+            Assert.Equal(Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems.EditorStateValues.Expected, editor.Status.Value);
+            Assert.Same(editor.Value, table.GetControlFromPosition(1, 0));
+        }
+
+        [Fact]
+        public void AHiddenRowHidesAllItsControls()
+        {
+            var table = new TableLayoutPanel { ColumnCount = 4 };
+            var editor = new LabelEditor(OemDesign.DefaultDesign, table, 0);
+            editor.CreateControls(null, null);
+
+            editor.Visible = false;
+
+            foreach (Control control in table.Controls)
+                Assert.False(control.Visible);
+        }
+    }
+}

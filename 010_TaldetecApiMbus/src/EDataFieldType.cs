@@ -114,5 +114,23 @@ namespace Taldetec.Api.Mbus
         _8Byte_E = Integer32u,
         _6Byte_BCD = Integer48u,
         _Array = BytesSequence,
+
+        // names the statistic values of the device plugin base (029) use: the integer families
+        // up to 32 and 64 bit and the BCD family by their width, _4 being the widest
+        IA32_0 = NoData,
+        IA32_1 = Integer8,
+        IA32_2 = Integer16,
+        IA32_3 = Integer24,
+        IA32_23 = Integer24u,
+        IA32_4 = Integer32,
+        IA64_0 = Integer64u,
+        IA64_1 = Integer48,
+        IA64_2 = Integer32u,
+        IA64_3 = Integer48u,
+        IA64_4 = Integer64,
+        BCD8_1 = Bcd2,
+        BCD8_2 = Bcd4,
+        BCD8_3 = Bcd6,
+        BCD8_4 = Bcd8,
     }
 }

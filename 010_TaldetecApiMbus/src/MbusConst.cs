@@ -199,7 +199,21 @@ namespace Taldetec.Api.Mbus
             StdVol1DiffLastCutOffDay = Volume | DeviceChannel2 | Storage,
             StdVol2Diff = Volume | DeviceChannel1 | DeviceChannel2,
             StdVol2DiffLastCutOffDay = Volume | DeviceChannel1 | DeviceChannel2 | Storage,
+
+            // names the data storage of the device plugin base (029) uses
+            DeviceDateTime = DateTime,
+            Medium = VirtualUserData72DeviceType,
+            LastCutoffDateTime = Date | Storage,
+            LastCutoffValue = UnitsHCA | Storage,
+            DateTimeMonthPast = DateTime | Storage,
             #endregion
+            // names the module plugin (032) uses: the error state and error date of a logical
+            // device, and the channel flags (channel 1 odd, channel 2 even) its ids are ORed with
+            R_xFehlerstatus = ErrorFlags,
+            R_ud16Datumfehler = ErrorDate,
+            NONE_PREFIX = 0,
+            INFO_ODD = DeviceChannel1,
+            INFO_EVEN = DeviceChannel2,
         }
 
         /// <summary>

@@ -34,7 +34,9 @@ namespace Taldetec.Api.Mbus
 			BigInteger,
 			Float,
 			String,
-			BytesSequence
+			BytesSequence,
+			// a value held as BCD digits (the data storage of 029 writes it as a date)
+			BCD
 		}
 
 		// -----------------------

@@ -29,6 +29,7 @@ using Taldetec.Device.Data.Store;
 using Taldetec.Exception;
 using Taldetec.Exception.Data.Access;
 using Taldetec.Exception.Data.Store;
+using Taldetec.Export;
 
 using Taldetec.Framework;
 using Taldetec.Language;

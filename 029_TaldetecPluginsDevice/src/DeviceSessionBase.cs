@@ -17,7 +17,6 @@ using Taldetec.Api.Threading;
 using Taldetec.Communication;
 using Taldetec.Plugins.Device.Threading;
 using Taldetec.Protocol.Mbus;
-using Taldetec.Api.Common.Commands.Parameters;
 using Taldetec.Api.Common.NewCommands;
 using Taldetec.Plugins.Device.Data.DataItemRFConfiguration;
 
@@ -42,7 +41,27 @@ namespace Taldetec.Plugins.Device
             WriteParameterizedDataMp,
             WriteClearErrors,
             WriteInstallation,
-            WriteDefaultSettings
+            WriteDefaultSettings,
+
+            // names the device families use for the same queues
+            AllData = ReadAll,
+            ReadParam = ReadParameterizedData,
+            ReadParameter = ReadParameterizedData,
+            ReadAllRead = ReadParameterizedData,
+            Parameters = ReadParameterizedData,
+            Write = WriteParameterizedData,
+            WriteParameter = WriteParameterizedData,
+            WriteParameters = WriteParameterizedData,
+            WriteAndRestart = WriteParameterizedData,
+            WriteCommissioning = WriteParameterizedDataMp,
+            InstallParameters = WriteParameterizedDataMp,
+            WriteAndContinue = WriteParameterizedDataMp,
+            ClearErrors = WriteClearErrors,
+            Install = WriteInstallation,
+            WriteInstall = WriteInstallation,
+            InitDev = WriteInstallation,
+            WriteDefSet = WriteDefaultSettings,
+            SetDefaults = WriteDefaultSettings
 		}
 
         [Flags]
@@ -53,12 +72,30 @@ namespace Taldetec.Plugins.Device
             WriteDefaultSettings    = 0x0002,
             SendInstallationTelegram= 0x0004,
             MultiParam              = 0x0008,
-            HasChannels             = 0x0010
+            HasChannels             = 0x0010,
+
+            // names the device families use for the same features
+            Advanced                = None,
+            DefaultSettings         = WriteDefaultSettings,
+            ClearDevicesErrors      = ClearDeviceErrors,
+            ClearErrorsCounters     = ClearDeviceErrors,
+            Install                 = SendInstallationTelegram,
+            InstallationTest        = SendInstallationTelegram,
+            ConnectEboRadio         = SendInstallationTelegram,
+            WriteableParams         = MultiParam,
+            AdjustmentMeasErrn      = MultiParam,
+            DisconnectEboRadio      = MultiParam,
+            Remove                  = MultiParam
         }
 
         protected enum Errors
         {
-            CantCreateNewExecQueue
+            CantCreateNewExecQueue,
+            // a new queue is refused while the current one still runs a step
+            ExecQueueIsRunning,
+            SessionBusy,
+            UnableCreateExecQueue,
+            UserNotSelectedYet
         }
 
 		private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(DeviceSessionBase));
@@ -593,6 +630,17 @@ namespace Taldetec.Plugins.Device
         public override void Shutdown()
 		{
 		}
+
+        /// <summary>
+        /// Builds the execution queue of the given type for this device family (and makes it the
+        /// session's ExecQueue); null when a queue is still running.
+        /// </summary>
+        protected abstract ExecAsyncQueue CreateNewExecQueue(EExecType execType_, DataItemsSet writeData_);
+
+        /// <summary>
+        /// Creates a new session of the same device family.
+        /// </summary>
+        protected abstract DeviceSessionBase CreateDeviceSession(DeviceSessionForwardData forwardData_ = null);
 
 		/// <summary>
 		/// Sent and received telegrams both go to the same DataReady sink. A local copy is taken so

@@ -18,7 +18,7 @@ namespace Taldetec.Plugins.Device
     private DateTime _lastMonth;
     private bool _alwaysUseEndOfMonth;
 
-    public StatisticCalculator(DateTime lastMonth_, bool alwaysUseEndOfMonth_)
+    public StatisticCalculator(DateTime lastMonth_, bool alwaysUseEndOfMonth_ = false)
     {
       _lastMonth = lastMonth_;
       _alwaysUseEndOfMonth = alwaysUseEndOfMonth_;
@@ -87,7 +87,7 @@ namespace Taldetec.Plugins.Device
     public static MbusValueIntOverflow GetAbsoluteValueXMonthAgo(MbusValuesList mvMonthValues_, int monthIdx_)
     {
       // If the list or the index is not usable, an invalid zero value is returned.
-      MbusValueIntOverflow theReturnValue = new MbusValueUnitsHCA(0, 0, 0);
+      MbusValueIntOverflow theReturnValue = new MbusValueUnitsHCA(0, 0, (uint)0);
       theReturnValue.SetValid(false);
 
       if (mvMonthValues_ == null || mvMonthValues_.Count <= 0)

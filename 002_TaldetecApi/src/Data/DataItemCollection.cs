@@ -327,6 +327,27 @@ namespace Taldetec.Api.Data
         }
 
         /// <summary>
+        /// The item <paramref name="secondId_"/> held in the collection <paramref name="firstId_"/>
+        /// when that is one holding it; else the item <paramref name="firstId_"/>, else the item
+        /// <paramref name="secondId_"/> (the first of two ids found).
+        /// </summary>
+        public DataItemValueBase Find(EDataItem firstId_, EDataItem secondId_)
+        {
+            DataItemValueBase first = Find(firstId_);
+            DataItemCollection container = first as DataItemCollection;
+            if (container != null && !ReferenceEquals(container, this))
+            {
+                DataItemValueBase child = container.Find(secondId_);
+                if (child != null)
+                {
+                    return child;
+                }
+            }
+
+            return first ?? Find(secondId_);
+        }
+
+        /// <summary>
         /// Finds the first item with the id <paramref name="eId_"/> that is a
         /// <typeparamref name="T"/>.
         /// </summary>

@@ -21,5 +21,7 @@ namespace Taldetec.Api.Data
     // names the device plugins (029) use: digits only, the numeric mask
     Number = Numeric,
     Hashes = Numeric,
+    // the name the module plugin (032) uses
+    Numerical = Numeric,
   }
 }

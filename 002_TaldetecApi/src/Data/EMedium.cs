@@ -78,5 +78,21 @@ namespace Taldetec.Api.Data
     Hot_Water = WarmWaterMeter,
     MediumUnknown = UnknownDeviceType,
     UnknownMedium = UnknownDeviceType,
+    // names the module plugin (032) uses: cold is the water a water module measures,
+    // inside/outside the inlet/outlet of a heat meter
+    other = Other,
+    cold = WaterMeter,
+    domesticHot = WarmWaterMeter,
+    heat = HeatMeterReturnFlow,
+    heatCooling = HeatOrColdMeter,
+    coolingLoad = CoolingLoadMeterReturnFlow,
+    coolingInflow = CoolingLoadMeterForwardFlow,
+    inside = HeatMeterForwardFlow,
+    outside = HeatMeterReturnFlow,
+    NoMedium = Undefined,
+    // names the caloric plugin (030) uses: Cooling is the medium its devices (heat cost
+    // allocators) answer with
+    Default = Undefined,
+    Cooling = HeatCostAllocator,
   }
 }

@@ -10,6 +10,8 @@ namespace Taldetec.Api.Exception {
     /// <summary> Errors of the databases (003 TaldetecDatabaseBaseException). </summary>
     Database,
     /// <summary> Business-rule errors: handed back to the caller, never saved (020 ExceptionManager.SetData). </summary>
-    Business
+    Business,
+    /// <summary> Errors of a device plugin (029 NotSupportedDeviceException). </summary>
+    PluginError
   }
 } //namespace Taldetec.Api.Exception

@@ -218,6 +218,10 @@ namespace Taldetec.Api.Logging
     {
       // Blocks until the worker is idle; with nothing queued it returns at once because _evWaiting
       // is already set.
+      // Once disposed (e.g. the root logger's thread finalized first at process exit) the event
+      // is gone and there is nothing left to wait for.
+      if (IsDisposed)
+        return;
       _evWaiting.WaitOne();
     }
 

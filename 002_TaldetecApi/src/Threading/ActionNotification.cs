@@ -31,6 +31,15 @@ namespace Taldetec.Api.Threading
             bothEvents = OnStarted | OnFinished | OnDataReady | OnError,
             readParamCompleted = OnStarted | OnFinished | OnDataReady | OnError,
             writeParam = OnStarted | OnFinished | OnError,
+            // names the module plugin (032) and caloric plugin (030) queues use: their data reaches
+            // the owner through this notification
+            OperationFailed = OnStarted | OnFinished | OnDataReady | OnError,
+            ReadDefSetting = OnStarted | OnFinished | OnDataReady | OnError,
+            WriteParam = OnStarted | OnFinished | OnDataReady | OnError,
+            // names the caloric plugin (030) uses: its read queues pass the read data on, its
+            // write queue hands the verified data on itself
+            ReadingData = OnStarted | OnFinished | OnDataReady | OnError,
+            Setting = OnStarted | OnFinished | OnError,
         }
 
         #region constants

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using Taldetec.Api.Data;
-using Taldetec.Api.Data.BitView;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.MultiLang;
 using Taldetec.Data.Editors;

@@ -1,8 +1,5 @@
 using Taldetec.Api.Threading;
-using Taldetec.Api.Service.Devices;
 using Taldetec.Api.Device;
-using Taldetec.Api.Database.Logging;
-using Taldetec.Api.Database.Logging.Impl.Entities.ActionLogParams;
 using Taldetec.Api.Data.DataItems;
 
 namespace Taldetec.Plugins.Device.Actions
@@ -29,6 +26,12 @@ namespace Taldetec.Plugins.Device.Actions
         ChannelIdentNrNotUniq = 93,
         ChannelIdentNrNull = 94,
         ConnectionNotAvailable = 555,
+        // names the heat plugin (031) uses
+        Ok = None,
+        InvalidMBusPrimAddr = MBusPrimAddrNotValid,
+        MBusPrimAddrInUse = MBusPrimAddrNotUniq,
+        InvalidHeatSerNr = ChannelIdentNrNull,
+        HeatSerNrInUse = ChannelIdentNrNotUniq,
     };
 
     #endregion

@@ -9,8 +9,6 @@ using Taldetec.Api.Logging;
 using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.ValuesCommon;
 using Taldetec.Api.Mbus.ValuesDateTime;
-using Taldetec.Api.Mbus.ValuesIntegerTable04;
-using Taldetec.Api.Mbus.ValuesIntegerTable08;
 using Taldetec.Api.Mbus.ValuesIntegerTable09;
 using Taldetec.Api.Mbus.ValuesIntegerTable11;
 using Taldetec.Api.Mbus.ValuesVirtual;
@@ -843,7 +841,7 @@ namespace Taldetec.Plugins.Device.Data
             
             if (null == value)
             {
-                value = new MbusValueRamBytesSequence(null);
+                value = new MbusValueRamBytesSequence(null, false);
                 value.Undefined = true;
                 return value;
             }
@@ -1998,7 +1996,7 @@ namespace Taldetec.Plugins.Device.Data
             int valueRound = 0;
             bool validRound = false;
 
-            MbusValue val = GetWalkbyStopHour(out valRound);
+            MbusValue val = GetWalkbyStopHour(out MbusValue valRound);
 
             if (null != val)
             {

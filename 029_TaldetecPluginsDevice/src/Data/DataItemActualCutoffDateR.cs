@@ -4,11 +4,9 @@ namespace Taldetec.Plugins.Device.Data
 {
     using System;
     using System.ComponentModel;
-    using Taldetec.Api.Attributes;
     using Taldetec.Api.Data;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Data.Interfaces;
-    using Taldetec.Api.Drawing;
     using Taldetec.Api.MultiLang;
     using Taldetec.Api.Tools;
 

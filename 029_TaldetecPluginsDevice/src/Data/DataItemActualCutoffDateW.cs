@@ -2,10 +2,8 @@ namespace Taldetec.Plugins.Device.Data
 {
 	using System;
 	using System.ComponentModel;
-	using Taldetec.Api.Attributes;
 	using Taldetec.Api.Data;
 	using Taldetec.Api.Data.DataItems;
-	using Taldetec.Api.Drawing;
     using Taldetec.Data;
     using Taldetec.Plugins.Device.Data.DataItemRFConfiguration;
 

@@ -2,7 +2,6 @@ namespace Taldetec.Plugins.Device.Data
 {
     using System;
     using System.ComponentModel;
-    using Taldetec.Api.Attributes;
     using Taldetec.Api.Common.Attributes;
     using Taldetec.Api.Data;
     using Taldetec.Api.Data.DataItems;

@@ -17,7 +17,7 @@ namespace Taldetec.Plugins.Device.Data
 	/// delegated to ErrCodeTranslator.
 	/// </summary>
 	[Serializable]
-	public abstract class DataItemErrorCodeBase : DataItemEnum, IDataEnumTranslate<EErrCode>, IErrCodeTranslator
+	public abstract class DataItemErrorCodeBase : DataItemEnum, IDataEnumTranslate<EErrCode>, IDataEnumConverterInclude<EErrCode>, IErrCodeTranslator
 	{
 		private const EErrCode CDefaultErrCode = EErrCode.NoError;
 

@@ -5,7 +5,6 @@ using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.MultiLang;
 using Taldetec.Plugins.Device;
-using Taldetec.Api.Data.Attributes;
 
 namespace Taldetec.Plugins.Device.Data {
 

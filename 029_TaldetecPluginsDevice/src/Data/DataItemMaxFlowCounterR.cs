@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Taldetec.Api.Data;
-using Taldetec.Api.Data.Attributes;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;

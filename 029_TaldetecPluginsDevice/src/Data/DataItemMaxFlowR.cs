@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Data;
-using Taldetec.Api.Data.Attributes;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.MultiLang;

@@ -22,7 +22,12 @@ namespace Taldetec.Plugins.Device.Data
     {
       Undefined   = 0,
       Liter       = 5,
-      CubicMeter  = 7
+      CubicMeter  = 7,
+      // names the heat plugin (031) uses for the display unit of its pulse inputs
+      SI_UNIT_M3 = CubicMeter,
+      Other = CubicMeter,
+      SI_UNIT_KWH = Liter,
+      M = Liter,
     }
     #endregion
    

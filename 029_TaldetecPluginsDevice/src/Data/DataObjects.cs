@@ -8,7 +8,6 @@ using Taldetec.Api.MultiLang;
 using Taldetec.Plugins.Device.Data.Converters;
 using System.ComponentModel;
 using Taldetec.Api.Common.Attributes;
-using Taldetec.StaticData;
 
 namespace Taldetec.Plugins.Device.Data
 {

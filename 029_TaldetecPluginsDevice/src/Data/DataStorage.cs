@@ -110,7 +110,7 @@ namespace Taldetec.Plugins.Device.Data
     /// </summary>
     public List<MbusValue> Items
     {
-      get { return _valuesList.Items; }
+      get { return new List<MbusValue>(_valuesList.Items); }
     }
 
     /// <summary>

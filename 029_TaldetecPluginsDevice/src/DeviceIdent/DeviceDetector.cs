@@ -18,6 +18,7 @@ using Taldetec.Api.Threading;
 
 namespace Taldetec.Plugins.Device.DeviceIdent
 {
+    using Exception = System.Exception;
     public sealed class DeviceDetector
     {
         #region private fields

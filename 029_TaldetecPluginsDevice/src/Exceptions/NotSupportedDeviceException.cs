@@ -10,6 +10,7 @@ using Taldetec.Api.MultiLang;
 #endregion Using Directives
 
 namespace Taldetec.Plugins.Device.Exceptions {
+    using Exception = System.Exception;
 
     public class NotSupportedDeviceException : TaldetecBaseException {
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Taldetec.Api;
-using Taldetec.Api.Communication;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Logging;

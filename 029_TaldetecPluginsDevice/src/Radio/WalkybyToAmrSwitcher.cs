@@ -2,6 +2,7 @@ using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Data;
 using Taldetec.Plugins.Device.Data;
+using DataItemRFConfiguration = Taldetec.Plugins.Device.Data.DataItemRFConfiguration;
 using Taldetec.Plugins.Device.Transformers;
 
 

@@ -9,6 +9,7 @@ using Taldetec.Api.Threading;
 namespace Taldetec.Plugins.Device.Threading
 // ReSharper restore CheckNamespace
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Background action that registers a connection and test-opens its communication channel.
     /// </summary>

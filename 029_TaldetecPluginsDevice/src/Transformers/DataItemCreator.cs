@@ -4,6 +4,7 @@ using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
 using Taldetec.Data;
 using Taldetec.Plugins.Device.Data;
+using DataItemRFConfiguration = Taldetec.Plugins.Device.Data.DataItemRFConfiguration;
 using Taldetec.Plugins.Device.DataW;
 using System;
 using System.ComponentModel;

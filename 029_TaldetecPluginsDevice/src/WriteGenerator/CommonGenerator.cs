@@ -2,15 +2,12 @@ using Taldetec.Api.Common.Commands;
 using Taldetec.Api.Common.NewCommands;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Devices;
 using Taldetec.Api.Logging;
-using Taldetec.Api.MobileRadio;
 using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.ValuesCommon;
 using Taldetec.Api.Mbus.ValuesDateTime;
 using Taldetec.Api.Mbus.ValuesIntegerTable09;
 using Taldetec.Api.Mbus.ValuesIntegerTable11;
-using Taldetec.Api.Mbus.ValuesPlainText;
 using Taldetec.Api.Mbus.ValuesRam;
 using Taldetec.Data;
 using Taldetec.Plugins.Device.Data;
@@ -190,7 +187,7 @@ namespace Taldetec.Plugins.Device.WriteGenerator
       if (dataItem != null)
       {
         byte[] value = dataItem.ItemValue;
-        mbusValue_ = new MbusValueRamBytesSequence(value, valid_: true);
+        mbusValue_ = new MbusValueRamBytesSequence(value, false);
         string strName = NameMapper.AesKey(true);
         _dataStorage.SetValue(strName, mbusValue_, false);
       }

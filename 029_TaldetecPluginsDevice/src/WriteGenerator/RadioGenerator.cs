@@ -8,6 +8,7 @@ using Taldetec.Api.Mbus.ValuesRam;
 using Taldetec.Data;
 using Taldetec.Protocol.Mbus;
 using Taldetec.Plugins.Device.Data;
+using DataItemRFConfiguration = Taldetec.Plugins.Device.Data.DataItemRFConfiguration;
 using Taldetec.Plugins.Device.Radio;
 
 namespace Taldetec.Plugins.Device.WriteGenerator

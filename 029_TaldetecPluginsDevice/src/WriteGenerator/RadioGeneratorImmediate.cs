@@ -8,6 +8,7 @@ using Taldetec.Data;
 using Taldetec.Protocol.Mbus;
 using Taldetec.Plugins.Device.DataW;
 using Taldetec.Plugins.Device.Data;
+using DataItemRFConfiguration = Taldetec.Plugins.Device.Data.DataItemRFConfiguration;
 
 namespace Taldetec.Plugins.Device.WriteGenerator
 {

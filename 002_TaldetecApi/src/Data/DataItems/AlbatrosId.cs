@@ -416,6 +416,15 @@ namespace Taldetec.Api.Data.DataItems
             HEAT_US = Heat5US,
             // names the water plugin (033) uses
             AARFWATER = Water,
+            // names the module plugin (032) uses; its error code translator picks the mask of the
+            // heat, AMS and MO module by water_am_s, m3_5_am_s and water_m_o
+            moduleHeat = ModuleHeat,
+            moduleWaterAMS = ModuleWaterAMS,
+            moduleWaterMO = ModuleWaterMO,
+            unknown = Unknown,
+            water_am_s = ModuleHeat,
+            m3_5_am_s = ModuleWaterAMS,
+            water_m_o = ModuleWaterMO,
         }
         public static UInt16 GetFamilyCode(UInt64 albatrosId_)
         {

@@ -33,6 +33,13 @@ namespace Taldetec.Api.Data.DataItems {
     public DataItemInvalid(DataItemCollection itemCollection_, string value_, DataItemCategory category_)
         : base(itemCollection_, EDataItem.InvalidUdf, value_, category_) {
     }
+
+    /// <summary>
+    /// Invalid item without a category.
+    /// </summary>
+    public DataItemInvalid(DataItemCollection itemCollection_, string value_)
+        : this(itemCollection_, value_, null) {
+    }
     #endregion \ sub methods \
 
     #region \ local constants and variables \

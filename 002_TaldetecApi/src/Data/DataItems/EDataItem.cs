@@ -1391,17 +1391,17 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         AbsoluteConsumptionValue = CompleteConsumptionValue,
         [EnumOrder(-1)]
-        AcFarSensorR = 16395,
+        AcFarSensorR = AC_FarSensorBit,
         [EnumOrder(-1)]
-        AcHeatingR = 16396,
+        AcHeatingR = AC_FlagHeatingBit,
         [EnumOrder(-1)]
-        AcHighR = 16397,
+        AcHighR = AC_FlagHighBit,
         [EnumOrder(-1)]
-        AcManipulationR = 16398,
+        AcManipulationR = AC_FlagManipulationBit,
         [EnumOrder(-1)]
-        AcSummerR = 16399,
+        AcSummerR = AC_SummerBit,
         [EnumOrder(-1)]
-        AcWinterR = 16400,
+        AcWinterR = AC_FlagWinterBit,
         [EnumOrder(-1)]
         AccEnergy = 16401,
         [EnumOrder(-1)]
@@ -1431,7 +1431,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ActualCutoffDate = ActualCutoffDateW,
         [EnumOrder(-1)]
-        ActualCutoffDateIW = 16415,
+        ActualCutoffDateIW = ActualCutoffDateW,
         [EnumOrder(-1)]
         ActualCutoffDate_HeatW = 16416,
         [EnumOrder(-1)]
@@ -1457,21 +1457,21 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         AlbatrosGlobalInformation = 16427,
         [EnumOrder(-1)]
-        Algorithm20x = 16428,
+        Algorithm20x = WeightingFactorK20xW,
         [EnumOrder(-1)]
         AlgorithmBitsInteger = AlgorithmBitsIntegerR,
         [EnumOrder(-1)]
-        AlgorithmControlIR = 16430,
+        AlgorithmControlIR = AlgorithmControlBitsContainerIR,
         [EnumOrder(-1)]
-        AlgorithmControlR = 16431,
+        AlgorithmControlR = AlgorithmControlBitsContainerR,
         [EnumOrder(-1)]
-        AlgorithmR = 16432,
+        AlgorithmR = AS_AlgorithmBits,
         [EnumOrder(-1)]
-        AlgorithmSettingsIR = 16433,
+        AlgorithmSettingsIR = AlgorithmSettingsBitsContainerIR,
         [EnumOrder(-1)]
-        AlgorithmSettingsR = 16434,
+        AlgorithmSettingsR = AlgorithmSettingsBitsContainerR,
         [EnumOrder(-1)]
-        AlgorithmSettingsW = 16435,
+        AlgorithmSettingsW = AlgorithmSettingsBitsContainerW,
         [EnumOrder(-1)]
         All1HDUB = VolumeFlow,
         [EnumOrder(-1)]
@@ -1493,19 +1493,19 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         BillingYMD = 16445,
         [EnumOrder(-1)]
-        BitAcFarSensorR = 16446,
+        BitAcFarSensorR = AlgorithmControlBitsContainerIR,
         [EnumOrder(-1)]
-        BitAcFarSensorRModbus = 16447,
+        BitAcFarSensorRModbus = AC_FarSensorBit,
         [EnumOrder(-1)]
-        BitAsDualSensorAllowedR = 16448,
+        BitAsDualSensorAllowedR = AlgorithmSettingsBitsContainerIR,
         [EnumOrder(-1)]
-        BitAsDualSensorAllowedRModbus = 16449,
+        BitAsDualSensorAllowedRModbus = AS_DualSensorAllowedBit,
         [EnumOrder(-1)]
-        BitAsSummerSuppressionAllowedR = 16450,
+        BitAsSummerSuppressionAllowedR = AS_SummerSuppressionAllowed,
         [EnumOrder(-1)]
-        BitDcDualSensor = 16451,
+        BitDcDualSensor = DC_DualSensorBitR,
         [EnumOrder(-1)]
-        BitDcDualSensorModbus = 16452,
+        BitDcDualSensorModbus = DC_DualSensorBitW,
         [EnumOrder(-1)]
         BitDcHeatingFri = 16453,
         [EnumOrder(-1)]
@@ -1535,7 +1535,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         BitDcHeatingWedModbus = 16466,
         [EnumOrder(-1)]
-        BitDcSummerWinterAnalyse = 16467,
+        BitDcSummerWinterAnalyse = DC_SummerWinterAnalyseBit,
         [EnumOrder(-1)]
         BitsRFRadioMode = RF_RadioModeBits,
         [EnumOrder(-1)]
@@ -1583,13 +1583,13 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         CH1_log_sollstichtag = 16490,
         [EnumOrder(-1)]
-        CHANNEL_COLD = 16491,
+        CHANNEL_COLD = ChannelData1,
         [EnumOrder(-1)]
-        CHANNEL_HEAT = 16492,
+        CHANNEL_HEAT = ChannelData0,
         [EnumOrder(-1)]
-        CHANNEL_IMP1 = 16493,
+        CHANNEL_IMP1 = ChannelData2,
         [EnumOrder(-1)]
-        CHANNEL_IMP2 = 16494,
+        CHANNEL_IMP2 = ChannelData3,
         [EnumOrder(-1)]
         CHANNEL_SND_NKE_1 = 16495,
         [EnumOrder(-1)]
@@ -1597,7 +1597,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         CHANNEL_SND_NKE_3 = 16497,
         [EnumOrder(-1)]
-        CH_3_IR = 16498,
+        CH_3_IR = HeatCh3IR,
         [EnumOrder(-1)]
         CMDATELLS_1IFERRDECODE_D = 16499,
         [EnumOrder(-1)]
@@ -1609,57 +1609,57 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         CURRENT_FLOW = 16503,
         [EnumOrder(-1)]
-        CaloricAlgorithmControlIR = 16504,
+        CaloricAlgorithmControlIR = AlgorithmControlBitsContainerIR,
         [EnumOrder(-1)]
         CaloricAlgorithmControlIW = 16505,
         [EnumOrder(-1)]
-        CaloricAlgorithmSelectIW = 16506,
+        CaloricAlgorithmSelectIW = AlgorithmSettingsBitsContainerW,
         [EnumOrder(-1)]
-        CaloricAlgorithmSelectR = 16507,
+        CaloricAlgorithmSelectR = AS_AlgorithmBits,
         [EnumOrder(-1)]
-        CaloricDualSensor = 16508,
+        CaloricDualSensor = DC_DualSensorBitW,
         [EnumOrder(-1)]
-        CaloricDualSensorOrigin = 16509,
+        CaloricDualSensorOrigin = DC_DualSensorBitR,
         [EnumOrder(-1)]
         CaloricDualSensorWithStart = 16510,
         [EnumOrder(-1)]
-        CaloricModeFlags = 16511,
+        CaloricModeFlags = DC_SummerWinterAnalyseBit,
         [EnumOrder(-1)]
-        CaloricRadioSystem = 16512,
+        CaloricRadioSystem = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        CaloricRadioSystemW = 16513,
+        CaloricRadioSystemW = RF_RadioSystemBits,
         [EnumOrder(-1)]
         CaloricSensorWithStartOnly = 16514,
         [EnumOrder(-1)]
         CaloricSingleSensorOnly = 16515,
         [EnumOrder(-1)]
-        CaloricSingleSensorWithStart = 16516,
+        CaloricSingleSensorWithStart = DC_SingleSensorWithStart_Bit,
         [EnumOrder(-1)]
-        CaloricUserBitsIW = 16517,
+        CaloricUserBitsIW = DeviceConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        CaloricUserBitsR = 16518,
+        CaloricUserBitsR = DeviceConfigurationBitsContainerR,
         [EnumOrder(-1)]
-        CaloricWalkByDelaySelectR = 16519,
+        CaloricWalkByDelaySelectR = WalkbyDelayDaysR,
         [EnumOrder(-1)]
-        CaloricWalkByDelaySelectW = 16520,
+        CaloricWalkByDelaySelectW = WalkbyDelayDaysW,
         [EnumOrder(-1)]
-        CaloricWeightingFactorK20xW = 16521,
+        CaloricWeightingFactorK20xW = WeightingFactorK20xW,
         [EnumOrder(-1)]
-        CaloricWeightingFactorKc2fR = 16522,
+        CaloricWeightingFactorKc2fR = WeightingFactorKcR,
         [EnumOrder(-1)]
-        CaloricWeightingFactorKc2fW = 16523,
+        CaloricWeightingFactorKc2fW = WeightingFactorKcW,
         [EnumOrder(-1)]
-        CaloricWeightingFactorKchfR = 16524,
+        CaloricWeightingFactorKchfR = WeightingFactorKchfR,
         [EnumOrder(-1)]
-        CaloricWeightingFactorKchfW = 16525,
+        CaloricWeightingFactorKchfW = WeightingFactorKchfW,
         [EnumOrder(-1)]
-        CategoryDeviceConfiguration = 16526,
+        CategoryDeviceConfiguration = DeviceConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        Ch0IR = 16527,
+        Ch0IR = HeatCh0IR,
         [EnumOrder(-1)]
-        Ch1IR = 16528,
+        Ch1IR = HeatCh1IR,
         [EnumOrder(-1)]
-        Ch2IR = 16529,
+        Ch2IR = HeatCh2IR,
         [EnumOrder(-1)]
         ChanDataMultiplier = 16530,
         [EnumOrder(-1)]
@@ -1669,23 +1669,23 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ChanSoftwareVersion = 16533,
         [EnumOrder(-1)]
-        Channel1 = 16534,
+        Channel1 = HeatCh0IR,
         [EnumOrder(-1)]
-        Channel2 = 16535,
+        Channel2 = HeatCh1IR,
         [EnumOrder(-1)]
-        Channel3 = 16536,
+        Channel3 = HeatCh2IR,
         [EnumOrder(-1)]
-        Channel4 = 16537,
+        Channel4 = HeatCh3IR,
         [EnumOrder(-1)]
-        ChannelContainers = 16538,
+        ChannelContainers = ChannelData0,
         [EnumOrder(-1)]
-        ChannelE0 = 16539,
+        ChannelE0 = ChannelData0,
         [EnumOrder(-1)]
-        ChannelE1 = 16540,
+        ChannelE1 = ChannelData1,
         [EnumOrder(-1)]
-        ChannelE2 = 16541,
+        ChannelE2 = ChannelData2,
         [EnumOrder(-1)]
-        ChannelE3 = 16542,
+        ChannelE3 = ChannelData3,
         [EnumOrder(-1)]
         ChannelMedium = 16543,
         [EnumOrder(-1)]
@@ -1743,7 +1743,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ConsumptionValueOverall = CompleteConsumptionValue,
         [EnumOrder(-1)]
-        ConsumptionWaterVolume = 16571,
+        ConsumptionWaterVolume = ConsumptionValueActual,
         [EnumOrder(-1)]
         ContributorUserId = 16572,
         [EnumOrder(-1)]
@@ -1763,7 +1763,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         CurrentVolumeTariff = 16580,
         [EnumOrder(-1)]
-        CutoffDate = 16581,
+        CutoffDate = ActualCutoffDateW,
         [EnumOrder(-1)]
         CutoffDatePreviousYear = 16582,
         [EnumOrder(-1)]
@@ -1817,9 +1817,9 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DEV_SW_VERSION = 16607,
         [EnumOrder(-1)]
-        DI1287_WeightingFactorK20C = 16608,
+        DI1287_WeightingFactorK20C = WeightingFactorK20xW,
         [EnumOrder(-1)]
-        DI1287_WeightingFactorK20CModbus = 16609,
+        DI1287_WeightingFactorK20CModbus = WeightingFactorK20xR,
         [EnumOrder(-1)]
         DI_2X11_MBUS_PRIM_ADDRESS = 16610,
         [EnumOrder(-1)]
@@ -1871,13 +1871,13 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DST_Enabled = 16634,
         [EnumOrder(-1)]
-        DataChannel1 = 16635,
+        DataChannel1 = ChannelData0,
         [EnumOrder(-1)]
-        DataChannel2 = 16636,
+        DataChannel2 = ChannelData1,
         [EnumOrder(-1)]
-        DataChannel3 = 16637,
+        DataChannel3 = ChannelData2,
         [EnumOrder(-1)]
-        DataChannel4 = 16638,
+        DataChannel4 = ChannelData3,
         [EnumOrder(-1)]
         DataItemOmsTransmitPeriodeW = OMSTransmitPeriodeIW,
         [EnumOrder(-1)]
@@ -1917,15 +1917,15 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DeviceClock = 16657,
         [EnumOrder(-1)]
-        DeviceConfigurationBitsContainer = 16658,
+        DeviceConfigurationBitsContainer = DeviceConfigurationBitsContainerIW,
         [EnumOrder(-1)]
         DeviceConfigurationBitsIR = 16659,
         [EnumOrder(-1)]
         DeviceConfigurationFlags = 16660,
         [EnumOrder(-1)]
-        DeviceConfigurationIW = 16661,
+        DeviceConfigurationIW = DeviceConfigurationBitsContainerIW,
         [EnumOrder(-1)]
-        DeviceConfigurationR = 16662,
+        DeviceConfigurationR = DeviceConfigurationBitsContainerR,
         [EnumOrder(-1)]
         DeviceDate = DeviceDateTimeR,
         [EnumOrder(-1)]
@@ -1979,21 +1979,21 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         Device_OptionalXABCIfPresence = 16688,
         [EnumOrder(-1)]
-        DiAlgorithmBitsIntegerR = 16689,
+        DiAlgorithmBitsIntegerR = AlgorithmBitsIntegerR,
         [EnumOrder(-1)]
-        DiAlgorithmSettingsIR = 16690,
+        DiAlgorithmSettingsIR = AlgorithmSettingsBitsContainerIR,
         [EnumOrder(-1)]
         DiCaloricParameterSetIdentString = 16691,
         [EnumOrder(-1)]
         DigPicGettingMessageDigest = 16692,
         [EnumOrder(-1)]
-        DisplayLoopW = 16693,
+        DisplayLoopW = WaterDisplayLoop,
         [EnumOrder(-1)]
-        DualSensorAllowedR = 16694,
+        DualSensorAllowedR = AS_DualSensorAllowedBit,
         [EnumOrder(-1)]
-        DualSensorR = 16695,
+        DualSensorR = DC_DualSensorBitR,
         [EnumOrder(-1)]
-        DualSensorW = 16696,
+        DualSensorW = DC_DualSensorBitW,
         [EnumOrder(-1)]
         DueDate = 16697,
         [EnumOrder(-1)]
@@ -2079,21 +2079,21 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         HeatBitFlags = 16738,
         [EnumOrder(-1)]
-        HeatChannel1 = 16739,
+        HeatChannel1 = ChannelData0,
         [EnumOrder(-1)]
-        HeatChannel2 = 16740,
+        HeatChannel2 = ChannelData1,
         [EnumOrder(-1)]
-        HeatChannel3 = 16741,
+        HeatChannel3 = ChannelData2,
         [EnumOrder(-1)]
-        HeatChannel4 = 16742,
+        HeatChannel4 = ChannelData3,
         [EnumOrder(-1)]
-        HeatCom1 = 16743,
+        HeatCom1 = ChannelData0,
         [EnumOrder(-1)]
-        HeatCom2 = 16744,
+        HeatCom2 = ChannelData1,
         [EnumOrder(-1)]
-        HeatCom3 = 16745,
+        HeatCom3 = ChannelData2,
         [EnumOrder(-1)]
-        HeatCom4 = 16746,
+        HeatCom4 = ChannelData3,
         [EnumOrder(-1)]
         HeatComComponent = 16747,
         [EnumOrder(-1)]
@@ -2327,13 +2327,13 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         LastSaisonMinTempDateR = LastSaisonMinTempDate,
         [EnumOrder(-1)]
-        LeakageDateR = 16863,
+        LeakageDateR = LeakageDate,
         [EnumOrder(-1)]
-        LeakageDetectionW = 16864,
+        LeakageDetectionW = LeakageDetection,
         [EnumOrder(-1)]
-        LeakageDetectionWater = 16865,
+        LeakageDetectionWater = LeakageDetection,
         [EnumOrder(-1)]
-        LeakageDurationR = 16866,
+        LeakageDurationR = LeakageDuration,
         [EnumOrder(-1)]
         LeakageThresholdW = 16867,
         [EnumOrder(-1)]
@@ -2557,7 +2557,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ProofTotalR = ProofTotal,
         [EnumOrder(-1)]
-        PublicHolidays_263 = 16978,
+        PublicHolidays_263 = 263,
         [EnumOrder(-1)]
         RETURN_FLOW_TEMP = 16979,
         [EnumOrder(-1)]
@@ -2717,37 +2717,37 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         RoomTempMeasured = MeasureRoomTemp,
         [EnumOrder(-1)]
-        SUMMER_WINTER_ANALYSE_BITS_CODED_R = 17058,
+        SUMMER_WINTER_ANALYSE_BITS_CODED_R = SummerWinterAnalyseBitsCodedR,
         [EnumOrder(-1)]
-        SUMMER_WINTER_ANALYSE_BITS_CODED_W = 17059,
+        SUMMER_WINTER_ANALYSE_BITS_CODED_W = SummerWinterAnalyseBitsCodedW,
         [EnumOrder(-1)]
-        SUMMER_WINTER_ANALYSE_I_W = 17060,
+        SUMMER_WINTER_ANALYSE_I_W = SummerWinterAnalyseBitsContainerIW,
         [EnumOrder(-1)]
-        SUMMER_WINTER_ANALYSE_R = 17061,
+        SUMMER_WINTER_ANALYSE_R = SummerWinterAnalyseBitsContainerR,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_01 = 17062,
+        SUMMER_WINTER_BIT_01 = SW_JanuaryBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_02 = 17063,
+        SUMMER_WINTER_BIT_02 = SW_FebruaryBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_03 = 17064,
+        SUMMER_WINTER_BIT_03 = SW_MarchBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_04 = 17065,
+        SUMMER_WINTER_BIT_04 = SW_AprilBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_05 = 17066,
+        SUMMER_WINTER_BIT_05 = SW_MayBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_06 = 17067,
+        SUMMER_WINTER_BIT_06 = SW_JuneBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_07 = 17068,
+        SUMMER_WINTER_BIT_07 = SW_JulyBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_08 = 17069,
+        SUMMER_WINTER_BIT_08 = SW_AugustBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_09 = 17070,
+        SUMMER_WINTER_BIT_09 = SW_SeptemberBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_10 = 17071,
+        SUMMER_WINTER_BIT_10 = SW_OctoberBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_11 = 17072,
+        SUMMER_WINTER_BIT_11 = SW_NovemberBit,
         [EnumOrder(-1)]
-        SUMMER_WINTER_BIT_12 = 17073,
+        SUMMER_WINTER_BIT_12 = SW_DecemberBit,
         [EnumOrder(-1)]
         SUPPRESS_BATTERY_WARNING = DC_SuppressBatteryWarningBit,
         [EnumOrder(-1)]
@@ -2775,7 +2775,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         SignatureR = UserData72SignatureR,
         [EnumOrder(-1)]
-        SingleSensorWithStart = 17087,
+        SingleSensorWithStart = DC_SingleSensorWithStart_Bit,
         [EnumOrder(-1)]
         SoftwareVersionIR = UserData72DeviceSoftwareVersion,
         [EnumOrder(-1)]
@@ -2893,23 +2893,23 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         SumTariff4Rate = 17145,
         [EnumOrder(-1)]
-        SummerSuppressionAllowedR = 17146,
+        SummerSuppressionAllowedR = AS_SummerSuppressionAllowed,
         [EnumOrder(-1)]
-        SummerValues = 17147,
+        SummerValues = DC_SummerValuesBit,
         [EnumOrder(-1)]
-        SummerWinter = 17148,
+        SummerWinter = DC_SummerWinterAnalyseBit,
         [EnumOrder(-1)]
-        SummerWinterAnalyse = 17149,
+        SummerWinterAnalyse = SummerWinterAnalyseBitsContainerIW,
         [EnumOrder(-1)]
-        SummerWinterAnalyseIW = 17150,
+        SummerWinterAnalyseIW = SummerWinterAnalyseBitsContainerIW,
         [EnumOrder(-1)]
-        SummerWinterAnalyseR = 17151,
+        SummerWinterAnalyseR = SummerWinterAnalyseBitsContainerR,
         [EnumOrder(-1)]
-        SummerWinterTimeOnOff = 17152,
+        SummerWinterTimeOnOff = DC_SummerWinterAnalyseBit,
         [EnumOrder(-1)]
         SummerweekEndW = 17153,
         [EnumOrder(-1)]
-        SuppressDisplayOfKValue = 17154,
+        SuppressDisplayOfKValue = DC_SuppressDisplayOfKValueBit,
         [EnumOrder(-1)]
         TECH_FLOW_MAX_OCC = 17155,
         [EnumOrder(-1)]
@@ -3097,15 +3097,15 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         WalkbyUnknownW = 17247,
         [EnumOrder(-1)]
-        WaterCutoffDateW = 17248,
+        WaterCutoffDateW = ActualCutoffDateW,
         [EnumOrder(-1)]
-        WaterDisplayLoopW = 17249,
+        WaterDisplayLoopW = WaterDisplayLoop,
         [EnumOrder(-1)]
         WaterMediumW = 17250,
         [EnumOrder(-1)]
         WaterMeterReadingW = 17251,
         [EnumOrder(-1)]
-        WaterVolumeReverse = 17252,
+        WaterVolumeReverse = WaterMeterReadingReverse,
         [EnumOrder(-1)]
         WbAverageResultKmh = 17253,
         [EnumOrder(-1)]
@@ -3113,25 +3113,25 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         WbAvgPeriod = WalkbyAverageTransmitPeriodIW,
         [EnumOrder(-1)]
-        WeightingFactorKc2F = 17256,
+        WeightingFactorKc2F = WeightingFactorKchfW,
         [EnumOrder(-1)]
-        WeightingFactorKcChW = 17257,
+        WeightingFactorKcChW = WeightingFactorKcW,
         [EnumOrder(-1)]
         WeightingFactorKcDivValueIR = WGLookUpR,
         [EnumOrder(-1)]
-        WeightingFactorKcValue = 17259,
+        WeightingFactorKcValue = WeightingFactorKcValueIW,
         [EnumOrder(-1)]
-        WeightingFactorKcWhW = 17260,
+        WeightingFactorKcWhW = WeightingFactorKcR,
         [EnumOrder(-1)]
-        WeightingFactorKccalCh = 17261,
+        WeightingFactorKccalCh = WeightingFactorKqW,
         [EnumOrder(-1)]
-        WeightingFactorKccalWh = 17262,
+        WeightingFactorKccalWh = WeightingFactorKqR,
         [EnumOrder(-1)]
         WeightingFactorKchW = WeightingFactorKchfW,
         [EnumOrder(-1)]
-        WeightingFactorKchfValue = 17264,
+        WeightingFactorKchfValue = WeightingFactorKchfValueIW,
         [EnumOrder(-1)]
-        WeightingFactorKq = 17265,
+        WeightingFactorKq = WeightingFactorKqW,
         [EnumOrder(-1)]
         WirelessDeviceAddress = 17266,
         [EnumOrder(-1)]
@@ -3163,25 +3163,25 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         WkbDayCountR = WalkbyDayCountR,
         [EnumOrder(-1)]
-        WriteAccessToDevice_AesKey = 17281,
+        WriteAccessToDevice_AesKey = AESKeyW,
         [EnumOrder(-1)]
-        WriteAccessToDevice_UserId = 17282,
+        WriteAccessToDevice_UserId = UserIdW,
         [EnumOrder(-1)]
-        WriteAccessToDevice_UserPassword = 17283,
+        WriteAccessToDevice_UserPassword = UserPassW,
         [EnumOrder(-1)]
-        aDeltaOn_5123 = 17284,
+        aDeltaOn_5123 = 5123,
         [EnumOrder(-1)]
-        aQnMax_5139 = 17285,
+        aQnMax_5139 = 5139,
         [EnumOrder(-1)]
-        aSmaxLimit_5138 = 17286,
+        aSmaxLimit_5138 = 5138,
         [EnumOrder(-1)]
-        aTMaxLimit_5137 = 17287,
+        aTMaxLimit_5137 = 5137,
         [EnumOrder(-1)]
-        aTMaxMinus1Limit_5136 = 17288,
+        aTMaxMinus1Limit_5136 = 5136,
         [EnumOrder(-1)]
-        cDim_v5_lower_limit_c_appMethod_4614 = 17289,
+        cDim_v5_lower_limit_c_appMethod_4614 = 4614,
         [EnumOrder(-1)]
-        dP_Flag_5140 = 17290,
+        dP_Flag_5140 = 5140,
         [EnumOrder(-1)]
         heat_GesamtFluss = 17291,
         [EnumOrder(-1)]
@@ -3203,151 +3203,151 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         mbusVolumeLatest = CurrentConsumptionValue,
         [EnumOrder(-1)]
-        oCIU_BlockID_4106 = 17301,
+        oCIU_BlockID_4106 = 4106,
         [EnumOrder(-1)]
-        oCIU_DataType_4104 = 17302,
+        oCIU_DataType_4104 = 4104,
         [EnumOrder(-1)]
-        oCIU_DataVersion_4103 = 17303,
+        oCIU_DataVersion_4103 = 4103,
         [EnumOrder(-1)]
-        oCIU_RadioModulation_4107 = 17304,
+        oCIU_RadioModulation_4107 = 4107,
         [EnumOrder(-1)]
-        oCIU_RadioOptions_4109 = 17305,
+        oCIU_RadioOptions_4109 = 4109,
         [EnumOrder(-1)]
-        oCIU_RadioType_4102 = 17306,
+        oCIU_RadioType_4102 = 4102,
         [EnumOrder(-1)]
-        oCIU_TxRateEW_4108 = 17307,
+        oCIU_TxRateEW_4108 = 4108,
         [EnumOrder(-1)]
-        oCutoffDay2DateTime_90386 = 17308,
+        oCutoffDay2DateTime_90386 = 90386,
         [EnumOrder(-1)]
-        oCutoffDay2_90385 = 17309,
+        oCutoffDay2_90385 = 90385,
         [EnumOrder(-1)]
-        oCutoffDay3DateTime_94482 = 17310,
+        oCutoffDay3DateTime_94482 = 94482,
         [EnumOrder(-1)]
-        oCutoffDay3_94481 = 17311,
+        oCutoffDay3_94481 = 94481,
         [EnumOrder(-1)]
-        oDateSetRTC_5121 = 17312,
+        oDateSetRTC_5121 = 5121,
         [EnumOrder(-1)]
-        oLD_Max_Vol_777 = 17313,
+        oLD_Max_Vol_777 = 777,
         [EnumOrder(-1)]
-        oLd_AlarmCountersLast_266 = 17314,
+        oLd_AlarmCountersLast_266 = 266,
         [EnumOrder(-1)]
-        oLd_AlarmCountersLast_269 = 17315,
+        oLd_AlarmCountersLast_269 = 269,
         [EnumOrder(-1)]
-        oLd_AlarmCountersLast_512 = 17316,
+        oLd_AlarmCountersLast_512 = 512,
         [EnumOrder(-1)]
-        oLd_AlarmCountersLast_514 = 17317,
+        oLd_AlarmCountersLast_514 = 514,
         [EnumOrder(-1)]
-        oLd_AlarmCounters_268 = 17318,
+        oLd_AlarmCounters_268 = 268,
         [EnumOrder(-1)]
-        oLd_AlarmCounters_513 = 17319,
+        oLd_AlarmCounters_513 = 513,
         [EnumOrder(-1)]
-        oLd_ContMinutes_265 = 17320,
+        oLd_ContMinutes_265 = 265,
         [EnumOrder(-1)]
-        oLd_ContValue_264 = 17321,
+        oLd_ContValue_264 = 264,
         [EnumOrder(-1)]
-        oLogActualCutoffDate2_257 = 17322,
+        oLogActualCutoffDate2_257 = 257,
         [EnumOrder(-1)]
-        oLogActualCutoffDateTime_86290 = 17323,
+        oLogActualCutoffDateTime_86290 = 86290,
         [EnumOrder(-1)]
-        oLogActualCutoffDate_256 = 17324,
+        oLogActualCutoffDate_256 = 256,
         [EnumOrder(-1)]
-        oLogCutWaterOFF_267 = 17325,
+        oLogCutWaterOFF_267 = 267,
         [EnumOrder(-1)]
-        oLogCutoff3_258 = 17326,
+        oLogCutoff3_258 = 258,
         [EnumOrder(-1)]
-        oLogCutoff4_259 = 17327,
+        oLogCutoff4_259 = 259,
         [EnumOrder(-1)]
-        oLogCutoff5_260 = 17328,
+        oLogCutoff5_260 = 260,
         [EnumOrder(-1)]
-        oLogCutoff6_261 = 17329,
+        oLogCutoff6_261 = 261,
         [EnumOrder(-1)]
-        oLogCutoff7_262 = 17330,
+        oLogCutoff7_262 = 262,
         [EnumOrder(-1)]
-        oLogCutoffWarningLimit_86289 = 17331,
+        oLogCutoffWarningLimit_86289 = 86289,
         [EnumOrder(-1)]
-        oMTUEncrypt_CIURadioDecrementActive_4879 = 17332,
+        oMTUEncrypt_CIURadioDecrementActive_4879 = 4879,
         [EnumOrder(-1)]
-        oMTUEncrypt_CIURadio_4101 = 17333,
+        oMTUEncrypt_CIURadio_4101 = 4101,
         [EnumOrder(-1)]
-        oMTUSignalStrengthTransponder_4099 = 17334,
+        oMTUSignalStrengthTransponder_4099 = 4099,
         [EnumOrder(-1)]
-        oMTUSignalStrengthTransponder_4865 = 17335,
+        oMTUSignalStrengthTransponder_4865 = 4865,
         [EnumOrder(-1)]
-        oMbusNmx4_99 = 17336,
+        oMbusNmx4_99 = 99,
         [EnumOrder(-1)]
-        oMbusOmsUi_100 = 17337,
+        oMbusOmsUi_100 = 100,
         [EnumOrder(-1)]
-        oMod01_MinPressureVoltage_12801 = 17338,
+        oMod01_MinPressureVoltage_12801 = 12801,
         [EnumOrder(-1)]
-        oMod10_CoilEnable_4358 = 17339,
+        oMod10_CoilEnable_4358 = 4358,
         [EnumOrder(-1)]
-        oMod10_CoilOutPutEnabled_4355 = 17340,
+        oMod10_CoilOutPutEnabled_4355 = 4355,
         [EnumOrder(-1)]
-        oMod10_ExtendRadioLifetime_4354 = 17341,
+        oMod10_ExtendRadioLifetime_4354 = 4354,
         [EnumOrder(-1)]
-        oMod10_OrificeAlarmContactRemove_4352 = 17342,
+        oMod10_OrificeAlarmContactRemove_4352 = 4352,
         [EnumOrder(-1)]
-        oMod10_RadioBlockPower_4353 = 17343,
+        oMod10_RadioBlockPower_4353 = 4353,
         [EnumOrder(-1)]
-        oMod10_SendStartUpAlarmStatus_4357 = 17344,
+        oMod10_SendStartUpAlarmStatus_4357 = 4357,
         [EnumOrder(-1)]
-        oMod10_SendStartUpAlarm_4356 = 17345,
+        oMod10_SendStartUpAlarm_4356 = 4356,
         [EnumOrder(-1)]
-        oMod18_Ye_Negative_4612 = 17346,
+        oMod18_Ye_Negative_4612 = 4612,
         [EnumOrder(-1)]
-        oMod18_Ye_Positive_4613 = 17347,
+        oMod18_Ye_Positive_4613 = 4613,
         [EnumOrder(-1)]
-        oMod18_Ym_Negative_4608 = 17348,
+        oMod18_Ym_Negative_4608 = 4608,
         [EnumOrder(-1)]
-        oMod18_Ym_Positive_4609 = 17349,
+        oMod18_Ym_Positive_4609 = 4609,
         [EnumOrder(-1)]
-        oMod18_Yt_Negative_4610 = 17350,
+        oMod18_Yt_Negative_4610 = 4610,
         [EnumOrder(-1)]
-        oMod18_Yt_Positive_4611 = 17351,
+        oMod18_Yt_Positive_4611 = 4611,
         [EnumOrder(-1)]
-        oMod24_WM_MultiModbusMode_12800 = 17352,
+        oMod24_WM_MultiModbusMode_12800 = 12800,
         [EnumOrder(-1)]
-        oMultiModbusAddress_12802 = 17353,
+        oMultiModbusAddress_12802 = 12802,
         [EnumOrder(-1)]
-        oParAlarmDN_1024 = 17354,
+        oParAlarmDN_1024 = 1024,
         [EnumOrder(-1)]
-        oParClearVol1_769 = 17355,
+        oParClearVol1_769 = 769,
         [EnumOrder(-1)]
-        oParColdMD1Dummy5_776 = 17356,
+        oParColdMD1Dummy5_776 = 776,
         [EnumOrder(-1)]
-        oParConfigName_768 = 17357,
+        oParConfigName_768 = 768,
         [EnumOrder(-1)]
-        oParCounterFormat_772 = 17358,
+        oParCounterFormat_772 = 772,
         [EnumOrder(-1)]
-        oParEVCtrl_1025 = 17359,
+        oParEVCtrl_1025 = 1025,
         [EnumOrder(-1)]
-        oParNmxID_774 = 17360,
+        oParNmxID_774 = 774,
         [EnumOrder(-1)]
-        oParNmxVersion_775 = 17361,
+        oParNmxVersion_775 = 775,
         [EnumOrder(-1)]
-        oParNniPower_1028 = 17362,
+        oParNniPower_1028 = 1028,
         [EnumOrder(-1)]
-        oParNniRxDIP_1027 = 17363,
+        oParNniRxDIP_1027 = 1027,
         [EnumOrder(-1)]
-        oParNniRxP2P_1029 = 17364,
+        oParNniRxP2P_1029 = 1029,
         [EnumOrder(-1)]
-        oParNniRxSF_1026 = 17365,
+        oParNniRxSF_1026 = 1026,
         [EnumOrder(-1)]
-        oParNniTxP2P_1030 = 17366,
+        oParNniTxP2P_1030 = 1030,
         [EnumOrder(-1)]
-        oParNniTxSF_1031 = 17367,
+        oParNniTxSF_1031 = 1031,
         [EnumOrder(-1)]
-        oParPulseFactor_1286 = 17368,
+        oParPulseFactor_1286 = 1286,
         [EnumOrder(-1)]
-        oParPulseIn_1284 = 17369,
+        oParPulseIn_1284 = 1284,
         [EnumOrder(-1)]
-        oParPulseMaximum_1288 = 17370,
+        oParPulseMaximum_1288 = 1288,
         [EnumOrder(-1)]
-        oParPulseOutput_1290 = 17371,
+        oParPulseOutput_1290 = 1290,
         [EnumOrder(-1)]
-        oParSerialModbusSlaveSetting_771 = 17372,
+        oParSerialModbusSlaveSetting_771 = 771,
         [EnumOrder(-1)]
-        oParValveCtrl_773 = 17373,
+        oParValveCtrl_773 = 773,
         [EnumOrder(-1)]
         userId2Encoded = 17374,
         [EnumOrder(-1)]
@@ -3355,7 +3355,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         userPwdEncoded = 17376,
         [EnumOrder(-1)]
-        vActualCutoffDate_52 = 17377,
+        vActualCutoffDate_52 = 52,
         [EnumOrder(-1)]
         virtDayCountI = WalkbyDayCountIW,
         [EnumOrder(-1)]
@@ -3387,7 +3387,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         virtWalkbyDelayDaysW = WalkbyDelayDaysW,
         [EnumOrder(-1)]
-        xTimeSetRTC_5122 = 17393,
+        xTimeSetRTC_5122 = 5122,
 
         #endregion
     }

@@ -22,6 +22,7 @@ namespace Taldetec.Api.Data.Device {
     None = Ok,
     NONE = Ok,
     CheckIdentNoError = Ok,
+    NoError = Ok,
     IdentificationDiffer = IdentificationNumber,
     IDENTIFICATION_NUM = IdentificationNumber,
 

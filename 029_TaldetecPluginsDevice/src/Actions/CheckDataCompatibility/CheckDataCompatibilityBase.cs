@@ -1,5 +1,6 @@
 using System;
 using Taldetec.Api.Core;
+using CommonHandlers = Taldetec.Api.Core.CommonHandlers;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Logging;
@@ -9,6 +10,7 @@ using Taldetec.Api.Tools;
 using Taldetec.Plugins.Device.Actions.CheckDataCompatibility.Checkers;
 
 namespace Taldetec.Plugins.Device.Actions.CheckDataCompatibility {
+    using Exception = System.Exception;
 
   /// <summary>
   /// The check for compatibility is made in three steps

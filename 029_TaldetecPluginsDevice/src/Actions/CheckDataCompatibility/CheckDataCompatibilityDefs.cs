@@ -15,6 +15,7 @@ namespace Taldetec.Plugins.Device.Actions.CheckDataCompatibility
         None = 0,
         IgnoreMedium = 1,
         OkIfOnlyIdentificationNumberDifferent = 2,
+        DoNotCheckPasswords = 4,
     };
 
     /// <summary>
@@ -74,6 +75,39 @@ namespace Taldetec.Plugins.Device.Actions.CheckDataCompatibility
         /// Numbered one past MismatchingDeviceAndComputerDate by implicit counting.
         /// </summary>
         IncompatibleDevice,
+
+        // names the caloric plugin (030) uses
+        Undefined = None,
+        Ok = None,
+        MissingDeviceConfiguration = CantIdentifyDualSensor,
+        MissingAlgorithmControl = CantIdentifyFarSensor,
+        NotAllowedChangedSensorResolution = NotIdenticalFarSensorSetting,
+        NotAllowedDualSensor = DualSensorMustBeAllowed,
+        NotAllowedSingleSensor = DualSensorMustBeAllowed,
+        SensorTypeVsAlgorithmCompatibility = FactorChangingNeedsAlgorithmWHE,
+        SensorTypeVsFarFlowCompatibility = NoKC2FWhenFarSensorPresent,
+        SensorTypeSingleSensorVsAlgorithmCompatibility = NoKC2FWhenSingleSensorMode,
+        OutOfRangeSingleSensorK20 = K20xFactorMustBeInRange1_255,
+        OutOfRangeDualSensorK20 = K20xFactorMustBeInRange1_999,
+        K20XVsWheDFS0Range = K20xFactorMustBeInRange1_255,
+        K20XVsWheDFS3Range = K20xFactorMustBeInRange1_999,
+        K20XVsAlgorithmCompatibility = FactorChangingNeedsAlgorithm20x,
+        K20XAlgorithmIsNot20XType = KFactorFor20XAlgorithmOnly,
+        AlgorithmIsNotTheSame = FactorChangingNeedsSameAlgorithm,
+        AlgorithmDifferent = NotCompatibleAlgorithm,
+        AlgorithmItemDoesNotExist = CantIdentifyAlgorithm,
+        MissingSummerWinterAnalyseBit = CantIdentifySummerWinterAnalyseBit,
+        MissingSummerSuppressionBit = CantIdentifySummerAllowed,
+        SummerWinterWithoutSummerSuppression = SummerWinterSuppressionMustBeAllowed,
+        SummerWinterAnalyseWithoutSummerSuppression = SummerWinterSuppressionMustBeAllowed,
+        SummerSuppressionWithoutSummerWinter = SummerSuppressionAllowedMustBeSame,
+        NotAllowedSummerWinter = NotCompatibleSummerWinterSettings,
+
+        // verdicts per item the water plugin (033) gives
+        NoErrors = None,
+        Fail_NoDataWillBeSent = 0x2000,
+        OK_ButDataItemWillBeChanged = 0x2001,
+        OK_ButNewDataItemWillBeRemoved = 0x2002,
     };
 
     #endregion

@@ -5,7 +5,6 @@ using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Device;
-using Taldetec.Api.Collections;
 using Taldetec.Api.Tools;
 
 namespace Taldetec.Plugins.Device.Actions.SearchChanged

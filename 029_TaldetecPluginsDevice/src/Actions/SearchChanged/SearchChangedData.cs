@@ -1,5 +1,5 @@
 using Taldetec.Api.Threading;
-using Taldetec.Api.Communication;
+using EExitCode = Taldetec.Api.Threading.DefaultExitCondition.EExitCode;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Core;
@@ -8,7 +8,7 @@ using Taldetec.Api.Tools;
 using Taldetec.Api.Common.Attributes;
 using System.ComponentModel;
 using Taldetec.Api.Logging;
-using Taldetec.Api.Collections;
+using Taldetec.Api.Data.Device;
 using Taldetec.Api.Device;
 
 namespace Taldetec.Plugins.Device.Actions.SearchChanged

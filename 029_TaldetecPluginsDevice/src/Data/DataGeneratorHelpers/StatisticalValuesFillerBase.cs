@@ -7,13 +7,13 @@ using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Mbus;
-using Taldetec.Api.Mbus.Statistics;
 using Taldetec.Api.Mbus.ValuesCommon;
 using Taldetec.Api.Mbus.ValuesDateTime;
 using Taldetec.Api.Mbus.ValuesRam;
 
 namespace Taldetec.Plugins.Device.Data.DataGeneratorHelpers
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Builds the last-month-end date, the last-month value and the month history items for one
     /// channel or device set; subclasses decide how raw month values are adapted.
@@ -75,7 +75,7 @@ namespace Taldetec.Plugins.Device.Data.DataGeneratorHelpers
         protected DataItemCategory Category { get; private set; }
         protected IDataCollection DataItemsSet { get; private set; }
 
-        protected DataItemsChannel ChannelItems => DataItemsSet as DataItemsChannel;
+        protected Taldetec.Api.Data.DataItems.DataItemsChannel ChannelItems => DataItemsSet as Taldetec.Api.Data.DataItems.DataItemsChannel;
 
         protected bool IsChannel => ChannelItems != null;
         /// <summary>

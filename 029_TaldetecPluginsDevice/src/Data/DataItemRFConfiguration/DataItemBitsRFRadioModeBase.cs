@@ -4,7 +4,6 @@ using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.MultiLang;
-using Taldetec.Api.ProtocolDependent.TaldetecDi;
 using System;
 using System.ComponentModel;
 using Taldetec.Api.Data.Converters;

@@ -3,7 +3,6 @@ using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.ProtocolDependent.TaldetecDi;
 using Taldetec.Api.Tools;
 using Taldetec.Data.DevExEditors;
 using System;

@@ -5,15 +5,13 @@ using System.Globalization;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Helpers;
 using Taldetec.Api.Data.Interfaces;
-using Taldetec.Api.Data.UndoRedoData;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.MultiLang;
 using DevExpress.XtraEditors;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Data.DevExEditors;
-using Taldetec.Plugins.Device.Data.DataConverters;
+using DataItems = Taldetec.Api.Data.DataItems;
 
 
 namespace Taldetec.Plugins.Device.Data.DataItemRFConfiguration
@@ -355,7 +353,11 @@ namespace Taldetec.Plugins.Device.Data.DataItemRFConfiguration
             WalkByOnlyC = 0x03,
             Amr42 = 0x09,
             Amr60 = 0x0A,
-            WalkByOnlyS = 0x0B
+            WalkByOnlyS = 0x0B,
+
+            // masks: both operation mode bits (walk-by only) and the long header bit (S-mode)
+            _WalkBy = 0x03,
+            LongHeader = 0x08,
         }
         #endregion //structures and enums
 

@@ -1,6 +1,5 @@
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.ProtocolDependent.TaldetecDi;
 using System;
 
 

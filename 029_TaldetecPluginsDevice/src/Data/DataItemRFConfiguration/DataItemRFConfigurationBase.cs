@@ -22,6 +22,7 @@ namespace Taldetec.Plugins.Device.Data.DataItemRFConfiguration
 		public const Int32 MaskRadio = MaskRadioMode | MaskRadioSys;
 		public const Int32 MaskFunkpara = 0xFF;
 		public const Int32 MaskDOWWOWB = 0xFF00;
+		public const Int32 MonthlyWalkByBitMask = (Int32)DataItem.ERfCfgBits.bitDOWWOWB;
 
 		#region Overloads
 		public override String TranslatedName

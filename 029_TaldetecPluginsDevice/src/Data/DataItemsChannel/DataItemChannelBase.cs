@@ -1,14 +1,12 @@
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Enums;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Mbus.ValuesBigInteger;
 using Taldetec.Api.Mbus.ValuesDateTime;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Tools;
 using Taldetec.Data;
-using Taldetec.Data.GridColumnFormat;
 using System;
 using System.ComponentModel;
 
@@ -36,6 +34,25 @@ namespace Taldetec.Plugins.Device.Data.DataItemsChannel
             IMP1 = 3,
             IMP2 = 4,
             Unknown = 0xFF,
+            // names the heat plugin (031) uses: Heat/Energy is channel 0 (WMZ), Cold/Liquid
+            // channel 1 (KMZ), the pulse inputs Imp1/Wm1 and Imp2/Wm2 channels 2 and 3 counted
+            // from IMP_BASE; an unknown medium is INVALID
+            NONE = None,
+            INVALID = Unknown,
+            Undefined = Unknown,
+            Heat = WMZ,
+            Energy = WMZ,
+            Cold = KMZ,
+            Liquid = KMZ,
+            IMP_BASE = IMP1,
+            Imp1 = IMP1,
+            Wm1 = IMP1,
+            Power = IMP1,
+            Imp2 = IMP2,
+            Wm2 = IMP2,
+            Consumption = IMP2,
+            // the name the module plugin (032) uses for a channel without a medium
+            Reservered = None,
         }
 
         private class TranslateNestedInternal : EnumTranslation<EChannelMedium>

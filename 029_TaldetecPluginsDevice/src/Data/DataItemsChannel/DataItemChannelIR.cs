@@ -2,13 +2,11 @@ using System.ComponentModel;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Enums;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Tools;
 using Taldetec.Data;
-using Taldetec.Data.GridColumnFormat;
 
 namespace Taldetec.Plugins.Device.Data.DataItemsChannel
 {

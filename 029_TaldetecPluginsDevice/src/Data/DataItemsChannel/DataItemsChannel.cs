@@ -1,11 +1,8 @@
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Enums;
 using Taldetec.Api.Data.Interfaces;
-using Taldetec.Api.Data.QueryOperations;
 using Taldetec.Api.Extensions;
 using Taldetec.Data;
-using Taldetec.Data.ModelUpdateCalls;
 using System;
 using System.ComponentModel;
 

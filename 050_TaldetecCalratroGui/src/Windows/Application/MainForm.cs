@@ -12,7 +12,6 @@ namespace Taldetec.Calratro.Gui.Windows.Application
     using Taldetec.Api.Common.Events;
     using Taldetec.Api.Core;
     using Taldetec.Api.Exceptions;
-    using Taldetec.Api.Exceptions.Gui;
     using Taldetec.Api.Exception.Temp;
     using Taldetec.Api.Gui;
     using Taldetec.Api.Gui.Extensions;
@@ -22,8 +21,6 @@ namespace Taldetec.Calratro.Gui.Windows.Application
     using Taldetec.Communication;
     using Taldetec.Communication.Events;
     using Taldetec.Api.Oem;
-    using Taldetec.Api.WorkingData;
-    using Taldetec.Api.Parameter.Legacy;
     using Taldetec.Api.MultiLang;
     using static Taldetec.Api.MultiLang.MultiLangBase<Taldetec.Api.ml>;
     using System.IO;
@@ -814,7 +811,7 @@ namespace Taldetec.Calratro.Gui.Windows.Application
                 {
                     var icon = MessageBoxIcon.Asterisk;
                     // Any result other than Ok shows the error icon.
-                    if (ReturnCode.Ok != evArgs_.Result)
+                    if (ECmdResult.Succeeded != evArgs_.Result)
                         icon = MessageBoxIcon.Error;
 
                     // Do it outside in order that the title-text for FormWait is not overwritten by the parent position.

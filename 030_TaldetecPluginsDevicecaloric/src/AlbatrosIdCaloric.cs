@@ -38,7 +38,7 @@ namespace Taldetec.Plugins.Device.caloric
 					{
 						if (_supportedOEMs == null)
 						{
-							_supportedOEMs = Singleton<OemData>.Inst.GetSupportedAlbatrosIdOEMs(AlbatrosId.EFamilyCode.Caloric);
+							_supportedOEMs = Singleton<OemData>.Inst.GetSupportedAlbatrosIdOEMs(Api.Plugins.PluginIds.DEVICE_CALORIC);
 						}
 					}
 				}
@@ -208,13 +208,13 @@ namespace Taldetec.Plugins.Device.caloric
 
 			switch (OemKnown)
 			{
-				case Variants.EOEM.Albatros:
+				case Variants.EOEM.Bravovo:
 				{
 					algorithmSettingsValue_.Value |= 1;	// Atl01
 					break;
 				}
 
-				case Variants.EOEM.Torleria:
+				case Variants.EOEM.TORLANO:
 				{
 					// OR-ed with the algorithm code, so Torleria with _202 gives 5|2 = 7.
 					algorithmSettingsValue_.Value |= 5; // Atl5
@@ -261,7 +261,7 @@ namespace Taldetec.Plugins.Device.caloric
 			// Any code other than the two Caloric values maps to Invalid, and IsCaloric then
 			// fails.
 			int familyCode = (familyCode_ & 0xFFFF);
-			EFamilyCode result = EFamilyCode.Invalid;
+			EFamilyCode result = EFamilyCode.Unknown;
 			if (familyCode == (int)EFamilyCode.Caloric5)
 			{
 				result = EFamilyCode.Caloric5;

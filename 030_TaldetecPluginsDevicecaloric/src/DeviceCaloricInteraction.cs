@@ -3,8 +3,8 @@ namespace Taldetec.Plugins.Device.caloric
 	using System;
 	using Api.Threading;
 	using Api.Extensions;
+	using Api.Data;
 	using Api.Data.DataItems;
-	using Api.Data.DataItems.Parsers;
 	using Api.Data.Device;
 	using Api.Mbus;
 	using Api.Mbus.Interaction;
@@ -21,7 +21,7 @@ namespace Taldetec.Plugins.Device.caloric
 		#region Constructors
 
 		protected DeviceCaloricInteraction(Api.Threading.EAction actionId_, InteractionData interaction_)
-			: base(Plugins.Device.Data.EDevFamily.Caloric, actionId_, interaction_.DeviceSession, interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
+			: base(Api.Plugins.PluginIds.DEVICE_CALORIC, actionId_, interaction_.DeviceSession, interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
 		{
 			// If the interaction supplies no memory image, the shared Caloric instance is used.
 			DeviceMemory devMem = interaction_.DeviceMemory ?? DeviceMemoryS<DeviceMemoryCaloric>.GetInst();

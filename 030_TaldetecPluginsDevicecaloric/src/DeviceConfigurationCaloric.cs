@@ -9,7 +9,6 @@ namespace Taldetec.Plugins.Device.caloric
 	using Plugins.Device.Data;
 	using Plugins.Device.Data.Converters;
 	using Plugins.Device.Memory;
-	using Plugins.Device.Memory.Radio;
 
 	public class DeviceConfigurationCaloric : DeviceConfigurationRadio
 	{

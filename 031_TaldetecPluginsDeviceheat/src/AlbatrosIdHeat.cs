@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Taldetec.Api.Common;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Plugins;

@@ -32,7 +32,7 @@ namespace Taldetec.Plugins.Device.heat
 
         #region Construction / destruction
 
-        public DeviceConfigurationHeat(Memory.DeviceMemory devMem_, MbusValuesMap valuesMap_)
+        public DeviceConfigurationHeat(Device.Memory.DeviceMemory devMem_, MbusValuesMap valuesMap_)
             : base(devMem_, valuesMap_)
         {
         }

@@ -6,12 +6,12 @@ using Taldetec.Api.Data.Device;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.Interaction;
+using ValuesSpecialFunctions = Taldetec.Api.Mbus.ValuesSpecialFunctions;
 using Taldetec.Api.Threading;
 
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Memory;
-using Taldetec.Plugins.Device.ReadConvertors;
 using Taldetec.Plugins.Device.heat.Memory;
 using Taldetec.Plugins.Device.heat.ReadConvertors;
 
@@ -100,7 +100,7 @@ namespace Taldetec.Plugins.Device.heat
             if (retVal == MbusCondition.DefDataOk)
             {
                 // All dats for Featuresactive are available
-                retVal = SND_UD_SD_AppSelectTemp(ValuesSpecialFunctions.EMemoryBlock.MEM07, ValuesSpecialFunctions.MbusDefaultRetryCntShort);
+                retVal = SND_UD_SD_AppSelectTemp(ValuesSpecialFunctions.EMemoryBlock.MEM07, StateDelayInMs);
 
                 if (retVal == MbusCondition.DefDataOk)
                 {

@@ -5,6 +5,7 @@ using System.IO.Ports;
 using Taldetec.Api;
 using Taldetec.Api.Commands;
 using Taldetec.Api.Commands.Interfaces;
+using Taldetec.Api.Common;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Common.Commands;
 using Taldetec.Api.Common.Communication;

@@ -14,7 +14,7 @@ using Taldetec.Api.Plugins;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.module.Data;
 using Taldetec.Plugins.Device.module.Queues;
-using Taldetec.Plugins.Device.Enums;
+using Taldetec.Api;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Threading;
 using System;

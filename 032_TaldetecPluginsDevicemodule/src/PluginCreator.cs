@@ -8,7 +8,7 @@ using Taldetec.Api;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Common.NewCommands;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
+using static Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
 using Taldetec.Api.Gui.Common;
 using Taldetec.Api.Gui.Design.Base.Presenter.Pattern.Interfaces;
 using Taldetec.Api.Logging;
@@ -22,6 +22,7 @@ using Taldetec.Plugins.Device.Memory;
 
 using Taldetec.Plugins.Device.module.Memory;
 
+using Taldetec.Presentation.Builder.Factories;
 using Taldetec.Presentation.Oem;
 
 namespace Taldetec.Plugins.Device.module

@@ -1,7 +1,6 @@
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Mbus;
-using Taldetec.Plugins.Device.BaseClasses;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Memory;
 
@@ -21,7 +20,7 @@ namespace Taldetec.Plugins.Device.water
 		}
 
 		// **********************************************************************
-		public DeviceConfigurationWater(DeviceMemory deviceMemory_, MbusValuesMap valuesMap_, DataItemsSet inputCfg_)
+		public DeviceConfigurationWater(DeviceMemory deviceMemory_, MbusValuesMap valuesMap_, DataItemsSet inputCfg_ = null)
 			: base(deviceMemory_, valuesMap_, inputCfg_) { }
 
 	}// Class

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using Taldetec.Api;
 using Taldetec.Api.Common.Communication;
 using Taldetec.Api.Common.Commands;
 using Taldetec.Api.Commands;
@@ -13,7 +14,6 @@ using Taldetec.Api.Logging;
 using Taldetec.Api.Plugins;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.Memory;
-using Taldetec.Plugins.Device.BaseClasses;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Threading;

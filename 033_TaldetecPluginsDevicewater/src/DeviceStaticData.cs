@@ -5,7 +5,6 @@ using Taldetec.Api.Core;
 using Taldetec.Api.Data;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Mbus;
-using Taldetec.Api.Mbus.Interaction.ReceiveData;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Plugins;
 using Taldetec.Api.Threading;

@@ -16,6 +16,7 @@ using Taldetec.Plugins.Device.Memory;
 using Taldetec.Plugins.Device.water.Data;
 using Taldetec.Plugins.Device.water.Memory;
 using Taldetec.Presentation;
+using Taldetec.Presentation.Builder.Factories;
 using Taldetec.Presentation.Oem;
 using System.Collections.Generic;
 using System.ComponentModel;

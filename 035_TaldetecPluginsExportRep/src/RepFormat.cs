@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Device;
-using Taldetec.Api.Data.Device.DevicePluginItems;
 using Taldetec.Api.Exception;
 using Taldetec.Api.Exception.BusinessObjects;
 using Taldetec.Api.Export.BusinessObjects;
@@ -23,6 +22,8 @@ using Taldetec.Api.Common.Attributes;
 
 namespace Taldetec.Plugins.Export.Rep
 {
+	using Exception = System.Exception;
+	using Protocol = Taldetec.Api.Logging.Protocol;
 	[PluginAttribute( "Rep - Export" )]
 	public class RepFormat : IPluginExport, IPlugin
 	{
@@ -82,7 +83,7 @@ namespace Taldetec.Plugins.Export.Rep
 		///</summary>
 		public EPluginType PluginType
 		{
-			get { return EPluginType.Subscriber; }
+			get { return EPluginType.Export; }
 		}
 		///<summary>
 		/// Boolean availability of the plugin.

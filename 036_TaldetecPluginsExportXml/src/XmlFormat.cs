@@ -12,7 +12,6 @@ using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Database;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Plugins;
 using Taldetec.Api.Export.BusinessObjects;
@@ -26,6 +25,7 @@ using Taldetec.Api.Exception.BusinessObjects;
 
 namespace Taldetec.Plugins.Export.Xml
 {
+    using Protocol = Taldetec.Api.Logging.Protocol;
     /// <summary>
     /// Export plugin for XML 1.1.
     /// </summary>
@@ -75,7 +75,7 @@ namespace Taldetec.Plugins.Export.Xml
         {
             get
             {
-                return EPluginType.EExport;
+                return EPluginType.Export;
             }
         }
 

@@ -42,7 +42,7 @@ namespace Taldetec.Plugins.Export.Xml
         {
             // Export text comes from the API's message table; the format label comes from this
             // plugin's.
-            Export = Api.XmlMessages.ml_string((int)Api.Lang.COMMON, "export");
+            Export = Api.ml.ml_string((int)Api.Lang.COMMON, "export");
             XML11 = XmlMessages.ml_string((int)Api.Lang.XML11, "XML version 1.1|*.xml");
             // Order of this format among export formats offered; fixed whatever the language.
             SortOrder = 2;

@@ -111,6 +111,10 @@ namespace Taldetec.Calratro {
             catch {
                 result = false;
             }
+            // Named mutexes are per process under Mono, so there a lock file carries the check.
+            if (result && Environment.OSVersion.Platform != PlatformID.Win32NT) {
+                result = InstanceLock.TryAcquire(mutexName);
+            }
             // A failed or throwing WaitOne counts as "another instance running"; holding the mutex
             // means this is the first copy. The mutex stays referenced in a static field so it is
             // not collected while the app runs.

@@ -790,7 +790,14 @@ namespace Taldetec.Plugins.Device.Data
             return GetValue(varName);
         }
 
-        public abstract string GetMonthStatisticVarName(int month_, int channelNum_ = 0, EMedium eMedium_ = EMedium.Unknown);
+        /// <summary>
+        /// The memory variable of a month's statistic value; a generator that reads no statistics
+        /// (the identification generators) names none, so GetMonthStatisticValue gives null.
+        /// </summary>
+        public virtual string GetMonthStatisticVarName(int month_, int channelNum_ = 0, EMedium eMedium_ = EMedium.Unknown)
+        {
+            return null;
+        }
 
         /// <summary>
         /// Only the low 3 bits of the resolution byte count, so the ratio is 10^0..10^7. Example:

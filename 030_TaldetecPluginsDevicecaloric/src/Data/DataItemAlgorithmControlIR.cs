@@ -22,7 +22,7 @@ namespace Taldetec.Plugins.Device.caloric.Data
         /// non-IR item.
         /// </summary>
         public DataItemAlgorithmControlIR(DataItemCollection itemCollection_, int value_, bool valid_, DataItemCategory category_)
-            : base(itemCollection_, (EDataItem)ID.AlgorithmControlIR, value_, valid_, category_)
+            : base(itemCollection_, EDataItem.AlgorithmControlIR, value_, valid_, category_)
         {
             SetUIState(EUiState.Hidden, false);
             SetUIState(EUiState.ReadOnly, true);

@@ -17,7 +17,7 @@ namespace Taldetec.Plugins.Device.caloric.Data
 
 
         public DataItemAlgorithmControlR(DataItemCollection itemCollection_, int value_, bool valid_, DataItemCategory category_)
-            : base(itemCollection_, (EDataItem)ID.AlgorithmControlR, value_, valid_, category_)
+            : base(itemCollection_, EDataItem.AlgorithmControlR, value_, valid_, category_)
         {
             SetUIState(EUiState.ReadOnly, true);
         }

@@ -22,7 +22,7 @@ namespace Taldetec.Plugins.Device.caloric.Data
         /// Hidden from the user interface and read-only, like the other IR items.
         /// </summary>
         public DataItemAlgorithmSettingsIR(DataItemCollection itemCollection_, int value_, bool valid_, DataItemCategory category_)
-            : base(itemCollection_, (EDataItem)ID.AlgorithmSettingsIR, value_, valid_, category_)
+            : base(itemCollection_, EDataItem.AlgorithmSettingsIR, value_, valid_, category_)
         {
             SetUIState(EUiState.Hidden, false);
             SetUIState(EUiState.ReadOnly, true);

@@ -16,7 +16,7 @@ namespace Taldetec.Plugins.Device.caloric.Data
 
 
         public DataItemAlgorithmSettingsR(DataItemCollection itemCollection_, int value_, bool valid_, DataItemCategory category_)
-            : base(itemCollection_, (EDataItem)ID.AlgorithmSettingsR, value_, valid_, category_)
+            : base(itemCollection_, EDataItem.AlgorithmSettingsR, value_, valid_, category_)
         {
             SetUIState(EUiState.ReadOnly, true);
         }

@@ -12,7 +12,7 @@ namespace Taldetec.Plugins.Device.caloric.Data
     public class DataItemAlgorithmSettingsW : DataItemAlgorithmSettingsBase
     {
         public DataItemAlgorithmSettingsW(DataItemCollection itemCollection_, int value_, bool valid_, DataItemCategory category_)
-            : base(itemCollection_, (EDataItem)ID.AlgorithmSettingsW, value_, valid_, category_) {}
+            : base(itemCollection_, EDataItem.AlgorithmSettingsW, value_, valid_, category_) {}
 
         /// <summary>
         /// Returns null when conversion yields nothing; the cast below throws if the result is not

@@ -51,7 +51,7 @@ namespace Taldetec.Plugins.Device.caloric.Data
         /// </summary>
         private DataItemCaloricErrorCodeR() : this(null, ECode.None, false, null) { }
         public DataItemCaloricErrorCodeR(DataItemCollection itemCollection_, ECode eValue_, bool isValid_, DataItemCategory category_)
-            : base(itemCollection_, (EDataItem)ID.ErrorCodeR, eValue_, isValid_, category_)
+            : base(itemCollection_, EDataItem.ErrorCodeR, eValue_, isValid_, category_)
         {
             SetUIState(EUiState.ReadOnly, true);
         }

@@ -401,7 +401,7 @@ namespace Taldetec.Plugins.Device.caloric.Memory
         /// <summary>
         /// Always returns the same read description instance created with this object.
         /// </summary>
-        public override Taldetec.Plugins.Device.Memory.ReadDescriptionCollection ReadDescription
+        public override Taldetec.Plugins.Device.ReadDescriptionCollection ReadDescription
         {
             get
             {
@@ -413,7 +413,7 @@ namespace Taldetec.Plugins.Device.caloric.Memory
         /// Field initializers run before the base constructor. So this field is already set even if
         /// ReadDescription is called during base construction.
         /// </summary>
-        private Taldetec.Plugins.Device.Memory.ReadDescriptionCollection _readDescription = new Caloric5p5ReadDescriptionV1();
+        private Taldetec.Plugins.Device.ReadDescriptionCollection _readDescription = new Caloric5p5ReadDescriptionV1();
     }
 
 }

@@ -16,7 +16,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
             : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
             // Wraps the caller's notification so read events are reported as reading data.
-            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.ReadingData);
+            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.ReadingData);
             ActionNotificationImplementation.DebugName = "ReadAllExecQueueCaloric";
 
             // This is the same object as interaction_, so the caller's interaction gets the

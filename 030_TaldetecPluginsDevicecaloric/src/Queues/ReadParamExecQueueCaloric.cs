@@ -15,7 +15,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
         public ReadParamExecQueueCaloric(InteractionData interaction_, ExecCreateConnection execCreateConnection_)
             : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
-            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.ReadingData);
+            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.ReadingData);
             ActionNotificationImplementation.DebugName = "ReadParamExecQueueCaloric";
 
             // This is the same object as interaction_, so clearing DeviceMemory and swapping the

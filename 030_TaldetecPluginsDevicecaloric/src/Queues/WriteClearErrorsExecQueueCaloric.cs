@@ -1,7 +1,6 @@
 using System;
 using Taldetec.Api.Data;
 using Taldetec.Api.Exceptions;
-using Taldetec.Api.Protocol.ExecCommand;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.Actions;
 using Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration;
@@ -13,7 +12,6 @@ using Taldetec.Plugins.Device.Threading;
 using DeviceMemoryCaloric = Taldetec.Plugins.Device.caloric.Memory.DeviceMemoryCaloric;
 using DeviceMemoryS = Taldetec.Plugins.Device.Memory.DeviceMemoryS<Taldetec.Plugins.Device.caloric.Memory.DeviceMemoryCaloric>;
 using DeviceDataItemsCaloric = Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration.DeviceDataItemsCaloric;
-using EExecutionState = Taldetec.Api.Protocol.ExecCommand.EExecutionState;
 
 
 namespace Taldetec.Plugins.Device.caloric.Queues
@@ -45,13 +43,13 @@ namespace Taldetec.Plugins.Device.caloric.Queues
             ExecCreateConnection        execCreateConnection_,
             DeviceDataItemsCaloric      identSet_)
             : base(interaction_.StateData,
-            interaction_.Protocol,
+            (Taldetec.Protocol.Mbus.MbusProtocolAsync)interaction_.Protocol,
             interaction_.ActionNotification)
         {
             // Wraps the caller's notifier so events from this queue's steps are translated as
             // WriteParam before they are passed on.
             ActionNotificationImplementation = new ActionNotification(
-                interaction_.ActionNotification, ActionNotification.ETranslateEvent.WriteParam);
+                interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.WriteParam);
 
             ActionNotificationImplementation.DebugName = "WriteClearErrorsExecQueueCaloric";
 
@@ -123,7 +121,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
         {
             // Only the "settings written" payload is kept; other data ids from the write step are
             // ignored.
-            if (evArgs_.DataId == (int) EDataTypes.DataItemDeviceSettingsWritten)
+            if (evArgs_.DataId == (int) EDataType.DataItemDeviceSettingsWritten)
             {
                 object obj = evArgs_.Data;
 
@@ -136,7 +134,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
 
         private void execReadBeforeWrite_OnDataReceived(object sender_, DataReadyEventArgs evArgs_)
         {
-            if (evArgs_.DataId == (int) EDataTypes.DataItemDeviceSettings)
+            if (evArgs_.DataId == (int) EDataType.DataItemDeviceSettings)
             {
                 object obj = evArgs_.Data;
 
@@ -158,7 +156,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
             // the outer notifier; everything else stops at this queue.
             if (sender_ == _execReadBeforeWrite)
             {
-                if (evArgs_.DataId == (int)EDataTypes.NegotiatedTransactionModel)
+                if (evArgs_.DataId == (int)EDataType.NegotiatedTransactionModel)
                 {
                     if (ActionNotification != null)
                     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Exceptions;
-using Taldetec.Api.Protocol.ExecCommand;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.Actions;
 using Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration;
@@ -14,7 +13,6 @@ using Taldetec.Plugins.Device.Threading;
 using DeviceMemoryCaloric = Taldetec.Plugins.Device.caloric.Memory.DeviceMemoryCaloric;
 using DeviceMemoryS = Taldetec.Plugins.Device.Memory.DeviceMemoryS<Taldetec.Plugins.Device.caloric.Memory.DeviceMemoryCaloric>;
 using DeviceDataItemsCaloric = Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration.DeviceDataItemsCaloric;
-using EExecutionState = Taldetec.Api.Protocol.ExecCommand.EExecutionState;
 
 
 namespace Taldetec.Plugins.Device.caloric.Queues
@@ -45,11 +43,11 @@ namespace Taldetec.Plugins.Device.caloric.Queues
             ExecCreateConnection        execCreateConnection_, 
             DeviceDataItemsCaloric      identSet_)
             : base(interaction_.StateData,
-            interaction_.Protocol,
+            (Taldetec.Protocol.Mbus.MbusProtocolAsync)interaction_.Protocol,
             interaction_.ActionNotification)
         {
             ActionNotificationImplementation = new ActionNotification(
-                interaction_.ActionNotification, ActionNotification.ETranslateEvent.WriteParam);
+                interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.WriteParam);
 
             ActionNotificationImplementation.DebugName = "WriteDefSetExecQueueCaloric";
 
@@ -166,7 +164,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
             // written set.
             ActionNotificationImplementation.DataReady(sender_, evArgs_);
 
-            if (evArgs_.DataId == (int)EDataTypes.DataItemDeviceSettingsWritten)
+            if (evArgs_.DataId == (int)Api.Data.EDataType.DataItemDeviceSettingsWritten)
             {
                 // read back data
                 object obj = evArgs_.Data;
@@ -185,7 +183,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
 
         private void execReadAfterWrite_OnDataReceived(object sender_, DataReadyEventArgs evArgs_)
         {
-            if (evArgs_.DataId == (int)EDataTypes.DataItemDeviceSettings)
+            if (evArgs_.DataId == (int)Api.Data.EDataType.DataItemDeviceSettings)
             {
                 // read back data
                 object obj = evArgs_.Data;

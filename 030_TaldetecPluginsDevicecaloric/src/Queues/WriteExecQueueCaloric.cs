@@ -1,9 +1,7 @@
 using System;
-using Taldetec.Api.Authorization;
 using Taldetec.Api.Data;
 using Taldetec.Api.Exceptions;
 using Taldetec.Api.Mbus;
-using Taldetec.Api.Protocol.ExecCommand;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.Actions;
 using Taldetec.Plugins.Device.Actions.SearchChanged;
@@ -15,7 +13,6 @@ using Taldetec.Plugins.Device.Memory;
 using Taldetec.Plugins.Device.Threading;
 using DeviceMemoryCaloric = Taldetec.Plugins.Device.caloric.Memory.DeviceMemoryCaloric;
 using DeviceMemoryS = Taldetec.Plugins.Device.Memory.DeviceMemoryS<Taldetec.Plugins.Device.caloric.Memory.DeviceMemoryCaloric>;
-using EExecutionState = Taldetec.Api.Protocol.ExecCommand.EExecutionState;
 
 namespace Taldetec.Plugins.Device.caloric.Queues
 {
@@ -78,7 +75,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
             bool                   singleMode_)
 
             : base(interaction_.StateData,
-                   interaction_.Protocol,
+                   (Taldetec.Protocol.Mbus.MbusProtocolAsync)interaction_.Protocol,
                    interaction_.ActionNotification)
         {
             _interaction = interaction_;
@@ -88,7 +85,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
             _isSingleMode = singleMode_;
 
             ActionNotificationImplementation = new ActionNotification(
-                interaction_.ActionNotification, ActionNotification.ETranslateEvent.Setting);
+                interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.Setting);
 
             ActionNotificationImplementation.DebugName = "WriteExecQueueCaloric";
 
@@ -224,7 +221,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
         {
             if (sender_ == _execReadBeforeWrite)
             {
-                if (evArgs_.DataId == (int) EDataTypes.NegotiatedTransactionModel)
+                if (evArgs_.DataId == (int) EDataType.NegotiatedTransactionModel)
                 {
                     if (ActionNotification != null)
                     {
@@ -237,7 +234,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
 
         private void execReadBeforeWrite_OnDataReceived(object sender_, DataReadyEventArgs evArgs_)
         {
-            if (evArgs_.DataId == (int) EDataTypes.DataItemDeviceSettings)
+            if (evArgs_.DataId == (int) EDataType.DataItemDeviceSettings)
             {
                 object obj = evArgs_.Data;
 
@@ -267,7 +264,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
 
         private void execReadAfterWrite_OnDataReceived(object sender_, DataReadyEventArgs evArgs_)
         {
-            if (evArgs_.DataId == (int) EDataTypes.DataItemDeviceSettings)
+            if (evArgs_.DataId == (int) EDataType.DataItemDeviceSettings)
             {
                 object obj = evArgs_.Data;
 
@@ -285,7 +282,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
 
         private void execSearchChanged_OnDataCompared(object sender_, DataReadyEventArgs evArgs_)
         {
-            if (evArgs_.DataId == (int) EDataTypes.DataItemDeviceSettings)
+            if (evArgs_.DataId == (int) EDataType.DataItemDeviceSettings)
             {
                 object obj = evArgs_.Data;
 
@@ -299,7 +296,7 @@ namespace Taldetec.Plugins.Device.caloric.Queues
 
         private void verifyData_OnDataVerified(object sender_, DataReadyEventArgs evArgs_)
         {
-            if (evArgs_.DataId == (int) EDataTypes.DataItemDeviceSettings)
+            if (evArgs_.DataId == (int) EDataType.DataItemDeviceSettings)
             {
                 // Marked as a write so receivers can tell it apart from ordinary reads.
                 evArgs_.ActionId = EAction.Write;

@@ -1,7 +1,6 @@
 using System;
 using Taldetec.Api.Data;
 using Taldetec.Api.Exceptions;
-using Taldetec.Api.Protocol.ExecCommand;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration;
 using Taldetec.Plugins.Device.caloric.Transformers;
@@ -9,7 +8,6 @@ using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Threading;
 using DeviceMemoryCaloric = Taldetec.Plugins.Device.caloric.Memory.DeviceMemoryCaloric;
 using DeviceMemoryS = Taldetec.Plugins.Device.Memory.DeviceMemoryS<Taldetec.Plugins.Device.caloric.Memory.DeviceMemoryCaloric>;
-using EExecutionState = Taldetec.Api.Protocol.ExecCommand.EExecutionState;
 
 
 namespace Taldetec.Plugins.Device.caloric.Queues
@@ -28,12 +26,12 @@ namespace Taldetec.Plugins.Device.caloric.Queues
             ExecCreateConnection   execCreateConnection_, 
             DeviceDataItemsCaloric identSet_)
             : base(interaction_.StateData,
-            interaction_.Protocol,
+            (Taldetec.Protocol.Mbus.MbusProtocolAsync)interaction_.Protocol,
             interaction_.ActionNotification)
         {
             // Events from the installation write are translated as WriteParam.
             ActionNotificationImplementation = new ActionNotification(
-                interaction_.ActionNotification, ActionNotification.ETranslateEvent.WriteParam);
+                interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.WriteParam);
 
             ActionNotificationImplementation.DebugName = "WriteInstallExecQueueCaloric";
 

@@ -1,8 +1,5 @@
 using System;
 using Taldetec.Api.Data;
-using Taldetec.Api.Data.DataRanges;
-using Taldetec.Api.Data.Definitions;
-using Taldetec.Api.Data.Formats;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Mbus;
@@ -32,7 +29,7 @@ namespace Taldetec.Plugins.Device.caloric.ReadConvertors
         /// </summary>
         /// <param name="deviceMemory_">The device memory_.</param>
         /// <param name="valuesMap_">The values map_.</param>
-        public DataGeneratorCaloricReadAll(Memory.DeviceMemory deviceMemory_, MbusValuesMap valuesMap_)
+        public DataGeneratorCaloricReadAll(Device.Memory.DeviceMemory deviceMemory_, MbusValuesMap valuesMap_)
             : base(deviceMemory_, valuesMap_)
         {
 
@@ -49,7 +46,7 @@ namespace Taldetec.Plugins.Device.caloric.ReadConvertors
             {
                 // The memory allocation is built from the device configuration only on the first
                 // fill. Later calls reuse the one that is already set.
-                Memory.MemoryAllocation memoryAllocation = DevMemory.CreateMemoryAllocation(_devConfig);
+                Device.Memory.MemoryAllocation memoryAllocation = DevMemory.CreateMemoryAllocation(_devConfig);
                 SetMemoryAllocation(memoryAllocation);
             }
 
@@ -77,7 +74,7 @@ namespace Taldetec.Plugins.Device.caloric.ReadConvertors
 
             FillWithMeterReadingsValues(dataItemsSetCaloric, DefaultMeasureUnit, dataItemsSetCaloric.CategoryConsumptionValuesAn, null);
             FillWithActualValues(dataItemsSetCaloric, dataItemsSetCaloric.CategoryActualValues);
-            FillWithStatisticValues(DefaultMeasureUnit, dataItemsSetCaloric, dataItemsSetCaloric.CategoryStatisticValues, dataItemsSetCaloric.ItemCollection);
+            FillWithStatisticValues(DefaultMeasureUnit, dataItemsSetCaloric, dataItemsSetCaloric.CategoryStatisticValues, dataItemsSetCaloric.ItemCollection, null);
 
             // Walk-by info is always added, with the radio flag passed in. The IW variant is added
             // only for devices with radio.
@@ -267,7 +264,7 @@ namespace Taldetec.Plugins.Device.caloric.ReadConvertors
             dataItemsSet_.Add(item);
         }
 
-        protected override void FillWithMeterReadingsValues(DataItemsSet dataItemsSet_, string defaultMeasureUnit_, DataItemCategory category_, DataGeneratorHelpers.OutputFormatSpecifier fmt_)
+        protected override void FillWithMeterReadingsValues(DataItemsSet dataItemsSet_, string defaultMeasureUnit_, DataItemCategory category_, Device.Data.DataGeneratorHelpers.OutputFormatSpecifier fmt_)
         {
             if (dataItemsSet_ == null)
                 return;
@@ -323,7 +320,7 @@ namespace Taldetec.Plugins.Device.caloric.ReadConvertors
             dataItemsSet_.Add(item);
         }
 
-        private DataItemValueBase FillPreviousYearCutOffValueR(DataItemsSet dataItemsSet_, string defaultMeasureUnit_, DataItemCategory category_, DataItemDateTime diLastCutoffDate_, DataGeneratorHelpers.OutputFormatSpecifier fmt_ = null)
+        private DataItemValueBase FillPreviousYearCutOffValueR(DataItemsSet dataItemsSet_, string defaultMeasureUnit_, DataItemCategory category_, DataItemDateTime diLastCutoffDate_, Device.Data.DataGeneratorHelpers.OutputFormatSpecifier fmt_ = null)
         {
             // Uses the same helper as the last cut-off-day value, with its flag set to true.
             return FillConsumptionValueCutOffDayR(dataItemsSet_, defaultMeasureUnit_, category_, diLastCutoffDate_, true, fmt_);

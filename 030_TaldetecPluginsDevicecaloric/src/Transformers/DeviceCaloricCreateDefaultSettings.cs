@@ -1,12 +1,10 @@
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Mbus.ValuesSpecialFunctions;
-using Taldetec.Api.Mbus.ValuesStandard;
 using Taldetec.Api.Threading;
 using Taldetec.Data;
 using Taldetec.Plugins.Device.caloric.Data;
 using Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration;
-using Taldetec.Plugins.Device.caloric.Data.DataItemRegisteredValue3;
 using Taldetec.Plugins.Device.caloric.WriteConvertors;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.DataW;
@@ -62,7 +60,7 @@ namespace Taldetec.Plugins.Device.caloric.Transformers {
         /// </summary>
         void ResetRadioSettings() {
             _stdParamRadioStuff = new DefaultSettingsRadioStuff(_devConfig, _dummyDataConvertor);
-            _stdParamRadioStuff.RadioStuffSetToDefault();
+            _stdParamRadioStuff.RadioStuffSetToDefault(false);
         }
 
         void ResetError(byte svcSmd_) {

@@ -15,9 +15,6 @@ using Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration;
 
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Read;
-using Taldetec.Plugins.Device.Update;
-using Taldetec.Plugins.Device.Mbus;
-using Taldetec.Plugins.Device.Mbus.Read.Manager;
 
 namespace Taldetec.Plugins.Device.caloric.Transformers
 {
@@ -88,7 +85,7 @@ namespace Taldetec.Plugins.Device.caloric.Transformers
 
             // Do secondary selection.
             DeviceDataItemsCaloric deviceDataItemsCaloric = new DeviceDataItemsCaloric();
-            ((DeviceIrdaMbusInteraction)this).IdentificationReady(deviceDataItemsCaloric);
+            IdentificationReady(deviceDataItemsCaloric);
             answer_= SecondarySelection(10);
 
             // The object casts make this a reference comparison, so success needs the very

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Logging;
-using Taldetec.Api.Threading.DefaultExitCondition;
+using static Taldetec.Api.Threading.DefaultExitCondition;
 using Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration;
 using Taldetec.Plugins.Device.caloric.ReadConvertors;
 using Taldetec.Plugins.Device.Interaction;
@@ -11,6 +11,7 @@ using Taldetec.Api.Threading;
 
 namespace Taldetec.Plugins.Device.caloric.Transformers
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Runs a full read and passes on every device value as one Caloric item set.
     /// </summary>

@@ -14,6 +14,7 @@ using System;
 
 namespace Taldetec.Plugins.Device.caloric.Transformers
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Read-all interaction: opens the connection, reads the meter and publishes both the read-only
     /// data set and the parameter set through two separate events.

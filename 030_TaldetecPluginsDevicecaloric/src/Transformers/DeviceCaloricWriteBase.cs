@@ -20,6 +20,7 @@ using System.Linq;
 
 namespace Taldetec.Plugins.Device.caloric.Transformers
 {
+    using Exception = System.Exception;
     /// <summary>
     /// BaseClass for WriteServices
     /// </summary>

@@ -20,6 +20,7 @@ using System;
 
 namespace Taldetec.Plugins.Device.caloric.Transformers
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Installation does not use the base write sequence: it overrides DoWork and sends
     /// installation telegrams through a write manager, skipping the IdentDataSet checks done in the

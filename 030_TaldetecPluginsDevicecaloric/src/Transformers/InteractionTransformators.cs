@@ -17,6 +17,7 @@ using Taldetec.Protocol.Mbus.Exceptions;
 
 namespace Taldetec.Plugins.Device.caloric.Transformers
 {
+	using Exception = System.Exception;
 	public class DeviceCaloricWriteParamData : DeviceCaloricInteraction
 	{
 		private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(DeviceCaloricWriteParamData));

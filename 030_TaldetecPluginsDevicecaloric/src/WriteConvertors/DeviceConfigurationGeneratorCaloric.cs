@@ -161,7 +161,7 @@ namespace Taldetec.Plugins.Device.caloric.WriteConvertors
             }
 
             // Finding container for write dual sensor
-            DataItemValueBase owner = dataItemIn_.Owner;
+            DataItemValueBase owner = ((DataItemValueBase)dataItemIn_).Owner;
             if (owner == null)
             {
                 return;
@@ -252,7 +252,7 @@ namespace Taldetec.Plugins.Device.caloric.WriteConvertors
             var container = (DataItemsSet)dataItemIn_.Parent;
             Utils.CheckBitConsistents(dataItemIn_, container);
 
-            DataItemValueBase owner = dataItemIn_.Owner;
+            DataItemValueBase owner = ((DataItemValueBase)dataItemIn_).Owner;
             if (owner == null)
             {
                 return;

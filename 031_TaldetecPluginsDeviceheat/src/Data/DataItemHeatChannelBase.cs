@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
+using Taldetec.Api.Extensions;
 using Taldetec.Plugins.Device.Data.DataItemsChannel;
 
 namespace Taldetec.Plugins.Device.heat.Data

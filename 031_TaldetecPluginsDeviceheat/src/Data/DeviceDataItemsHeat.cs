@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Taldetec.Api;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.DataItems.AlbatrosFactoryConfig;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
@@ -21,7 +20,7 @@ namespace Taldetec.Plugins.Device.heat.Data {
     /// <summary>
     /// Data items for Device Heat
     /// </summary>
-    public class DeviceDataItemsHeat : Device.Data.DataItemDeviceConfiguration.DeviceDataItems {
+    public partial class DeviceDataItemsHeat : Device.Data.DataItemDeviceConfiguration.DeviceDataItems {
                        
         /// <summary>Logger for this class</summary>
         private readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(DeviceDataItemsHeat));

@@ -5,6 +5,7 @@ using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.Interaction;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.heat.Data;
+using DataItemHeatCom = Taldetec.Plugins.Device.heat.Data.DataItemHeatCom;
 using Taldetec.Plugins.Device.heat.Write;
 using Taldetec.Plugins.Device.heat.WriteConvertors;
 using Taldetec.Plugins.Device.Interaction;

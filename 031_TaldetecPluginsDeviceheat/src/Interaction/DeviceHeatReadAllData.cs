@@ -18,6 +18,8 @@ using System;
 
 namespace Taldetec.Plugins.Device.heat.Interaction
 {
+    using Exception = System.Exception;
+
     /// <summary>
     /// Reads all values of the heat meter.
     /// </summary>
@@ -131,7 +133,7 @@ namespace Taldetec.Plugins.Device.heat.Interaction
                 {
                     // The read rescans and includes B000; only a DefDataOk answer goes on to the
                     // break check.
-                    answer = Read(refreshScan_: true, withB000: true);
+                    answer = Read(useAuthorization_: true, forwardOnIncompatible_: true);
 
                     if (answer == MbusCondition.DefDataOk)
                     {

@@ -3,6 +3,7 @@ namespace Taldetec.Plugins.Device.heat.Memory
     using Device.Memory;
 
     using Api.Mbus;
+    using EDataFieldType = Heat5BasicDataFieldType;
 
     /// <summary>
     /// The heat 5 basic memory allocation fix.

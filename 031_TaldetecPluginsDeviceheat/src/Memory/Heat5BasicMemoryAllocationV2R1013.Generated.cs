@@ -694,7 +694,7 @@ namespace Taldetec.Plugins.Device.heat.Memory
         /// Gets the memory read description.
         /// </summary>
         /// <value>The memory read description.</value>
-        public override global::Taldetec.Plugins.Device.Memory.ReadDescriptionCollection ReadDescription
+        public override global::Taldetec.Plugins.Device.ReadDescriptionCollection ReadDescription
         {
             // This returns the same instance for the whole lifetime of this allocation object.
             get { return _readDescription; }
@@ -703,7 +703,7 @@ namespace Taldetec.Plugins.Device.heat.Memory
         /// <summary>
         /// The _memory read description
         /// </summary>
-        private global::Taldetec.Plugins.Device.Memory.ReadDescriptionCollection _readDescription = new global::Taldetec.Plugins.Device.heat.Memory.Heat5BasicReadDescriptionV2();
+        private global::Taldetec.Plugins.Device.ReadDescriptionCollection _readDescription = new global::Taldetec.Plugins.Device.heat.Memory.Heat5BasicReadDescriptionV2();
 
         #endregion
     }

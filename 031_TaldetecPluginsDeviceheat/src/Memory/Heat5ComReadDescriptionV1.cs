@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.DataFlow;
 using Taldetec.Api.Mbus;
 using Taldetec.Plugins.Device.Memory;
 

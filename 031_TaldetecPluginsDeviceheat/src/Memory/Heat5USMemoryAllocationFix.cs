@@ -1,5 +1,6 @@
 using Taldetec.Api.Mbus;
 using Taldetec.Plugins.Device.Memory;
+using EDataFieldType = Taldetec.Plugins.Device.heat.Memory.Heat5USDataFieldType;
 
 namespace Taldetec.Plugins.Device.heat.Memory
 {

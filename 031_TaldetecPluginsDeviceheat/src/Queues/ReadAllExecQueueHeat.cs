@@ -17,7 +17,7 @@ namespace Taldetec.Plugins.Device.heat.Queues
             // Wraps the caller's notification and passes data-ready events from the read step on
             // to it.
             ActionNotificationImplementation =
-                new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.DataReady);
+                new ActionNotification(interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.ETranslateEvent.DataReady);
             ActionNotificationImplementation.DebugName = "ReadAllExecQueueHeat";
             // Cleared so the read step fills fresh device memory and no data from an earlier read
             // is reused.

@@ -19,7 +19,7 @@ namespace Taldetec.Plugins.Device.heat.Queues
             // to it.
             ActionNotificationImplementation =
                 new ActionNotification(interactionData_.ActionNotification,
-                    ActionNotification.ETranslateEvent.DataReady);
+                    Taldetec.Api.Threading.ActionNotification.ETranslateEvent.DataReady);
             ActionNotificationImplementation.DebugName = "ReadParamExecQueueHeat";
             // Cleared so the parameter read fills fresh device memory and no data from an earlier
             // read is reused.

@@ -63,7 +63,7 @@ namespace Taldetec.Plugins.Device.heat.Queues
 
             // Definition Execution-Step 2:
             // Action notification for all changed items.
-            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.PostWriteData);
+            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.ETranslateEvent.PostWriteData);
             ActionNotificationImplementation.DebugName = "WriteExecQueueHeat";
 
             // Set device memory

@@ -173,7 +173,7 @@ namespace Taldetec.Plugins.Device.heat.ReadConvertors
         {
             // Date items are always added. A missing value, or one that is not a date value, gives
             // an empty date marked invalid.
-            var taldetecDateTime = TaldetecDateOnly.GetEmpty();
+            TaldetecDateTime taldetecDateTime = TaldetecDateOnly.GetEmpty();
             bool valid = false;
 
             MbusValue mbusValue = GetMaxHeatFlowDate();
@@ -258,7 +258,7 @@ namespace Taldetec.Plugins.Device.heat.ReadConvertors
         }
         private void FillTemperatureOutletMaxDateR(DataItemsSet dataItemsSet_, DataItemCategory category_)
         {
-            var taldetecDateTime = TaldetecDateOnly.GetEmpty();
+            TaldetecDateTime taldetecDateTime = TaldetecDateOnly.GetEmpty();
             bool valid = false;
 
             MbusValue mbusValue = GetMaxOutletTempDate();
@@ -303,7 +303,7 @@ namespace Taldetec.Plugins.Device.heat.ReadConvertors
         }
         private void FillTemperatureInletMaxDateR(DataItemsSet dataItemsSet_, DataItemCategory category_)
         {
-            var taldetecDateTime = TaldetecDateOnly.GetEmpty();
+            TaldetecDateTime taldetecDateTime = TaldetecDateOnly.GetEmpty();
             bool valid = false;
 
             MbusValue mbusValue = GetMaxInletTempDate();

@@ -3,7 +3,6 @@ using Taldetec.Api.Extensions;
 using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.ValuesBigInteger;
 using Taldetec.Api.Mbus.ValuesBravovo;
-using Taldetec.Api.Mbus.ValuesBravovo.IR;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Logging;

@@ -48,7 +48,7 @@ namespace Taldetec.Plugins.Device.heat.ReadConvertors
 
             FillWithParameterizedCommon(dataItemsHeat, dataItemsHeat.CategoryCommon);
 
-            FillDiWithDeviceCurrentDate(dataItemsHeat, dataItemsHeat.CategoryCommon);
+            FillDiWithDeviceCurrentDate(dataItemsHeat, dataItemsHeat.CategoryCommon, false);
 
             FillWithParameterizedConsumptionValues(dataItemsHeat, dataItemsHeat.CategoryCutOffDay);
 

@@ -8,7 +8,7 @@ using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Data.DataItemsChannel;
 using Taldetec.Plugins.Device.heat.Data;
 using Taldetec.Plugins.Device.WriteGenerator;
-using static Taldetec.Plugins.Device.heat.Data.DataItemHeatCom;
+using Taldetec.Plugins.Device.heat.Data.DataItemHeatCom;
 
 namespace Taldetec.Plugins.Device.heat.WriteConvertors
 {
@@ -191,7 +191,7 @@ namespace Taldetec.Plugins.Device.heat.WriteConvertors
         return;
       }
       udf.CreateValue();
-      string name = this.NameMapper.DeviceSetup(isRamValue_: true);
+      string name = this.NameMapper.DeviceSetup(withLogWarning_: true);
       // Only bit 0x0004 of the device setup word comes from this item; all other bits keep their
       // current memory value.
       mbusValue_ = SetBitsContainer(udf_: udf, bitsMask_: 0x0004, valueName_: name);
@@ -261,7 +261,7 @@ namespace Taldetec.Plugins.Device.heat.WriteConvertors
       }
 
       int data = 0;
-      string name = _dataStorage.DevMemory.NameMapper.DeviceSetup(isRamValue_: true);
+      string name = _dataStorage.DevMemory.NameMapper.DeviceSetup(withLogWarning_: true);
       // Starts from the current device setup word so that only the filter bit of the chosen
       // channel changes, for example 0x05 with channel 1 on becomes 0x0D.
       MbusValue deviceSetup = _dataStorage.GetDeviceSetup();
@@ -282,7 +282,7 @@ namespace Taldetec.Plugins.Device.heat.WriteConvertors
             }
             mbusValue_ = new Api.Mbus.ValuesRam.MbusValueRamInteger(data);
 
-            _dataStorage.SetValue(valueName_: name, newValue_: mbusValue_);
+            _dataStorage.SetValue(valName_: name, value_: mbusValue_);
           }
           break;
         case DataItemChannelBase.EChannelMedium.Wm2:
@@ -298,7 +298,7 @@ namespace Taldetec.Plugins.Device.heat.WriteConvertors
             }
             mbusValue_ = new Api.Mbus.ValuesRam.MbusValueRamInteger(data);
 
-            _dataStorage.SetValue(valueName_: name, newValue_: mbusValue_);
+            _dataStorage.SetValue(valName_: name, value_: mbusValue_);
           }
           break;
         default:
@@ -397,7 +397,7 @@ namespace Taldetec.Plugins.Device.heat.WriteConvertors
         value = value | ((int)udf_.Value & bitsMask_);    //  Set new bits
 
         newValue = new Api.Mbus.ValuesRam.MbusValueRamInteger(value);
-        _dataStorage.SetValue(valueName_: valueName_, newValue_: newValue);
+        _dataStorage.SetValue(valName_: valueName_, value_: newValue);
       }
 
       return newValue;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using Taldetec.Api;
 using Taldetec.Api.Common.Attributes;
-using Taldetec.Api.Common.Helpers;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Device;

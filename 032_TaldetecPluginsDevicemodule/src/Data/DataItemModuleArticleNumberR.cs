@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Device;
+using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Data;

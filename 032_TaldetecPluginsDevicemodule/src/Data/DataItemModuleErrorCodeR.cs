@@ -2,14 +2,12 @@ using System.ComponentModel;
 
 using Taldetec.Api;
 using Taldetec.Api.Common.Attributes;
-using Taldetec.Api.Common.Helpers;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.DataItems.AlbatrosId;
+using static Taldetec.Api.Data.DataItems.AlbatrosId;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.Granularity;
 using Taldetec.Api.Logging;
 using Taldetec.Api.MultiLang;
 using Taldetec.Data;

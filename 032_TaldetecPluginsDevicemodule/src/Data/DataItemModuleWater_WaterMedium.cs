@@ -7,18 +7,19 @@ using Taldetec.Api.Data;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Device;
-using Taldetec.Api.Data.EventArgs;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;
 
 namespace Taldetec.Plugins.Device.module.Data
 {
+    using EMedium = Taldetec.Api.Data.EMedium;
+
     /// <summary>
     /// Data item class of base type <see cref="IDataEnum{EMediumWater}"/> for identification purposes
     /// </summary>
     [Serializable]
     [System.ComponentModel.TypeConverter(typeof(MediumWaterConverter))]
-    public abstract class DataItemModuleWaterMediumBase : DataItemMediumBase, IDataEnumTranslate<EMediumWater>
+    public abstract class DataItemModuleWaterMediumBase : DataItemMediumBase, IDataEnumTranslate<EMediumWater>, IDataEnum<EMediumWater>
     {
         /// <summary>
         /// Two defaults are needed because the value is held as EMedium in the base but exposed as

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 
 
-using Taldetec.Plugins.Device.ado;
 
 
 namespace Taldetec.Plugins.Device.module.Memory

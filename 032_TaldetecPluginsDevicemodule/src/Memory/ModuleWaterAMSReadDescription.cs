@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Taldetec.Api.Mbus.Device;
 
 namespace Taldetec.Plugins.Device.module.Memory
 {

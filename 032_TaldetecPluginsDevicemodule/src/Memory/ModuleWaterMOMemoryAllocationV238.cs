@@ -1,7 +1,6 @@
 using System;
 using Taldetec.Plugins.Device;
 using Taldetec.Plugins.Device.Memory;
-using Taldetec.Plugins.Device.MemoryAllocatorType;
 
 namespace Taldetec.Plugins.Device.module.Memory
 {

@@ -5,6 +5,9 @@ using Taldetec.Plugins.Device.Memory;
 
 namespace Taldetec.Plugins.Device.module.Memory
 {
+    // this map names the data field types by their older place, MbusDataInformationField.EDataFieldType
+    using MbusDataInformationField = Taldetec.Api.Mbus;
+
     /// <summary>
     /// Abstract base for this module's memory map. It assigns an access class and a data field type
     /// to each named memory variable of the radio module, so the tool reads, decodes and writes

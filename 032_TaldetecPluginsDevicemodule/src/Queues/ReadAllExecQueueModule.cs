@@ -14,11 +14,11 @@ namespace Taldetec.Plugins.Device.module.Queues
     internal class ReadAllExecQueueModule : DeviceExecQueue
     {
         public ReadAllExecQueueModule( InteractionData interaction_, ExecCreateConnection execCreateConnection_ )
-                : base( interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification )
+                : base( interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification )
         {
             // Wraps the caller's notification so failures are translated to an operation failed
             // event.
-            ActionNotificationImplementation = new ActionNotification( interaction_.ActionNotification, ActionNotification.ETranslateEvent.OperationFailed )
+            ActionNotificationImplementation = new ActionNotification( interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.ETranslateEvent.OperationFailed )
             {
                 DebugName = "ReadAllExecQueueModule"
             };
@@ -45,9 +45,9 @@ namespace Taldetec.Plugins.Device.module.Queues
     internal class ReadParamExecQueueModule : DeviceExecQueue
     {
         public ReadParamExecQueueModule( InteractionData interaction_, ExecCreateConnection execCreateConnection_ )
-                : base( interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification )
+                : base( interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification )
         {
-            ActionNotificationImplementation = new ActionNotification( interaction_.ActionNotification, ActionNotification.ETranslateEvent.OperationFailed )
+            ActionNotificationImplementation = new ActionNotification( interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.ETranslateEvent.OperationFailed )
             {
                 DebugName = "ReadParamExecQueueModule"
             };

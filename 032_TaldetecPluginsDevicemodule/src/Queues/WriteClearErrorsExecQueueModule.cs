@@ -1,6 +1,8 @@
 using Taldetec.Api.Data;
+using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.Actions;
 using Taldetec.Plugins.Device.Interaction;
+using Taldetec.Plugins.Device.Memory;
 using Taldetec.Plugins.Device.module.Data;
 using Taldetec.Plugins.Device.module.Memory;
 using Taldetec.Plugins.Device.module.Transformers;
@@ -33,9 +35,9 @@ namespace Taldetec.Plugins.Device.module.Queues
         #endregion
 
         public WriteClearErrorsExecQueueModule( InteractionData interaction_, ExecCreateConnection execCreateConnection_, DeviceDataItemsModule identSet_ )
-                : base( interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification )
+                : base( interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification )
         {
-            ActionNotificationImplementation = new ActionNotification( interaction_.ActionNotification, ActionNotification.ETranslateEvent.OperationFailed )
+            ActionNotificationImplementation = new ActionNotification( interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.ETranslateEvent.OperationFailed )
             {
                 DebugName = "WriteClearErrorsExecQueueModule"
             };

@@ -3,27 +3,18 @@ using System.Collections.Generic;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Device;
-using Taldetec.Api.Data.ExecTypes;
-using Taldetec.Api.Data.State;
 using Taldetec.Api.Mbus;
 using Taldetec.Api.Threading;
 
 using Taldetec.Plugins.Device.Actions;
-using Taldetec.Plugins.Device.Actions.ReadDefaultsSettings;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Data.DataItemsChannel;
-using Taldetec.Plugins.Device.Data.ExecType;
-using Taldetec.Plugins.Device.Data.State;
 using Taldetec.Plugins.Device.Helpers;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Memory;
 using Taldetec.Plugins.Device.Threading;
-using Taldetec.Plugins.Device.Metadata;
-using Taldetec.Plugins.Device.module.Common.CreateMbusFrame;
-using Taldetec.Plugins.Device.module.Common.ManipulateMbusFrame;
 using Taldetec.Plugins.Device.module.Data;
 using Taldetec.Plugins.Device.module.Memory;
-using Taldetec.Plugins.Device.module.Package.ReadIdentification;
 using Taldetec.Plugins.Device.module.Transformers;
 using Taldetec.Protocol.Mbus;
 using Taldetec.Protocol.Mbus.Interaction;
@@ -94,7 +85,7 @@ namespace Taldetec.Plugins.Device.module.Queues
         #region ClassLifecycle
 
         public WriteDefSetExecQueueModule(InteractionData interaction_, ExecCreateConnection execCreateConnection_, DeviceDataItemsModule identSet_)
-           : base(interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
+           : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
             base.ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.ETranslateEvent.ReadDefSetting);
             base.ActionNotificationImplementation.DebugName = "WriteDefSetExecQueueModule";

@@ -1,26 +1,17 @@
 using System.ComponentModel;
 
 using Taldetec.Api.Data;
-using Taldetec.Api.Data.ExecTypes;
-using Taldetec.Api.Data.State;
 using Taldetec.Api.Mbus;
 using Taldetec.Api.Threading;
 
 using Taldetec.Plugins.Device.Actions;
-using Taldetec.Plugins.Device.Actions.CloseSession;
-using Taldetec.Plugins.Device.Actions.CreateSession;
 using Taldetec.Plugins.Device.Actions.SearchChanged;
-using Taldetec.Plugins.Device.Actions.WriteInstallationPreparation;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Data.DataItemsChannel;
-using Taldetec.Plugins.Device.Data.ExecType;
-using Taldetec.Plugins.Device.Data.State;
 using Taldetec.Plugins.Device.Helpers;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Memory;
-using Taldetec.Plugins.Device.Metadata;
 using Taldetec.Plugins.Device.module.Actions.CheckDataCompatibility;
-using Taldetec.Plugins.Device.module.Actions.ReadIdentification;
 using Taldetec.Plugins.Device.module.Data;
 using Taldetec.Plugins.Device.module.Memory;
 using Taldetec.Plugins.Device.module.Transformers;
@@ -46,7 +37,7 @@ namespace Taldetec.Plugins.Device.module.Queues
 
         protected readonly DeviceMemoryModule _deviceMemory              = (DeviceMemoryModule)DeviceMemoryS<DeviceMemoryModule>.GetInst();
 
-        protected readonly InteractionData _interaction                  = null; //interaction for read/write
+        protected readonly InteractionData _interaction                  = default(InteractionData); //interaction for read/write
         private readonly ExecCreateConnection _execCreateConnection      = null;
         private readonly bool _isSingleMode                              = false;
 
@@ -71,7 +62,7 @@ namespace Taldetec.Plugins.Device.module.Queues
                                     ExecCreateConnection execCreateConnection_, 
                                     DataItemsSet writeData_,
                                     bool singleMode_) 
-            : base(interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
+            : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
             _interaction            = interaction_;
             _execCreateConnection   = execCreateConnection_;

@@ -1,12 +1,8 @@
 using Taldetec.Api.Data;
-using Taldetec.Api.Data.ExecTypes;
-using Taldetec.Api.Data.State;
 using Taldetec.Api.Threading;
 
 using Taldetec.Plugins.Device.Actions;
 using Taldetec.Plugins.Device.Data;
-using Taldetec.Plugins.Device.Data.ExecType;
-using Taldetec.Plugins.Device.Data.State;
 using Taldetec.Plugins.Device.Helpers;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Threading;
@@ -22,7 +18,7 @@ namespace Taldetec.Plugins.Device.module.Queues
         #region ClassLifecycle
 
         public WriteInstallExecQueueModule(InteractionData interaction_, ExecCreateConnection execCreateConnection_, DeviceDataItemsModule identSet_)
-            : base(interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
+            : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
             base.ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.ETranslateEvent.ReadDefSetting);
             base.ActionNotificationImplementation.DebugName = "WriteInstallExecQueueModule";

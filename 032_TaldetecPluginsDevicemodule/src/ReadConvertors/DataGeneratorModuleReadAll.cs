@@ -10,10 +10,9 @@ using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Memory;
 using Taldetec.Plugins.Device.module.Data;
 using Taldetec.Plugins.Device.module.Memory;
-using Taldetec.Api.Mbus.MbusConst;
+using static Taldetec.Api.Mbus.MbusConst;
 using Taldetec.Api.Mbus.ValuesCommon;
 using Taldetec.Api.Mbus.ValuesDateTime;
-using Taldetec.Plugins.Device.Data.MeterReadingsForDaysOrPeriod;
 
 
 namespace Taldetec.Plugins.Device.module.ReadConvertors
@@ -27,6 +26,9 @@ namespace Taldetec.Plugins.Device.module.ReadConvertors
         private const int KWhDividor = 10;
         private const int MWhDecimalPlaces = 4;
         private const int MWhDividor = 10000;
+        // water modules show their volume in m³, heat modules their energy in kWh
+        private const bool DevConfigurationCubicMeter = true;
+        private const bool DevConfigurationMWh = false;
 
         # region ctor
 
@@ -123,7 +125,7 @@ namespace Taldetec.Plugins.Device.module.ReadConvertors
                 return;
 
             FillWithRemainingBatteryPeriod(dataItemsSet_, category_);
-            FillDiWithDeviceCurrentDate(dataItemsSet_, category_);
+            FillDiWithDeviceCurrentDate(dataItemsSet_, category_, true);
         }
 
         #region FillWithMeterReadingsValues

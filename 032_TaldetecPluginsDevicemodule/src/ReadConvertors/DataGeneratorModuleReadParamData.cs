@@ -2,18 +2,15 @@ using System;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Device;
-using Taldetec.Api.Data.Entity;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Mbus.ValuesDateTime;
-using Taldetec.Api.Mbus.ValuesEncoded;
-using Taldetec.Api.Mbus.ValuesOctet;
+using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.ValuesRam;
-using Taldetec.Api.Reflection;
-using Taldetec.Plugins.Device.Data.DataItems;
+using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Memory;
 using Taldetec.Plugins.Device.module.Data;
-using Taldetec.Plugins.Device.module.Data.AlbatrosDataItems;
+using EAlbatrosDataItem = Taldetec.Api.Data.DataItems.EDataItem;
 using Taldetec.Plugins.Device.module.Memory;
 
 namespace Taldetec.Plugins.Device.module.ReadConvertors

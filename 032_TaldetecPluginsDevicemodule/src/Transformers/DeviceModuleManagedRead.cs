@@ -1,24 +1,16 @@
-using Taldetec.Api.Base.Helpers;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Modus.Authentication;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Mbus;
 using Taldetec.Api.Mbus.Attributes;
-using Taldetec.Api.Mbus.History;
 using Taldetec.Api.Mbus.Interaction;
-using Taldetec.Api.Mbus.MbusHeadRule;
 using Taldetec.Api.Mbus.ValuesSpecialFunctions;
 using Taldetec.Api.Threading;
-using Taldetec.Plugins.Common.Data.TableManager;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.module.Data;
 using Taldetec.Plugins.Device.module.Read;
-using Taldetec.Plugins.Device.module.Transformers.Results;
 using Taldetec.Plugins.Device.Read;
 using Taldetec.Plugins.Device.Transformers;
-using Taldetec.Plugins.Device.Translate;
-using Taldetec.Plugins.Device.VdcReaders;
 using Taldetec.Protocol.Mbus;
 using Taldetec.Protocol.Mbus.Interaction;
 using System;
@@ -107,21 +99,21 @@ namespace Taldetec.Plugins.Device.module.Transformers
             {
                 var dataItemsIdent = new DeviceDataItemsModule();
                 IdentificationReady(dataItemsIdent);
-                answer_ = SecondarySelection(DataItems.StateDelayInMs);
+                answer_ = SecondarySelection(StateDelayInMs);
             }
             // HEAT
             else if (DevAlbatrosIdModule.IsModuleHeat())
             {
                 // Heat modules select the SERVICE memory block first, then request the main data;
                 // each step runs only if the one before returned DefDataOk.
-                answer_ = SND_UD_SD_AppSelectTemp(EMemoryBlock.SERVICE, DataItems.StateDelayInMs);
+                answer_ = SND_UD_SD_AppSelectTemp(EMemoryBlock.SERVICE, StateDelayInMs);
                 if (answer_ == MbusCondition.DefDataOk)
                 {
                     // Yields the time slice and runs DoBreakCheck between steps.
                     Thread.Sleep(0);
                     DoBreakCheck();
 
-                    answer_ = REQ_UD2_Main(DataItems.StateDelayInMs);
+                    answer_ = REQ_UD2_Main(StateDelayInMs);
                     if (answer_ == MbusCondition.DefDataOk)
                     {
                         Thread.Sleep(0);
@@ -134,7 +126,7 @@ namespace Taldetec.Plugins.Device.module.Transformers
                 {
                     var dataItemsIdent = new DeviceDataItemsModule();
                     IdentificationReady(dataItemsIdent);
-                    answer_ = InitLogicalDevices(dataItemsIdent, DataItems.StateDelayInMs);
+                    answer_ = InitLogicalDevices(dataItemsIdent, StateDelayInMs);
                 }
             }
 

@@ -1,7 +1,6 @@
 using Taldetec.Api;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Gui.Common.Device.Data;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.Interaction;
@@ -12,6 +11,8 @@ using System;
 
 namespace Taldetec.Plugins.Device.module.Transformers
 {
+	using Exception = System.Exception;
+
 	/// <summary>
 	/// Produces read data from the device memory already held, without opening a connection or
 	/// reading the device.

@@ -1,7 +1,6 @@
 using Taldetec.Api.Core;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Gui.Common.Device.Data;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Mbus.Interaction;
 using Taldetec.Api.Oem;
@@ -11,8 +10,6 @@ using Taldetec.Plugins.Device.Exceptions;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.module.Data;
 using Taldetec.Plugins.Device.module.ReadConvertors;
-using Taldetec.Plugins.Device.Queries;
-using Taldetec.Protocol.Mbus.Commands;
 using Taldetec.Protocol.Mbus.Exceptions;
 using Taldetec.Protocol.Mbus.Interaction;
 using System;

@@ -28,6 +28,8 @@ using System.Threading;
 
 namespace Taldetec.Plugins.Device.module.Transformers
 {
+	using Exception = System.Exception;
+
 	/// <summary>
 	/// Base for write actions on a module: it verifies the connected device against IdentDataSet,
 	/// then writes the items produced by the subclass's data convertor.

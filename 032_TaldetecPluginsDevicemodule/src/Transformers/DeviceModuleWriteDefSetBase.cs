@@ -11,6 +11,8 @@ using System;
 
 namespace Taldetec.Plugins.Device.module.Transformers
 {
+	using Exception = System.Exception;
+
 	/// <summary>
 	/// Shared factory-defaults action. Each concrete device type must override GetDataConvertor,
 	/// because this class throws.

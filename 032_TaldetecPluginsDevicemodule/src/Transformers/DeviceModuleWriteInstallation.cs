@@ -20,6 +20,8 @@ using System.Threading;
 
 namespace Taldetec.Plugins.Device.module.Transformers
 {
+	using Exception = System.Exception;
+
 	/// <summary>
 	/// Sends installation telegrams. Unlike the base class, it skips the identification and
 	/// password checks and the device comparison before writing.

@@ -12,7 +12,6 @@ using Taldetec.Api.Oem;
 using Taldetec.Api.Threading;
 
 using Taldetec.Plugins.Device;
-using Taldetec.Plugins.Device.DeviceSupport;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Write;
 using Taldetec.Plugins.Device.module.Write;
@@ -22,6 +21,8 @@ using Taldetec.Protocol.Mbus.Exceptions;
 
 namespace Taldetec.Plugins.Device.module.Transformers
 {
+    using Exception = System.Exception;
+
     /// <summary>
     /// Interaction that writes configuration parameters to the module over M-Bus and reports the
     /// outcome through ExitCode.
@@ -280,7 +281,7 @@ namespace Taldetec.Plugins.Device.module.Transformers
 
             // The memory allocation depends on the convertor's configuration, so the convertor
             // must exist before it is allocated.
-            Memory.MemoryAllocation memory = DevMemory.CreateMemoryAllocation(dataConvertor.Configuration);
+            Device.Memory.MemoryAllocation memory = DevMemory.CreateMemoryAllocation(dataConvertor.Configuration);
             dataConvertor.SetMemoryAllocation(memory);
 
             // C-mode is copied from the configuration before GenerateFrom, so generation can use

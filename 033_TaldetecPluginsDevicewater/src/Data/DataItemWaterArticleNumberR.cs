@@ -7,12 +7,10 @@ using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Data.DataItemRFConfiguration;
 
 using Taldetec.Api.Common.Attributes;
-using Taldetec.Api.Common.Interfaces;
 using Taldetec.Api.Data;
 using Taldetec.Api.Device;
 using Taldetec.Api.Gui;
 using Taldetec.Api.Gui.Editors;
-using Taldetec.Api.Gui.Editors.Filter;
 using Taldetec.Plugins.Device.Data.Categories;
 using Taldetec.Plugins.Device.water.Data;
 

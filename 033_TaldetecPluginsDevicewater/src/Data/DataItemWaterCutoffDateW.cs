@@ -1,7 +1,5 @@
 using System;
 using Taldetec.Api.Common.Attributes;
-using Taldetec.Api.Common.Constraint;
-using Taldetec.Api.Common.Interfaces;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Gui;

@@ -12,7 +12,6 @@ using Taldetec.Data;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Data.Categories;
 using Taldetec.Api.Data;
-using Taldetec.Api.Gui.Editors.Filter;
 
 namespace Taldetec.Plugins.Device.water.Data
 {

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using Taldetec.Api.Common.Attributes;
-using Taldetec.Api.Common.Constraint;
-using Taldetec.Api.Common.Converters;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.DataItems;
@@ -13,7 +11,6 @@ using Taldetec.Api.Gui.Editors;
 using Taldetec.Api.MultiLang;
 using Taldetec.Data.Editors;
 using Taldetec.Plugins.Device.Data;
-using Taldetec.Api.Gui.Editors.Filter;
 
 namespace Taldetec.Plugins.Device.water.Data
 {

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 
 using Taldetec.Api;
-using Taldetec.Api.Common.Interfaces;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Extensions;
@@ -12,7 +11,6 @@ using Taldetec.Api.MultiLang;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Data.Categories;
 using Taldetec.Plugins.Device.Data.DataItemRFConfiguration;
-using Taldetec.Plugins.Device.validator;
 
 namespace Taldetec.Plugins.Device.water.Data
 {

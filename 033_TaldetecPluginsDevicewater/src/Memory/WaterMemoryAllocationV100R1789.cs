@@ -645,7 +645,7 @@ namespace Taldetec.Plugins.Device.water.Memory
         /// <summary>
         /// Returns the water-specific read description that this map uses.
         /// </summary>
-        public override global::Taldetec.Plugins.Device.Memory.ReadDescriptionCollection ReadDescription
+        public override global::Taldetec.Plugins.Device.ReadDescriptionCollection ReadDescription
         {
             get
             {
@@ -656,6 +656,6 @@ namespace Taldetec.Plugins.Device.water.Memory
         /// <summary>
         /// Created once for each instance and returned unchanged by every call to ReadDescription.
         /// </summary>
-        private global::Taldetec.Plugins.Device.Memory.ReadDescriptionCollection _readDescription = new WaterReadDescription();
+        private global::Taldetec.Plugins.Device.ReadDescriptionCollection _readDescription = new WaterReadDescription();
     }
 }

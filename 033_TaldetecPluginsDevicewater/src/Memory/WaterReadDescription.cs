@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Taldetec.Api;
 using Taldetec.Api.Common.Attributes;
-using Taldetec.Api.Common.Interfaces;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Converters;
 using Taldetec.Api.Data.DataItems;
@@ -17,11 +16,9 @@ using Taldetec.Data;
 using Taldetec.Data.Editors;
 using Taldetec.Data.Editors.DisplayLoop;
 using Taldetec.Plugins.Device.Actions.CheckDataCompatibility;
-using Taldetec.Plugins.Device.Actions.Memory.Categories;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Data.Categories;
 using Taldetec.Plugins.Device.Memory;
-using Taldetec.Plugins.Device.validator;
 using Taldetec.Presentation;
 
 namespace Taldetec.Plugins.Device.water.Memory

@@ -1,4 +1,3 @@
-using Taldetec.Api.Constants;
 using Taldetec.Api.Data;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Device.Interaction;
@@ -17,7 +16,7 @@ namespace Taldetec.Plugins.Device.water.Queues
         public ReadAllExecQueueWater(InteractionData interaction_, ExecCreateConnection execCreateConnection_) 
             : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
-            base.ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.bothEvents);
+            base.ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.bothEvents);
             // name begin of debug message
             base.ActionNotificationImplementation.DebugName = "ReadAllExecQueueWater";
             // restore action notification, changed if switch DeviceId to OMS-DeviceId

@@ -1,6 +1,5 @@
 using Taldetec.Api;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Setup;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Memory;
 using Taldetec.Plugins.Device.Threading;using Taldetec.Plugins.Device.water.Transformers;using Taldetec.Protocol.Mbus;using Taldetec.Api.Core.CommonHandlers;
@@ -17,12 +16,12 @@ namespace Taldetec.Plugins.Device.water.Queues
     internal class ReadParamExecQueueWater : DeviceExecQueue
     {
         public ReadParamExecQueueWater(InteractionData interaction_, ExecCreateConnection execCreateConnection_)
-            : base(interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
+            : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
             // The wrapper chains to the caller's notification; it is built before
             // interaction_.ActionNotification is replaced below, so it still points at the
             // original one.
-            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.readParamCompleted);
+            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.readParamCompleted);
             ActionNotificationImplementation.DebugName = "ReadParamExecQueueWater";
 
             // link ActionNotification of the exec with the device one

@@ -1,5 +1,4 @@
 using Taldetec.Api.Data;
-using Taldetec.Api.Mbus.MbusDef;
 using Taldetec.Plugins.Device.Actions;
 using Taldetec.Plugins.Device.Threading;
 using Taldetec.Plugins.Device.water.Data;
@@ -32,9 +31,9 @@ namespace Taldetec.Plugins.Device.water.Queues
         private DeviceDataItemsWater _result = new DeviceDataItemsWater();
 
         public WriteDefSetExecQueueWater(InteractionData interaction_, ExecCreateConnection execCreateConnection_, DeviceDataItemsWater identSet_)
-            : base(interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
+            : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
-            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.readParamCompleted);
+            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.readParamCompleted);
             ActionNotificationImplementation.DebugName = "WriteDefSetExecQueueWater";
 
             CreateExecs(interaction_, execCreateConnection_, identSet_);

@@ -1,12 +1,9 @@
 using System.Collections.Generic;using Taldetec.Api;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.Setup;
-using Taldetec.Api.Mbus.MbusDef;
 using Taldetec.Api.Security;
 using Taldetec.Plugins.Device.Actions;
 using Taldetec.Plugins.Device.Actions.CheckDataCompatibility;
-using Taldetec.Plugins.Device.Actions.ObisId;
 using Taldetec.Plugins.Device.Actions.SearchChanged;
 using Taldetec.Plugins.Device.Helpers;
 using Taldetec.Plugins.Device.Interaction;
@@ -16,7 +13,6 @@ using Taldetec.Plugins.Device.water.Actions.CheckDataCompatibility;
 using Taldetec.Plugins.Device.water.Data;
 using Taldetec.Plugins.Device.water.Memory;
 using Taldetec.Plugins.Device.water.Transformers;
-using Taldetec.Plugins.Device.water.Transformers.Manuf;
 using Taldetec.Protocol.Mbus;
 using Taldetec.Protocol.Mbus.Interaction;
 
@@ -69,13 +65,13 @@ namespace Taldetec.Plugins.Device.water.Queues
 
         public WriteExecQueueWater(InteractionData interaction_, ExecCreateConnection execCreateConnection_, DataItemsSet writeData_,
             bool singleMode_)
-            : base(interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
+            : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
             _interaction = interaction_;
             _execCreateConnection = execCreateConnection_;
             _writeData = (DeviceDataItemsWater)writeData_;
             _isSingleMode = singleMode_;
-            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.writeParam);
+            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.writeParam);
             ActionNotificationImplementation.DebugName = "WriteExecQueueWater";
 
             // Counting starts at construction and is reported once verification finishes.

@@ -15,9 +15,9 @@ namespace Taldetec.Plugins.Device.water.Queues
     internal class WriteInstallExecQueueWater : DeviceExecQueue
     {
         public WriteInstallExecQueueWater(InteractionData interaction_, ExecCreateConnection execCreateConnection_, DeviceDataItemsWater identSet_)
-            : base(interaction_.StateData, interaction_.Protocol, interaction_.ActionNotification)
+            : base(interaction_.StateData, (MbusProtocolAsync)interaction_.Protocol, interaction_.ActionNotification)
         {
-            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, ActionNotification.ETranslateEvent.readParamCompleted);
+            ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Api.Threading.ActionNotification.ETranslateEvent.readParamCompleted);
             ActionNotificationImplementation.DebugName = "WriteInstallExecQueueWater";
 
             // link ActionNotification of the exec with the device one

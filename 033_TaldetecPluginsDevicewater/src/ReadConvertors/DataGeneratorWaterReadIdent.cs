@@ -2,6 +2,8 @@ using System;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Mbus;
+using ValuesDateTime = Taldetec.Api.Mbus.ValuesDateTime;
+using ValuesRam = Taldetec.Api.Mbus.ValuesRam;
 using Taldetec.Plugins.Device.Data;
 using Taldetec.Plugins.Device.Memory;
 using Taldetec.Plugins.Device.water.Data;

@@ -128,7 +128,7 @@ namespace Taldetec.Plugins.Device.water.Transformers
             #region Primary address and Already identification Ready       
             // Identification is completed with the water data items set.
             DeviceDataItemsSet deviceDataItemsSet_ = new DeviceDataItemsWater();
-            ((DeviceIrdaMbusInteraction)this).IdentificationReady(deviceDataItemsSet_);
+            IdentificationReady(deviceDataItemsSet_);
             #endregion
 
             // Secondary selection is the last step; the environment counts as ready only when it

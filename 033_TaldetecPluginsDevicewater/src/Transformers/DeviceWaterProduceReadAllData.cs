@@ -11,6 +11,8 @@ using Taldetec.Protocol.Mbus.Interaction;
 
 namespace Taldetec.Plugins.Device.water.Transformers
 {
+    using Exception = System.Exception;
+
     /// <summary>DeviceWaterProduceReadAllData</summary>
     public class DeviceWaterProduceReadAllData : DeviceWaterInteraction
     {

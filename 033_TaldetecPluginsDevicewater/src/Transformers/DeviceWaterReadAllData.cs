@@ -18,6 +18,8 @@ using Taldetec.Protocol.Mbus.Exceptions;
 
 namespace Taldetec.Plugins.Device.water.Transformers
 {
+    using Exception = System.Exception;
+
     /// <summary>DeviceWaterReadAllData</summary>
     public class DeviceWaterReadAllData : DeviceWaterManagedRead
     {

@@ -18,6 +18,8 @@ using Taldetec.Protocol.Mbus.Exceptions;
 
 namespace Taldetec.Plugins.Device.water.Transformers
 {
+    using Exception = System.Exception;
+
     /// <summary>
     /// Same flow as DeviceWaterReadAllData, but authorization, forwarding on incompatible devices
     /// and the type attribute flag are configurable, and only parameter data is raised.

@@ -34,6 +34,9 @@ using Taldetec.Protocol.Mbus.Interaction;
   
 namespace Taldetec.Plugins.Device.water.Transformers 
 {
+  using Exception = System.Exception;
+  using DataItemDeviceConfiguration = Taldetec.Plugins.Device.Data.DataItemDeviceConfiguration;
+
   /// <summary>
   /// DeviceWaterWriteBase class.
   /// </summary>

@@ -28,6 +28,8 @@ using Taldetec.Protocol.Mbus.Interaction;
   
 namespace Taldetec.Plugins.Device.water.Transformers 
 {
+  using Exception = System.Exception;
+
   /// <summary>
   /// Function: Write installation parameters to device.
   /// </summary>

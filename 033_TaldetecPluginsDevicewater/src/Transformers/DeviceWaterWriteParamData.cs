@@ -32,6 +32,8 @@ using Taldetec.Plugins.Device.water.Data;
   
 namespace Taldetec.Plugins.Device.water.Transformers 
 {
+  using Exception = System.Exception;
+
   /// <summary>
   /// Writes the parameter values set by the caller in WriteData; ReadData gives the values read
   /// before, for comparison.

@@ -3,8 +3,6 @@ using Taldetec.Api.Data;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Mbus;
-using Taldetec.Api.Mbus.Interaction.Access;
-using Taldetec.Api.Mbus.Interaction.SendData;
 using Taldetec.Api.Mbus.ValuesIntegerTable11;
 using Taldetec.Api.Mbus.ValuesRam;
 using Taldetec.Plugins.Device.Data;

@@ -18,6 +18,7 @@ namespace Taldetec.Plugins.Editors.heat.GlycolMixRatio
   using Taldetec.Data.DevExEditors;
   using Taldetec.Data.Editors;
   using Taldetec.Api.Gui.Elements.Buttons;
+  using ApiLanguage = Taldetec.Api.ml;
 
 
   #endregion

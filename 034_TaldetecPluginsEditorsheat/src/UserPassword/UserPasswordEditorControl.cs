@@ -11,6 +11,7 @@ using Taldetec.Api.Tools;
 using Taldetec.Api.Gui.Editors;
 using Taldetec.Api.Gui.Elements.Buttons;
 using Taldetec.Data.Editors;
+using ApiLanguage = Taldetec.Api.ml;
 
 #endregion
 

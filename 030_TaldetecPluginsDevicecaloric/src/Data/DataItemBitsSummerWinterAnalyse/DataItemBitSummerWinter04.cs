@@ -15,7 +15,7 @@ namespace Taldetec.Plugins.Device.caloric.Data.DataItemBitsSummerWinterAnalyse
 		/// <summary>
 		/// Parameterless constructor defaults to SUMMER with bit position 0 and an invalid state.
 		/// </summary>
-		private DataItemBitSummerWinter04() : this(null, 0, EValue.SUMMER, false, null) {}
+		private DataItemBitSummerWinter04() : this(null, 0, EValue.Summer, false, null) {}
 		
 		public DataItemBitSummerWinter04
 		(
@@ -41,7 +41,7 @@ namespace Taldetec.Plugins.Device.caloric.Data.DataItemBitsSummerWinterAnalyse
 			DataItemCategory category_
 		)
 			: 
-			base(itemCollection_, EDataItem.SUMMER_WINTER_BIT_04, bitPosition_, value_ ? EValue.SUMMER : EValue.WINTER, valid_, category_)
+			base(itemCollection_, EDataItem.SUMMER_WINTER_BIT_04, bitPosition_, value_ ? EValue.Summer : EValue.Winter, valid_, category_)
 		{ }
 
 		public override string TranslatedName
@@ -57,7 +57,7 @@ namespace Taldetec.Plugins.Device.caloric.Data.DataItemBitsSummerWinterAnalyse
 
 				// Any value other than WINTER is reported as summer, so an unexpected value reads
 				// as summer.
-				string val = string.Format("{0} is {1} month", TranslatedName, (ItemValue == (int) EValue.WINTER) ? "winter" : "summer");
+				string val = string.Format("{0} is {1} month", TranslatedName, (ItemValue == (int) EValue.Winter) ? "winter" : "summer");
 				
 				return val;
 			}

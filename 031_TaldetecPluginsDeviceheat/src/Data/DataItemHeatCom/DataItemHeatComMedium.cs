@@ -2,6 +2,7 @@ using Taldetec.Api;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Converters;
+using EMedium = Taldetec.Api.Data.EMedium;
 using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Extensions;

@@ -17,7 +17,7 @@ namespace Taldetec.Plugins.Device.heat.Data.DataItemHeatCom
     /// </summary>
     [Serializable]
     [Editor(typeof(TaldetecEnumComboBoxEdit), typeof(DevExpress.XtraEditors.ComboBoxEdit))]
-    public class DataItemHeatComPulseValency : DataItemChannelEnum, IDataEnum<DataItemHeatComPulseValency.EPulseValency>, IDataEnumTranslate<DataItemHeatComPulseValency.EPulseValency>, IDataCreator
+    public partial class DataItemHeatComPulseValency : DataItemChannelEnum, IDataEnum<DataItemHeatComPulseValency.EPulseValency>, IDataEnumTranslate<DataItemHeatComPulseValency.EPulseValency>, IDataCreator
     {
         /// <summary>
         /// This enum is not usefull in the sense of caption of values in an enummeration is low level to high level.

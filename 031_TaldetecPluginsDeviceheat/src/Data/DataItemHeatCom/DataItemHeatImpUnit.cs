@@ -11,7 +11,7 @@ namespace Taldetec.Plugins.Device.heat.Data.DataItemHeatCom
 {
     [Editor(typeof(Taldetec.Data.DevExEditors.TaldetecEnumComboBoxEdit), typeof(DevExpress.XtraEditors.ComboBoxEdit))]
     [Serializable]
-    public class DataItemHeatImpUnit : DataItemUnitBase, IDataChannel, IDataItemDependentValueGet, IDataItemChangeWriteability, IDataCreator
+    public partial class DataItemHeatImpUnit : DataItemUnitBase, IDataChannel, IDataItemDependentValueGet, IDataItemChangeWriteability, IDataCreator
     {
         #region Construction
 

@@ -8,9 +8,7 @@ using Taldetec.Api.Data.DataItems;
 using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Logging;
 using Taldetec.Api.MultiLang;
-using Taldetec.Api.Util;
 using Taldetec.Plugins.Device.Data;
-using Taldetec.Plugins.Device.Data.DataFormatting;
 using Taldetec.Plugins.Device.heat.Data.DataItemHeatCom;
 
 namespace Taldetec.Plugins.Device.heat.Data.DataItemHeatCom
@@ -103,7 +101,7 @@ namespace Taldetec.Plugins.Device.heat.Data.DataItemHeatCom
                 DataItemCollection diCol = ItemCollection;
                 if (diCol != null)
                 {
-                    diCh = diCol.GetChannel(_channelNo);
+                    diCh = DataItemChannelHelper.GetChannel(diCol, _channelNo);
                 }
             }
             return diCh;

@@ -7,7 +7,6 @@ using Taldetec.Api.Data.Interfaces;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Logging;
 using Taldetec.Api.Common;
-using Taldetec.Api.Util;
 
 namespace Taldetec.Plugins.Device.heat.Data.DataItemHeatCom
 {

@@ -32,8 +32,8 @@ namespace Taldetec.Plugins.Device.caloric.Actions.CheckDataCompatibility.Checker
       }
       else
       {
-        algBitsSrc_ = alSrc.Find ((EDataItem)BitsAlgorithmSettings.EId.Corporate) as DataItemBitsAsAlgorithmR;
-        algBitsTarget_ = alTarget.Find ((EDataItem)BitsAlgorithmSettings.EId.Corporate) as DataItemBitsAsAlgorithmR;
+        algBitsSrc_ = alSrc.Find (EDataItem.AlgorithmR) as DataItemBitsAsAlgorithmR;
+        algBitsTarget_ = alTarget.Find (EDataItem.AlgorithmR) as DataItemBitsAsAlgorithmR;
 
         if (algBitsSrc_ == null || algBitsTarget_ == null)
         {

@@ -1,9 +1,9 @@
 using System;
 
+using Taldetec.Api;
 using Taldetec.Api.Common.Commands;
 using Taldetec.Api.Common.Communication;
 using Taldetec.Api.Common.Communication.Interfaces;
-using Taldetec.Api.Common.Interfaces;
 using Taldetec.Api.Commands;
 using Taldetec.Api.Commands.Interfaces;
 using Taldetec.Api.Core;
@@ -11,24 +11,20 @@ using Taldetec.Api.Core.CommonHandlers;
 using Taldetec.Api.Data;
 using Taldetec.Api.Data.Device;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Dev;
 using Taldetec.Api.Extensions;
 using Taldetec.Api.Logging;
-using Taldetec.Api.MbusApi;
 using Taldetec.Api.Plugins;
 using Taldetec.Api.Threading;
-using Taldetec.Plugins.Device.obrito.Data.DataItemDeviceConfiguration;
-using Taldetec.Plugins.Device.obrito.Memory;
-using Taldetec.Plugins.Device.obrito.Queues;
-using Taldetec.Plugins.Device.obrito.Write;
-using Taldetec.Plugins.Device.Commands;
-using Taldetec.Plugins.Device.Commands.Data;
+using Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration;
+using Taldetec.Plugins.Device.caloric.Memory;
+using Taldetec.Plugins.Device.caloric.Queues;
+using Taldetec.Plugins.Device.caloric.Write;
 using Taldetec.Plugins.Device.Interaction;
 using Taldetec.Plugins.Device.Threading;
-using Taldetec.Plugins.Device.obrito.Transformers;
+using Taldetec.Plugins.Device.caloric.Transformers;
 
 
-namespace Taldetec.Plugins.Device.obrito
+namespace Taldetec.Plugins.Device.caloric
 {
 //--------------------------------------------------------------------------------------------------
 public class DeviceSessionObrito : DeviceSessionBase
@@ -45,7 +41,7 @@ public class DeviceSessionObrito : DeviceSessionBase
     /// </summary>
     private static StateManagerDeviceRead _staticStsMngrDevRead = new StateManagerDeviceRead();
 
-    private AlbatrosIdObrito _sessionAlbatrosId = new AlbatrosIdObrito();
+    private AlbatrosIdCaloric _sessionAlbatrosId = new AlbatrosIdCaloric();
     /// <summary>
     /// The first session constructed in the process becomes the root for all later ones and is
     /// never replaced afterwards.
@@ -107,7 +103,7 @@ public class DeviceSessionObrito : DeviceSessionBase
             ExecQueue = null;
         }
 
-       (MbusProtocol, _) = CommunicationManager.RequestChannelAndProtocol(SessionId, CommunicationChannels, CommunicationTypes, ActionNotification);
+       MbusProtocol = ComManager.RequestComPort(GetSessionId(), ActionNotification);
 
         ExecCreateConnection = new ExecCreateConnection(ActionNotification, this);
         // The security data is refreshed before InteractionData copies in the user name, password
@@ -119,40 +115,40 @@ public class DeviceSessionObrito : DeviceSessionBase
 
         // This is a direct cast, so write data of another set type throws InvalidCastException
         // even for read requests. A null writeData_ passes through as null.
-        DeviceDataItemsObrito devDataItem = (DeviceDataItemsObrito)writeData_;
+        DeviceDataItemsCaloric devDataItem = (DeviceDataItemsCaloric)writeData_;
 
         switch (execType_)
         {
             case EExecType.ReadAll: 
-                ExecQueue = new ReadAllExecQueueObrito(interactionData, ExecCreateConnection);
+                ExecQueue = new ReadAllExecQueueCaloric(interactionData, ExecCreateConnection);
                 break;
 
             case EExecType.ReadParam:
-                ExecQueue = new ReadParamExecQueueObrito(interactionData, ExecCreateConnection);
+                ExecQueue = new ReadParamExecQueueCaloric(interactionData, ExecCreateConnection);
                 break;
 
             case EExecType.WriteAndRestart:
                 // The last argument is true for a restart after writing and false for continuing,
                 // which is the only difference from WriteAndContinue.
-                ExecQueue = new WriteExecQueueObrito(interactionData, ExecCreateConnection, writeData_, true);
+                ExecQueue = new WriteExecQueueCaloric(interactionData, ExecCreateConnection, writeData_, true);
                 break;
 
             case EExecType.WriteAndContinue:
-                ExecQueue = new Queues.WriteExecQueueObrito(interactionData, ExecCreateConnection, writeData_, false);
+                ExecQueue = new Queues.WriteExecQueueCaloric(interactionData, ExecCreateConnection, writeData_, false);
                 break;
 
             case EExecType.ClearErrors:
-                ExecQueue = new WriteClearErrorsExecQueueObrito(interactionData,
+                ExecQueue = new WriteClearErrorsExecQueueCaloric(interactionData,
                                                                  ExecCreateConnection, devDataItem);
                 break;
 
             case EExecType.Install:
-                ExecQueue = new WriteInstallExecQueueObrito(interactionData,
+                ExecQueue = new WriteInstallExecQueueCaloric(interactionData,
                                                              ExecCreateConnection, devDataItem);
                 break;
 
             case EExecType.WriteDefaultSettings:
-                ExecQueue = new WriteDefSetExecQueueObrito(interactionData,
+                ExecQueue = new WriteDefSetExecQueueCaloric(interactionData,
                                                             ExecCreateConnection, devDataItem);
                 break;
 
@@ -181,7 +177,7 @@ public class DeviceSessionObrito : DeviceSessionBase
     //  Abstracts
     //--------------------------------------------------------------------------------------------------
     protected override DeviceSessionBase  CreateDeviceSession(DeviceSessionForwardData forwardData_ = null)                      => new DeviceSessionObrito(forwardData_);
-    public    override DeviceDataItemsSet CreateNewDataItems(int deviceId_ = 0)                                                 => new DeviceDataItemsObrito(deviceId_);
+    public    override DeviceDataItemsSet CreateNewDataItems(int deviceId_ = 0)                                                 => new DeviceDataItemsCaloric(deviceId_);
     public    override DataItem           CreateNewDataItem(int            id_            , DbString             valueAsString_
                                                            ,bool           isValid_       , bool                 isUndefined_ , bool  isHidden_,      bool isReadOnly_
                                                            ,DeviceDataItemsSet items_     , DataItemCategory     category_    , DataItemDependencies dependencies_, bool onlyIfCollection_=false)
@@ -198,7 +194,7 @@ public class DeviceSessionObrito : DeviceSessionBase
             }
         }
 
-        return DataItemCreatorObrito.CreateNewDataItemObrito(id_            , valueAsString_
+        return DataItemCreatorCaloric.CreateNewDataItemCaloric(id_            , valueAsString_
                                                               ,isValid_       , isUndefined_ , isHidden_, isReadOnly_
                                                               ,items_         , category_    , dependencies_, onlyIfCollection_);
     }

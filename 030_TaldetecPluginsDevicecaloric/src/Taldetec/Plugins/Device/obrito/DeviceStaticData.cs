@@ -4,18 +4,15 @@ using System.Globalization;
 using Taldetec.Api;
 using Taldetec.Api.Common.Communication;
 using Taldetec.Api.Data;
-using Taldetec.Api.Dev;
 using Taldetec.Api.Extensions;
-using Taldetec.Api.MbusApi;
 using Taldetec.Api.MultiLang;
 using Taldetec.Api.Threading;
 using Taldetec.Plugins.Common.Data;
 using Taldetec.Plugins.Device;
-using Taldetec.Plugins.Device.obrito;
-using Taldetec.Plugins.Device.obrito.Memory;
+using Taldetec.Plugins.Device.caloric.Memory;
 using Taldetec.Api.Plugins;
 
-namespace Taldetec.Plugins.Device.obrito
+namespace Taldetec.Plugins.Device.caloric
 {
 //--------------------------------------------------------------------------------------------------
 public class DeviceStaticData : Singleton<DeviceStaticData>, ISingletonInit

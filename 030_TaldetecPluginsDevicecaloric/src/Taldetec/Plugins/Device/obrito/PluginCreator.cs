@@ -5,7 +5,7 @@ using Taldetec.Api;
 using Taldetec.Api.Common.Attributes;
 using Taldetec.Api.Common.NewCommands;
 using Taldetec.Api.Data.DataItems;
-using Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
+using static Taldetec.Api.Data.DataItems.AlbatrosId.Variants;
 using Taldetec.Api.Gui.Common;
 using Taldetec.Api.Gui.Design.Base.Presenter.Pattern.Interfaces;
 using Taldetec.Api.Language;
@@ -13,23 +13,24 @@ using Taldetec.Api.Logging;
 using Taldetec.Api.Oem;
 using Taldetec.Api.Plugins;
 using Taldetec.Api.Threading;
-using Taldetec.Plugins.Device.obrito.Memory;
+using Taldetec.Plugins.Device.caloric.Memory;
+using Taldetec.Plugins.Device.Memory;
 using Taldetec.Language;
 using Taldetec.Presentation;
-using Taldetec.Presentation.Language;
 using Taldetec.Api.Core;
+using Taldetec.Presentation.Builder.Factories;
 using Taldetec.Presentation.Oem;
 using System.Windows.Forms;
 
 
-namespace Taldetec.Plugins.Device.obrito
+namespace Taldetec.Plugins.Device.caloric
 {
 //--------------------------------------------------------------------------------------------------
 [PluginAttribute("obrito")]
 public class PluginCreator : DeviceComponent, IPluginLanguages
 {
     private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(PluginCreator));
-    private readonly DeviceMemoryObrito _deviceMemory = DeviceMemoryS<DeviceMemoryObrito>.GetInst();
+    private readonly DeviceMemoryCaloric _deviceMemory = DeviceMemoryS<DeviceMemoryCaloric>.GetInst();
 
     private string _oemSetName;
     private string _oemDataName;
@@ -124,10 +125,10 @@ public class PluginCreator : DeviceComponent, IPluginLanguages
     public override bool IsDeviceSupported (ulong albatrosIdNum_)
     {
         bool            isSupported         = false;
-        AlbatrosIdObrito    albatrosIdObrito   = new AlbatrosIdObrito(albatrosIdNum_);
+        AlbatrosIdCaloric    albatrosIdObrito   = new AlbatrosIdCaloric(albatrosIdNum_);
 
         // The memory table is asked only for IDs that are valid and belong to this device family.
-        if (albatrosIdObrito.IsValid && albatrosIdObrito.IsObrito())
+        if (albatrosIdObrito.IsValid && albatrosIdObrito.IsCaloric())
         {
             isSupported = _deviceMemory.IsSupportedDevice(albatrosIdObrito);
         }
@@ -135,15 +136,15 @@ public class PluginCreator : DeviceComponent, IPluginLanguages
         return isSupported;
     }
     //--------------------------------------------------------------------------------------------------
-    public AlbatrosIdObrito GetDeviceAlbatrosIdObrito(ulong albatrosIdNum_ = 0)
+    public AlbatrosIdCaloric GetDeviceAlbatrosIdObrito(ulong albatrosIdNum_ = 0)
     {
-        AlbatrosIdObrito albatrosIdObrito = new AlbatrosIdObrito(albatrosIdNum_);
+        AlbatrosIdCaloric albatrosIdObrito = new AlbatrosIdCaloric(albatrosIdNum_);
         return albatrosIdObrito;
     }
     //--------------------------------------------------------------------------------------------------
     public override AlbatrosId GetDeviceAlbatrosId(ulong albatrosIdNum_ = 0)
     {
-        AlbatrosIdObrito albatrosIdObrito = GetDeviceAlbatrosIdObrito(albatrosIdNum_);
+        AlbatrosIdCaloric albatrosIdObrito = GetDeviceAlbatrosIdObrito(albatrosIdNum_);
         return albatrosIdObrito;
     }
     //------------------------------------------------------------------------------------------------
@@ -193,7 +194,7 @@ public class PluginCreator : DeviceComponent, IPluginLanguages
         {
             if (string.IsNullOrEmpty(_oemObrito5))
             {
-                _oemObrito5 = Singleton<OemData>.Inst.OemObrito5();
+                _oemObrito5 = Singleton<OemData>.Inst.OemCaloric5();
             }
             return _oemObrito5;
         }
@@ -205,7 +206,7 @@ public class PluginCreator : DeviceComponent, IPluginLanguages
         {
             if (string.IsNullOrEmpty(_oemObrito5p5))
             {
-                _oemObrito5p5 = Singleton<OemData>.Inst.OemObrito5p5();
+                _oemObrito5p5 = Singleton<OemData>.Inst.OemCaloric5p5();
             }
             return _oemObrito5p5;
         }
@@ -221,14 +222,14 @@ public class PluginCreator : DeviceComponent, IPluginLanguages
             return deviceName;
         }
 
-        AlbatrosIdObrito albatrosId = new AlbatrosIdObrito(albatrosId_);
-        if (!albatrosId.IsObrito())
+        AlbatrosIdCaloric albatrosId = new AlbatrosIdCaloric(albatrosId_);
+        if (!albatrosId.IsCaloric())
         {
             return deviceName;
         }
 
         // Any ID in this family that is not 5p5 gets the Obrito5 name.
-        if (albatrosId.IsObrito5p5())
+        if (albatrosId.IsCaloric5p5())
         {
             deviceName = OemObrito5p5;
         }

@@ -2,18 +2,18 @@ using  Taldetec.Api.Data.DataItems;
 using  Taldetec.Api.Threading;
 using  Taldetec.Plugins.Device.Interaction;
 using  Taldetec.Plugins.Device.Data;
-using  Taldetec.Plugins.Device.obrito.WriteConvertors;
+using  Taldetec.Plugins.Device.caloric.WriteConvertors;
 using  Taldetec.Plugins.Device.Write;
 
 
-namespace Taldetec.Plugins.Device.obrito.Write
+namespace Taldetec.Plugins.Device.caloric.Write
 {
 //==================================================================================================
-public class WriteManagerObrito : WriteManagerSorted
+public class WriteManagerCaloric : WriteManagerSorted
 {
-    private readonly IWriteInitObrito _writeInitObrito;
+    private readonly IWriteInitCaloric _writeInitObrito;
     //--------------------------------------------------------------------------------------------------
-    public WriteManagerObrito(IWriteMBus writeMBus_, IWriteInitObrito writeInitObrito_) : base(writeMBus_, new AlbatrosIdObrito())
+    public WriteManagerCaloric(IWriteMBus writeMBus_, IWriteInitCaloric writeInitObrito_) : base(writeMBus_, new AlbatrosIdCaloric())
     {
         _writeInitObrito    = writeInitObrito_;
     }
@@ -21,7 +21,7 @@ public class WriteManagerObrito : WriteManagerSorted
     protected override bool InitializeWrite(ref DataConvertorSecurity dataConvertor_, ref Condition answer_)
     {
         // Any other convertor type becomes null here and is passed on to the init helper as null.
-        DataConvertorObritoWriteBase dataConvertor = dataConvertor_ as DataConvertorObritoWriteParamData;
+        DataConvertorCaloricWriteBase dataConvertor = dataConvertor_ as DataConvertorCaloricWriteParamData;
         bool temp = _writeInitObrito.InitializeWrite(ref dataConvertor, ref answer_);
             // The base DataConvertor property and the ref parameter both take the instance chosen
             // by the init helper, which may be different from the one passed in.

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Taldetec.Api.Data;
+using Taldetec.Api.Data.DataItems;
+using Taldetec.Api.Mbus;
+using Taldetec.Plugins.Device.Memory;
+
+namespace Taldetec.Plugins.Device.caloric.WriteConvertors
+{
+    /// <summary>
+    /// Starts the radio (installation telegrams); only the call without an item does anything.
+    /// </summary>
+    internal class DataConvertorCaloricWriteInstallation : DataConvertorCaloricWriteBase
+    {
+        #region methods
+
+        public DataConvertorCaloricWriteInstallation(DeviceMemory devMem_, MbusValuesMap valuesMap_, int devUserName_, int devUserPwd_)
+            : base(devMem_, valuesMap_, null, devUserName_, devUserPwd_)
+        {
+        }
+
+        protected override MbusValue GenerateItems(DataItemsSet readItems_, DataItem dataItemIn_, List<MbusValue> resultList_)
+        {
+            if (dataItemIn_ == null)
+            {
+                SetDefStartRadio(true);
+            }
+
+            return null;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,102 @@
+namespace Taldetec.Tests.Plugins
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using Taldetec.Api.Common.Events;
+    using Taldetec.Api.Data;
+    using Taldetec.Api.Plugins;
+    using Taldetec.Device;
+    using Taldetec.Device.Data.Access;
+    using Xunit;
+
+    /// <summary>
+    /// The caloric device plugin (030, heat cost allocators) is a DLL in Plugins/. Behind the
+    /// licence check it is loaded as 043 Components does (Assembly.LoadFrom, the IPlugin type,
+    /// InitPlugin) and announced with PluginEvent.NewPlugin; the device managers then hold it.
+    /// </summary>
+    public class CaloricPluginTests
+    {
+        private const string PluginFile = "Taldetec.Plugins.Device.caloric.dll";
+
+        // AlbatrosIds of the caloric memory table: 5.5 (Whe3) and 5 (family 020Eh); a heat meter.
+        private const ulong Caloric5p5Id = 0x2110000000AUL;
+        private const ulong Caloric5Id = 0x20E000E000AUL;
+        private const ulong HeatId = 0x20D00010003UL;
+
+        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(LoadAndAnnounce);
+
+        [Fact]
+        public void The_loaded_plugin_is_held_by_the_device_managers()
+        {
+            IPlugin plugin = Plugin.Value;
+
+            Assert.Equal(PluginIds.DEVICE_CALORIC, plugin.Id);
+            Assert.Contains(DeviceManager.Inst.GetDevicePluginInformation(), p_ => ReferenceEquals(p_, plugin));
+            Assert.Contains(DeviceDataAccessManager.Inst.Plugins, p_ => ReferenceEquals(p_, plugin));
+        }
+
+        [Fact]
+        public void Only_caloric_devices_of_the_memory_table_are_supported()
+        {
+            var plugin = (DeviceComponent)Plugin.Value;
+
+            Assert.True(plugin.IsDeviceSupported(Caloric5p5Id));
+            Assert.True(plugin.IsDeviceSupported(Caloric5Id));
+            Assert.False(plugin.IsDeviceSupported(HeatId));
+            Assert.False(plugin.IsDeviceSupported(0));
+        }
+
+        [Fact]
+        public void The_algorithm_settings_word_is_built_from_oem_algorithm_sensor_and_suppression()
+        {
+            var plugin = (DeviceComponent)Plugin.Value;
+            // 5.5 device, OEM 0 (Bravovo: 1), algorithm Whe3 (3), double sensor (8)
+            var albatrosId = plugin.GetDeviceAlbatrosId(Caloric5p5Id);
+            PropertyInfo sensor = albatrosId.GetType().GetProperty("Sensor");
+            sensor.SetValue(albatrosId, Enum.ToObject(sensor.PropertyType, 1));
+
+            MethodInfo calc = albatrosId.GetType().GetMethod("CalcAlgorithm");
+            var args = new object[] { new ValidValue<int>(), true };
+            calc.Invoke(albatrosId, args);
+
+            // summer suppression allowed adds 16: 1 | 3 | 8 | 16
+            Assert.Equal(27, ((ValidValue<int>)args[0]).Value);
+        }
+
+        private static IPlugin LoadAndAnnounce()
+        {
+            // the managers listen for PluginEvent.PluginLoaded once they exist
+            Assert.NotNull(DeviceManager.Inst);
+            Assert.NotNull(DeviceDataAccessManager.Inst);
+
+            Assembly loadAssembly = Assembly.LoadFrom(FindPluginFile());
+            Type pluginType = loadAssembly.GetTypes().First(t_ => t_.GetInterface(typeof(IPlugin).Name) != null);
+            const BindingFlags bindingAttr = BindingFlags.DeclaredOnly | BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            var plugin = (IPlugin)pluginType.InvokeMember(pluginType.Name, bindingAttr, null, null, null);
+
+            plugin.InitPlugin();
+            PluginEvent.NewPlugin(typeof(CaloricPluginTests), plugin);
+            return plugin;
+        }
+
+        /// <summary>
+        /// Plugins/ of the build output (bin/Plugins/ at the root), searched upwards from here.
+        /// </summary>
+        private static string FindPluginFile()
+        {
+            var dir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(CaloricPluginTests).Assembly.CodeBase).LocalPath));
+            for (; dir != null; dir = dir.Parent)
+            {
+                string file = Path.Combine(dir.FullName, "bin", "Plugins", PluginFile);
+                if (File.Exists(file))
+                {
+                    return file;
+                }
+            }
+
+            throw new FileNotFoundException("The caloric plugin is not built into bin/Plugins/.", PluginFile);
+        }
+    }
+}

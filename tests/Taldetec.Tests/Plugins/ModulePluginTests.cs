@@ -1,0 +1,155 @@
+namespace Taldetec.Tests.Plugins
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using Taldetec.Api.Common.Commands;
+    using Taldetec.Api.Common.Events;
+    using Taldetec.Api.Mbus;
+    using Taldetec.Api.Plugins;
+    using Taldetec.Device;
+    using Taldetec.Device.Data.Access;
+    using Xunit;
+
+    /// <summary>
+    /// The module device plugin (032, radio modules on heat and water meters) is a DLL in
+    /// Plugins/. Behind the licence check it is loaded as 043 Components does (Assembly.LoadFrom,
+    /// the IPlugin type, InitPlugin) and announced with PluginEvent.NewPlugin; the device managers
+    /// then hold it.
+    /// </summary>
+    public class ModulePluginTests
+    {
+        private const string PluginFile = "Taldetec.Plugins.Device.module.dll";
+
+        // AlbatrosIds of the module memory table: heat module (family 020Bh), water modules AMS
+        // (0216h) and MO (0208h); a heat meter (020Dh) is no module.
+        private const ulong ModuleHeatId = 0x20B000103F2UL;
+        private const ulong ModuleWaterAmsId = 0x2160001000AUL;
+        private const ulong ModuleWaterMoId = 0x208000203F2UL;
+        private const ulong HeatMeterId = 0x20D00010003UL;
+
+        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(LoadAndAnnounce);
+
+        [Fact]
+        public void The_loaded_plugin_is_held_by_the_device_managers()
+        {
+            IPlugin plugin = Plugin.Value;
+
+            Assert.Equal(PluginIds.DEVICE_MODULE, plugin.Id);
+            Assert.Contains(DeviceManager.Inst.GetDevicePluginInformation(), p_ => ReferenceEquals(p_, plugin));
+            Assert.Contains(DeviceDataAccessManager.Inst.Plugins, p_ => ReferenceEquals(p_, plugin));
+        }
+
+        [Fact]
+        public void Only_modules_of_the_memory_table_are_supported()
+        {
+            var plugin = (DeviceComponent)Plugin.Value;
+
+            Assert.True(plugin.IsDeviceSupported(ModuleHeatId));
+            Assert.True(plugin.IsDeviceSupported(ModuleWaterAmsId));
+            Assert.True(plugin.IsDeviceSupported(ModuleWaterMoId));
+            Assert.False(plugin.IsDeviceSupported(HeatMeterId));
+            Assert.False(plugin.IsDeviceSupported(0));
+        }
+
+        [Fact]
+        public void A_device_that_is_no_module_has_no_name()
+        {
+            var plugin = (DeviceComponent)Plugin.Value;
+
+            Assert.Equal(string.Empty, plugin.OemDeviceName(HeatMeterId));
+            Assert.Equal(string.Empty, plugin.OemDeviceName(0));
+        }
+
+        [Fact]
+        public void The_names_of_one_heat_module_value_share_its_code_and_format()
+        {
+            object memory = CreateMemoryAllocation("ModuleHeatMemoryAllocationBuild354");
+
+            // the fabrication number: 4 bytes, value code 078h
+            foreach (string name in new[] { "R_ud32FAB_NR", "R_ud32MBusFabNr", "R_FAB_NR", "R_FABNR" })
+            {
+                Assert.Equal(0x078, Description(memory, name, "DataFieldId"));
+                Assert.Equal(EDataFieldType.Integer32u, Description(memory, name, "DataFieldType"));
+            }
+
+            // the AlbatrosId: 6 bytes, value code 10Ch
+            foreach (string name in new[] { "R_ALBATROS_ID", "R_xAlbatrosID" })
+            {
+                Assert.Equal(0x10C, Description(memory, name, "DataFieldId"));
+                Assert.Equal(EDataFieldType.Integer48u, Description(memory, name, "DataFieldType"));
+                Assert.Equal((byte)6, Description(memory, name, "Length"));
+            }
+        }
+
+        [Fact]
+        public void Restoring_defaults_takes_three_steps_more_on_a_water_module()
+        {
+            Type sessionType = Plugin.Value.GetType().Assembly.GetType("Taldetec.Plugins.Device.module.DeviceSessionModule");
+            var heat = (DeviceSession)Activator.CreateInstance(sessionType, new object[] { null });
+            var water = (DeviceSession)Activator.CreateInstance(sessionType, new object[] { null });
+
+            heat.SessionAlbatrosId.Value = ModuleHeatId;
+            water.SessionAlbatrosId.Value = ModuleWaterAmsId;
+
+            Assert.Equal(210, heat.GetMaxValueForProgressBar(ECommandType.SetToDefaultValues, ECommandId.None));
+            Assert.Equal(213, water.GetMaxValueForProgressBar(ECommandType.SetToDefaultValues, ECommandId.None));
+            Assert.Equal(49, heat.GetMaxValueForProgressBar(ECommandType.ReadDeviceData, ECommandId.None));
+            Assert.Equal(98, water.GetMaxValueForProgressBar(ECommandType.ConfigDevice, ECommandId.None));
+
+            // clearing errors is a command of water modules only
+            Assert.Equal(82, water.GetMaxValueForProgressBar(ECommandType.ClearDeviceErrors, ECommandId.None));
+            Assert.Throws<ArgumentOutOfRangeException>(() => heat.GetMaxValueForProgressBar(ECommandType.ClearDeviceErrors, ECommandId.None));
+        }
+
+        private static object CreateMemoryAllocation(string name_)
+        {
+            Type type = Plugin.Value.GetType().Assembly.GetType("Taldetec.Plugins.Device.module.Memory." + name_);
+            object memory = Activator.CreateInstance(type);
+            type.GetMethod("Init").Invoke(memory, null);
+            return memory;
+        }
+
+        private static object Description(object memory_, string varName_, string property_)
+        {
+            object description = memory_.GetType().GetMethod("Get").Invoke(memory_, new object[] { varName_ });
+            Assert.NotNull(description);
+            return description.GetType().GetProperty(property_).GetValue(description);
+        }
+
+        private static IPlugin LoadAndAnnounce()
+        {
+            // the managers listen for PluginEvent.PluginLoaded once they exist
+            Assert.NotNull(DeviceManager.Inst);
+            Assert.NotNull(DeviceDataAccessManager.Inst);
+
+            Assembly loadAssembly = Assembly.LoadFrom(FindPluginFile());
+            Type pluginType = loadAssembly.GetTypes().First(t_ => t_.GetInterface(typeof(IPlugin).Name) != null);
+            const BindingFlags bindingAttr = BindingFlags.DeclaredOnly | BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            var plugin = (IPlugin)pluginType.InvokeMember(pluginType.Name, bindingAttr, null, null, null);
+
+            plugin.InitPlugin();
+            PluginEvent.NewPlugin(typeof(ModulePluginTests), plugin);
+            return plugin;
+        }
+
+        /// <summary>
+        /// Plugins/ of the build output (bin/Plugins/ at the root), searched upwards from here.
+        /// </summary>
+        private static string FindPluginFile()
+        {
+            var dir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(ModulePluginTests).Assembly.CodeBase).LocalPath));
+            for (; dir != null; dir = dir.Parent)
+            {
+                string file = Path.Combine(dir.FullName, "bin", "Plugins", PluginFile);
+                if (File.Exists(file))
+                {
+                    return file;
+                }
+            }
+
+            throw new FileNotFoundException("The module plugin is not built into bin/Plugins/.", PluginFile);
+        }
+    }
+}

@@ -1,0 +1,119 @@
+namespace Taldetec.Tests.Plugins
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using Taldetec.Api.Common.Commands;
+    using Taldetec.Api.Common.Events;
+    using Taldetec.Api.Data;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Plugins;
+    using Taldetec.Device;
+    using Taldetec.Device.Data.Access;
+    using Xunit;
+
+    /// <summary>
+    /// The water device plugin (033, water meters) is a DLL in Plugins/. Behind the licence check
+    /// it is loaded as 043 Components does (Assembly.LoadFrom, the IPlugin type, InitPlugin) and
+    /// announced with PluginEvent.NewPlugin; the device managers then hold it.
+    /// </summary>
+    public class WaterPluginTests
+    {
+        private const string PluginFile = "Taldetec.Plugins.Device.water.dll";
+
+        // AlbatrosIds of the water memory table (family 0214h, the meter stand-in is the second);
+        // a heat meter.
+        private const ulong WaterId = 0x2140001000AUL;
+        private const ulong WaterStandInId = 0x214000103F2UL;
+        private const ulong HeatId = 0x20D00010003UL;
+
+        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(LoadAndAnnounce);
+
+        [Fact]
+        public void The_loaded_plugin_is_held_by_the_device_managers()
+        {
+            IPlugin plugin = Plugin.Value;
+
+            Assert.Equal(PluginIds.DEVICE_WATER, plugin.Id);
+            Assert.Equal("water", plugin.DeviceName);
+            Assert.Contains(DeviceManager.Inst.GetDevicePluginInformation(), p_ => ReferenceEquals(p_, plugin));
+            Assert.Contains(DeviceDataAccessManager.Inst.Plugins, p_ => ReferenceEquals(p_, plugin));
+        }
+
+        [Fact]
+        public void Only_water_devices_of_the_memory_table_are_supported()
+        {
+            var plugin = (DeviceComponent)Plugin.Value;
+
+            Assert.True(plugin.IsDeviceSupported(WaterId));
+            Assert.True(plugin.IsDeviceSupported(WaterStandInId));
+            Assert.False(plugin.IsDeviceSupported(HeatId));
+            Assert.False(plugin.IsDeviceSupported(0));
+        }
+
+        [Fact]
+        public void The_water_session_counts_fixed_progress_steps_and_refuses_a_plain_read()
+        {
+            DeviceSession session = ((DeviceComponent)Plugin.Value).DevSession;
+
+            Assert.Equal(PluginIds.DEVICE_WATER, session.PluginId);
+            Assert.Equal(108, session.GetMaxValueForProgressBar(ECommandType.Program, ECommandId.None));
+            Assert.Equal(108, session.GetMaxValueForProgressBar(ECommandType.IdNumber, ECommandId.None));
+            Assert.Equal(54, session.GetMaxValueForProgressBar(ECommandType.CutoffDate, ECommandId.None));
+            Assert.Equal(17, session.GetMaxValueForProgressBar(ECommandType.Test, ECommandId.None));
+            Assert.Equal(150, session.GetMaxValueForProgressBar(ECommandType.Dump, ECommandId.None));
+            Assert.Throws<ArgumentOutOfRangeException>(() => session.GetMaxValueForProgressBar(ECommandType.Read, ECommandId.None));
+        }
+
+        [Fact]
+        public void Stored_values_come_back_as_the_water_items()
+        {
+            DeviceSession session = ((DeviceComponent)Plugin.Value).DevSession;
+
+            DataItem reading = session.CreateNewDataItem((int)EDataItem.ConsumptionWaterVolume, new DbString("12.345"), true, false,
+                false, true, null, null, null);
+            Assert.Equal("DataItemWaterMeterReadingR", reading.GetType().Name);
+            Assert.Equal(12.345, (double)((DataItemValueBase)reading).Value, 3);
+
+            DataItem displayLoop = session.CreateNewDataItem((int)EDataItem.WaterDisplayLoopW, new DbString("04040A00"), true, false,
+                false, false, null, null, null);
+            Assert.Equal("DataItemWaterDisplayLoopW", displayLoop.GetType().Name);
+            Assert.Equal(new byte[] { 4, 4, 10, 0 }, (byte[])((DataItemValueBase)displayLoop).Value);
+        }
+
+        private static IPlugin LoadAndAnnounce()
+        {
+            // the managers listen for PluginEvent.PluginLoaded once they exist
+            Assert.NotNull(DeviceManager.Inst);
+            Assert.NotNull(DeviceDataAccessManager.Inst);
+
+            Assembly loadAssembly = Assembly.LoadFrom(FindPluginFile());
+            Type pluginType = loadAssembly.GetTypes().First(t_ => t_.GetInterface(typeof(IPlugin).Name) != null);
+            const BindingFlags bindingAttr = BindingFlags.DeclaredOnly | BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            var plugin = (IPlugin)pluginType.InvokeMember(pluginType.Name, bindingAttr, null, null, null);
+
+            plugin.InitPlugin();
+            PluginEvent.NewPlugin(typeof(WaterPluginTests), plugin);
+            return plugin;
+        }
+
+        /// <summary>
+        /// Plugins/ of the build output (bin/Plugins/ at the root), searched upwards from here.
+        /// </summary>
+        private static string FindPluginFile()
+        {
+            var dir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(WaterPluginTests).Assembly.CodeBase).LocalPath));
+            for (; dir != null; dir = dir.Parent)
+            {
+                string file = Path.Combine(dir.FullName, "bin", "Plugins", PluginFile);
+                if (File.Exists(file))
+                {
+                    return file;
+                }
+            }
+
+            throw new FileNotFoundException("The water plugin is not built into bin/Plugins/.", PluginFile);
+        }
+    }
+}

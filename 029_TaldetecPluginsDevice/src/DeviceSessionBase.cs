@@ -75,7 +75,7 @@ namespace Taldetec.Plugins.Device
             HasChannels             = 0x0010,
 
             // names the device families use for the same features
-            Advanced                = None,
+            Advanced                = 0x0020,  // heat: the read and edit commands only; a bit of its own, so setting it refreshes them
             DefaultSettings         = WriteDefaultSettings,
             ClearDevicesErrors      = ClearDeviceErrors,
             ClearErrorsCounters     = ClearDeviceErrors,

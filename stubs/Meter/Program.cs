@@ -11,15 +11,19 @@ namespace Taldetec.MeterStandIn
     using System.Linq;
 
     /// <summary>
-    /// Taldetec.MeterStandIn.exe [--family water|heat|caloric|module] [--data FILE] [--trace] LINE
-    /// LINE is the far end of the virtual line (e.g. /tmp/meter), opened as a file.
+    /// Taldetec.MeterStandIn.exe [--family water|heat|caloric|module] [--data FILE] [--trace] [--image FILE]
+    ///     [--bad-checksum | --no-answer] LINE
+    /// LINE is the far end of the virtual line (e.g. /tmp/meter), opened as a file. --image writes the
+    /// memory image (64 KB) to FILE after each frame; --bad-checksum spoils the checksum of each long
+    /// answer, --no-answer answers nothing (a faulty device, for the program's error paths).
     /// </summary>
     internal static class Program
     {
         private static int Main(string[] args_)
         {
             string family = "water", data = null, line = null;
-            bool trace = false;
+            string imageFile = null;
+            bool trace = false, badChecksum = false, noAnswer = false;
             for (int i = 0; i < args_.Length; i++)
             {
                 switch (args_[i])
@@ -27,12 +31,15 @@ namespace Taldetec.MeterStandIn
                     case "--family": family = args_[++i]; break;
                     case "--data": data = args_[++i]; break;
                     case "--trace": trace = true; break;
+                    case "--image": imageFile = args_[++i]; break;
+                    case "--bad-checksum": badChecksum = true; break;
+                    case "--no-answer": noAnswer = true; break;
                     default: line = args_[i]; break;
                 }
             }
             if (line == null)
             {
-                Console.Error.WriteLine("usage: Taldetec.MeterStandIn.exe [--family water|heat|caloric|module] [--data FILE] [--trace] LINE");
+                Console.Error.WriteLine("usage: Taldetec.MeterStandIn.exe [--family water|heat|caloric|module] [--data FILE] [--trace] [--image FILE] [--bad-checksum | --no-answer] LINE");
                 return 2;
             }
             data = data ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Meter", family + ".meter");
@@ -60,6 +67,12 @@ namespace Taldetec.MeterStandIn
                             Console.Error.WriteLine("meter stand-in: frame not understood: {0}", ex.Message);
                             answer = null;
                         }
+                        if (noAnswer)
+                            answer = null;
+                        else if (badChecksum && answer != null && answer.Length > 5)
+                            answer[answer.Length - 2]++;
+                        if (imageFile != null)
+                            File.WriteAllBytes(imageFile, meter.Image.Read(0, 0x10000));
                         if (trace)
                         {
                             Console.WriteLine("<- {0}", BitConverter.ToString(frame).Replace('-', ' '));

@@ -1,7 +1,7 @@
 #!/bin/bash
 # Meter stand-in: starts a virtual serial line (socat pty pair) with a plain M-Bus meter at its far end,
 # standing in for a device. The program opens the near end as its COM port.
-#   stubs/Meter/start-meter.sh [water|heat|caloric|module] [meter options, e.g. --trace]
+#   stubs/Meter/start-meter.sh [water|heat|caloric|module|module-water] [meter options, e.g. --trace]
 # Environment: METER_PORT (near end, default /dev/ttyS90), METER_LINE (far end, default /tmp/meter).
 # Runs in the foreground until stopped (Ctrl-C or kill of this script's pid); socat and the meter stop with it.
 # Prints "meter ready" once the line is up and the meter listens.

@@ -1682,8 +1682,9 @@ namespace Taldetec.Api.Gui
             {
                 // DialogResult is set before Close so that ShowDialog returns it. _buttonPressed
                 // tells FormOnClosing to allow the close and to keep this result.
-                _msgForm.DialogResult = GetDialogResult(btnTag);
+                // Set first: Mono raises FormClosing as soon as a modal form gets its DialogResult.
                 _buttonPressed = true;
+                _msgForm.DialogResult = GetDialogResult(btnTag);
                 _msgForm.Close();
             }
         }

@@ -318,6 +318,7 @@ namespace Taldetec.Plugins.Device.DeviceIdent
 
             try
             {
+                if (detectArgs_.IsOwnConnection) detectArgs_.Connection.Communication.Open();   // opened for each interaction
                 Condition answer = MbusCondition.DefDataOk;
                 var success = mbusInteraction.ReadUserData72(ref answer);
                 if (success)
@@ -330,6 +331,10 @@ namespace Taldetec.Plugins.Device.DeviceIdent
             {
                 _log.Error(x);
                 throw;
+            }
+            finally
+            {
+                if (detectArgs_.IsOwnConnection) detectArgs_.Connection.Communication.Close();
             }
 
             return albatrosId;

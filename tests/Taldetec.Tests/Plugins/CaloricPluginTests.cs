@@ -1,10 +1,7 @@
 namespace Taldetec.Tests.Plugins
 {
     using System;
-    using System.IO;
-    using System.Linq;
     using System.Reflection;
-    using Taldetec.Api.Common.Events;
     using Taldetec.Api.Data;
     using Taldetec.Api.Plugins;
     using Taldetec.Device;
@@ -25,7 +22,7 @@ namespace Taldetec.Tests.Plugins
         private const ulong Caloric5Id = 0x20E000E000AUL;
         private const ulong HeatId = 0x20D00010003UL;
 
-        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(LoadAndAnnounce);
+        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(() => PluginFiles.LoadAndAnnounce(PluginFile));
 
         [Fact]
         public void The_loaded_plugin_is_held_by_the_device_managers()
@@ -63,40 +60,6 @@ namespace Taldetec.Tests.Plugins
 
             // summer suppression allowed adds 16: 1 | 3 | 8 | 16
             Assert.Equal(27, ((ValidValue<int>)args[0]).Value);
-        }
-
-        private static IPlugin LoadAndAnnounce()
-        {
-            // the managers listen for PluginEvent.PluginLoaded once they exist
-            Assert.NotNull(DeviceManager.Inst);
-            Assert.NotNull(DeviceDataAccessManager.Inst);
-
-            Assembly loadAssembly = Assembly.LoadFrom(FindPluginFile());
-            Type pluginType = loadAssembly.GetTypes().First(t_ => t_.GetInterface(typeof(IPlugin).Name) != null);
-            const BindingFlags bindingAttr = BindingFlags.DeclaredOnly | BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            var plugin = (IPlugin)pluginType.InvokeMember(pluginType.Name, bindingAttr, null, null, null);
-
-            plugin.InitPlugin();
-            PluginEvent.NewPlugin(typeof(CaloricPluginTests), plugin);
-            return plugin;
-        }
-
-        /// <summary>
-        /// Plugins/ of the build output (bin/Plugins/ at the root), searched upwards from here.
-        /// </summary>
-        private static string FindPluginFile()
-        {
-            var dir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(CaloricPluginTests).Assembly.CodeBase).LocalPath));
-            for (; dir != null; dir = dir.Parent)
-            {
-                string file = Path.Combine(dir.FullName, "bin", "Plugins", PluginFile);
-                if (File.Exists(file))
-                {
-                    return file;
-                }
-            }
-
-            throw new FileNotFoundException("The caloric plugin is not built into bin/Plugins/.", PluginFile);
         }
     }
 }

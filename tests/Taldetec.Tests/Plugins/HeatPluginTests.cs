@@ -1,10 +1,7 @@
 namespace Taldetec.Tests.Plugins
 {
     using System;
-    using System.IO;
-    using System.Linq;
     using System.Reflection;
-    using Taldetec.Api.Common.Events;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Mbus;
     using Taldetec.Api.Plugins;
@@ -31,7 +28,7 @@ namespace Taldetec.Tests.Plugins
         private const ulong HeatUsId = 0x20F0001000AUL;
         private const ulong CaloricId = 0x2110000000AUL;
 
-        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(LoadAndAnnounce);
+        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(() => PluginFiles.LoadAndAnnounce(PluginFile));
 
         [Fact]
         public void The_loaded_plugin_is_held_by_the_device_managers()
@@ -118,40 +115,6 @@ namespace Taldetec.Tests.Plugins
         private static bool Is(AlbatrosId albatrosId_, string test_)
         {
             return (bool)albatrosId_.GetType().GetMethod(test_, Type.EmptyTypes).Invoke(albatrosId_, null);
-        }
-
-        private static IPlugin LoadAndAnnounce()
-        {
-            // the managers listen for PluginEvent.PluginLoaded once they exist
-            Assert.NotNull(DeviceManager.Inst);
-            Assert.NotNull(DeviceDataAccessManager.Inst);
-
-            Assembly loadAssembly = Assembly.LoadFrom(FindPluginFile());
-            Type pluginType = loadAssembly.GetTypes().First(t_ => t_.GetInterface(typeof(IPlugin).Name) != null);
-            const BindingFlags bindingAttr = BindingFlags.DeclaredOnly | BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            var plugin = (IPlugin)pluginType.InvokeMember(pluginType.Name, bindingAttr, null, null, null);
-
-            plugin.InitPlugin();
-            PluginEvent.NewPlugin(typeof(HeatPluginTests), plugin);
-            return plugin;
-        }
-
-        /// <summary>
-        /// Plugins/ of the build output (bin/Plugins/ at the root), searched upwards from here.
-        /// </summary>
-        private static string FindPluginFile()
-        {
-            var dir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(HeatPluginTests).Assembly.CodeBase).LocalPath));
-            for (; dir != null; dir = dir.Parent)
-            {
-                string file = Path.Combine(dir.FullName, "bin", "Plugins", PluginFile);
-                if (File.Exists(file))
-                {
-                    return file;
-                }
-            }
-
-            throw new FileNotFoundException("The heat plugin is not built into bin/Plugins/.", PluginFile);
         }
     }
 }

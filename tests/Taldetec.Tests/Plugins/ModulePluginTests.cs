@@ -1,11 +1,7 @@
 namespace Taldetec.Tests.Plugins
 {
     using System;
-    using System.IO;
-    using System.Linq;
-    using System.Reflection;
     using Taldetec.Api.Common.Commands;
-    using Taldetec.Api.Common.Events;
     using Taldetec.Api.Mbus;
     using Taldetec.Api.Plugins;
     using Taldetec.Device;
@@ -29,7 +25,7 @@ namespace Taldetec.Tests.Plugins
         private const ulong ModuleWaterMoId = 0x208000203F2UL;
         private const ulong HeatMeterId = 0x20D00010003UL;
 
-        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(LoadAndAnnounce);
+        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(() => PluginFiles.LoadAndAnnounce(PluginFile));
 
         [Fact]
         public void The_loaded_plugin_is_held_by_the_device_managers()
@@ -116,40 +112,6 @@ namespace Taldetec.Tests.Plugins
             object description = memory_.GetType().GetMethod("Get").Invoke(memory_, new object[] { varName_ });
             Assert.NotNull(description);
             return description.GetType().GetProperty(property_).GetValue(description);
-        }
-
-        private static IPlugin LoadAndAnnounce()
-        {
-            // the managers listen for PluginEvent.PluginLoaded once they exist
-            Assert.NotNull(DeviceManager.Inst);
-            Assert.NotNull(DeviceDataAccessManager.Inst);
-
-            Assembly loadAssembly = Assembly.LoadFrom(FindPluginFile());
-            Type pluginType = loadAssembly.GetTypes().First(t_ => t_.GetInterface(typeof(IPlugin).Name) != null);
-            const BindingFlags bindingAttr = BindingFlags.DeclaredOnly | BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            var plugin = (IPlugin)pluginType.InvokeMember(pluginType.Name, bindingAttr, null, null, null);
-
-            plugin.InitPlugin();
-            PluginEvent.NewPlugin(typeof(ModulePluginTests), plugin);
-            return plugin;
-        }
-
-        /// <summary>
-        /// Plugins/ of the build output (bin/Plugins/ at the root), searched upwards from here.
-        /// </summary>
-        private static string FindPluginFile()
-        {
-            var dir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(ModulePluginTests).Assembly.CodeBase).LocalPath));
-            for (; dir != null; dir = dir.Parent)
-            {
-                string file = Path.Combine(dir.FullName, "bin", "Plugins", PluginFile);
-                if (File.Exists(file))
-                {
-                    return file;
-                }
-            }
-
-            throw new FileNotFoundException("The module plugin is not built into bin/Plugins/.", PluginFile);
         }
     }
 }

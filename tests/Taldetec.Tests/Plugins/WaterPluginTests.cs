@@ -1,11 +1,7 @@
 namespace Taldetec.Tests.Plugins
 {
     using System;
-    using System.IO;
-    using System.Linq;
-    using System.Reflection;
     using Taldetec.Api.Common.Commands;
-    using Taldetec.Api.Common.Events;
     using Taldetec.Api.Data;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Plugins;
@@ -28,7 +24,7 @@ namespace Taldetec.Tests.Plugins
         private const ulong WaterStandInId = 0x214000103F2UL;
         private const ulong HeatId = 0x20D00010003UL;
 
-        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(LoadAndAnnounce);
+        private static readonly Lazy<IPlugin> Plugin = new Lazy<IPlugin>(() => PluginFiles.LoadAndAnnounce(PluginFile));
 
         [Fact]
         public void The_loaded_plugin_is_held_by_the_device_managers()
@@ -80,40 +76,6 @@ namespace Taldetec.Tests.Plugins
                 false, false, null, null, null);
             Assert.Equal("DataItemWaterDisplayLoopW", displayLoop.GetType().Name);
             Assert.Equal(new byte[] { 4, 4, 10, 0 }, (byte[])((DataItemValueBase)displayLoop).Value);
-        }
-
-        private static IPlugin LoadAndAnnounce()
-        {
-            // the managers listen for PluginEvent.PluginLoaded once they exist
-            Assert.NotNull(DeviceManager.Inst);
-            Assert.NotNull(DeviceDataAccessManager.Inst);
-
-            Assembly loadAssembly = Assembly.LoadFrom(FindPluginFile());
-            Type pluginType = loadAssembly.GetTypes().First(t_ => t_.GetInterface(typeof(IPlugin).Name) != null);
-            const BindingFlags bindingAttr = BindingFlags.DeclaredOnly | BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            var plugin = (IPlugin)pluginType.InvokeMember(pluginType.Name, bindingAttr, null, null, null);
-
-            plugin.InitPlugin();
-            PluginEvent.NewPlugin(typeof(WaterPluginTests), plugin);
-            return plugin;
-        }
-
-        /// <summary>
-        /// Plugins/ of the build output (bin/Plugins/ at the root), searched upwards from here.
-        /// </summary>
-        private static string FindPluginFile()
-        {
-            var dir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(WaterPluginTests).Assembly.CodeBase).LocalPath));
-            for (; dir != null; dir = dir.Parent)
-            {
-                string file = Path.Combine(dir.FullName, "bin", "Plugins", PluginFile);
-                if (File.Exists(file))
-                {
-                    return file;
-                }
-            }
-
-            throw new FileNotFoundException("The water plugin is not built into bin/Plugins/.", PluginFile);
         }
     }
 }

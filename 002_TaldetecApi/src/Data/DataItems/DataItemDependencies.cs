@@ -19,10 +19,10 @@ namespace Taldetec.Api.Data.DataItems
 
         /// <summary>
         /// Copies all entries of <paramref name="other_"/>, so the copy can change without
-        /// touching the original.
+        /// touching the original; a set read without dependencies (null) gives an empty copy.
         /// </summary>
         public DataItemDependencies(DataItemDependencies other_)
-            : base(other_)
+            : base(other_ ?? new Dictionary<int, int>())
         {
         }
 

@@ -1293,10 +1293,11 @@ namespace Taldetec.Api.Data.DataItems
         #region Names of the export plugins (035, 036)
 
         /// <summary>
-        /// The names the REP (035) and XML (036) export plugins look up. The M-Bus header items
-        /// (the "MBus" names), the fabrication numbers, volume, energy and dates are the items
-        /// above; the others are items of their own in the block 13568 (0x3500), which no device
-        /// plugin here fills, so the export writes its placeholder for them.
+        /// The names the REP (035) and XML (036) export plugins look up; each is an item above, so
+        /// that a device plugin's Find(id, logical device) knows it (the heat data accept only
+        /// their id ranges). Where this program has the thing the name says, it is that item:
+        /// the M-Bus header ("MBus" names), fabrication numbers, dates, operating hours,
+        /// parameter set.
         /// </summary>
         [EnumOrder(-1)]
         DateTimeMBus = DeviceDateTimeR,
@@ -1311,6 +1312,8 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         FabricationNumberMBus = FabricationNumberIR,
         [EnumOrder(-1)]
+        LogEntryTime = DeviceDateTimeR,
+        [EnumOrder(-1)]
         ManufacturerMBus = UserData72ManufacturerId,
         [EnumOrder(-1)]
         SignatureMBus = UserData72SignatureR,
@@ -1320,49 +1323,51 @@ namespace Taldetec.Api.Data.DataItems
         VersionOnBusMBus = UserData72DeviceSoftwareVersion,
         [EnumOrder(-1)]
         VolumeMBus = VolumeValueActual,
+        [EnumOrder(-1)]
+        OperatingHours = DeviceWorkingTimeHours,
+        [EnumOrder(-1)]
+        AggregatedOperatingTime = DeviceWorkingTimeHours,
+        [EnumOrder(-1)]
+        Class = UserData72DeviceTypeIR,
+        [EnumOrder(-1)]
+        ProgramingModeId = ParameterSetIdentIR,
+        [EnumOrder(-1)]
+        ModelPara = ParameterSetIdentStringR,
 
+        /// <summary>
+        /// Names of another meter family: each is the item of the REP column (RepLanguages) or
+        /// XML element its value is written to.
+        /// </summary>
         [EnumOrder(-1)]
-        Mode = 13568,
+        Mode = UserData72DeviceSoftwareVersion, // software version
         [EnumOrder(-1)]
-        MeasuredValue = 13569,
+        MeasuredValue = ErrorCode, // error code
         [EnumOrder(-1)]
-        MaxValTime = 13570,
+        MaxValTime = ErrorDate, // error date
         [EnumOrder(-1)]
-        Al1Level = 13571,
+        Al1Level = Energy, // cumulated energy
         [EnumOrder(-1)]
-        Al2Level = 13572,
+        Al2Level = VolumeValueActual, // cumulated volume
         [EnumOrder(-1)]
-        AlarmSetLevel = 13573,
+        AlarmSetLevel = ConsumptionValueActual, // cumulated volume of the module and water plugins (6, 7)
         [EnumOrder(-1)]
-        AlarmEntryOrExitDelay = 13574,
+        AlarmEntryOrExitDelay = UserData72MediumR, // medium
         [EnumOrder(-1)]
-        AlarmSetDelay = 13575,
+        AlarmSetDelay = UserData72MediumIR, // medium
         [EnumOrder(-1)]
-        DurationInterval = 13576,
+        DurationInterval = LastCutOffDayEnergy, // set day value
         [EnumOrder(-1)]
-        OperatingHours = 13577,
+        OperatingHoursManufacturer = DateOfLastMonthEnd, // statistic date
         [EnumOrder(-1)]
-        OperatingHoursManufacturer = 13578,
+        OperatingHoursTotalLifeTime = LastMonthConsumption, // first statistic value
         [EnumOrder(-1)]
-        OperatingHoursTotalLifeTime = 13579,
+        LastClosingVolume = ConsumptionValueLastCutOffDay, // volume at cut-off, datapoint 1
         [EnumOrder(-1)]
-        LogEntryTime = 13580,
+        LastClosingDate = CutOffDateR, // cut-off date, datapoint 1
         [EnumOrder(-1)]
-        AggregatedOperatingTime = 13581,
+        NumberOfPredecessorRecordings = DateOfLastMonthEnd, // date of the statistic block
         [EnumOrder(-1)]
-        Class = 13582,
-        [EnumOrder(-1)]
-        LastClosingVolume = 13583,
-        [EnumOrder(-1)]
-        LastClosingDate = 13584,
-        [EnumOrder(-1)]
-        NumberOfPredecessorRecordings = 13585,
-        [EnumOrder(-1)]
-        ProgramingModeId = 13586,
-        [EnumOrder(-1)]
-        ModelPara = 13587,
-        [EnumOrder(-1)]
-        StatisticsStartDate = 13588,
+        StatisticsStartDate = LastMonthConsumption, // start value of the statistic block
 
         #endregion
 
@@ -3351,9 +3356,9 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         userId2Encoded = 17374,
         [EnumOrder(-1)]
-        userIdEncoded = 17375,
+        userIdEncoded = UserIdW,
         [EnumOrder(-1)]
-        userPwdEncoded = 17376,
+        userPwdEncoded = UserPassW,
         [EnumOrder(-1)]
         vActualCutoffDate_52 = 52,
         [EnumOrder(-1)]

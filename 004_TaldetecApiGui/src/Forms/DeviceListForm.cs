@@ -97,6 +97,8 @@ namespace Taldetec.Api.Gui.Forms
 			// Due to the fact, that the key events aren't forwarded
 			// to the MDI form.
 			this.KeyDown += DeviceListForm_OnKeyDown;
+			// A closed list leaves the events again, so a later database change does not reach a disposed form.
+			this.FormClosed += (sender_, evArgs_) => { EventManager.RefreshDeviceList -= EventManager_OnRefreshDeviceList; EventManager.UpdateDatabaseName -= EventManager_OnUpdateDatabaseName; };
 		}
 
 		#endregion

@@ -69,6 +69,11 @@ namespace Taldetec.Presentation.Devices.Commands.Builder
             this.Commands.Add(ECommandType.Work, pdCommand);
           }
         }
+        else if (remote.CmdId.Equals(ECommandId.ClearDeviceErrors) && remote is CommandRemoteDevice)
+        {
+          // the session's Clear errors (families with that feature) as the mask's command
+          this.Commands.Add(ECommandType.ClearDeviceErrors, new ClearDeviceErrorsCommand((CommandRemoteDevice)remote));
+        }
       }
     }
     //.........................................................................

@@ -15,7 +15,10 @@ namespace Taldetec.Tests.DeviceJobs
     /// </summary>
     internal sealed class MeterStandIn : IDisposable
     {
-        public const string Port = "/dev/ttyS97";
+        /// <summary>
+        /// The line's near end: /dev/ttyS97, or METER_PORT where several test runs share a machine.
+        /// </summary>
+        public static readonly string Port = Environment.GetEnvironmentVariable("METER_PORT") ?? "/dev/ttyS97";
 
         private readonly Process _process;
 
@@ -28,8 +31,8 @@ namespace Taldetec.Tests.DeviceJobs
             if (!preload.Contains("ptyshim.so"))
                 throw new InvalidOperationException("The test process needs LD_PRELOAD=bin/ptyshim.so (Mono's SerialPort on a pty).");
             Root = FindRoot();
-            Line = "/tmp/devicejobs-meter";
-            ImageFile = "/tmp/devicejobs-meter.image";
+            Line = "/tmp/devicejobs-meter-" + Path.GetFileName(Port);
+            ImageFile = Line + ".image";
             File.Delete(ImageFile);
             var start = new ProcessStartInfo("/bin/bash", string.Join(" ", Path.Combine(Root, "stubs", "Meter", "start-meter.sh"),
                 family_, "--trace", "--image", ImageFile, options_))

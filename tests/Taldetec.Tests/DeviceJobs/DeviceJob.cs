@@ -8,6 +8,7 @@ namespace Taldetec.Tests.DeviceJobs
     using System.Windows.Forms;
     using Taldetec.Api.Common.Commands;
     using Taldetec.Api.Common.Events;
+    using Taldetec.Api.Common.NewCommands;
     using Taldetec.Api.Core;
     using Taldetec.Api.Data;
     using Taldetec.Api.Data.DataItems;
@@ -16,6 +17,7 @@ namespace Taldetec.Tests.DeviceJobs
     using Taldetec.Api.Plugins;
     using Taldetec.Api.Threading;
     using Taldetec.Plugins.Device.DeviceIdent;
+    using Taldetec.Presentation.Interfaces;
     using Taldetec.Tests.Plugins;
 
     /// <summary>
@@ -65,7 +67,7 @@ namespace Taldetec.Tests.DeviceJobs
             {
                 job.OpenedPlugin = args_.PluginId;
                 var plugin = (DeviceComponent)plugins.First(p_ => p_.Id == args_.PluginId);
-                job.Session = plugin.DevSession.CreateNew(job, args_.CmdForwardData);
+                job.Session = plugin.Id == PluginIds.DEVICE_HEAT ? HeatMaskSession(plugin, args_.CmdForwardData, job) : plugin.DevSession.CreateNew(job, args_.CmdForwardData);
                 args_.Result = true;
             };
             EventHandler<InteractionResultEventArgs> onMessage = (sender_, args_) => job.Messages.Add(args_.Message);
@@ -108,6 +110,21 @@ namespace Taldetec.Tests.DeviceJobs
                 detectorPlugins.AddRange(otherPlugins);
             }
             return job;
+        }
+
+        /// <summary>
+        /// The heat mask's model (041 HeatModel on 040 DeviceModel) makes the heat session and gives
+        /// it the device login of the program settings; the job takes the notifications of the
+        /// mask's monitor.
+        /// </summary>
+        private static DeviceSession HeatMaskSession(DeviceComponent plugin_, DeviceCommandForwardData forwardData_, DeviceJob job_)
+        {
+            Type modelType = typeof(IModelViewPresenter).Assembly.GetType("Taldetec.Presentation.Devices.heat.Pattern.Model.HeatModel");
+            var model = (IModelViewPresenter)Activator.CreateInstance(modelType, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { plugin_, forwardData_ }, null);
+            model.Create();
+            var session = (DeviceSession)modelType.GetProperty("Session").GetValue(model);
+            session.ActionNotification = job_;
+            return session;
         }
 
         /// <summary>

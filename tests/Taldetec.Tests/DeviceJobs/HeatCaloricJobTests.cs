@@ -6,9 +6,8 @@ namespace Taldetec.Tests.DeviceJobs
     using Xunit;
 
     /// <summary>
-    /// Heat cost allocator and heat meter as far as their families' code goes: the allocator is
-    /// found with F3 and read; the heat meter is found and its mask's session opened (its read
-    /// stops at the session's device password, see the README).
+    /// Heat cost allocator and heat meter: each is found with F3 and read; the heat meter's RAM is
+    /// read with the device login the heat mask's model gives its session.
     /// </summary>
     public class HeatCaloricJobTests
     {
@@ -32,15 +31,22 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         [Fact]
-        public void A_heat_meter_is_detected_and_its_session_opened()
+        public void A_heat_meter_is_detected_and_read_with_the_login_its_mask_gives()
         {
             using (new MeterStandIn("heat"))
             {
                 DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.heat.dll");
-
                 Assert.Equal(5, job.OpenedPlugin);
-                Assert.Equal(0x20D000107DAUL, job.Session.SessionAlbatrosId.Value);
-                Assert.IsAssignableFrom<StartReadingCommand>(job.ReadCommand<StartReadingCommand>());
+
+                ExecCompletedEventArgs done = job.Run(job.ReadCommand<StartReadingCommand>());
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                // heat.meter: flow 70 C; in the RAM blocks read with the login: maxima 90 C, 65 C, 1500 l/h
+                Assert.Equal(70, System.Convert.ToInt32(job.Item(EDataItem.TemperatureInlet).Value));
+                Assert.Equal(90, System.Convert.ToInt32(job.Item(EDataItem.TEMPERATURE_INLET_MAX).Value));
+                Assert.Equal(65, System.Convert.ToInt32(job.Item(EDataItem.TemperatureOutletMax).Value));
+                Assert.Equal(1.5, System.Convert.ToDouble(job.Item(EDataItem.MaxFlow).Value));
             }
         }
     }

@@ -6,13 +6,18 @@ namespace Taldetec.Tests.Mbus
     using Taldetec.Api.Core.CommonHandlers;
 
     /// <summary>
-    /// Communication that keeps what the protocol writes and hands back one prepared answer.
+    /// Communication that keeps what the protocol writes and hands back one prepared answer; with RspUd set,
+    /// a meter at the end of the line: E5 to SND_NKE and SND_UD, that RSP_UD to REQ_UD2.
     /// </summary>
     public class FakeMbusLine : ICommunicationAsync
     {
+        private static readonly byte[] E5 = { 0xE5 };
+
         public List<byte[]> Written = new List<byte[]>();
 
         public byte[] Answer;
+
+        public byte[] RspUd;
 
         public event OnDataReadyHandler OnDataSend;
 
@@ -61,19 +66,28 @@ namespace Taldetec.Tests.Mbus
         public int Read(out byte[] buffer_)
         {
             buffer_ = Answer;
-            return (Answer != null) ? Answer.Length : 0;
+            Answer = null;
+            return (buffer_ != null) ? buffer_.Length : 0;
         }
 
         public void WriteByte(byte value_)
         {
-            Written.Add(new[] { value_ });
+            Write(new[] { value_ }, 1);
         }
 
         public void Write(byte[] buffer_, int length_)
         {
-            byte[] copy = new byte[length_];
-            Array.Copy(buffer_, copy, length_);
-            Written.Add(copy);
+            byte[] frame = new byte[length_];
+            Array.Copy(buffer_, frame, length_);
+            Written.Add(frame);
+            if (RspUd == null)
+            {
+                return;
+            }
+
+            byte control = (frame[0] == 0x10) ? frame[1] : frame[4];
+            bool reqUd2 = (frame[0] == 0x10) && ((control & 0x4F) == 0x4B);
+            Answer = reqUd2 ? LongFrame(RspUd) : E5;
         }
 
         public void BreakAsync()
@@ -86,6 +100,22 @@ namespace Taldetec.Tests.Mbus
 
         public void Dispose()
         {
+        }
+
+        /// <summary>
+        /// The SND_UD long frames sent (C 53h or 73h), as hex.
+        /// </summary>
+        public List<string> SentSndUd()
+        {
+            var frames = new List<string>();
+            foreach (byte[] frame in Written)
+            {
+                if (frame[0] == 0x68 && (frame[4] & 0x4F) == 0x43)
+                {
+                    frames.Add(Hex(frame));
+                }
+            }
+            return frames;
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ namespace Taldetec.Tests.Plugins
     using Taldetec.Api.Mbus.Interaction;
     using Taldetec.Api.Mbus.ValuesRam;
     using Taldetec.Protocol.Mbus;
+    using Taldetec.Tests.Mbus;
     using Xunit;
 
     /// <summary>
@@ -27,7 +28,7 @@ namespace Taldetec.Tests.Plugins
         [Fact]
         public void The_ram_blocks_the_device_answers_with_fill_the_memory_image()
         {
-            var line = new MeterLine { RspUd = RspUdWithRam };
+            var line = new FakeMbusLine { RspUd = RspUdWithRam };
             var memory = TestMemory.GetInst();
             var interaction = new TestInteraction(new MbusProtocolAsync(line), memory);
 
@@ -41,7 +42,7 @@ namespace Taldetec.Tests.Plugins
         [Fact]
         public void A_changed_value_goes_back_to_the_device_as_its_ram_block()
         {
-            var line = new MeterLine { RspUd = RspUdWithRam };
+            var line = new FakeMbusLine { RspUd = RspUdWithRam };
             var memory = TestMemory.GetInst();
             var interaction = new TestInteraction(new MbusProtocolAsync(line), memory);
             interaction.SelectAllRam(false);

@@ -1,14 +1,8 @@
 namespace Taldetec.Tests.Plugins
 {
-    using System;
     using System.Collections.Generic;
     using System.ComponentModel;
-    using System.Drawing;
-    using System.Windows.Forms;
     using Taldetec.Api.Common.Communication;
-    using Taldetec.Api.Common.Communication.Interfaces;
-    using Taldetec.Api.Common.NewCommands;
-    using Taldetec.Api.Core.CommonHandlers;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Data.Device;
     using Taldetec.Api.Mbus;
@@ -17,116 +11,6 @@ namespace Taldetec.Tests.Plugins
     using Taldetec.Api.Threading;
     using Taldetec.Plugins.Device;
     using Taldetec.Plugins.Device.Memory;
-    using Taldetec.Tests.Mbus;
-
-    /// <summary>
-    /// A meter at the end of the line: E5 to SND_NKE and SND_UD, the prepared RSP_UD to REQ_UD2.
-    /// </summary>
-    internal sealed class MeterLine : ICommunicationAsync
-    {
-        private static readonly byte[] E5 = { 0xE5 };
-
-        private byte[] _answer;
-
-        public readonly List<byte[]> Written = new List<byte[]>();
-
-        public byte[] RspUd;
-
-        public event OnDataReadyHandler OnDataSend;
-
-        public event OnDataReadyHandler OnDataReceived;
-
-        public long Position { get; set; }
-
-        public bool DataReady
-        {
-            get { return _answer != null; }
-        }
-
-        public bool CanSeek
-        {
-            get { return false; }
-        }
-
-        public bool CanReadAsync
-        {
-            get { return false; }
-        }
-
-        public bool IsBusy
-        {
-            get { return false; }
-        }
-
-        public bool Init()
-        {
-            return true;
-        }
-
-        public void Open()
-        {
-        }
-
-        public void Close()
-        {
-        }
-
-        public int ReadByte()
-        {
-            return -1;
-        }
-
-        public int Read(out byte[] buffer_)
-        {
-            buffer_ = _answer;
-            _answer = null;
-            return (buffer_ != null) ? buffer_.Length : 0;
-        }
-
-        public void WriteByte(byte value_)
-        {
-            Write(new[] { value_ }, 1);
-        }
-
-        public void Write(byte[] buffer_, int length_)
-        {
-            byte[] frame = new byte[length_];
-            Array.Copy(buffer_, frame, length_);
-            Written.Add(frame);
-
-            byte control = (frame[0] == 0x10) ? frame[1] : frame[4];
-            bool reqUd2 = (frame[0] == 0x10) && ((control & 0x4F) == 0x4B);
-            _answer = reqUd2 ? FakeMbusLine.LongFrame(RspUd) : E5;
-        }
-
-        public void BreakAsync()
-        {
-        }
-
-        public void ReadAsyncStart()
-        {
-        }
-
-        public void Dispose()
-        {
-        }
-
-        /// <summary>
-        /// The SND_UD long frames sent (C 53h or 73h), as hex.
-        /// </summary>
-        public List<string> SentSndUd()
-        {
-            var frames = new List<string>();
-            foreach (byte[] frame in Written)
-            {
-                if (frame[0] == 0x68 && (frame[4] & 0x4F) == 0x43)
-                {
-                    frames.Add(FakeMbusLine.Hex(frame));
-                }
-            }
-            return frames;
-        }
-    }
 
     /// <summary>
     /// Memory image of a device with one RAM block of two bytes at 0120h, the value "Counter".
@@ -197,96 +81,6 @@ namespace Taldetec.Tests.Plugins
         }
 
         protected override void IdentificationReady(DeviceDataItemsSet dataItems_)
-        {
-        }
-    }
-
-    /// <summary>
-    /// A device plugin that supports the devices of one family code.
-    /// </summary>
-    internal sealed class FamilyPlugin : DeviceComponent
-    {
-        private readonly int _id;
-        private readonly ushort _familyCode;
-
-        public FamilyPlugin(int id_, ushort familyCode_)
-        {
-            _id = id_;
-            _familyCode = familyCode_;
-        }
-
-        public override int Id
-        {
-            get { return _id; }
-        }
-
-        public override bool IsDeviceSupported(ulong albatrosIdNum_)
-        {
-            return AlbatrosId.GetFamilyCode(albatrosIdNum_) == _familyCode;
-        }
-
-        public override AlbatrosId GetDeviceAlbatrosId(ulong albatrosIdNum_ = 0L)
-        {
-            return new AlbatrosId(albatrosIdNum_);
-        }
-
-        public override bool IsAvailable
-        {
-            get { return true; }
-        }
-
-        public override DeviceSession DevSession
-        {
-            get { return null; }
-        }
-
-        public override IActionNotification ActionNotification { get; set; }
-
-        public override string HelpFileName
-        {
-            get { return string.Empty; }
-        }
-
-        public override Keys DeviceShortKey
-        {
-            get { return Keys.None; }
-        }
-
-        public override IList<AlbatrosId.Variants.EOEM> GetSupportedAlbatrosIdOEMs()
-        {
-            return new List<AlbatrosId.Variants.EOEM>();
-        }
-
-        public override string OemDataName
-        {
-            get { return "Family " + _familyCode; }
-        }
-
-        public override Icon OemDataIcon
-        {
-            get { return null; }
-        }
-
-        public override Image OemDataImage
-        {
-            get { return null; }
-        }
-
-        public override string OemDeviceName(ulong albatrosId_)
-        {
-            return OemDataName;
-        }
-
-        public override Form GetPluginForm(object presenter_)
-        {
-            return null;
-        }
-
-        public override void Shutdown()
-        {
-        }
-
-        public override void CreateMdiChild(NewDeviceCommand ndc_, Form owner_)
         {
         }
     }

@@ -21,6 +21,7 @@ namespace Taldetec.Tests.MainWindow
     using Taldetec.Api.Gui.Forms.OptionForm;
     using Taldetec.Api.Plugins;
     using Taldetec.Framework;
+    using Taldetec.Tests.Stores;
     using Xunit;
     using Exception = System.Exception;
 
@@ -269,29 +270,6 @@ namespace Taldetec.Tests.MainWindow
         }
 
         /// <summary>
-        /// A read-out of a heat meter (AlbatrosId 020D.0001.07DA) as the device database keys it.
-        /// </summary>
-        private sealed class HeatMeterReadout : DeviceDataItemsSet
-        {
-            public HeatMeterReadout()
-                : base(PluginIds.DEVICE_HEAT, 0)
-            {
-                var category = new DataItemCategory(ECategory.DeviceIdentification);
-                Add(new DataItemModelVersionR(this, "525.1.2010", true, category));
-                Add(new DataItemIdentificationNumberIR(this, 12345678, true, category));
-                Add(new DataItemFabricationNumberR(this, 87654321, true, category));
-                Add(new DataItemManufacturerR(this, "TDT", true, category));
-                Add(new DataItemMediumR(this, EMedium.HeatMeterReturnFlow, true, category));
-                Add(new DataItemSoftwareVersionR(this, 1, true, category));
-            }
-
-            public override DataItemsSet CreateCompatibleSet(bool initFill_)
-            {
-                return new HeatMeterReadout();
-            }
-        }
-
-        /// <summary>
         /// Devices / Device list: a stored heat meter is listed; Delete (after its question)
         /// removes it from the list and the database.
         /// </summary>
@@ -303,7 +281,7 @@ namespace Taldetec.Tests.MainWindow
             {
                 FrameworkManager.Inst.CreateDatabase(path);
                 run_.PumpUntil(() => DatabaseShown(run_) == "Listed", "the new database");
-                Assert.True(FrameworkManager.Inst.SaveThisData(new HeatMeterReadout(), EDeviceDataType.Read) > 0);
+                Assert.True(FrameworkManager.Inst.SaveThisData(new TestDeviceData(), EDeviceDataType.Read) > 0);
 
                 run_.MenuItem("MbrDevices", "MbrDevicelist").PerformClick();
                 run_.PumpUntil(() => run_.Form.MdiChildren.OfType<DeviceListForm>().Any(), "the device list");

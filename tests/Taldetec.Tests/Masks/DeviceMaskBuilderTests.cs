@@ -6,6 +6,7 @@ namespace Taldetec.Tests.Masks
     using Taldetec.Api.Gui.Design.Base.Presenter.Pattern.Interfaces;
     using Taldetec.Api.Plugins;
     using Taldetec.Presentation.Builder.Factories;
+    using Taldetec.Tests.Stores;
     using Xunit;
 
     /// <summary>
@@ -22,7 +23,7 @@ namespace Taldetec.Tests.Masks
         {
             using (var mainForm = new Form { IsMdiContainer = true })
             {
-                var command = new NewDeviceCommand(mainForm, new MaskTestPlugin(pluginId_));
+                var command = new NewDeviceCommand(mainForm, new TestDevicePlugin(pluginId_));
 
                 var presenter = new DeviceMaskBuilder(command).CreateDeviceMask() as IBasePresenter;
 
@@ -37,7 +38,7 @@ namespace Taldetec.Tests.Masks
         {
             using (var mainForm = new Form { IsMdiContainer = true })
             {
-                var command = new NewDeviceCommand(mainForm, new MaskTestPlugin(PluginIds.EXPORT_REP));
+                var command = new NewDeviceCommand(mainForm, new TestDevicePlugin(PluginIds.EXPORT_REP));
 
                 Assert.Throws<NotSupportedException>(() => new DeviceMaskBuilder(command).CreateDeviceMask());
             }

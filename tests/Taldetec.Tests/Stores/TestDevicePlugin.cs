@@ -11,12 +11,19 @@ namespace Taldetec.Tests.Stores
     using Taldetec.Api.Threading;
 
     /// <summary>
-    /// Test double of a device plugin (the heat plugin's id): it supports every device and has no
+    /// Test double of a device plugin of any id (by default the heat plugin's): it supports every device and has no
     /// session or forms. The device data managers list only devices a loaded plugin supports.
     /// </summary>
     internal sealed class TestDevicePlugin : DeviceComponent
     {
-        public override int Id => PluginIds.DEVICE_HEAT;
+        private readonly int _id;
+
+        public TestDevicePlugin(int id_ = PluginIds.DEVICE_HEAT)
+        {
+            _id = id_;
+        }
+
+        public override int Id => _id;
         public override bool IsAvailable => true;
         public override DeviceSession DevSession => null;
         public override IActionNotification ActionNotification { get; set; }
@@ -36,7 +43,7 @@ namespace Taldetec.Tests.Stores
     }
 
     /// <summary>
-    /// A read-out of one heat meter: the identification items the device database keys on.
+    /// A read-out of one heat meter (AlbatrosId 020D.0001.07DA): the identification items the device database keys on.
     /// </summary>
     internal sealed class TestDeviceData : DeviceDataItemsSet
     {
@@ -44,7 +51,7 @@ namespace Taldetec.Tests.Stores
             : base(PluginIds.DEVICE_HEAT, 0)
         {
             var category = new DataItemCategory(ECategory.DeviceIdentification);
-            Add(new DataItemModelVersionR(this, "0001.0002.0003", true, category));
+            Add(new DataItemModelVersionR(this, "525.1.2010", true, category));
             Add(new DataItemIdentificationNumberIR(this, 12345678, true, category));
             Add(new DataItemFabricationNumberR(this, 87654321, true, category));
             Add(new DataItemManufacturerR(this, "TDT", true, category));

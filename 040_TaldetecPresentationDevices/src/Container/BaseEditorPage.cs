@@ -73,6 +73,16 @@ namespace Taldetec.Presentation.Devices.Container
         }
 
         /// <summary>
+        /// Puts a new editor into the next free row of the page; the order of the calls is the order of the rows.
+        /// </summary>
+        protected T AddNext<T>() where T : Control, new()
+        {
+            var editor = new T();
+            Add(editor, _gridLayout.Controls.Count);
+            return editor;
+        }
+
+        /// <summary>
         /// Called when the navigator shows the page for parameterising.
         /// </summary>
         public virtual void EditPageUpdate()

@@ -61,22 +61,13 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
 
             _gridLayout.SuspendLayout();
 
-            // The order of the lines is the order of the rows.
-            int row = 0;
-            _currentReturnTemperature = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_currentReturnTemperature, row++);
-            _currentFlowTemperature = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_currentFlowTemperature, row++);
-            _currentTemperatureDifference = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_currentTemperatureDifference, row++);
-            _currentEnergyFlow = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_currentEnergyFlow, row++);
-            _currentFlow = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_currentFlow, row++);
-            _totalFlow = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_totalFlow, row++);
-            _deviceName = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_deviceName, row++);
+            _currentReturnTemperature = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _currentFlowTemperature = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _currentTemperatureDifference = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _currentEnergyFlow = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _currentFlow = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _totalFlow = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _deviceName = AddNext<Common.Controls.Editors.CommonLabelEditor>();
 
             OnLanguageChanged(this, EventArgs.Empty);
 

@@ -80,40 +80,22 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
 
             _gridLayout.SuspendLayout();
 
-            // The order of the lines is the order of the rows.
-            int row = 0;
-            _currentConsumptionValue = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_currentConsumptionValue, row++);
-            _lastCutOffDate = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_lastCutOffDate, row++);
-            _lastCutOffValue = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_lastCutOffValue, row++);
-            _cutOffDate = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_cutOffDate, row++);
-            _forwardGroupTitle = new Common.Controls.Editors.CommonTitleEditor();
-            Add(_forwardGroupTitle, row++);
-            _forwardMaxTemperature = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_forwardMaxTemperature, row++);
-            _forwardMaxTemperatureDate = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_forwardMaxTemperatureDate, row++);
-            _forwardDurationExceedance = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_forwardDurationExceedance, row++);
-            _returnGroupTitle = new Common.Controls.Editors.CommonTitleEditor();
-            Add(_returnGroupTitle, row++);
-            _returnMaxTemperature = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_returnMaxTemperature, row++);
-            _returnMaxTemperatureDate = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_returnMaxTemperatureDate, row++);
-            _returnDurationExceedance = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_returnDurationExceedance, row++);
-            _flowGroupTitle = new Common.Controls.Editors.CommonTitleEditor();
-            Add(_flowGroupTitle, row++);
-            _flowMaximum = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_flowMaximum, row++);
-            _flowMaximumDate = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_flowMaximumDate, row++);
-            _flowDurationExceedance = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_flowDurationExceedance, row++);
+            _currentConsumptionValue = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _lastCutOffDate = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _lastCutOffValue = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _cutOffDate = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _forwardGroupTitle = AddNext<Common.Controls.Editors.CommonTitleEditor>();
+            _forwardMaxTemperature = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _forwardMaxTemperatureDate = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _forwardDurationExceedance = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _returnGroupTitle = AddNext<Common.Controls.Editors.CommonTitleEditor>();
+            _returnMaxTemperature = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _returnMaxTemperatureDate = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _returnDurationExceedance = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _flowGroupTitle = AddNext<Common.Controls.Editors.CommonTitleEditor>();
+            _flowMaximum = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _flowMaximumDate = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _flowDurationExceedance = AddNext<Common.Controls.Editors.CommonLabelEditor>();
 
             OnLanguageChanged(this, EventArgs.Empty);
 

@@ -87,46 +87,25 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
 
             _gridLayout.SuspendLayout();
 
-            // The order of the lines is the order of the rows.
-            int row = 0;
-            _serialNumber = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_serialNumber, row++);
-            _installationLocation = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_installationLocation, row++);
-            _location = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_location, row++);
-            _softwareVersion = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_softwareVersion, row++);
-            _startDate = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_startDate, row++);
-            _batteryRestLifeTime = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_batteryRestLifeTime, row++);
-            _articleNumber = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_articleNumber, row++);
-            _heatCarrier = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_heatCarrier, row++);
-            _deviceDate = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_deviceDate, row++);
-            _errorDate = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_errorDate, row++);
-            _errorCode = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_errorCode, row++);
-            _chanDataTitle = new Common.Controls.Editors.CommonTitleEditor();
-            Add(_chanDataTitle, row++);
-            _chanSerialNumber = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_chanSerialNumber, row++);
-            _medium = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_medium, row++);
-            _pulseValue = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_pulseValue, row++);
-            _mBusPrimAddr = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_mBusPrimAddr, row++);
-            _mBusSecAddr = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_mBusSecAddr, row++);
-            _pulseInput = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_pulseInput, row++);
-            _pulseInputFilter = new Common.Controls.Editors.CommonLabelEditor();
-            Add(_pulseInputFilter, row++);
+            _serialNumber = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _installationLocation = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _location = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _softwareVersion = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _startDate = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _batteryRestLifeTime = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _articleNumber = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _heatCarrier = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _deviceDate = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _errorDate = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _errorCode = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _chanDataTitle = AddNext<Common.Controls.Editors.CommonTitleEditor>();
+            _chanSerialNumber = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _medium = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _pulseValue = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _mBusPrimAddr = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _mBusSecAddr = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _pulseInput = AddNext<Common.Controls.Editors.CommonLabelEditor>();
+            _pulseInputFilter = AddNext<Common.Controls.Editors.CommonLabelEditor>();
 
             OnLanguageChanged(this, EventArgs.Empty);
 

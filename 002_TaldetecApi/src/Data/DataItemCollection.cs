@@ -86,62 +86,12 @@ namespace Taldetec.Api.Data
         /// </summary>
         public virtual bool HasChangedValues
         {
-            get
-            {
-                if (HasChangedValue)
-                {
-                    return true;
-                }
-
-                foreach (DataItem item in _items)
-                {
-                    DataItemCollection coll = item as DataItemCollection;
-                    DataItemValueBase diValue = item as DataItemValueBase;
-                    if (coll != null)
-                    {
-                        if (coll.HasChangedValues)
-                        {
-                            return true;
-                        }
-                    }
-                    else if (diValue != null && diValue.HasChangedValue)
-                    {
-                        return true;
-                    }
-                }
-
-                return false;
-            }
+            get { return HasChangedValue || AnyItemChanged(c_ => c_.HasChangedValues, v_ => v_.HasChangedValue); }
         }
 
         public virtual bool HasChangedValues2
         {
-            get
-            {
-                if (HasChangedValue2)
-                {
-                    return true;
-                }
-
-                foreach (DataItem item in _items)
-                {
-                    DataItemCollection coll = item as DataItemCollection;
-                    DataItemValueBase diValue = item as DataItemValueBase;
-                    if (coll != null)
-                    {
-                        if (coll.HasChangedValues2)
-                        {
-                            return true;
-                        }
-                    }
-                    else if (diValue != null && diValue.HasChangedValue2)
-                    {
-                        return true;
-                    }
-                }
-
-                return false;
-            }
+            get { return HasChangedValue2 || AnyItemChanged(c_ => c_.HasChangedValues2, v_ => v_.HasChangedValue2); }
         }
 
         #endregion
@@ -623,6 +573,24 @@ namespace Taldetec.Api.Data
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// True if a sub-collection (by collectionChanged_) or a value item (by valueChanged_) in it was changed.
+        /// </summary>
+        private bool AnyItemChanged(Func<DataItemCollection, bool> collectionChanged_, Func<DataItemValueBase, bool> valueChanged_)
+        {
+            foreach (DataItem item in _items)
+            {
+                DataItemCollection coll = item as DataItemCollection;
+                DataItemValueBase diValue = item as DataItemValueBase;
+                if ((coll != null) ? collectionChanged_(coll) : (diValue != null && valueChanged_(diValue)))
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
 
         /// <summary>

@@ -319,7 +319,7 @@ namespace Taldetec.MeterStandIn
                     return -1;
                 last = d_[pos_++];
             }
-            while ((last & 0x80) != 0);
+            while ((last & 0x80) != 0 && d_[vifStart] != 0xFF);   // the program writes its manufacturer specific records (user, password) as DIF FF data, with no VIFE
             string vif = BitConverter.ToString(d_, vifStart, pos_ - vifStart).Replace("-", string.Empty);
             int length = MeterImage.DataLength(dif);
             if ((dif & 0x0F) == 0x0D && pos_ < end_)

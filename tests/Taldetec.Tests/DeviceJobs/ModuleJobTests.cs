@@ -41,10 +41,10 @@ namespace Taldetec.Tests.DeviceJobs
 
         /// <summary>
         /// The water module's Clear errors (the heat module's session drops the command) first checks
-        /// the device user read from the module's RAM against the session's; the module's RAM values
-        /// come back invalid from the parameter read, so the check fails (ErrSetDeviceNameAndPassword).
+        /// the device user read from the module's RAM against the session's, then sends the service
+        /// command, which clears the error area of module-water.meter.
         /// </summary>
-        [Fact(Skip = "module RAM values of the parameter read are invalid: the user check of Clear errors fails")]
+        [Fact]
         public void A_modules_errors_are_cleared()
         {
             using (var meter = new MeterStandIn("module-water"))

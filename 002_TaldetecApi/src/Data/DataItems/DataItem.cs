@@ -53,7 +53,7 @@ namespace Taldetec.Api.Data.DataItems
             DontCreateWidget                = 0x8000,
             HideInTester                    = 0x10000,
             IgnoreLength                    = 0x20000,
-            IgnoreWrite                     = 0x40000,
+            IgnoreWrite                     = ReadOnly,   // not written: DataItem's write check skips read-only items; the identification read's items are all read-only, so a command (clear errors) is made without items
             LOCK_VALID_EDIT                 = 0x80000,
             LOCK_VALID_UPGRADE              = 0x100000,
             Masked                          = 0x200000,

@@ -46,6 +46,11 @@ namespace Taldetec.Tests.DeviceJobs
         public int OpenedPlugin { get; private set; }
 
         /// <summary>
+        /// The heat mask's model (its commands are the mask's buttons).
+        /// </summary>
+        public IModelViewPresenter MaskModel { get; private set; }
+
+        /// <summary>
         /// F3: the detector reads the device and forwards it to the mask of its plugin, which opens
         /// a session of the plugin on the forwarded connection.
         /// </summary>
@@ -124,6 +129,7 @@ namespace Taldetec.Tests.DeviceJobs
             model.Create();
             var session = (DeviceSession)modelType.GetProperty("Session").GetValue(model);
             session.ActionNotification = job_;
+            job_.MaskModel = model;
             return session;
         }
 
@@ -132,11 +138,19 @@ namespace Taldetec.Tests.DeviceJobs
         /// </summary>
         public ExecCompletedEventArgs Run(Command command_)
         {
+            return Run(command_.ExecuteMain);
+        }
+
+        /// <summary>
+        /// Starts a job (a mask's command) and waits for its queue's end.
+        /// </summary>
+        public ExecCompletedEventArgs Run(Action start_)
+        {
             Data.Clear();
             Errors.Clear();
             Steps.Clear();
             Completed = null;
-            command_.ExecuteMain();
+            start_();
             Assert(_finished.WaitOne(60000), "the job did not finish");
             // the session releases the port right after it reports the end (as a user would, the
             // next job starts a little later)

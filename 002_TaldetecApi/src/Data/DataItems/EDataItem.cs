@@ -1829,8 +1829,9 @@ namespace Taldetec.Api.Data.DataItems
         DI_2X11_MBUS_PRIM_ADDRESS = 16610,
         [EnumOrder(-1)]
         DI_CHANNEL_BIT_DICT = 16611,
+        // the heat queues (031) compare it with the DataId of the item set a step hands on (DataItemsSetWEventArgs)
         [EnumOrder(-1)]
-        DI_COMPLETE = 16612,
+        DI_COMPLETE = EDataType.W,
         [EnumOrder(-1)]
         DI_CONTROL = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]

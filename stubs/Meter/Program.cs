@@ -371,7 +371,8 @@ namespace Taldetec.MeterStandIn
     /// <summary>
     /// The memory image (64 KB) and where the answer's fields stand in it, read from a data file:
     /// manufacturer XYZ | version N | medium N or @ADDR | address N | ident @ADDR bcd|bin |
-    /// errors ADDR LEN | record DIF [DIFE] VIF [VIFE] @ADDR | set VIF[VIFE] UNIT @ADDR | mem ADDR BYTES.
+    /// errors ADDR LEN | record DIF [DIFE] VIF [VIFE] @ADDR | set VIF[VIFE] UNIT @ADDR | mem ADDR BYTES |
+    /// radio @ADDR (the radio's state byte: 1 once the service command start radio came).
     /// </summary>
     internal sealed class MeterImage
     {
@@ -380,6 +381,7 @@ namespace Taldetec.MeterStandIn
         private readonly Dictionary<string, int> _sets = new Dictionary<string, int>();
         private byte _medium;
         private int _mediumAddress = -1;
+        private int _radioAddress = -1;
         private int _identAddress;
         private bool _identBinary;
 
@@ -430,6 +432,7 @@ namespace Taldetec.MeterStandIn
                         image._identBinary = w.Length > 2 && w[2] == "bin";
                         break;
                     case "errors": image._errors.Add(new[] { Number(w[1]), Number(w[2]) }); break;
+                    case "radio": image._radioAddress = Number(w[1]); break;
                     case "record":
                         image.Records.Add(new KeyValuePair<byte[], int>(
                             w.Skip(1).Take(w.Length - 2).Select(h_ => (byte)Hex(h_)).ToArray(), Number(w[w.Length - 1])));
@@ -491,7 +494,8 @@ namespace Taldetec.MeterStandIn
         }
 
         /// <summary>
-        /// Service command 00h (clear errors) clears the error areas; other commands change nothing here.
+        /// Service command 00h (clear errors) clears the error areas, 11h (start radio: installation
+        /// telegrams) sets the radio's state byte; other commands change nothing here.
         /// </summary>
         public void Service(byte command_)
         {
@@ -500,6 +504,8 @@ namespace Taldetec.MeterStandIn
                 foreach (int[] error in _errors)
                     Write(error[0], new byte[error[1]], 0, error[1]);
             }
+            else if (command_ == 0x11 && _radioAddress >= 0)
+                _memory[_radioAddress] = 1;
         }
 
         private static int Number(string text_)

@@ -142,6 +142,14 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
+        /// Runs a command of the mask (its command manager's, with the mask's data set).
+        /// </summary>
+        public ExecCompletedEventArgs Run(Taldetec.Api.Gui.Design.Base.Model.Controls.Commands.CommandBase command_)
+        {
+            return Run(command_.Execute);
+        }
+
+        /// <summary>
         /// Starts a job (a mask's command) and waits for its queue's end.
         /// </summary>
         public ExecCompletedEventArgs Run(Action start_)

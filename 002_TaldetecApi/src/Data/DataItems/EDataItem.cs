@@ -2951,7 +2951,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         TEMPERATURE_OUTLET_MAX_DATE = TemperatureOutletMaxDate,
         [EnumOrder(-1)]
-        TagOne = RFConfigurationBitsContainerR,
+        TagOne = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
         Tariff1Rate = 17173,
         [EnumOrder(-1)]

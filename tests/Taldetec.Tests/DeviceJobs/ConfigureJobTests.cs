@@ -1,0 +1,139 @@
+namespace Taldetec.Tests.DeviceJobs
+{
+    using System;
+    using Taldetec.Api.Common.Commands;
+    using Taldetec.Api.Data;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Device;
+    using Taldetec.Api.Gui.Design.Base.Model.Controls.Commands;
+    using Taldetec.Api.Gui.Design.Common.Model.Components.Commands;
+    using Taldetec.Api.Threading;
+    using Xunit;
+
+    /// <summary>
+    /// The device mask's actions after F3: installation telegrams, default parameters and the
+    /// multi-configure, each taken from the mask's command manager (which picks them from the
+    /// session's commands) with the data the mask hands them, run to the end of its queue.
+    /// </summary>
+    public class ConfigureJobTests
+    {
+        /// <summary>
+        /// The mask's command of the kind, as its command manager makes it once the mask is built.
+        /// </summary>
+        private static CommandBase MaskCommand(DeviceJob job_, ECommandType type_)
+        {
+            var commands = new CommandManager(job_.Session);
+            commands.PostCreateControls(null, EventArgs.Empty);
+            CommandBase command = commands.GetCommand(type_);
+            Assert.NotNull(command);
+            return command;
+        }
+
+        /// <summary>
+        /// The mask's parameter page: the parameters read and the copy its multi-configure page edits.
+        /// </summary>
+        private static DeviceDataItemsSet ReadParameters(DeviceJob job_, bool multi_)
+        {
+            var edit = job_.UpdateCommand<EditDataCommandRemote>(ECommandId.EditParameterizedDataRemote);
+            Assert.Equal(DefaultExitCondition.EExitCode.DataReady, job_.Run(edit.ReadDataCommand).ExitCode);
+            var parameters = (DeviceDataItemsSet)job_.WriteSet();
+            if (!multi_)
+                return parameters;
+            var copy = (DeviceDataItemsSet)parameters.CloneReplace();
+            copy.SetMultiParamMode();
+            return copy;
+        }
+
+        private static ExecCompletedEventArgs Run(DeviceJob job_, ECommandType type_, DeviceDataItemsSet data_)
+        {
+            CommandBase command = MaskCommand(job_, type_);
+            command.SetData(data_);
+            return job_.Run(command);
+        }
+
+        /// <summary>
+        /// The mask's multi-configure with one parameter of the copy changed.
+        /// </summary>
+        private static ExecCompletedEventArgs MultiConfigure(DeviceJob job_, EDataItem id_, object value_)
+        {
+            DeviceDataItemsSet multi = ReadParameters(job_, true);
+            DataItemValueBase item = multi.Find(id_);
+            item.Value = value_;
+            item.Checked = true;
+            return Run(job_, ECommandType.MultiConfiguring, multi);
+        }
+
+        /// <summary>
+        /// The image's radio state byte: water's R_ui8RFStateHandle0, caloric's R_bRFStatusByte.
+        /// </summary>
+        [Theory]
+        [InlineData("water", 0x1D00)]
+        [InlineData("caloric", 0x03D1)]
+        public void Installation_telegrams_start_the_radio(string family_, int radioState_)
+        {
+            using (var meter = new MeterStandIn(family_))
+            {
+                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device." + family_ + ".dll");
+
+                ExecCompletedEventArgs done = Run(job, ECommandType.SendInstallationTelegrams, null);
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                Assert.Equal(1, meter.Image(radioState_, 1)[0]);
+            }
+        }
+
+        /// <summary>
+        /// Water: the leakage threshold 24 h (R_ui16LeakageHorThreshold); caloric: the cutoff date's
+        /// default 31.12. of year 127 (type G, R_wCutOffDate).
+        /// </summary>
+        [Theory]
+        [InlineData("water", 0x1826, new byte[] { 24, 0 })]
+        [InlineData("caloric", 0x0202, new byte[] { 0xFF, 0x5C })]
+        public void Default_parameters_are_written(string family_, int address_, byte[] expected_)
+        {
+            using (var meter = new MeterStandIn(family_))
+            {
+                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device." + family_ + ".dll");
+
+                ExecCompletedEventArgs done = Run(job, ECommandType.StandardParameterize, ReadParameters(job, false));
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                Assert.Equal(expected_, meter.Image(address_, expected_.Length));
+            }
+        }
+
+        [Fact]
+        public void Water_multi_configure_writes_the_leakage_threshold()
+        {
+            using (var meter = new MeterStandIn("water"))
+            {
+                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.water.dll");
+
+                ExecCompletedEventArgs done = MultiConfigure(job, EDataItem.LeakageDetection, 300);
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                // written to RAM: R_ui16LeakageHorThreshold
+                Assert.Equal(new byte[] { 0x2C, 0x01 }, meter.Image(0x1826, 2));
+            }
+        }
+
+        [Fact]
+        public void Caloric_multi_configure_writes_the_cutoff_date()
+        {
+            using (var meter = new MeterStandIn("caloric"))
+            {
+                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.caloric.dll");
+
+                ExecCompletedEventArgs done = MultiConfigure(job, EDataItem.ActualCutoffDateW, new TaldetecDateTime(2030, 12, 31));
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                // written as a date record (storage 1), set in R_wCutOffDate: 31.12.2030 as type G
+                Assert.Equal(new byte[] { 0xDF, 0x3C }, meter.Image(0x0202, 2));
+            }
+        }
+    }
+}

@@ -163,11 +163,12 @@ namespace Taldetec.Plugins.Device
         public bool DoCheckDeviceDate { get; set; }
 
         /// <summary>
-        /// AlbatrosId of the device in hand; null until set or identified.
+        /// AlbatrosId of the device in hand; until this interaction sets or identifies one, that of
+        /// its session's device (a write checks the family before it connects).
         /// </summary>
         protected AlbatrosId DevAlbatrosId
         {
-            get { return _deviceAlbatrosId; }
+            get { return _deviceAlbatrosId ?? DevSession.SessionAlbatrosId; }
         }
 
         #endregion

@@ -74,5 +74,37 @@ namespace Taldetec.Tests.DeviceJobs
                 }
             }
         }
+
+        /// <summary>
+        /// The write checks the module family before it connects (a water MO module checks the
+        /// device user first); module-water.meter is a water AMS module.
+        /// </summary>
+        [Fact]
+        public void A_module_is_configured()
+        {
+            using (var meter = new MeterStandIn("module-water"))
+            {
+                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.module.dll");
+
+                // the mask's parameter page: read the parameters, change one, write them
+                var edit = job.UpdateCommand<EditDataCommandRemote>(ECommandId.EditParameterizedDataRemote);
+                ExecCompletedEventArgs done = job.Run(edit.ReadDataCommand);
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                var parameters = job.WriteSet();
+                DataItemValueBase location = parameters.Find(EDataItem.InstallationLocationIdW);
+                Assert.Equal(0, System.Convert.ToInt32(location.Value));
+                location.Value = 1234;
+                location.Checked = true;
+                edit.WriteDataCommand.DataItems = parameters;
+                done = job.Run(edit.WriteDataCommand);
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                // R_ud32CustomerLocation at 4462h
+                Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0 }, meter.Image(0x4462, 4));
+                job.Run(edit.ReadDataCommand);
+                Assert.Equal(1234, System.Convert.ToInt32(job.WriteSet().Find(EDataItem.InstallationLocationIdW).Value));
+            }
+        }
     }
 }

@@ -64,16 +64,26 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The image's radio state byte: water's R_ui8RFStateHandle0, caloric's R_bRFStatusByte.
+        /// F3 on the stand-in of the family, with its plugin (module-water: a water module, module plugin).
+        /// </summary>
+        private static DeviceJob Detect(string family_)
+        {
+            return DeviceJob.Detect("Taldetec.Plugins.Device." + family_.Split('-')[0] + ".dll");
+        }
+
+        /// <summary>
+        /// The image's radio state byte: water's R_ui8RFStateHandle0, caloric's R_bRFStatusByte, the
+        /// heat module's R_ui8RFStateHandle0 (a water module's session offers no installation telegrams).
         /// </summary>
         [Theory]
         [InlineData("water", 0x1D00)]
         [InlineData("caloric", 0x03D1)]
+        [InlineData("module", 0x1D4C)]
         public void Installation_telegrams_start_the_radio(string family_, int radioState_)
         {
             using (var meter = new MeterStandIn(family_))
             {
-                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device." + family_ + ".dll");
+                DeviceJob job = Detect(family_);
 
                 ExecCompletedEventArgs done = Run(job, ECommandType.SendInstallationTelegrams, null);
 
@@ -85,16 +95,18 @@ namespace Taldetec.Tests.DeviceJobs
 
         /// <summary>
         /// Water: the leakage threshold 24 h (R_ui16LeakageHorThreshold); caloric: the cutoff date's
-        /// default 31.12. of year 127 (type G, R_wCutOffDate).
+        /// default 31.12. of year 127 (type G, R_wCutOffDate); water module: the leakage time limit
+        /// 24 h (R_ui16LeakageTimeLimit).
         /// </summary>
         [Theory]
         [InlineData("water", 0x1826, new byte[] { 24, 0 })]
         [InlineData("caloric", 0x0202, new byte[] { 0xFF, 0x5C })]
+        [InlineData("module-water", 0x445C, new byte[] { 24, 0 })]
         public void Default_parameters_are_written(string family_, int address_, byte[] expected_)
         {
             using (var meter = new MeterStandIn(family_))
             {
-                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device." + family_ + ".dll");
+                DeviceJob job = Detect(family_);
 
                 ExecCompletedEventArgs done = Run(job, ECommandType.StandardParameterize, ReadParameters(job, false));
 
@@ -133,6 +145,22 @@ namespace Taldetec.Tests.DeviceJobs
                 Assert.Empty(job.Errors);
                 // written as a date record (storage 1), set in R_wCutOffDate: 31.12.2030 as type G
                 Assert.Equal(new byte[] { 0xDF, 0x3C }, meter.Image(0x0202, 2));
+            }
+        }
+
+        [Fact]
+        public void Module_multi_configure_writes_the_customer_location()
+        {
+            using (var meter = new MeterStandIn("module-water"))
+            {
+                DeviceJob job = Detect("module-water");
+
+                ExecCompletedEventArgs done = MultiConfigure(job, EDataItem.InstallationLocationIdW, 1234);
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                // R_ud32CustomerLocation
+                Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0 }, meter.Image(0x4462, 4));
             }
         }
     }

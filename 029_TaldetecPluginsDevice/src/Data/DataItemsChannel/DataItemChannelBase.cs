@@ -92,6 +92,7 @@ namespace Taldetec.Plugins.Device.Data.DataItemsChannel
         {
             this.Channel = channelNumber_;
             SetUIState(EUiState.Editable, false);
+            SetUIState(EUiState.ReadOnly, true);    // not editable: read-only, so a write leaves it (IgnoreWrite)
             SetUIState(EUiState.Visible, true);
         }
         #endregion Construction

@@ -57,8 +57,10 @@ namespace Taldetec.Api.Common.Commands
     Test = ClearDeviceErrors,
     Dump = SetToDefaultValues,
 
+    // the read-out of the device masks (004) identifies the device and reads its data
+    IdentifyAbsolute = ReadDeviceData,
+
     // device interactions of the device masks that read or write no device data of their own
-    IdentifyAbsolute = 7,
     IdentifyQuick = 8,
     LoadDeviceParameter = 9,
     MpWriteSensor = 10,

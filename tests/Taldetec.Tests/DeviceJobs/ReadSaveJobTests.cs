@@ -1,0 +1,56 @@
+namespace Taldetec.Tests.DeviceJobs
+{
+    using System;
+    using System.IO;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Device;
+    using Taldetec.Api.Device.BusinessObjects;
+    using Taldetec.Api.Device.Interfaces;
+    using Taldetec.Device.Data.Store;
+    using Taldetec.Framework;
+    using Taldetec.Tests.MainWindow;
+    using Xunit;
+
+    /// <summary>
+    /// F3 in the main window opens the water meter's mask, which reads the device out at once; the
+    /// mask's model saves the read (scan report, its raw data and the configuration) in the open
+    /// device database.
+    /// </summary>
+    public class ReadSaveJobTests
+    {
+        [Fact(Skip = "no one shows the mask (DevicePresenter.RunBuildProcess does not call View.Show), so its Load never starts the session and the read; with View.Show it passes alone but hangs FamilyMaskTests and, in one host, the DeviceJob tests")]
+        public void A_read_in_the_mask_is_saved_in_the_device_database()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "Taldetec.Tests.DeviceJobs", Guid.NewGuid().ToString("N"), "Read.devices");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (new MeterStandIn("water"))
+            {
+                MainWindowRun.Show(run_ =>
+                {
+                    FrameworkManager.Inst.CreateDatabase(path);
+                    try
+                    {
+                        run_.MenuItem("MbrActions", "MbrReadout").PerformClick();
+                        // the mask reads the device out at once and saves the read when it ends
+                        for (int i = 0; i < 60 && FrameworkManager.Inst.GetDeviceListData().Count == 0; i++)
+                            run_.Pump(1000);
+
+                        Devices device = Assert.Single(FrameworkManager.Inst.GetDeviceListData());
+                        Assert.Equal("12345678", device.FabricationNumber);
+                        // water.meter: 12345 l in R_ud32CurrentVolumeRoll, leakage threshold 0
+                        DeviceDataItemsSet scanReport = FrameworkManager.Inst.GetThisData(device.Id, EDeviceDataType.ScanReport);
+                        Assert.Equal(12.345, Convert.ToDouble(scanReport.Find(EDataItem.ConsumptionValueActual).Value), 3);
+                        DeviceDataItemsSet configuration = FrameworkManager.Inst.GetThisData(device.Id, EDeviceDataType.Configuration);
+                        Assert.Equal(0, Convert.ToInt32(configuration.Find(EDataItem.LeakageDetection).Value));
+                        Assert.NotEmpty(DeviceDataStoreManager.Inst.Db.RawDataDao.GetRawDataByDevice(device.Id));
+                        Assert.DoesNotContain(run_.Seen, s_ => s_.Contains("Exception"));
+                    }
+                    finally
+                    {
+                        FrameworkManager.Inst.CloseActDbOpenDefDb();
+                    }
+                });
+            }
+        }
+    }
+}

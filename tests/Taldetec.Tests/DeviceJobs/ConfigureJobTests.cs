@@ -11,8 +11,8 @@ namespace Taldetec.Tests.DeviceJobs
     using Xunit;
 
     /// <summary>
-    /// The device mask's actions after F3: installation telegrams, default parameters and the
-    /// multi-configure, each taken from the mask's command manager (which picks them from the
+    /// The device mask's actions after F3: configure, multi-configure, clear errors, installation
+    /// telegrams and default parameters, each taken from the mask's command manager (which picks them from the
     /// session's commands) with the data the mask hands them, run to the end of its queue.
     /// </summary>
     public class ConfigureJobTests
@@ -72,6 +72,32 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
+        /// The mask's Clear errors hands the shown device data to the session's command: a water
+        /// module's error area (4526h) and a heat cost allocator's R_wErrorCode (0254h) are cleared.
+        /// (The water module's command first checks the device user read from its RAM.)
+        /// </summary>
+        [Theory]
+        [InlineData("module-water", 0x4526, new byte[] { 0x10, 0, 0, 0, 0x10, 0, 0, 0 })]
+        [InlineData("caloric", 0x0254, new byte[] { 2, 0 })]
+        public void Clear_errors_clears_the_error_area(string family_, int address_, byte[] errors_)
+        {
+            using (var meter = new MeterStandIn(family_))
+            {
+                DeviceJob job = Detect(family_);
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, job.Run(job.ReadCommand<StartReadingCommand>()).ExitCode);
+                Assert.Equal(errors_, meter.Image(address_, errors_.Length));
+
+                var clear = job.UpdateCommand<CommandRemoteDevice>(ECommandId.ClearDeviceErrors);
+                clear.DataItems = job.ReadSet();
+                ExecCompletedEventArgs done = job.Run(clear);
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                Assert.Equal(new byte[errors_.Length], meter.Image(address_, errors_.Length));
+            }
+        }
+
+        /// <summary>
         /// The image's radio state byte: water's R_ui8RFStateHandle0, caloric's R_bRFStatusByte, the
         /// heat module's R_ui8RFStateHandle0 (a water module's session offers no installation telegrams).
         /// </summary>
@@ -116,19 +142,45 @@ namespace Taldetec.Tests.DeviceJobs
             }
         }
 
-        [Fact]
-        public void Water_multi_configure_writes_the_leakage_threshold()
+        /// <summary>
+        /// The mask's parameter page (configure) and its multi-configure page, each with one parameter
+        /// changed: water's leakage threshold (R_ui16LeakageHorThreshold), the customer location of a
+        /// heat cost allocator (R_xCustomerLocation, BCD) and of a water module (R_ud32CustomerLocation).
+        /// A configured parameter comes back in a new read.
+        /// </summary>
+        [Theory]
+        [InlineData("water", EDataItem.LeakageDetection, 300, 0x1826, new byte[] { 0x2C, 0x01 }, false)]
+        [InlineData("caloric", EDataItem.InstallationLocationIdW, 1234, 0x023E, new byte[] { 0x34, 0x12, 0, 0 }, false)]
+        [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, false)]
+        [InlineData("water", EDataItem.LeakageDetection, 300, 0x1826, new byte[] { 0x2C, 0x01 }, true)]
+        [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, true)]
+        public void A_changed_parameter_is_written(string family_, EDataItem id_, int value_, int address_, byte[] expected_, bool multi_)
         {
-            using (var meter = new MeterStandIn("water"))
+            using (var meter = new MeterStandIn(family_))
             {
-                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.water.dll");
+                DeviceJob job = Detect(family_);
 
-                ExecCompletedEventArgs done = MultiConfigure(job, EDataItem.LeakageDetection, 300);
+                ExecCompletedEventArgs done;
+                if (multi_)
+                {
+                    done = MultiConfigure(job, id_, value_);
+                }
+                else
+                {
+                    DeviceDataItemsSet parameters = ReadParameters(job, false);
+                    Assert.Equal(0, Convert.ToInt32(parameters.Find(id_).Value));
+                    parameters.Find(id_).Value = value_;
+                    parameters.Find(id_).Checked = true;
+                    var edit = job.UpdateCommand<EditDataCommandRemote>(ECommandId.EditParameterizedDataRemote);
+                    edit.WriteDataCommand.DataItems = parameters;
+                    done = job.Run(edit.WriteDataCommand);
+                }
 
                 Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
                 Assert.Empty(job.Errors);
-                // written to RAM: R_ui16LeakageHorThreshold
-                Assert.Equal(new byte[] { 0x2C, 0x01 }, meter.Image(0x1826, 2));
+                Assert.Equal(expected_, meter.Image(address_, expected_.Length));
+                if (!multi_)
+                    Assert.Equal(value_, Convert.ToInt32(ReadParameters(job, false).Find(id_).Value));
             }
         }
 
@@ -145,22 +197,6 @@ namespace Taldetec.Tests.DeviceJobs
                 Assert.Empty(job.Errors);
                 // written as a date record (storage 1), set in R_wCutOffDate: 31.12.2030 as type G
                 Assert.Equal(new byte[] { 0xDF, 0x3C }, meter.Image(0x0202, 2));
-            }
-        }
-
-        [Fact]
-        public void Module_multi_configure_writes_the_customer_location()
-        {
-            using (var meter = new MeterStandIn("module-water"))
-            {
-                DeviceJob job = Detect("module-water");
-
-                ExecCompletedEventArgs done = MultiConfigure(job, EDataItem.InstallationLocationIdW, 1234);
-
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                Assert.Empty(job.Errors);
-                // R_ud32CustomerLocation
-                Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0 }, meter.Image(0x4462, 4));
             }
         }
     }

@@ -35,34 +35,6 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         [Fact]
-        public void A_heat_cost_allocator_is_configured()
-        {
-            using (var meter = new MeterStandIn("caloric"))
-            {
-                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.caloric.dll");
-
-                // the mask's parameter page: read the parameters, change one, write them
-                var edit = job.UpdateCommand<EditDataCommandRemote>(ECommandId.EditParameterizedDataRemote);
-                ExecCompletedEventArgs done = job.Run(edit.ReadDataCommand);
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                var parameters = job.WriteSet();
-                DataItemValueBase location = parameters.Find(EDataItem.InstallationLocationIdW);
-                Assert.True(location.Valid);
-                location.Value = 1234;
-                location.Checked = true;
-                edit.WriteDataCommand.DataItems = parameters;
-                done = job.Run(edit.WriteDataCommand);
-
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                Assert.Empty(job.Errors);
-                // R_xCustomerLocation at 023Eh (BCD)
-                Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x023E, 4));
-                job.Run(edit.ReadDataCommand);
-                Assert.Equal(1234, System.Convert.ToInt32(job.WriteSet().Find(EDataItem.InstallationLocationIdW).Value));
-            }
-        }
-
-        [Fact]
         public void A_heat_meter_is_detected_and_read_with_the_login_its_mask_gives()
         {
             using (new MeterStandIn("heat"))

@@ -39,27 +39,6 @@ namespace Taldetec.Tests.DeviceJobs
                     // water.meter: ident 12345678, 12345 l in R_ud32CurrentVolumeRoll
                     Assert.Equal("12345678", job.Item(EDataItem.FabricationNumberIR).ToString());
                     Assert.Equal(12.345, (double)job.Item(EDataItem.ConsumptionValueActual).Value, 3);
-
-                    // the mask's parameter page: read the parameters, change one, write them
-                    var edit = job.UpdateCommand<EditDataCommandRemote>(ECommandId.EditParameterizedDataRemote);
-                    done = job.Run(edit.ReadDataCommand);
-                    Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                    DataItemsSet parameters = job.WriteSet();
-                    DataItemValueBase leakage = parameters.Find(EDataItem.LeakageDetection);
-                    Assert.Equal(0, (int)leakage.Value);
-                    leakage.Value = 300;
-                    leakage.Checked = true;
-                    edit.WriteDataCommand.DataItems = parameters;
-                    done = job.Run(edit.WriteDataCommand);
-                    foreach (var e in job.Errors) _out.WriteLine("error " + e.EnumData + " " + e.ExceptionReason);
-                    foreach (var st in job.Steps) _out.WriteLine("step " + st);
-                    Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                    Assert.Empty(job.Errors);
-
-                    // R_ui16LeakageHorThreshold at 1826h
-                    Assert.Equal(new byte[] { 0x2C, 0x01 }, meter.Image(0x1826, 2));
-                    done = job.Run(edit.ReadDataCommand);
-                    Assert.Equal(300, (int)job.WriteSet().Find(EDataItem.LeakageDetection).Value);
                 }
                 finally
                 {

@@ -18,14 +18,15 @@ namespace Taldetec.Tests.DeviceJobs
     /// </summary>
     public class ReadSaveJobTests
     {
-        [Fact(Skip = "no one shows the mask (DevicePresenter.RunBuildProcess does not call View.Show), so its Load never starts the session and the read; with View.Show it passes alone but hangs FamilyMaskTests and, in one host, the DeviceJob tests")]
+        [Fact]
         public void A_read_in_the_mask_is_saved_in_the_device_database()
         {
             string path = Path.Combine(Path.GetTempPath(), "Taldetec.Tests.DeviceJobs", Guid.NewGuid().ToString("N"), "Read.devices");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            using (new MeterStandIn("water"))
+            MainWindowRun.Show(run_ =>
             {
-                MainWindowRun.Show(run_ =>
+                // the stand-in's line is set as COM port once the main window has read the stored settings
+                using (new MeterStandIn("water"))
                 {
                     FrameworkManager.Inst.CreateDatabase(path);
                     try
@@ -47,10 +48,12 @@ namespace Taldetec.Tests.DeviceJobs
                     }
                     finally
                     {
+                        // the main window closes with the mask: Yes to the mask's question
+                        run_.MsgBoxButton = "buttonTextYes";
                         FrameworkManager.Inst.CloseActDbOpenDefDb();
                     }
-                });
-            }
+                }
+            });
         }
     }
 }

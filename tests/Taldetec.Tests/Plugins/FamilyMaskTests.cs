@@ -1,6 +1,7 @@
 namespace Taldetec.Tests.Plugins
 {
     using System;
+    using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
     using Taldetec.Api.Common.NewCommands;
@@ -8,6 +9,7 @@ namespace Taldetec.Tests.Plugins
     using Taldetec.Api.Gui.Design.Common.View.Pattern.Interfaces;
     using Taldetec.Api.Plugins;
     using Taldetec.Presentation.Pattern.Presenter;
+    using Taldetec.Tests.MainWindow;
     using Xunit;
     using HeatMaskView = Taldetec.Presentation.Pattern.View.Interfaces.IBaseView;
 
@@ -41,6 +43,7 @@ namespace Taldetec.Tests.Plugins
                 Assert.Same(mainForm, command.MdiChild.MdiParent);
                 Assert.IsType(modelType_, ((IDeviceView)view).Model);
                 Assert.Same(plugin, ((IDeviceView)view).Plugin);
+                CloseAnsweringYes(command.MdiChild);
             }
         }
 
@@ -65,6 +68,21 @@ namespace Taldetec.Tests.Plugins
                 var commands = (Taldetec.Presentation.Devices.heat.Pattern.View.Interfaces.IHeatDeviceCommands)view;
                 Assert.NotNull(commands.ReadDeviceCommand);
                 Assert.NotNull(commands.ParamDeviceCommand);
+            }
+        }
+
+        /// <summary>
+        /// Closes the shown mask before its main window goes, as closing the main window does; the
+        /// mask's question before it closes is answered with Yes.
+        /// </summary>
+        private static void CloseAnsweringYes(Form mask_)
+        {
+            using (var answerer = new Timer { Interval = 50 })
+            {
+                answerer.Tick += (sender_, args_) => Application.OpenForms.Cast<Form>().Where(f_ => f_.Modal).SelectMany(MainWindowRun.Descendants)
+                    .OfType<Button>().Where(b_ => (b_.Tag as string) == "buttonTextYes").ToList().ForEach(b_ => b_.PerformClick());
+                answerer.Start();
+                mask_.Close();
             }
         }
 

@@ -95,6 +95,7 @@ namespace Taldetec.Api.Common.NewCommands
 					MdiChild = form;
 					// The window state given at construction is applied to the returned form.
 					form.WindowState = _destinationState;
+					form.Show();
 				}
 			} else {
 				_log.Debug("No presenter set.");

@@ -1,4 +1,4 @@
-namespace Taldetec.Tests.DeviceJobs
+namespace Taldetec.Tests.ReadSave
 {
     using System;
     using System.IO;
@@ -8,13 +8,14 @@ namespace Taldetec.Tests.DeviceJobs
     using Taldetec.Api.Device.Interfaces;
     using Taldetec.Device.Data.Store;
     using Taldetec.Framework;
+    using Taldetec.Tests.DeviceJobs;
     using Taldetec.Tests.MainWindow;
     using Xunit;
 
     /// <summary>
     /// F3 in the main window opens the water meter's mask, which reads the device out at once; the
     /// mask's model saves the read (scan report, its raw data and the configuration) in the open
-    /// device database.
+    /// device database. (In a test host of its own: the shown mask's session slows later jobs.)
     /// </summary>
     public class ReadSaveJobTests
     {

@@ -46,8 +46,13 @@ namespace Taldetec.Api.Tools
         /// </summary>
         public static bool ThreadIsGuiThread()
         {
-            // This only reports whether the current thread runs a message loop. It does not
-            // compare against a particular form's thread.
+            // Mono sets MessageLoop to false at the end of every loop, modal ones too: off Windows
+            // the thread of the main form is the GUI thread.
+            Form mainForm = GetMainForm();
+            if (mainForm != null && Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return !mainForm.InvokeRequired;
+            }
             return Application.MessageLoop;
         }
 

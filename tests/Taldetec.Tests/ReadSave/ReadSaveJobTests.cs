@@ -2,6 +2,9 @@ namespace Taldetec.Tests.ReadSave
 {
     using System;
     using System.IO;
+    using System.Linq;
+    using System.Windows.Forms;
+    using Taldetec.Api.Gui;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Data.Device;
     using Taldetec.Api.Device.BusinessObjects;
@@ -13,7 +16,7 @@ namespace Taldetec.Tests.ReadSave
     using Xunit;
 
     /// <summary>
-    /// F3 in the main window opens the water meter's mask, which reads the device out at once; the
+    /// After a message box has closed, F3 in the main window opens the water meter's mask, which reads the device out at once; the
     /// mask's model saves the read (scan report, its raw data and the configuration) in the open
     /// device database. (In a test host of its own: the shown mask's session slows later jobs.)
     /// </summary>
@@ -32,6 +35,8 @@ namespace Taldetec.Tests.ReadSave
                     FrameworkManager.Inst.CreateDatabase(path);
                     try
                     {
+                        // a closed box ends a message loop: Mono then reports no message loop on the GUI thread
+                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
                         run_.MenuItem("MbrActions", "MbrReadout").PerformClick();
                         // the mask reads the device out at once and saves the read when it ends
                         for (int i = 0; i < 60 && FrameworkManager.Inst.GetDeviceListData().Count == 0; i++)
@@ -46,6 +51,11 @@ namespace Taldetec.Tests.ReadSave
                         Assert.Equal(0, Convert.ToInt32(configuration.Find(EDataItem.LeakageDetection).Value));
                         Assert.NotEmpty(DeviceDataStoreManager.Inst.Db.RawDataDao.GetRawDataByDevice(device.Id));
                         Assert.DoesNotContain(run_.Seen, s_ => s_.Contains("Exception"));
+
+                        // the Window menu opens over the one mask and lists it
+                        run_.MenuItem("MbrWindow").ShowDropDown();
+                        Assert.Contains(run_.MenuItem("MbrWindow").DropDownItems.OfType<ToolStripMenuItem>(), i_ => i_.Checked);
+                        run_.MenuItem("MbrWindow").HideDropDown();
                     }
                     finally
                     {

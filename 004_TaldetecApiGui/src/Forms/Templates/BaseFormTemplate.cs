@@ -122,10 +122,11 @@ namespace Taldetec.Api.Gui.Forms.Templates
         private void DeactivateCurrentMdiChild()
         {
             // A single child has no sibling to switch to, so the active child is cleared with null
-            // instead.
+            // instead (off Windows not: Mono's MdiClient takes no null child).
             if (MdiChildren.Length == 1)
             {
-                ActivateMdiChild( null );
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    ActivateMdiChild( null );
             }
             else
             {

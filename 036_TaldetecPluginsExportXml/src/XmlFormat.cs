@@ -527,7 +527,12 @@ namespace Taldetec.Plugins.Export.Xml
             #endregion
             #region Storage number and value 0: Volume (or value specified at location 0 of data group 3, Data blocks 2 and 3)
 
-            dataItemValueBase = devData_.Find(EDataItem.VolumeMBus, logicalDevNum_) as DataItemValueBase;
+            // The module and water plugins (6, 7) keep their volume as the device-wide actual
+            // consumption value, as the REP export finds it.
+            if (devData_.PluginId == 6 || devData_.PluginId == 7)
+                dataItemValueBase = ((DataItemCollection)devData_).Find(EDataItem.mbusVolumeActual);
+            else
+                dataItemValueBase = devData_.Find(EDataItem.VolumeMBus, logicalDevNum_) as DataItemValueBase;
 
             // Falls back to the collection-wide energy value when no volume exists for this
             // logical device.

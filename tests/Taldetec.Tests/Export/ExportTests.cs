@@ -102,7 +102,10 @@ namespace Taldetec.Tests.Export
             meter.Add(new DataItemSoftwareVersionR(meter, 7, true, category));
             if (readout_.HasValue)
             {
-                meter.Add(new DataItemDeviceDateTimeR(meter, new TaldetecDateTime(readout_.Value), true, new DataItemCategory(ECategory.ActualValues)));
+                var actual = new DataItemCategory(ECategory.ActualValues);
+                meter.Add(new DataItemDeviceDateTimeR(meter, new TaldetecDateTime(readout_.Value), true, actual));
+                // the volume as the water read brings it (12345 l of the stand-in's image)
+                meter.Add(water_.DevSession.CreateNewDataItem((int)EDataItem.ConsumptionWaterVolume, new DbString("12.345 @3 @99999999"), true, false, false, true, meter, actual, null));
             }
             return meter;
         }
@@ -282,6 +285,9 @@ namespace Taldetec.Tests.Export
             Assert.Equal(FirstIdent.ToString(CultureInfo.InvariantCulture), (string)header.Element("identnr"));
             Assert.Equal(Manufacturer, (string)header.Element("manufact"));
             Assert.Equal("7", (string)header.Element("version"));
+            // storage 0: the water meter's volume, in the export's number format
+            XElement volume = first.Elements("datapoint").First(point_ => (string)point_.Element("storagenr") == "0");
+            Assert.Equal(new[] { "12,345", "m3" }, new[] { (string)volume.Element("value"), (string)volume.Element("dimension") });
 
             // the second meter has no read-out date: date and time stay empty
             XElement second = devices[1];

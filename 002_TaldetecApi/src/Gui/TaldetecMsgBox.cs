@@ -556,6 +556,11 @@ namespace Taldetec.Api.Gui
             _msgForm.AutoScaleMode = AutoScaleMode.Font;
             _msgForm.AutoSize = false;
             _msgForm.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                // Mono sizes a form whose ClientSize came before its handle short by the caption on its first show.
+                IntPtr handle = _msgForm.Handle;
+            }
             _msgForm.ClientSize = new Size(formWidth, formHeight);
             _msgForm.MinimumSize = new Size(formWidth, formHeight);
             _msgForm.ControlBox = false;

@@ -211,20 +211,24 @@ namespace DevExpress.XtraVerticalGrid {
             _topIndex = 0;
 
             if (_selectedObject != null && AutoGenerateRows) {
-                List<PropertyDescriptor> properties = GetBrowsableProperties(null, _selectedObject);
+                List<PropertyDescriptor> properties = GetProperties(null, _selectedObject, false);
                 if (_optionsBehavior.PropertySort == PropertySort.Alphabetical) {
                     properties = properties.OrderBy(pd_ => pd_.DisplayName, StringComparer.CurrentCulture).ToList();
                 }
                 if (_optionsView.ShowRootCategories) {
+                    // every category the object lists has its row; one without a browsable property stays hidden
                     var categories = new List<CategoryRow>();
                     foreach (PropertyDescriptor pd in properties) {
                         string category = string.IsNullOrEmpty(pd.Category) ? "Misc" : pd.Category;
                         CategoryRow categoryRow = categories.FirstOrDefault(row_ => row_.Properties.Caption == category);
                         if (categoryRow == null) {
-                            categoryRow = new CategoryRow(category);
+                            categoryRow = new CategoryRow(category) { Visible = false };
                             categories.Add(categoryRow);
                         }
-                        categoryRow.ChildRows.Add(CreateEditorRow(pd, _selectedObject, null, 0));
+                        if (pd.IsBrowsable) {
+                            categoryRow.ChildRows.Add(CreateEditorRow(pd, _selectedObject, null, 0));
+                            categoryRow.Visible = true;
+                        }
                     }
                     if (_optionsBehavior.PropertySort == PropertySort.Alphabetical) {
                         categories = categories.OrderBy(row_ => row_.Properties.Caption, StringComparer.CurrentCulture).ToList();
@@ -233,7 +237,7 @@ namespace DevExpress.XtraVerticalGrid {
                         _rows.Add(categoryRow);
                     }
                 } else {
-                    foreach (PropertyDescriptor pd in properties) {
+                    foreach (PropertyDescriptor pd in properties.Where(pd_ => pd_.IsBrowsable)) {
                         _rows.Add(CreateEditorRow(pd, _selectedObject, null, 0));
                     }
                 }
@@ -246,8 +250,8 @@ namespace DevExpress.XtraVerticalGrid {
             }
         }
 
-        /// <summary>The browsable properties the object's converter (else the TypeDescriptor) lists.</summary>
-        private static List<PropertyDescriptor> GetBrowsableProperties(ITypeDescriptorContext context_, object value_) {
+        /// <summary>The properties the object's converter (else the TypeDescriptor) lists, the browsable ones or all.</summary>
+        private static List<PropertyDescriptor> GetProperties(ITypeDescriptorContext context_, object value_, bool browsableOnly_) {
             var attributes = new Attribute[] { BrowsableAttribute.Yes };
             PropertyDescriptorCollection properties = null;
             try {
@@ -265,7 +269,7 @@ namespace DevExpress.XtraVerticalGrid {
             var result = new List<PropertyDescriptor>();
             if (properties != null) {
                 foreach (PropertyDescriptor pd in properties) {
-                    if (pd.IsBrowsable) result.Add(pd);
+                    if (pd.IsBrowsable || !browsableOnly_) result.Add(pd);
                 }
             }
             return result;
@@ -280,7 +284,7 @@ namespace DevExpress.XtraVerticalGrid {
             if (depth_ < MaxNestingDepth) {
                 object value = GetValue(context);
                 if (value != null && !(value is string) && !value.GetType().IsPrimitive) {
-                    foreach (PropertyDescriptor child in GetBrowsableProperties(context, value)) {
+                    foreach (PropertyDescriptor child in GetProperties(context, value, true)) {
                         row.ChildRows.Add(CreateEditorRow(child, value, fieldName, depth_ + 1));
                     }
                 }

@@ -98,6 +98,10 @@ namespace Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase
 
             Table.Dock = DockStyle.Top;
             Table.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            // Mono widens an anchored AutoSize table with its page past the page's right edge (its
+            // right-aligned values out of sight): off Windows the table stays docked at the top.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                Table.Dock = DockStyle.Top;
 
             // This brings the page to the front, not the table; the table is not added to Controls
             // here.

@@ -27,6 +27,10 @@ namespace Taldetec.Api.Gui.Design.Common.View.Controls.EditorItems
             Margin = new Padding(1);
 
             BorderStyle = BorderStyle.FixedSingle;
+            // Mono sizes a bordered AutoSize label rendered with GDI (the program's default) without
+            // its border and then draws none of its text: off Windows it renders with GDI+.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                UseCompatibleTextRendering = true;
         }
         #endregion
         #region - IViewInitialize -

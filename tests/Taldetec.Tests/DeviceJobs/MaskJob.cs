@@ -1,0 +1,103 @@
+namespace Taldetec.Tests.DeviceJobs
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows.Forms;
+    using Taldetec.Tests.MainWindow;
+    using Xunit;
+
+    /// <summary>
+    /// Drives a device mask in the main window (MainWindowRun) as a user does: F3 opens the mask of
+    /// the device on the line, which reads it at once; a value is read from the editor beside its
+    /// label; a button of the mask or an item of the Actions menu (where the mask's items are merged)
+    /// is pressed by its text, and the job it starts is waited for: the mask's Readout button is
+    /// disabled while a job runs.
+    /// </summary>
+    internal static class MaskJob
+    {
+        /// <summary> F3: the mask opens and reads the device; returns it once the read has ended. </summary>
+        public static Form Open(MainWindowRun run_)
+        {
+            run_.MenuItem("MbrActions", "MbrReadout").PerformClick();
+            run_.PumpUntil(() => run_.Form.MdiChildren.Length > 0, "the mask");
+            Form mask = run_.Form.MdiChildren[0];
+            WaitForJob(run_, mask);
+            return mask;
+        }
+
+        /// <summary> The text of the editor right of the label in its table row. </summary>
+        public static string Value(Form mask_, string label_)
+        {
+            Control label = MainWindowRun.Descendants(mask_).FirstOrDefault(c_ => c_.Text == label_ && c_.Parent is TableLayoutPanel);
+            Assert.True(label != null, "no label " + label_);
+            var table = (TableLayoutPanel)label.Parent;
+            TableLayoutPanelCellPosition cell = table.GetPositionFromControl(label);
+            return table.GetControlFromPosition(cell.Column + 1, cell.Row).Text;
+        }
+
+        /// <summary> The mask's button whose text begins with the text given. </summary>
+        public static Button Button(Form mask_, string text_)
+        {
+            Button button = MainWindowRun.Descendants(mask_).OfType<Button>().FirstOrDefault(b_ => b_.Text.StartsWith(text_));
+            Assert.True(button != null, "no button " + text_);
+            return button;
+        }
+
+        /// <summary> The item of the Actions menu whose text begins with the text given. </summary>
+        public static ToolStripItem MenuItem(MainWindowRun run_, string text_)
+        {
+            ToolStripItem item = Items(run_.MenuItem("MbrActions").DropDownItems).FirstOrDefault(i_ => i_.Text.StartsWith(text_));
+            Assert.True(item != null, "no menu item " + text_);
+            return item;
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items_)
+        {
+            foreach (ToolStripItem item in items_)
+            {
+                yield return item;
+                var dropDown = item as ToolStripDropDownItem;
+                if (dropDown != null)
+                    foreach (ToolStripItem child in Items(dropDown.DropDownItems))
+                        yield return child;
+            }
+        }
+
+        /// <summary> Presses the mask's button (else the Actions menu's item) of the text and waits for the job it starts. </summary>
+        public static void Press(MainWindowRun run_, Form mask_, string text_)
+        {
+            Button button = MainWindowRun.Descendants(mask_).OfType<Button>().FirstOrDefault(b_ => b_.Text.StartsWith(text_));
+            if (button != null)
+            {
+                Assert.True(button.Enabled, text_ + " is disabled");
+                button.PerformClick();
+            }
+            else
+            {
+                ToolStripItem item = MenuItem(run_, text_);
+                Assert.True(item.Enabled, text_ + " is disabled");
+                item.PerformClick();
+            }
+            WaitForJob(run_, mask_);
+        }
+
+        /// <summary> Waits until the mask's job has started and ended (its Readout button is disabled, then enabled). </summary>
+        public static void WaitForJob(MainWindowRun run_, Form mask_)
+        {
+            Button readOut = Button(mask_, "&Readout");
+            Wait(run_, () => !readOut.Enabled, "the job's start", 20);
+            Wait(run_, () => readOut.Enabled, "the job's end", 90);
+        }
+
+        private static void Wait(MainWindowRun run_, Func<bool> condition_, string what_, int seconds_)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds_);
+            while (!condition_())
+            {
+                Assert.True(DateTime.Now < end, "waited in vain for " + what_ + "; answered: " + string.Join("|", run_.Seen));
+                run_.Pump(20);
+            }
+        }
+    }
+}

@@ -179,8 +179,7 @@ namespace Taldetec.Plugins.Device.water
 			{
 				case ECommandType.Program:
 				case ECommandType.IdNumber:
-					// Fixed step counts for the progress bar per command type; Read and unknown
-					// types throw.
+					// Fixed step counts for the progress bar per command type; unknown types throw.
 					maxValue = 108;
 					break;
 				case ECommandType.CutoffDate:
@@ -193,12 +192,6 @@ namespace Taldetec.Plugins.Device.water
 				case ECommandType.Dump:
 					maxValue = 150;
 					break;
-
-				case ECommandType.Read:
-					string errorMsg = "Unspported Command Type {0}='{1}' (cmdId={2}='{3}') ";
-					errorMsg = string.Format(errorMsg, (int)cmdType_, cmdType_.GetName(true), (int)cmdId_, cmdId_.GetName(true));
-					_log.Error(errorMsg);
-					throw new ArgumentOutOfRangeException("cmdType_", cmdType_, errorMsg);
 
 				default:
 					string msg = "Unspported Command Type {0}='{1}' (cmdId={2}='{3}')";

@@ -27,7 +27,8 @@ namespace Taldetec.Api.Threading {
 
     CHECK_COMPATIBILITY,
     CLOSE_SESSION,
-    ProcessingOfTelegram,
+    // the start of a device queue (042 DeviceExecQueue), paired with the session's UpdateReadOnlyData at its end
+    ProcessingOfTelegram = DEVICE_INTERACTION,
     /// <summary>
     /// Set explicitly to 30, so codes up to 29 stay free.
     /// </summary>

@@ -17,6 +17,11 @@ namespace DevExpress.XtraVerticalGrid {
 
         #region properties
         internal PropertyGridControl Grid { get; set; }
+
+        /// <summary>The row at the index; null where no row stands at it.</summary>
+        public new BaseRow this[int index_] {
+            get { return index_ >= 0 && index_ < Count ? base[index_] : null; }
+        }
         #endregion
 
         #region methods

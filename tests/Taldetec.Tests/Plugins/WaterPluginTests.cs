@@ -49,7 +49,7 @@ namespace Taldetec.Tests.Plugins
         }
 
         [Fact]
-        public void The_water_session_counts_fixed_progress_steps_and_refuses_a_plain_read()
+        public void The_water_session_counts_fixed_progress_steps_and_refuses_clearing_errors()
         {
             DeviceSession session = ((DeviceComponent)Plugin.Value).DevSession;
 
@@ -59,7 +59,7 @@ namespace Taldetec.Tests.Plugins
             Assert.Equal(54, session.GetMaxValueForProgressBar(ECommandType.CutoffDate, ECommandId.None));
             Assert.Equal(17, session.GetMaxValueForProgressBar(ECommandType.Test, ECommandId.None));
             Assert.Equal(150, session.GetMaxValueForProgressBar(ECommandType.Dump, ECommandId.None));
-            Assert.Throws<ArgumentOutOfRangeException>(() => session.GetMaxValueForProgressBar(ECommandType.Read, ECommandId.None));
+            Assert.Throws<ArgumentOutOfRangeException>(() => session.GetMaxValueForProgressBar(ECommandType.ClearDeviceErrors, ECommandId.None));
         }
 
         [Fact]

@@ -50,11 +50,11 @@ namespace Taldetec.Api.Common.Commands
     WriteDefaultSettings = SetToDefaultValues,
     Install = SendRadioTelegrams,
 
-    // names the water plugin (033) uses (its progress steps per kind; it reads no Read command)
+    // names the water plugin (033) uses (its progress steps per kind; Test is the mask's read)
     Program = ConfigDevice,
     IdNumber = CloneDevice,
     CutoffDate = SendRadioTelegrams,
-    Test = ClearDeviceErrors,
+    Test = ReadDeviceData,
     Dump = SetToDefaultValues,
 
     // the read-out of the device masks (004) identifies the device and reads its data

@@ -10,7 +10,7 @@ using static Taldetec.Api.Core.ErrorEventArgs;
 namespace Taldetec.Api.Gui.Design.Devices.Presenter.InteractionManagement
 {
     // internal for test proposes
-    internal abstract class AnalyzeBase : IAnalyzeBase
+    internal abstract class AnalyzeBase : IAnalyzeBase, IAnalyzeResult
     {
         /// <summary>
         /// Created fresh on every error run so the hint texts follow the current localization; it

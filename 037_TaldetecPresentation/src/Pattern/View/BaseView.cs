@@ -225,6 +225,16 @@ namespace Taldetec.Presentation.Pattern.View
             BringToFront();
         }
 
+        // Mono raises Shown inside Show(), before the presenter has attached its Shown handlers;
+        // off Windows it is posted to the message loop, as .NET does.
+        protected override void OnShown(EventArgs evArgs_)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                BeginInvoke(new MethodInvoker(() => base.OnShown(evArgs_)));
+            else
+                base.OnShown(evArgs_);
+        }
+
         private void OnMdiChildViewClosing(object sender_, FormClosingEventArgs evArgs_)
         {
             // Another handler already cancelled the close, so no dialog is shown.

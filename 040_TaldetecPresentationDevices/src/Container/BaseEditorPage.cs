@@ -93,8 +93,14 @@ namespace Taldetec.Presentation.Devices.Container
         {
         }
 
+        /// <summary>
+        /// A page the navigator keeps hidden has no handle yet: it is made here, so the page's
+        /// editors exist before the mask's data points take them.
+        /// </summary>
         public virtual void PostCreateControls()
         {
+            if (!IsHandleCreated)
+                CreateHandle();
         }
 
         #endregion

@@ -109,9 +109,6 @@ namespace Taldetec.Presentation.Devices.heat.Container
 
             // Call the methods if instances has created to load.
             this.SetupNavigatorPanel();
-
-            //Call the methods if instances has created to load.
-            this.SetupPageGeneral();
         }
 
         /// <summary>
@@ -132,8 +129,10 @@ namespace Taldetec.Presentation.Devices.heat.Container
 
             #region Editor Pages
 
-            // Navigator slot 0 holds the general page, which CreateOnInstance sets up; these pages
-            // take slots 1 to 3 and 5.
+            // The navigator's buttons exist from here on: the general page takes slot 0, the
+            // others slots 1 to 3 and 5.
+            this.SetupPageGeneral();
+
             this.SetupPageDeviceInformation();
 
             this.SetupPageMeterReadings();

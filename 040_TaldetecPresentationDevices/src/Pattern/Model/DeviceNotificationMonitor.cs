@@ -400,12 +400,12 @@ namespace Taldetec.Presentation.Devices.Pattern.Model
                         this.InvokeRawDataReceived(devrawdatael);
                         break;
 
-                    case 4:
+                    case DefaultDataReadyType.DeviceData:
                         var devdatael = new DeviceDataEventArgs(evArgs_.Data);
                         this.InvokeDeviceDataReceived(devdatael);
                         break;
 
-                    case 5:
+                    case DefaultDataReadyType.FromDeviceConfigData:
                         var devconfigdatael = new ConfigDataEventArgs(evArgs_.Data);
                         this.InvokeConfigDataReceived(devconfigdatael);
                         break;

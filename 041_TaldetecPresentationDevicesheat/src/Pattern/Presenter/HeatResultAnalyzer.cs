@@ -16,8 +16,8 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
   /// </summary>
   internal sealed class HeatResultAnalyzer : IHeatResultAnalyzer
   {
-    private const int c_dataIdDev = 4;
-    private const int c_dataIdConf = 5;
+    private const int c_dataIdDev = Api.Data.DefaultDataReadyType.DeviceData;
+    private const int c_dataIdConf = Api.Data.DefaultDataReadyType.FromDeviceConfigData;
     private const int c_dataIdDeviceIdentify = 10;
 
     private readonly IDeviceCommand _cmd;
@@ -78,7 +78,8 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
     }
 
     /// <summary>
-    /// Only data ids 4, 10 and 5 are counted; any other id is ignored without error.
+    /// Only the device, configuration and identification data ids are counted; any other id is
+    /// ignored without error.
     /// </summary>
     void IHeatResultAnalyzer.AddDataId( int dataId_ )
     {

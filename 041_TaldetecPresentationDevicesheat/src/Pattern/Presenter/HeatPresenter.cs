@@ -423,6 +423,13 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
                 this.InteractionGuard.Dispose();
                 this.InteractionGuard = null;
             }
+
+            // the status manager leaves the COM manager's and the settings' events with the mask
+            if (this._heatStatusManager != null)
+            {
+                this._heatStatusManager.UnregisterEventHandler();
+                this._heatStatusManager = null;
+            }
         }
 
         #endregion

@@ -4,6 +4,8 @@ namespace Taldetec.Tests.DeviceJobs
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
+    using DevExpress.XtraVerticalGrid;
+    using DevExpress.XtraVerticalGrid.Rows;
     using Taldetec.Tests.MainWindow;
     using Xunit;
 
@@ -88,6 +90,17 @@ namespace Taldetec.Tests.DeviceJobs
             Button readOut = Button(mask_, "&Readout");
             Wait(run_, () => !readOut.Enabled, "the job's start", 20);
             Wait(run_, () => readOut.Enabled, "the job's end", 90);
+        }
+
+        /// <summary> The text the editor of the row of the caption shows in the property grid shown (a row under a category). </summary>
+        public static string GridValue(Form mask_, string caption_)
+        {
+            PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
+            grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
+            grid.ShowEditor();
+            string text = grid.ActiveEditor.Text;
+            grid.HideEditor();
+            return text;
         }
 
         private static void Wait(MainWindowRun run_, Func<bool> condition_, string what_, int seconds_)

@@ -1,0 +1,82 @@
+namespace Taldetec.Tests.DeviceJobs
+{
+    using System;
+    using System.Linq;
+    using System.Windows.Forms;
+    using Taldetec.Api.Common.Commands;
+    using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Data.Device;
+    using Taldetec.Api.Gui;
+    using Taldetec.Api.Threading;
+    using Taldetec.Presentation.Devices.Commands.Base;
+    using Taldetec.Tests.MainWindow;
+    using Xunit;
+
+    /// <summary>
+    /// Heat meter: F3 in the main window opens the heat mask, which reads the meter at once (its RAM
+    /// with the device login the mask's model gives its session); the parameter set the read brings
+    /// is shown on the mask's parameter page, where Configuring is enabled. (The mask's other pages show
+    /// no value of the read yet, and its Configuring refuses the read's invalid identification items.)
+    /// </summary>
+    public class HeatJobTests
+    {
+        [Fact]
+        public void F3_opens_the_heat_mask_which_reads_the_meter_at_once()
+        {
+            MainWindowRun.Show(run_ =>
+            {
+                using (new MeterStandIn("heat"))
+                {
+                    try
+                    {
+                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
+                        Form mask = MaskJob.Open(run_);
+                        // the general page is shown with its fields, and the read's result below it
+                        Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "Heat carrier");
+                        Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "The meter was read successfully.");
+
+                        MaskJob.Button(mask, "Parameter settings").PerformClick();
+                        run_.Pump(300);
+                        Assert.True(MaskJob.Button(mask, "&Configuring").Enabled);
+                        // heat.meter: R_ud32CustomerLocation 12345678, in the RAM read with the login
+                        Assert.Equal("12345678", MaskJob.GridValue(mask, "Installation location"));
+                    }
+                    finally
+                    {
+                        // the main window closes with the mask: Yes to the mask's question
+                        run_.MsgBoxButton = "buttonTextYes";
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void A_heat_meter_is_configured_with_its_masks_parameterize_command()
+        {
+            using (var meter = new MeterStandIn("heat"))
+            {
+                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.heat.dll");
+                ExecCompletedEventArgs done = job.Run(job.ReadCommand<StartReadingCommand>());
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+
+                // the mask edits the parameter set of the read and hands it to its parameterize command
+                var parameters = (DeviceDataItemsSet)job.WriteSet();
+                DataItemValueBase location = parameters.Find(EDataItem.InstallationLocationIdW);
+                Assert.Equal(12345678, System.Convert.ToInt32(location.Value));
+                location.Value = 1234;
+                location.Checked = true;
+                Type modelInterface = job.MaskModel.GetType().GetInterface("IHeatModel");
+                var parameterize = (DeviceCommand)modelInterface.GetMethod("GetCommand").Invoke(job.MaskModel, new object[] { ECommandType.Parameterize });
+                parameterize.SetRuntimeData(parameters);
+                done = job.Run(((Taldetec.Presentation.Commands.Interfaces.ICommandExecutor)parameterize).Execute);
+
+                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                Assert.Empty(job.Errors);
+                // R_ud32CustomerLocation at 02AAh (BCD)
+                Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
+                job.Run(job.ReadCommand<StartReadingCommand>());
+                Assert.Equal(1234, System.Convert.ToInt32(job.WriteSet().Find(EDataItem.InstallationLocationIdW).Value));
+            }
+        }
+    }
+}

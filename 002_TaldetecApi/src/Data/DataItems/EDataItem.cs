@@ -1384,7 +1384,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ACTUAL_REV_VALUE = 16388,
         [EnumOrder(-1)]
-        ACTUAL_VALUE = 16389,
+        ACTUAL_VALUE = ConsumptionValueActual,
         [EnumOrder(-1)]
         AES128_RF = RF_CodingBit,
         [EnumOrder(-1)]
@@ -2019,7 +2019,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ErrorHours = 16705,
         [EnumOrder(-1)]
-        FABRICATION_NUMBER = 16706,
+        FABRICATION_NUMBER = FabricationNumberIR,
         [EnumOrder(-1)]
         FLOW_DURATION_EXCEED = 16707,
         [EnumOrder(-1)]
@@ -2379,7 +2379,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         MBusSoftwareVersion = 16885,
         [EnumOrder(-1)]
-        MEDIUM = 16886,
+        MEDIUM = UserData72MediumIR,
         [EnumOrder(-1)]
         MEDIUM_II = 16887,
         [EnumOrder(-1)]

@@ -160,10 +160,20 @@ namespace Taldetec.Tests.DeviceJobs
             Completed = null;
             start_();
             Assert(_finished.WaitOne(60000), "the job did not finish");
-            // the session releases the port right after it reports the end (as a user would, the
-            // next job starts a little later)
-            Thread.Sleep(500);
+            WaitForPorts(() => Thread.Sleep(50));
             return Completed;
+        }
+
+        /// <summary>
+        /// Waits (5 s at most) until the sessions have given their ports back: a session reports its
+        /// queue's end before it closes its connection, and a job started meanwhile would take the
+        /// connection that is being closed (as a user would, the next job starts a little later).
+        /// </summary>
+        public static void WaitForPorts(Action pump_)
+        {
+            var connections = (System.Collections.IDictionary)typeof(Taldetec.Communication.ComManager).GetField("_connectionDic", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Taldetec.Communication.ComManager.Inst);
+            for (int i = 0; i < 100 && connections.Count > 0; i++)
+                pump_();
         }
 
         public T ReadCommand<T>() where T : CommandRemote

@@ -90,6 +90,7 @@ namespace Taldetec.Tests.DeviceJobs
             Button readOut = Button(mask_, "&Readout");
             Wait(run_, () => !readOut.Enabled, "the job's start", 20);
             Wait(run_, () => readOut.Enabled, "the job's end", 90);
+            DeviceJob.WaitForPorts(() => run_.Pump(50));
         }
 
         /// <summary> The text the editor of the row of the caption shows in the property grid shown (a row under a category). </summary>

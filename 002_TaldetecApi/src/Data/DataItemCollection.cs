@@ -278,12 +278,12 @@ namespace Taldetec.Api.Data
 
         /// <summary>
         /// The item <paramref name="secondId_"/> held in the collection <paramref name="firstId_"/>
-        /// when that is one holding it; else the item <paramref name="firstId_"/>, else the item
-        /// <paramref name="secondId_"/> (the first of two ids found).
+        /// when that is one holding it; else the item <paramref name="firstId_"/> (held here or in a
+        /// collection held here), else the item <paramref name="secondId_"/> (the first of two ids found).
         /// </summary>
         public DataItemValueBase Find(EDataItem firstId_, EDataItem secondId_)
         {
-            DataItemValueBase first = Find(firstId_);
+            DataItemValueBase first = Find<DataItemValueBase>(firstId_, true);
             DataItemCollection container = first as DataItemCollection;
             if (container != null && !ReferenceEquals(container, this))
             {

@@ -98,11 +98,11 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The image's radio state byte: water's R_ui8RFStateHandle0, caloric's R_bRFStatusByte, the
-        /// heat module's R_ui8RFStateHandle0 (a water module's session offers no installation telegrams).
+        /// The image's radio state byte: caloric's R_bRFStatusByte, the heat module's
+        /// R_ui8RFStateHandle0 (a water module's session offers no installation telegrams; water:
+        /// WaterJobTests through its mask).
         /// </summary>
         [Theory]
-        [InlineData("water", 0x1D00)]
         [InlineData("caloric", 0x03D1)]
         [InlineData("module", 0x1D4C)]
         public void Installation_telegrams_start_the_radio(string family_, int radioState_)
@@ -120,12 +120,10 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// Water: the leakage threshold 24 h (R_ui16LeakageHorThreshold); caloric: the cutoff date's
-        /// default 31.12. of year 127 (type G, R_wCutOffDate); water module: the leakage time limit
-        /// 24 h (R_ui16LeakageTimeLimit).
+        /// Caloric: the cutoff date's default 31.12. of year 127 (type G, R_wCutOffDate); water
+        /// module: the leakage time limit 24 h (R_ui16LeakageTimeLimit). (Water: WaterJobTests.)
         /// </summary>
         [Theory]
-        [InlineData("water", 0x1826, new byte[] { 24, 0 })]
         [InlineData("caloric", 0x0202, new byte[] { 0xFF, 0x5C })]
         [InlineData("module-water", 0x445C, new byte[] { 24, 0 })]
         public void Default_parameters_are_written(string family_, int address_, byte[] expected_)
@@ -144,15 +142,13 @@ namespace Taldetec.Tests.DeviceJobs
 
         /// <summary>
         /// The mask's parameter page (configure) and its multi-configure page, each with one parameter
-        /// changed: water's leakage threshold (R_ui16LeakageHorThreshold), the customer location of a
-        /// heat cost allocator (R_xCustomerLocation, BCD) and of a water module (R_ud32CustomerLocation).
+        /// changed: the customer location of a heat cost allocator (R_xCustomerLocation, BCD) and of a
+        /// water module (R_ud32CustomerLocation). (Water: WaterJobTests.)
         /// A configured parameter comes back in a new read.
         /// </summary>
         [Theory]
-        [InlineData("water", EDataItem.LeakageDetection, 300, 0x1826, new byte[] { 0x2C, 0x01 }, false)]
         [InlineData("caloric", EDataItem.InstallationLocationIdW, 1234, 0x023E, new byte[] { 0x34, 0x12, 0, 0 }, false)]
         [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, false)]
-        [InlineData("water", EDataItem.LeakageDetection, 300, 0x1826, new byte[] { 0x2C, 0x01 }, true)]
         [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, true)]
         public void A_changed_parameter_is_written(string family_, EDataItem id_, int value_, int address_, byte[] expected_, bool multi_)
         {

@@ -1,50 +1,110 @@
 namespace Taldetec.Tests.DeviceJobs
 {
+    using System;
     using System.Linq;
-    using Taldetec.Api.Common.Commands;
-    using Taldetec.Api.Data;
-    using Taldetec.Api.Data.DataItems;
-    using Taldetec.Api.Threading;
+    using System.Windows.Forms;
+    using DevExpress.XtraVerticalGrid;
+    using Taldetec.Api.Gui;
+    using Taldetec.Tests.MainWindow;
     using Xunit;
-    using Xunit.Abstractions;
 
     /// <summary>
-    /// A water meter (the stand-in's water.meter) on the virtual line, found with F3 and read.
+    /// A water meter (the stand-in's water.meter): F3 in the main window opens the water mask, which
+    /// reads the meter at once; the mask's buttons and Actions menu items configure it.
     /// </summary>
     public class WaterJobTests
     {
-        private readonly ITestOutputHelper _out;
-
-        public WaterJobTests(ITestOutputHelper out_)
+        /// <summary>
+        /// F3 opens the water mask on the stand-in, the body runs on it; the main window closes with
+        /// the mask (Yes to its question).
+        /// </summary>
+        private static void OnMask(Action<MainWindowRun, Form, MeterStandIn> body_)
         {
-            _out = out_;
+            MainWindowRun.Show(run_ =>
+            {
+                using (var meter = new MeterStandIn("water"))
+                {
+                    try
+                    {
+                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
+                        body_(run_, MaskJob.Open(run_), meter);
+                    }
+                    finally
+                    {
+                        run_.MsgBoxButton = "buttonTextYes";
+                    }
+                }
+            });
+        }
+
+        /// <summary> Shows the page of the navigation button and types the text into the row of the caption. </summary>
+        private static void Edit(MainWindowRun run_, Form mask_, string page_, string caption_, string text_)
+        {
+            MaskJob.Button(mask_, page_).PerformClick();
+            run_.Pump(300);
+            PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
+            grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
+            grid.ShowEditor();
+            // typed into the editor's text box
+            grid.ActiveEditor.Controls.OfType<TextBox>().First().Text = text_;
+            grid.CloseEditor();
         }
 
         [Fact]
-        public void A_water_meter_is_detected_and_read()
+        public void F3_opens_the_water_mask_showing_the_read()
         {
-            using (var meter = new MeterStandIn("water"))
+            OnMask((run_, mask_, meter_) =>
             {
-                try
-                {
-                    DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.water.dll");
-                    foreach (string m in job.Messages) _out.WriteLine("message " + m);
-                    Assert.Equal(7, job.OpenedPlugin);
-                    Assert.NotNull(job.Session);
+                // water.meter: ident 12345678, 12345 l in R_ud32CurrentVolumeRoll
+                Assert.Equal("12345678", MaskJob.Value(mask_, "Serial number"));
+                Assert.Equal("12.345", MaskJob.Value(mask_, "Current meter reading"));
+                Assert.Contains("12345678", mask_.Text);
+            });
+        }
 
-                    ExecCompletedEventArgs done = job.Run(job.ReadCommand<StartReadingCommand>());
+        /// <summary>
+        /// Configuring (the parameter page) and multi-configuring (its page) write the installation
+        /// location (R_ud32CustomerLocation, BCD); a new read shows it.
+        /// </summary>
+        [Theory]
+        [InlineData("Parameter settings", "&Configuring")]
+        [InlineData("Multi parameter settings", "&Multi Configuring")]
+        public void A_changed_parameter_is_written(string page_, string button_)
+        {
+            OnMask((run_, mask_, meter_) =>
+            {
+                Edit(run_, mask_, page_, "Installation location", "1234");
+                MaskJob.Press(run_, mask_, button_);
+                Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter_.Image(0x1822, 4));
 
-                    Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                    Assert.Empty(job.Errors);
-                    // water.meter: ident 12345678, 12345 l in R_ud32CurrentVolumeRoll
-                    Assert.Equal("12345678", job.Item(EDataItem.FabricationNumberIR).ToString());
-                    Assert.Equal(12.345, (double)job.Item(EDataItem.ConsumptionValueActual).Value, 3);
-                }
-                finally
-                {
-                    lock (meter.Output) foreach (string l in meter.Output) _out.WriteLine(l);
-                }
-            }
+                MaskJob.Press(run_, mask_, "&Readout");
+                MaskJob.Button(mask_, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("00001234", MaskJob.GridValue(mask_, "Installation location"));
+            });
+        }
+
+        /// <summary> The radio state byte R_ui8RFStateHandle0 is 1 once the radio is started. </summary>
+        [Fact]
+        public void Installation_telegrams_start_the_radio()
+        {
+            OnMask((run_, mask_, meter_) =>
+            {
+                MaskJob.Press(run_, mask_, "&Send installation telegrams");
+                Assert.Equal(1, meter_.Image(0x1D00, 1)[0]);
+            });
+        }
+
+        /// <summary> After Yes to the question, the leakage threshold's default 24 h (R_ui16LeakageHorThreshold). </summary>
+        [Fact]
+        public void Default_parameters_are_written_after_their_question()
+        {
+            OnMask((run_, mask_, meter_) =>
+            {
+                run_.MsgBoxButton = "buttonTextYes";
+                MaskJob.Press(run_, mask_, "&Configure default parameters");
+                Assert.Equal(new byte[] { 24, 0 }, meter_.Image(0x1826, 2));
+            });
         }
     }
 }

@@ -1382,7 +1382,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ACTUAL_CUTOFF_VALUE = 16387,
         [EnumOrder(-1)]
-        ACTUAL_REV_VALUE = 16388,
+        ACTUAL_REV_VALUE = WaterMeterReadingReverse,
         [EnumOrder(-1)]
         ACTUAL_VALUE = ConsumptionValueActual,
         [EnumOrder(-1)]
@@ -1392,7 +1392,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ATM_DEV_DATE = 16392,
         [EnumOrder(-1)]
-        ATM_FLOW_DATE = 16393,
+        ATM_FLOW_DATE = MaxFlowDate,
         [EnumOrder(-1)]
         AbsoluteConsumptionValue = CompleteConsumptionValue,
         [EnumOrder(-1)]
@@ -1610,9 +1610,9 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         CO2 = 16501,
         [EnumOrder(-1)]
-        CURRENT_CUTOFF_DATE = 16502,
+        CURRENT_CUTOFF_DATE = ActualCutoffDateR,
         [EnumOrder(-1)]
-        CURRENT_FLOW = 16503,
+        CURRENT_FLOW = VolumeFlow,
         [EnumOrder(-1)]
         CaloricAlgorithmControlIR = AlgorithmControlBitsContainerIR,
         [EnumOrder(-1)]
@@ -1816,7 +1816,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DEV_MAIN_TV_VIDEO_OUT_SETTING = 16604,
         [EnumOrder(-1)]
-        DEV_NETWORK_SERIAL = 16605,
+        DEV_NETWORK_SERIAL = IdentificationNumberIR,
         [EnumOrder(-1)]
         DEV_SECOND_TV_VIDEO_OUT_SETTING = 16606,
         [EnumOrder(-1)]
@@ -2291,35 +2291,35 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         LABEL_INST_LOC = 16841,
         [EnumOrder(-1)]
-        LAST_CUTOFF_DATE = 16842,
+        LAST_CUTOFF_DATE = LastCutoffDate,
         [EnumOrder(-1)]
-        LAST_CUTOFF_VALUE = 16843,
+        LAST_CUTOFF_VALUE = ConsumptionValueLastCutOffDay,
         [EnumOrder(-1)]
-        LAST_MONTH_END = 16844,
+        LAST_MONTH_END = DateOfLastMonthEnd,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_01 = 16845,
+        LAST_MONTH_VALUE_01 = Month1,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_02 = 16846,
+        LAST_MONTH_VALUE_02 = Month2,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_03 = 16847,
+        LAST_MONTH_VALUE_03 = Month3,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_04 = 16848,
+        LAST_MONTH_VALUE_04 = Month4,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_05 = 16849,
+        LAST_MONTH_VALUE_05 = Month5,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_06 = 16850,
+        LAST_MONTH_VALUE_06 = Month6,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_07 = 16851,
+        LAST_MONTH_VALUE_07 = Month7,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_08 = 16852,
+        LAST_MONTH_VALUE_08 = Month8,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_09 = 16853,
+        LAST_MONTH_VALUE_09 = Month9,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_10 = 16854,
+        LAST_MONTH_VALUE_10 = Month10,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_11 = 16855,
+        LAST_MONTH_VALUE_11 = Month11,
         [EnumOrder(-1)]
-        LAST_MONTH_VALUE_12 = 16856,
+        LAST_MONTH_VALUE_12 = Month12,
         [EnumOrder(-1)]
         Lang0Te = TemperatureOutlet,
         [EnumOrder(-1)]
@@ -2917,7 +2917,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         SuppressDisplayOfKValue = DC_SuppressDisplayOfKValueBit,
         [EnumOrder(-1)]
-        TECH_FLOW_MAX_OCC = 17155,
+        TECH_FLOW_MAX_OCC = MaxFlow,
         [EnumOrder(-1)]
         TECH_LEAKAGE_DATE = 17156,
         [EnumOrder(-1)]

@@ -72,12 +72,10 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The mask's Clear errors hands the shown device data to the session's command: a water
-        /// module's error area (4526h) and a heat cost allocator's R_wErrorCode (0254h) are cleared.
-        /// (The water module's command first checks the device user read from its RAM.)
+        /// The mask's Clear errors hands the shown device data to the session's command: a heat cost
+        /// allocator's R_wErrorCode (0254h) is cleared.
         /// </summary>
         [Theory]
-        [InlineData("module-water", 0x4526, new byte[] { 0x10, 0, 0, 0, 0x10, 0, 0, 0 })]
         [InlineData("caloric", 0x0254, new byte[] { 2, 0 })]
         public void Clear_errors_clears_the_error_area(string family_, int address_, byte[] errors_)
         {

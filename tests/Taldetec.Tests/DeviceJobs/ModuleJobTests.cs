@@ -1,34 +1,39 @@
 namespace Taldetec.Tests.DeviceJobs
 {
-    using System.Linq;
-    using Taldetec.Api.Common.Commands;
-    using Taldetec.Api.Data;
-    using Taldetec.Api.Data.DataItems;
-    using Taldetec.Api.Data.Device;
-    using Taldetec.Api.Threading;
+    using System.Windows.Forms;
+    using Taldetec.Api.Gui;
+    using Taldetec.Tests.MainWindow;
     using Xunit;
 
     /// <summary>
-    /// A radio module (the stand-in's module.meter) on the virtual line, found with F3 and read.
+    /// A radio module on the virtual line: F3 in the main window opens the module mask, which reads it
+    /// at once and shows the read.
     /// </summary>
     public class ModuleJobTests
     {
         [Fact]
-        public void A_module_is_detected_and_read()
+        public void F3_opens_the_module_mask_which_shows_the_read()
         {
-            using (new MeterStandIn("module"))
+            MainWindowRun.Show(run_ =>
             {
-                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.module.dll");
-                Assert.Equal(6, job.OpenedPlugin);
+                using (var meter = new MeterStandIn("module-water"))
+                {
+                    try
+                    {
+                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
+                        Form mask = MaskJob.Open(run_);
+                        // module-water.meter: a water module 66778899, its error flags in R_xErrorCode
+                        Assert.StartsWith("Stored error, fatal error.", MaskJob.Value(mask, "Error code"));
 
-                ExecCompletedEventArgs done = job.Run(job.ReadCommand<StartReadingCommand>());
-
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                Assert.Empty(job.Errors);
-                // module.meter: a heat module 55667788, AlbatrosId 020B.0001.03F2
-                Assert.Equal("55667788", job.Item(EDataItem.IdentificationNumberIR).ToString());
-                Assert.Equal("Heat", job.Item(EDataItem.MeduiumIR).ToString());
-            }
+                        MaskJob.Press(run_, mask, "Reset &error status");
+                        Assert.Equal(new byte[8], meter.Image(0x4526, 8));
+                    }
+                    finally
+                    {
+                        run_.MsgBoxButton = "buttonTextYes";
+                    }
+                }
+            });
         }
     }
 }

@@ -51,7 +51,7 @@ namespace Taldetec.Api.Gui.Common.Design.Devices.Presenter.Pattern
             HasMultiButton = MultiParam,
             Download = MultiParam,
             AskWalkbyToAmrAfterMultiConfig = MultiParam,
-            CanRadioMode = 0x0004,
+            CanRadioMode = ResetErrorStatus,
             PositionDialogForHelp = 0x0008
         }
 

@@ -84,7 +84,7 @@ namespace Taldetec.Api.Gui.Module.Design.Common.Presenter.Controls.DataPoints
 
 		#region Ctor
 		public ErrorCodeDataPointModule(ILabelEditor editor_)
-			: base(EDataItem.UdfObject, editor_)
+			: base(EDataItem.ErrorCode, editor_)
 		{
 			this.InitInstance();
 		}

@@ -143,13 +143,13 @@ namespace Taldetec.Tests.DeviceJobs
         /// <summary>
         /// The mask's parameter page (configure) and its multi-configure page, each with one parameter
         /// changed: water's leakage threshold (R_ui16LeakageHorThreshold), the customer location of a
-        /// heat cost allocator (R_xCustomerLocation, BCD) and of a water module (R_ud32CustomerLocation).
+        /// heat cost allocator (R_xCustomerLocation, BCD) and of a water module (R_ud32CustomerLocation;
+        /// configured through its mask in ModuleJobTests).
         /// A configured parameter comes back in a new read.
         /// </summary>
         [Theory]
         [InlineData("water", EDataItem.LeakageDetection, 300, 0x1826, new byte[] { 0x2C, 0x01 }, false)]
         [InlineData("caloric", EDataItem.InstallationLocationIdW, 1234, 0x023E, new byte[] { 0x34, 0x12, 0, 0 }, false)]
-        [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, false)]
         [InlineData("water", EDataItem.LeakageDetection, 300, 0x1826, new byte[] { 0x2C, 0x01 }, true)]
         [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, true)]
         public void A_changed_parameter_is_written(string family_, EDataItem id_, int value_, int address_, byte[] expected_, bool multi_)

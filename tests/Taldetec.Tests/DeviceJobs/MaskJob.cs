@@ -103,6 +103,16 @@ namespace Taldetec.Tests.DeviceJobs
             return text;
         }
 
+        /// <summary> Types the text into the text box of the editor of the row of the caption in the property grid shown and leaves it. </summary>
+        public static void SetGridValue(Form mask_, string caption_, string text_)
+        {
+            PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
+            grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
+            grid.ShowEditor();
+            MainWindowRun.Descendants(grid.ActiveEditor).OfType<TextBox>().First().Text = text_;
+            grid.CloseEditor();
+        }
+
         private static void Wait(MainWindowRun run_, Func<bool> condition_, string what_, int seconds_)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds_);

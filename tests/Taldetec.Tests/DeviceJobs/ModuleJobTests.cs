@@ -27,6 +27,18 @@ namespace Taldetec.Tests.DeviceJobs
 
                         MaskJob.Press(run_, mask, "Reset &error status");
                         Assert.Equal(new byte[8], meter.Image(0x4526, 8));
+
+                        MaskJob.Button(mask, "Parameter settings").PerformClick();
+                        run_.Pump(300);
+                        Assert.Equal("00000000", MaskJob.GridValue(mask, "Installation location"));
+                        MaskJob.SetGridValue(mask, "Installation location", "1234");
+                        MaskJob.Press(run_, mask, "&Configuring");
+                        // R_ud32CustomerLocation at 4462h
+                        Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0 }, meter.Image(0x4462, 4));
+                        MaskJob.Press(run_, mask, "&Readout");
+                        MaskJob.Button(mask, "Parameter settings").PerformClick();
+                        run_.Pump(300);
+                        Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
                     }
                     finally
                     {

@@ -2263,7 +2263,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         IUnit = Unit,
         [EnumOrder(-1)]
-        IdentificationNumber = 16828,
+        IdentificationNumber = IdentificationNumberIR,
         [EnumOrder(-1)]
         IdentificationNumberIR = UserData72IdentificationNumber,
         [EnumOrder(-1)]
@@ -2597,7 +2597,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         RFConfigByte2 = RF_RadioModeBits,
         [EnumOrder(-1)]
-        RFConfiguration = 16995,
+        RFConfiguration = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]
         RFConfiguration12548 = 12548,
         [EnumOrder(-1)]

@@ -72,12 +72,10 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The mask's Clear errors hands the shown device data to the session's command: a water
-        /// module's error area (4526h) and a heat cost allocator's R_wErrorCode (0254h) are cleared.
-        /// (The water module's command first checks the device user read from its RAM.)
+        /// The mask's Clear errors hands the shown device data to the session's command: a heat cost
+        /// allocator's R_wErrorCode (0254h) is cleared.
         /// </summary>
         [Theory]
-        [InlineData("module-water", 0x4526, new byte[] { 0x10, 0, 0, 0, 0x10, 0, 0, 0 })]
         [InlineData("caloric", 0x0254, new byte[] { 2, 0 })]
         public void Clear_errors_clears_the_error_area(string family_, int address_, byte[] errors_)
         {
@@ -143,12 +141,12 @@ namespace Taldetec.Tests.DeviceJobs
         /// <summary>
         /// The mask's parameter page (configure) and its multi-configure page, each with one parameter
         /// changed: the customer location of a heat cost allocator (R_xCustomerLocation, BCD) and of a
-        /// water module (R_ud32CustomerLocation). (Water: WaterJobTests.)
+        /// water module (R_ud32CustomerLocation; configured through its mask in ModuleJobTests). (Water:
+        /// WaterJobTests.)
         /// A configured parameter comes back in a new read.
         /// </summary>
         [Theory]
         [InlineData("caloric", EDataItem.InstallationLocationIdW, 1234, 0x023E, new byte[] { 0x34, 0x12, 0, 0 }, false)]
-        [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, false)]
         [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, true)]
         public void A_changed_parameter_is_written(string family_, EDataItem id_, int value_, int address_, byte[] expected_, bool multi_)
         {

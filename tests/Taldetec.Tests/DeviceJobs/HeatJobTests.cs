@@ -15,8 +15,8 @@ namespace Taldetec.Tests.DeviceJobs
     /// <summary>
     /// Heat meter: F3 in the main window opens the heat mask, which reads the meter at once (its RAM
     /// with the device login the mask's model gives its session); the parameter set the read brings
-    /// is shown on the mask's parameter page, where Configuring is enabled. (The mask's other pages show
-    /// no value of the read yet, and its Configuring refuses the read's invalid identification items.)
+    /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
+    /// read's software version. (Its Configuring still refuses the read's invalid channel 0.)
     /// </summary>
     public class HeatJobTests
     {
@@ -34,6 +34,8 @@ namespace Taldetec.Tests.DeviceJobs
                         // the general page is shown with its fields, and the read's result below it
                         Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "Heat carrier");
                         Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "The meter was read successfully.");
+                        // heat.meter: version 0x01 in the answer's header
+                        Assert.Equal("1", MaskJob.Value(mask, "Software version"));
 
                         MaskJob.Button(mask, "Parameter settings").PerformClick();
                         run_.Pump(300);

@@ -28,14 +28,15 @@ namespace Taldetec.Tests.DeviceJobs
             return mask;
         }
 
-        /// <summary> The text of the editor right of the label in its table row. </summary>
+        /// <summary> The text of the first editor right of the label in its table row. </summary>
         public static string Value(Form mask_, string label_)
         {
             Control label = MainWindowRun.Descendants(mask_).FirstOrDefault(c_ => c_.Text == label_ && c_.Parent is TableLayoutPanel);
             Assert.True(label != null, "no label " + label_);
             var table = (TableLayoutPanel)label.Parent;
             TableLayoutPanelCellPosition cell = table.GetPositionFromControl(label);
-            return table.GetControlFromPosition(cell.Column + 1, cell.Row).Text;
+            return Enumerable.Range(cell.Column + 1, table.ColumnCount - cell.Column - 1)
+                .Select(c_ => table.GetControlFromPosition(c_, cell.Row)).First(c_ => c_ != null).Text;
         }
 
         /// <summary> The mask's button whose text begins with the text given. </summary>

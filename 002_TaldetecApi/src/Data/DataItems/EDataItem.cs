@@ -1672,7 +1672,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ChanSerialNumber = 16532,
         [EnumOrder(-1)]
-        ChanSoftwareVersion = 16533,
+        ChanSoftwareVersion = UserData72DeviceSoftwareVersion,
         [EnumOrder(-1)]
         Channel1 = HeatCh0IR,
         [EnumOrder(-1)]
@@ -2027,7 +2027,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         FLOW_TEMP = 16709,
         [EnumOrder(-1)]
-        FlowTemperature = 16710,
+        FlowTemperature = TemperatureInlet,
         [EnumOrder(-1)]
         GUI_DEVICE_NAME = 16711,
         [EnumOrder(-1)]
@@ -2165,7 +2165,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         HeatDsMeasurementUnitScale_Mj = 16778,
         [EnumOrder(-1)]
-        HeatEnergyFlow = 16779,
+        HeatEnergyFlow = HeatThermalPower,
         [EnumOrder(-1)]
         HeatEnergyMeasurementUnitBit100M3 = 16780,
         [EnumOrder(-1)]
@@ -2227,7 +2227,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         HeatPulseValue = 16809,
         [EnumOrder(-1)]
-        HeatRemainingOperatingTime = 16810,
+        HeatRemainingOperatingTime = RemainingBatteryPeriodMonths,
         [EnumOrder(-1)]
         HeatReturnMaxTemperatureDate = 16811,
         [EnumOrder(-1)]
@@ -2705,9 +2705,9 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ReturnDurationExceedance = 17048,
         [EnumOrder(-1)]
-        ReturnTemperature = 17049,
+        ReturnTemperature = TemperatureOutlet,
         [EnumOrder(-1)]
-        ReturnTemperatureWithMax = 17050,
+        ReturnTemperatureWithMax = TemperatureOutletMax,
         [EnumOrder(-1)]
         RfConfigurationW = RFConfigurationBitsContainerIW,
         [EnumOrder(-1)]

@@ -28,15 +28,19 @@ namespace Taldetec.Tests.DeviceJobs
             return mask;
         }
 
-        /// <summary> The text of the first editor right of the label in its table row. </summary>
+        /// <summary> The text of the first editor right of the label in its table row, where it is seen. </summary>
         public static string Value(Form mask_, string label_)
         {
             Control label = MainWindowRun.Descendants(mask_).FirstOrDefault(c_ => c_.Text == label_ && c_.Parent is TableLayoutPanel);
             Assert.True(label != null, "no label " + label_);
             var table = (TableLayoutPanel)label.Parent;
             TableLayoutPanelCellPosition cell = table.GetPositionFromControl(label);
-            return Enumerable.Range(cell.Column + 1, table.ColumnCount - cell.Column - 1)
-                .Select(c_ => table.GetControlFromPosition(c_, cell.Row)).First(c_ => c_ != null).Text;
+            Control value = Enumerable.Range(cell.Column + 1, table.ColumnCount - cell.Column - 1)
+                .Select(c_ => table.GetControlFromPosition(c_, cell.Row)).First(c_ => c_ != null);
+            Assert.True(table.ClientRectangle.Contains(value.Bounds), label_ + ": its value lies out of sight at " + value.Bounds);
+            // a box lower than its font's line shows none of its text under Mono
+            Assert.True(value.ClientSize.Height >= value.Font.Height, label_ + ": its value box is too low for its text: " + value.ClientSize);
+            return value.Text;
         }
 
         /// <summary> The mask's button whose text begins with the text given. </summary>

@@ -95,6 +95,7 @@ namespace Taldetec.Tests.MainWindow
             {
                 // as Program.Main does before the application context starts
                 TaldetecApplicationContext.SetCurrentLanguage();
+                Application.SetCompatibleTextRenderingDefault(false);
                 using (var context = new ApplicationContext())
                 using (var start = new System.Windows.Forms.Timer { Interval = 10 })
                 using (var answerer = new System.Windows.Forms.Timer { Interval = 50 })

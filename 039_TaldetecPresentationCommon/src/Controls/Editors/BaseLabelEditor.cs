@@ -366,7 +366,9 @@ namespace Taldetec.Presentation.Common.Controls.Editors
             // give diff 11, so title and status get a top margin of 5. Example: value 13 px and
             // text 23 px give diff -10, so -5 is added to the value's top margin. With equal
             // heights the previous _topMargin is kept.
-            var diffHeight = this._editorValue.Height - this._editorText.Height;
+            // Mono has stretched the title to its grid's first, unsized row (100 px): off Windows its own height counts.
+            var textHeight = Environment.OSVersion.Platform != PlatformID.Win32NT ? this._editorText.PreferredSize.Height : this._editorText.Height;
+            var diffHeight = this._editorValue.Height - textHeight;
 
             if (diffHeight > 0)
             {

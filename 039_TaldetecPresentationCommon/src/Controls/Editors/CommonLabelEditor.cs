@@ -88,6 +88,10 @@ namespace Taldetec.Presentation.Common.Controls.Editors
             this._editorValue.MinimumSize = (new System.Drawing.Size(150, 0));
             this._editorValue.MaximumSize = (new System.Drawing.Size(300, 100));
             this._editorValue.TextAlign = (ContentAlignment.TopRight);
+            // as 004 EditorValue: Mono sizes a bordered AutoSize label rendered with GDI without its
+            // border and then draws none of its text: off Windows it renders with GDI+.
+            if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT)
+                this._editorValue.UseCompatibleTextRendering = (true);
         }
 
         private void IntegrateEditorValue()

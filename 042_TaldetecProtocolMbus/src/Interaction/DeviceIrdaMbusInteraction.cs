@@ -54,7 +54,7 @@ namespace Taldetec.Protocol.Mbus.Interaction
 			E3 = Channel3,
 			LOGICAL_1 = Channel1,
 			LOGICAL_2 = Channel2,
-			ALL = Channel3,
+			ALL = Channel0,
 		};
 
 		private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(DeviceIrdaMbusInteraction));

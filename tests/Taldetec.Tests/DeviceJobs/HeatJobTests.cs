@@ -16,7 +16,7 @@ namespace Taldetec.Tests.DeviceJobs
     /// Heat meter: F3 in the main window opens the heat mask, which reads the meter at once (its RAM
     /// with the device login the mask's model gives its session); the parameter set the read brings
     /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
-    /// read's software version. (Its Configuring still refuses the read's invalid channel 0.)
+    /// read's software version; a parameter typed there is written with its Configuring.
     /// </summary>
     public class HeatJobTests
     {
@@ -53,32 +53,36 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         [Fact]
-        public void A_heat_meter_is_configured_with_its_masks_parameterize_command()
+        public void A_parameter_changed_on_the_heat_masks_parameter_page_is_written_by_its_Configuring()
         {
-            using (var meter = new MeterStandIn("heat"))
+            MainWindowRun.Show(run_ =>
             {
-                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.heat.dll");
-                ExecCompletedEventArgs done = job.Run(job.ReadCommand<StartReadingCommand>());
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
+                using (var meter = new MeterStandIn("heat"))
+                {
+                    try
+                    {
+                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
+                        Form mask = MaskJob.Open(run_);
+                        MaskJob.Button(mask, "Parameter settings").PerformClick();
+                        run_.Pump(300);
+                        Assert.Equal("1234", MaskJob.GridValue(mask, "Installation location", "1234"));
+                        run_.MsgBoxButton = "buttonTextYes";
+                        MaskJob.Press(run_, mask, "&Configuring");
 
-                // the mask edits the parameter set of the read and hands it to its parameterize command
-                var parameters = (DeviceDataItemsSet)job.WriteSet();
-                DataItemValueBase location = parameters.Find(EDataItem.InstallationLocationIdW);
-                Assert.Equal(12345678, System.Convert.ToInt32(location.Value));
-                location.Value = 1234;
-                location.Checked = true;
-                Type modelInterface = job.MaskModel.GetType().GetInterface("IHeatModel");
-                var parameterize = (DeviceCommand)modelInterface.GetMethod("GetCommand").Invoke(job.MaskModel, new object[] { ECommandType.Parameterize });
-                parameterize.SetRuntimeData(parameters);
-                done = job.Run(((Taldetec.Presentation.Commands.Interfaces.ICommandExecutor)parameterize).Execute);
-
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                Assert.Empty(job.Errors);
-                // R_ud32CustomerLocation at 02AAh (BCD)
-                Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
-                job.Run(job.ReadCommand<StartReadingCommand>());
-                Assert.Equal(1234, System.Convert.ToInt32(job.WriteSet().Find(EDataItem.InstallationLocationIdW).Value));
-            }
+                        Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text.Contains("successfully"));
+                        // R_ud32CustomerLocation at 02AAh (BCD)
+                        Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
+                        MaskJob.Press(run_, mask, "&Readout");
+                        MaskJob.Button(mask, "Parameter settings").PerformClick();
+                        run_.Pump(300);
+                        Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
+                    }
+                    finally
+                    {
+                        run_.MsgBoxButton = "buttonTextYes";
+                    }
+                }
+            });
         }
     }
 }

@@ -98,12 +98,18 @@ namespace Taldetec.Tests.DeviceJobs
             DeviceJob.WaitForPorts(() => run_.Pump(50));
         }
 
-        /// <summary> The text the editor of the row of the caption shows in the property grid shown (a row under a category). </summary>
-        public static string GridValue(Form mask_, string caption_)
+        /// <summary> The text the editor of the row of the caption shows in the property grid shown (a row under a category); a text given is typed in first. </summary>
+        public static string GridValue(Form mask_, string caption_, string newText_ = null)
         {
             PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
             grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
             grid.ShowEditor();
+            if (newText_ != null)
+            {
+                // typed into the editor's text box, as a user does
+                MainWindowRun.Descendants(grid.ActiveEditor).OfType<TextBox>().First().Text = newText_;
+                grid.PostEditor();
+            }
             string text = grid.ActiveEditor.Text;
             grid.HideEditor();
             return text;

@@ -73,12 +73,11 @@ namespace Taldetec.Tests.DeviceJobs
 
         /// <summary>
         /// The mask's Clear errors hands the shown device data to the session's command: a water
-        /// module's error area (4526h) and a heat cost allocator's R_wErrorCode (0254h) are cleared.
+        /// module's error area (4526h) is cleared.
         /// (The water module's command first checks the device user read from its RAM.)
         /// </summary>
         [Theory]
         [InlineData("module-water", 0x4526, new byte[] { 0x10, 0, 0, 0, 0x10, 0, 0, 0 })]
-        [InlineData("caloric", 0x0254, new byte[] { 2, 0 })]
         public void Clear_errors_clears_the_error_area(string family_, int address_, byte[] errors_)
         {
             using (var meter = new MeterStandIn(family_))
@@ -98,12 +97,11 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The image's radio state byte: water's R_ui8RFStateHandle0, caloric's R_bRFStatusByte, the
-        /// heat module's R_ui8RFStateHandle0 (a water module's session offers no installation telegrams).
+        /// The image's radio state byte: water's R_ui8RFStateHandle0, the heat module's
+        /// R_ui8RFStateHandle0 (a water module's session offers no installation telegrams).
         /// </summary>
         [Theory]
         [InlineData("water", 0x1D00)]
-        [InlineData("caloric", 0x03D1)]
         [InlineData("module", 0x1D4C)]
         public void Installation_telegrams_start_the_radio(string family_, int radioState_)
         {
@@ -120,13 +118,11 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// Water: the leakage threshold 24 h (R_ui16LeakageHorThreshold); caloric: the cutoff date's
-        /// default 31.12. of year 127 (type G, R_wCutOffDate); water module: the leakage time limit
-        /// 24 h (R_ui16LeakageTimeLimit).
+        /// Water: the leakage threshold 24 h (R_ui16LeakageHorThreshold); water module: the leakage
+        /// time limit 24 h (R_ui16LeakageTimeLimit).
         /// </summary>
         [Theory]
         [InlineData("water", 0x1826, new byte[] { 24, 0 })]
-        [InlineData("caloric", 0x0202, new byte[] { 0xFF, 0x5C })]
         [InlineData("module-water", 0x445C, new byte[] { 24, 0 })]
         public void Default_parameters_are_written(string family_, int address_, byte[] expected_)
         {

@@ -1273,7 +1273,7 @@ namespace Taldetec.Api.Data.DataItems
         MIU_WHEE_CI_ART_NO = 13333,
         MIU_WHEE_CI_DAY_END_WALKBY = 13334,
         MIU_WHEE_CI_Kc2F = 13335,
-        MIU_WHEE_CI_MODEL = 13336,
+        MIU_WHEE_CI_MODEL = AlbatrosDeviceID,
         MIU_WHEE_CI_SUMMER_DIM = 13337,
         MIU_WHEE_CI_VALVECALC_WHEE_AI_INFO_ENERGY_HOT_SCALE = 13338,
         MIU_WHEE_CI_WALK_WALKBY_MON = 13339,
@@ -2005,7 +2005,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         Dw7Off = RF_SundayOffBit,
         [EnumOrder(-1)]
-        ERROR_CODE = 16699,
+        ERROR_CODE = ErrorCodeR,
         [EnumOrder(-1)]
         EnergyR = Energy,
         [EnumOrder(-1)]

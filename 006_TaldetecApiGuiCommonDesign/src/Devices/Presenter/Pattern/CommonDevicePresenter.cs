@@ -52,7 +52,7 @@ namespace Taldetec.Api.Gui.Common.Design.Devices.Presenter.Pattern
             Download = MultiParam,
             AskWalkbyToAmrAfterMultiConfig = MultiParam,
             CanRadioMode = 0x0004,
-            PositionDialogForHelp = 0x0008
+            PositionDialogForHelp = ResetErrorStatus
         }
 
         private static readonly ILogger _log = LoggerFactory.Inst.GetLogger(typeof(CommonDevicePresenter));

@@ -1,0 +1,102 @@
+namespace Taldetec.Tests.DeviceJobs
+{
+    using System;
+    using System.Windows.Forms;
+    using Taldetec.Api.Gui;
+    using Taldetec.Tests.MainWindow;
+    using Xunit;
+
+    /// <summary>
+    /// Heat cost allocator: F3 in the main window opens the caloric mask, which reads the stand-in
+    /// at once and shows the read; the mask's Actions items clear its errors, start its radio and
+    /// write its default parameters. (The mask's Configuring and Multi Configuring still refuse the
+    /// read: its parameter set lacks the algorithm settings, ROM the read does not reach.)
+    /// </summary>
+    public class CaloricJobTests
+    {
+        /// <summary>
+        /// F3 opens the caloric mask on the stand-in; the body runs with the mask read, and the main
+        /// window closes with the mask (Yes to its question).
+        /// </summary>
+        private static void WithMask(Action<MainWindowRun, Form, MeterStandIn> body_)
+        {
+            MainWindowRun.Show(run_ =>
+            {
+                using (var meter = new MeterStandIn("caloric"))
+                {
+                    try
+                    {
+                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
+                        body_(run_, MaskJob.Open(run_), meter);
+                    }
+                    finally
+                    {
+                        run_.MsgBoxButton = "buttonTextYes";
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void F3_opens_the_caloric_mask_which_shows_the_values_read()
+        {
+            WithMask((run_, mask_, meter_) =>
+            {
+                // caloric.meter: ident 11223344, AlbatrosId of a Caloric 5.5, 500 units
+                Assert.Equal("11223344", MaskJob.Value(mask_, "Serial number"));
+                Assert.Equal("AL-?.?s", MaskJob.Value(mask_, "Device type"));
+                Assert.Equal("Temperature sensor error", MaskJob.Value(mask_, "Error code"));
+                MaskJob.Button(mask_, "Meter readings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("500", MaskJob.Value(mask_, "Current meter reading"));
+            });
+        }
+
+        /// <summary>
+        /// Reset error status clears R_wErrorCode (0254h); the read after it finds no error.
+        /// </summary>
+        [Fact]
+        public void Reset_error_status_clears_the_errors()
+        {
+            WithMask((run_, mask_, meter_) =>
+            {
+                MaskJob.Press(run_, mask_, "Reset &error status");
+
+                Assert.Equal(new byte[2], meter_.Image(0x0254, 2));
+                MaskJob.Press(run_, mask_, "&Readout");
+                Assert.Equal(string.Empty, MaskJob.Value(mask_, "Error code"));
+            });
+        }
+
+        /// <summary>
+        /// The installation telegrams start the radio: R_bRFStatusByte (03D1h) is set.
+        /// </summary>
+        [Fact]
+        public void Send_installation_telegrams_starts_the_radio()
+        {
+            WithMask((run_, mask_, meter_) =>
+            {
+                MaskJob.Press(run_, mask_, "&Send installation telegrams");
+
+                Assert.Equal(1, meter_.Image(0x03D1, 1)[0]);
+            });
+        }
+
+        /// <summary>
+        /// Yes to the question writes the default parameters: the cutoff date's default 31.12. of
+        /// year 127 (type G, R_wCutOffDate).
+        /// </summary>
+        [Fact]
+        public void Configure_default_parameters_writes_them_after_the_question()
+        {
+            WithMask((run_, mask_, meter_) =>
+            {
+                run_.MsgBoxButton = "buttonTextYes";
+                MaskJob.Press(run_, mask_, "&Configure default parameters");
+
+                Assert.Contains(run_.Seen, s_ => s_.StartsWith("MyMsgBoxForm"));
+                Assert.Equal(new byte[] { 0xFF, 0x5C }, meter_.Image(0x0202, 2));
+            });
+        }
+    }
+}

@@ -337,6 +337,7 @@ namespace Taldetec.MeterStandIn
 
         private byte[] RspUd()
         {
+            Image.Tick();
             var t = new List<byte> { 0x08, Image.Address, 0x72 };
             t.AddRange(Image.IdentBcd());
             t.Add((byte)Image.Manufacturer);
@@ -372,7 +373,8 @@ namespace Taldetec.MeterStandIn
     /// The memory image (64 KB) and where the answer's fields stand in it, read from a data file:
     /// manufacturer XYZ | version N | medium N or @ADDR | address N | ident @ADDR bcd|bin |
     /// errors ADDR LEN | record DIF [DIFE] VIF [VIFE] @ADDR | set VIF[VIFE] UNIT @ADDR | mem ADDR BYTES |
-    /// radio @ADDR (the radio's state byte: 1 once the service command start radio came).
+    /// radio @ADDR (the radio's state byte: 1 once the service command start radio came) |
+    /// clock @ADDR (the device clock, date and time type F, set to the time of each answer).
     /// </summary>
     internal sealed class MeterImage
     {
@@ -382,6 +384,7 @@ namespace Taldetec.MeterStandIn
         private byte _medium;
         private int _mediumAddress = -1;
         private int _radioAddress = -1;
+        private int _clockAddress = -1;
         private int _identAddress;
         private bool _identBinary;
 
@@ -433,6 +436,7 @@ namespace Taldetec.MeterStandIn
                         break;
                     case "errors": image._errors.Add(new[] { Number(w[1]), Number(w[2]) }); break;
                     case "radio": image._radioAddress = Number(w[1]); break;
+                    case "clock": image._clockAddress = Number(w[1]); break;
                     case "record":
                         image.Records.Add(new KeyValuePair<byte[], int>(
                             w.Skip(1).Take(w.Length - 2).Select(h_ => (byte)Hex(h_)).ToArray(), Number(w[w.Length - 1])));
@@ -481,6 +485,18 @@ namespace Taldetec.MeterStandIn
         {
             for (int i = 0; i < length_; i++)
                 _memory[(address_ + i) & 0xFFFF] = data_[offset_ + i];
+        }
+
+        /// <summary>
+        /// The clock runs: the time now as type F (minute, hour, day and year, month and year).
+        /// </summary>
+        public void Tick()
+        {
+            if (_clockAddress < 0)
+                return;
+            DateTime now = DateTime.Now;
+            int year = now.Year % 100;
+            Write(_clockAddress, new[] { (byte)now.Minute, (byte)now.Hour, (byte)(now.Day | ((year & 7) << 5)), (byte)(now.Month | ((year >> 3) << 4)) }, 0, 4);
         }
 
         /// <summary>

@@ -1074,7 +1074,7 @@ namespace Taldetec.Plugins.Device.Data
         // Used for filling parametrization set parameters
         protected void FillParameterSetIdentIR(DataItemsSet dataItemsSet_, DataItemCategory category_)
         {
-            MbusValue deviceType = GetDeviceType();
+            MbusValue deviceType = GetValue(MbusConst.EOBJECT_ID.ParameterSetIdent);
 
             if (null != deviceType)
             {

@@ -72,36 +72,10 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The mask's Clear errors hands the shown device data to the session's command: a heat cost
-        /// allocator's R_wErrorCode (0254h) is cleared.
+        /// The image's radio state byte: the heat module's R_ui8RFStateHandle0 (a water module's session
+        /// offers no installation telegrams; water and caloric: their job tests, through the mask).
         /// </summary>
         [Theory]
-        [InlineData("caloric", 0x0254, new byte[] { 2, 0 })]
-        public void Clear_errors_clears_the_error_area(string family_, int address_, byte[] errors_)
-        {
-            using (var meter = new MeterStandIn(family_))
-            {
-                DeviceJob job = Detect(family_);
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, job.Run(job.ReadCommand<StartReadingCommand>()).ExitCode);
-                Assert.Equal(errors_, meter.Image(address_, errors_.Length));
-
-                var clear = job.UpdateCommand<CommandRemoteDevice>(ECommandId.ClearDeviceErrors);
-                clear.DataItems = job.ReadSet();
-                ExecCompletedEventArgs done = job.Run(clear);
-
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                Assert.Empty(job.Errors);
-                Assert.Equal(new byte[errors_.Length], meter.Image(address_, errors_.Length));
-            }
-        }
-
-        /// <summary>
-        /// The image's radio state byte: caloric's R_bRFStatusByte, the heat module's
-        /// R_ui8RFStateHandle0 (a water module's session offers no installation telegrams; water:
-        /// WaterJobTests through its mask).
-        /// </summary>
-        [Theory]
-        [InlineData("caloric", 0x03D1)]
         [InlineData("module", 0x1D4C)]
         public void Installation_telegrams_start_the_radio(string family_, int radioState_)
         {
@@ -118,11 +92,10 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// Caloric: the cutoff date's default 31.12. of year 127 (type G, R_wCutOffDate); water
-        /// module: the leakage time limit 24 h (R_ui16LeakageTimeLimit). (Water: WaterJobTests.)
+        /// The water module's leakage time limit 24 h (R_ui16LeakageTimeLimit). (Water and caloric: their
+        /// job tests, through the mask.)
         /// </summary>
         [Theory]
-        [InlineData("caloric", 0x0202, new byte[] { 0xFF, 0x5C })]
         [InlineData("module-water", 0x445C, new byte[] { 24, 0 })]
         public void Default_parameters_are_written(string family_, int address_, byte[] expected_)
         {

@@ -279,7 +279,7 @@ namespace Taldetec.Api.Data
         /// <summary>
         /// The item <paramref name="secondId_"/> held in the collection <paramref name="firstId_"/>
         /// when that is one holding it; else the item <paramref name="firstId_"/> (held here or in a
-        /// collection held here), else the item <paramref name="secondId_"/> (the first of two ids found).
+        /// collection held here), else the item <paramref name="secondId_"/> (so too; the first of two ids found).
         /// </summary>
         public DataItemValueBase Find(EDataItem firstId_, EDataItem secondId_)
         {
@@ -294,7 +294,7 @@ namespace Taldetec.Api.Data
                 }
             }
 
-            return first ?? Find(secondId_);
+            return first ?? Find<DataItemValueBase>(secondId_, true);
         }
 
         /// <summary>

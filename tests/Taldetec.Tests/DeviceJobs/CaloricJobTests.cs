@@ -9,8 +9,7 @@ namespace Taldetec.Tests.DeviceJobs
     /// <summary>
     /// Heat cost allocator: F3 in the main window opens the caloric mask, which reads the stand-in
     /// at once and shows the read; the mask's Actions items clear its errors, start its radio and
-    /// write its default parameters. (The mask's Configuring and Multi Configuring still refuse the
-    /// read: its parameter set lacks the algorithm settings, ROM the read does not reach.)
+    /// write its default parameters; its Configuring and Multi Configuring write what is typed in.
     /// </summary>
     public class CaloricJobTests
     {
@@ -49,6 +48,46 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Button(mask_, "Meter readings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("500", MaskJob.Value(mask_, "Current meter reading"));
+            });
+        }
+
+        /// <summary>
+        /// Configuring (the parameter page) writes the installation location (R_xCustomerLocation,
+        /// BCD); a new read shows it.
+        /// </summary>
+        [Fact]
+        public void Configuring_writes_a_changed_parameter()
+        {
+            WithMask((run_, mask_, meter_) =>
+            {
+                MaskJob.Button(mask_, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                MaskJob.SetGridValue(mask_, "Installation location", "1234");
+                MaskJob.Press(run_, mask_, "&Configuring");
+                Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter_.Image(0x023E, 4));
+
+                MaskJob.Press(run_, mask_, "&Readout");
+                MaskJob.Button(mask_, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("00001234", MaskJob.GridValue(mask_, "Installation location"));
+            });
+        }
+
+        /// <summary>
+        /// Multi Configuring (its page) writes the cutoff date as a date record (storage 1), set in
+        /// R_wCutOffDate: 31.12.2030 as type G.
+        /// </summary>
+        [Fact]
+        public void Multi_configuring_writes_the_cutoff_date()
+        {
+            WithMask((run_, mask_, meter_) =>
+            {
+                MaskJob.Button(mask_, "Multi parameter settings").PerformClick();
+                run_.Pump(300);
+                MaskJob.SetGridValue(mask_, "Next due date", "31.12.2030");
+                MaskJob.Press(run_, mask_, "&Multi Configuring");
+
+                Assert.Equal(new byte[] { 0xDF, 0x3C }, meter_.Image(0x0202, 2));
             });
         }
 

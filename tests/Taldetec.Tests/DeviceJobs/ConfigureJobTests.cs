@@ -112,58 +112,23 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The mask's parameter page (configure) and its multi-configure page, each with one parameter
-        /// changed: the customer location of a heat cost allocator (R_xCustomerLocation, BCD) and of a
-        /// water module (R_ud32CustomerLocation; configured through its mask in ModuleJobTests). (Water:
-        /// WaterJobTests.)
-        /// A configured parameter comes back in a new read.
+        /// The mask's multi-configure page with one parameter changed: the customer location of a water
+        /// module (R_ud32CustomerLocation; configured through its mask in ModuleJobTests). (Water:
+        /// WaterJobTests; heat cost allocator: CaloricJobTests.)
         /// </summary>
         [Theory]
-        [InlineData("caloric", EDataItem.InstallationLocationIdW, 1234, 0x023E, new byte[] { 0x34, 0x12, 0, 0 }, false)]
-        [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, true)]
-        public void A_changed_parameter_is_written(string family_, EDataItem id_, int value_, int address_, byte[] expected_, bool multi_)
+        [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 })]
+        public void A_changed_parameter_is_written(string family_, EDataItem id_, int value_, int address_, byte[] expected_)
         {
             using (var meter = new MeterStandIn(family_))
             {
                 DeviceJob job = Detect(family_);
 
-                ExecCompletedEventArgs done;
-                if (multi_)
-                {
-                    done = MultiConfigure(job, id_, value_);
-                }
-                else
-                {
-                    DeviceDataItemsSet parameters = ReadParameters(job, false);
-                    Assert.Equal(0, Convert.ToInt32(parameters.Find(id_).Value));
-                    parameters.Find(id_).Value = value_;
-                    parameters.Find(id_).Checked = true;
-                    var edit = job.UpdateCommand<EditDataCommandRemote>(ECommandId.EditParameterizedDataRemote);
-                    edit.WriteDataCommand.DataItems = parameters;
-                    done = job.Run(edit.WriteDataCommand);
-                }
+                ExecCompletedEventArgs done = MultiConfigure(job, id_, value_);
 
                 Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
                 Assert.Empty(job.Errors);
                 Assert.Equal(expected_, meter.Image(address_, expected_.Length));
-                if (!multi_)
-                    Assert.Equal(value_, Convert.ToInt32(ReadParameters(job, false).Find(id_).Value));
-            }
-        }
-
-        [Fact]
-        public void Caloric_multi_configure_writes_the_cutoff_date()
-        {
-            using (var meter = new MeterStandIn("caloric"))
-            {
-                DeviceJob job = DeviceJob.Detect("Taldetec.Plugins.Device.caloric.dll");
-
-                ExecCompletedEventArgs done = MultiConfigure(job, EDataItem.ActualCutoffDateW, new TaldetecDateTime(2030, 12, 31));
-
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                Assert.Empty(job.Errors);
-                // written as a date record (storage 1), set in R_wCutOffDate: 31.12.2030 as type G
-                Assert.Equal(new byte[] { 0xDF, 0x3C }, meter.Image(0x0202, 2));
             }
         }
     }

@@ -28,10 +28,10 @@ namespace Taldetec.Tests.DeviceJobs
             return mask;
         }
 
-        /// <summary> The text of the first editor right of the label in its table row, where it is seen. </summary>
+        /// <summary> The text of the first editor right of the label shown in its table row, where it is seen. </summary>
         public static string Value(Form mask_, string label_)
         {
-            Control label = MainWindowRun.Descendants(mask_).FirstOrDefault(c_ => c_.Text == label_ && c_.Parent is TableLayoutPanel);
+            Control label = MainWindowRun.Descendants(mask_).FirstOrDefault(c_ => c_.Visible && c_.Text == label_ && c_.Parent is TableLayoutPanel);
             Assert.True(label != null, "no label " + label_);
             var table = (TableLayoutPanel)label.Parent;
             TableLayoutPanelCellPosition cell = table.GetPositionFromControl(label);

@@ -57,6 +57,9 @@ namespace Taldetec.Tests.DeviceJobs
             {
                 // water.meter: ident 12345678, 12345 l in R_ud32CurrentVolumeRoll
                 Assert.Equal("12345678", MaskJob.Value(mask_, "Serial number"));
+                // the meter readings page (the general page's button above it bears the same text)
+                MainWindowRun.Descendants(mask_).OfType<Button>().Where(b_ => b_.Text == "Meter readings").OrderBy(b_ => b_.Top).Last().PerformClick();
+                run_.PumpUntil(() => MainWindowRun.Descendants(mask_).Any(c_ => c_.Visible && c_.Text == "Current meter reading"), "the meter readings page");
                 Assert.Equal("12.345", MaskJob.Value(mask_, "Current meter reading"));
                 Assert.Contains("12345678", mask_.Text);
             });

@@ -1390,7 +1390,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         AES_USER_KEY_CONTROL = 16391,
         [EnumOrder(-1)]
-        ATM_DEV_DATE = 16392,
+        ATM_DEV_DATE = ErrorDate,
         [EnumOrder(-1)]
         ATM_FLOW_DATE = MaxFlowDate,
         [EnumOrder(-1)]
@@ -1488,7 +1488,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         AvgVolumeFlow = 16440,
         [EnumOrder(-1)]
-        BATTERY_REST_TIME = 16441,
+        BATTERY_REST_TIME = RemainingBatteryPeriodMonths,
         [EnumOrder(-1)]
         BYTE_REMAINING_BATTERY_SERVICE_LIFE = 16442,
         [EnumOrder(-1)]
@@ -1810,9 +1810,9 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DEVICE_SENSOR_SYSTEM = SensorSystemR,
         [EnumOrder(-1)]
-        DEV_CREATION_DATE = 16602,
+        DEV_CREATION_DATE = InstallationDate,
         [EnumOrder(-1)]
-        DEV_CURRENT_DATE = 16603,
+        DEV_CURRENT_DATE = DeviceDateTimeR,
         [EnumOrder(-1)]
         DEV_MAIN_TV_VIDEO_OUT_SETTING = 16604,
         [EnumOrder(-1)]
@@ -1820,7 +1820,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         DEV_SECOND_TV_VIDEO_OUT_SETTING = 16606,
         [EnumOrder(-1)]
-        DEV_SW_VERSION = 16607,
+        DEV_SW_VERSION = UserData72DeviceSoftwareVersion,
         [EnumOrder(-1)]
         DI1287_WeightingFactorK20C = WeightingFactorK20xW,
         [EnumOrder(-1)]
@@ -2289,7 +2289,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         IsSelectableLogicalDevice = 16840,
         [EnumOrder(-1)]
-        LABEL_INST_LOC = 16841,
+        LABEL_INST_LOC = InstallationLocationIdR,
         [EnumOrder(-1)]
         LAST_CUTOFF_DATE = LastCutoffDate,
         [EnumOrder(-1)]

@@ -11,8 +11,7 @@ namespace Taldetec.Tests.DeviceJobs
     using Xunit;
 
     /// <summary>
-    /// The device mask's actions after F3: configure, multi-configure, clear errors, installation
-    /// telegrams and default parameters, each taken from the mask's command manager (which picks them from the
+    /// The caloric mask's configure and multi-configure after F3, each taken from the mask's command manager (which picks them from the
     /// session's commands) with the data the mask hands them, run to the end of its queue.
     /// </summary>
     public class ConfigureJobTests
@@ -72,82 +71,30 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The image's radio state byte: the heat module's R_ui8RFStateHandle0 (a water module's session
-        /// offers no installation telegrams; water and caloric: their job tests, through the mask).
+        /// The mask's parameter page (configure) with one parameter changed: the customer location of a
+        /// heat cost allocator (R_xCustomerLocation, BCD). (Water and module: their job tests, through the
+        /// mask.) A configured parameter comes back in a new read.
         /// </summary>
         [Theory]
-        [InlineData("module", 0x1D4C)]
-        public void Installation_telegrams_start_the_radio(string family_, int radioState_)
+        [InlineData("caloric", EDataItem.InstallationLocationIdW, 1234, 0x023E, new byte[] { 0x34, 0x12, 0, 0 })]
+        public void A_changed_parameter_is_written(string family_, EDataItem id_, int value_, int address_, byte[] expected_)
         {
             using (var meter = new MeterStandIn(family_))
             {
                 DeviceJob job = Detect(family_);
 
-                ExecCompletedEventArgs done = Run(job, ECommandType.SendInstallationTelegrams, null);
-
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                Assert.Empty(job.Errors);
-                Assert.Equal(1, meter.Image(radioState_, 1)[0]);
-            }
-        }
-
-        /// <summary>
-        /// The water module's leakage time limit 24 h (R_ui16LeakageTimeLimit). (Water and caloric: their
-        /// job tests, through the mask.)
-        /// </summary>
-        [Theory]
-        [InlineData("module-water", 0x445C, new byte[] { 24, 0 })]
-        public void Default_parameters_are_written(string family_, int address_, byte[] expected_)
-        {
-            using (var meter = new MeterStandIn(family_))
-            {
-                DeviceJob job = Detect(family_);
-
-                ExecCompletedEventArgs done = Run(job, ECommandType.StandardParameterize, ReadParameters(job, false));
+                DeviceDataItemsSet parameters = ReadParameters(job, false);
+                Assert.Equal(0, Convert.ToInt32(parameters.Find(id_).Value));
+                parameters.Find(id_).Value = value_;
+                parameters.Find(id_).Checked = true;
+                var edit = job.UpdateCommand<EditDataCommandRemote>(ECommandId.EditParameterizedDataRemote);
+                edit.WriteDataCommand.DataItems = parameters;
+                ExecCompletedEventArgs done = job.Run(edit.WriteDataCommand);
 
                 Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
                 Assert.Empty(job.Errors);
                 Assert.Equal(expected_, meter.Image(address_, expected_.Length));
-            }
-        }
-
-        /// <summary>
-        /// The mask's parameter page (configure) and its multi-configure page, each with one parameter
-        /// changed: the customer location of a heat cost allocator (R_xCustomerLocation, BCD) and of a
-        /// water module (R_ud32CustomerLocation; configured through its mask in ModuleJobTests). (Water:
-        /// WaterJobTests.)
-        /// A configured parameter comes back in a new read.
-        /// </summary>
-        [Theory]
-        [InlineData("caloric", EDataItem.InstallationLocationIdW, 1234, 0x023E, new byte[] { 0x34, 0x12, 0, 0 }, false)]
-        [InlineData("module-water", EDataItem.InstallationLocationIdW, 1234, 0x4462, new byte[] { 0xD2, 0x04, 0, 0 }, true)]
-        public void A_changed_parameter_is_written(string family_, EDataItem id_, int value_, int address_, byte[] expected_, bool multi_)
-        {
-            using (var meter = new MeterStandIn(family_))
-            {
-                DeviceJob job = Detect(family_);
-
-                ExecCompletedEventArgs done;
-                if (multi_)
-                {
-                    done = MultiConfigure(job, id_, value_);
-                }
-                else
-                {
-                    DeviceDataItemsSet parameters = ReadParameters(job, false);
-                    Assert.Equal(0, Convert.ToInt32(parameters.Find(id_).Value));
-                    parameters.Find(id_).Value = value_;
-                    parameters.Find(id_).Checked = true;
-                    var edit = job.UpdateCommand<EditDataCommandRemote>(ECommandId.EditParameterizedDataRemote);
-                    edit.WriteDataCommand.DataItems = parameters;
-                    done = job.Run(edit.WriteDataCommand);
-                }
-
-                Assert.Equal(DefaultExitCondition.EExitCode.DataReady, done.ExitCode);
-                Assert.Empty(job.Errors);
-                Assert.Equal(expected_, meter.Image(address_, expected_.Length));
-                if (!multi_)
-                    Assert.Equal(value_, Convert.ToInt32(ReadParameters(job, false).Find(id_).Value));
+                Assert.Equal(value_, Convert.ToInt32(ReadParameters(job, false).Find(id_).Value));
             }
         }
 

@@ -7,44 +7,79 @@ namespace Taldetec.Tests.DeviceJobs
 
     /// <summary>
     /// A radio module on the virtual line: F3 in the main window opens the module mask, which reads it
-    /// at once and shows the read.
+    /// at once and shows the read; the mask's buttons and Actions menu items configure it.
     /// </summary>
     public class ModuleJobTests
     {
-        [Fact]
-        public void F3_opens_the_module_mask_which_shows_the_read()
+        /// <summary>
+        /// F3 opens the module mask on the stand-in of the family, the body runs on it; the main window
+        /// closes with the mask (Yes to its question).
+        /// </summary>
+        private static void OnMask(string family_, System.Action<MainWindowRun, Form, MeterStandIn> body_)
         {
             MainWindowRun.Show(run_ =>
             {
-                using (var meter = new MeterStandIn("module-water"))
+                using (var meter = new MeterStandIn(family_))
                 {
                     try
                     {
                         TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
-                        Form mask = MaskJob.Open(run_);
-                        // module-water.meter: a water module 66778899, its error flags in R_xErrorCode
-                        Assert.StartsWith("Stored error, fatal error.", MaskJob.Value(mask, "Error code"));
-
-                        MaskJob.Press(run_, mask, "Reset &error status");
-                        Assert.Equal(new byte[8], meter.Image(0x4526, 8));
-
-                        MaskJob.Button(mask, "Parameter settings").PerformClick();
-                        run_.Pump(300);
-                        Assert.Equal("00000000", MaskJob.GridValue(mask, "Installation location"));
-                        MaskJob.SetGridValue(mask, "Installation location", "1234");
-                        MaskJob.Press(run_, mask, "&Configuring");
-                        // R_ud32CustomerLocation at 4462h
-                        Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0 }, meter.Image(0x4462, 4));
-                        MaskJob.Press(run_, mask, "&Readout");
-                        MaskJob.Button(mask, "Parameter settings").PerformClick();
-                        run_.Pump(300);
-                        Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
+                        body_(run_, MaskJob.Open(run_), meter);
                     }
                     finally
                     {
                         run_.MsgBoxButton = "buttonTextYes";
                     }
                 }
+            });
+        }
+
+        /// <summary>
+        /// module-water.meter: a water module 66778899, its error flags in R_xErrorCode; Reset error status
+        /// clears them, Configuring and Multi Configuring write the installation location
+        /// (R_ud32CustomerLocation at 4462h), a new read shows it, and default parameters are written after
+        /// their question (leakage time limit 24 h, R_ui16LeakageTimeLimit at 445Ch).
+        /// </summary>
+        [Fact]
+        public void F3_opens_the_module_mask_which_shows_the_read_and_configures_it()
+        {
+            OnMask("module-water", (run_, mask, meter) =>
+            {
+                Assert.Equal("1", MaskJob.Value(mask, "Software version"));
+                Assert.StartsWith("Stored error, fatal error.", MaskJob.Value(mask, "Error code"));
+
+                MaskJob.Press(run_, mask, "Reset &error status");
+                Assert.Equal(new byte[8], meter.Image(0x4526, 8));
+
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("00000000", MaskJob.GridValue(mask, "Installation location"));
+                MaskJob.SetGridValue(mask, "Installation location", "1234");
+                MaskJob.Press(run_, mask, "&Configuring");
+                Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0 }, meter.Image(0x4462, 4));
+                MaskJob.Press(run_, mask, "&Readout");
+                Assert.Equal("00001234", MaskJob.Value(mask, "Installation location"));
+
+                MaskJob.Button(mask, "Multi parameter settings").PerformClick();
+                run_.Pump(300);
+                MaskJob.SetGridValue(mask, "Installation location", "5678");
+                MaskJob.Press(run_, mask, "&Multi Configuring");
+                Assert.Equal(new byte[] { 0x2E, 0x16, 0, 0 }, meter.Image(0x4462, 4));
+
+                run_.MsgBoxButton = "buttonTextYes";
+                MaskJob.Press(run_, mask, "&Configure default parameters");
+                Assert.Equal(new byte[] { 24, 0 }, meter.Image(0x445C, 2));
+            });
+        }
+
+        /// <summary> module.meter: the heat module's radio state byte R_ui8RFStateHandle0 is 1 once the radio is started. </summary>
+        [Fact]
+        public void Installation_telegrams_start_the_radio()
+        {
+            OnMask("module", (run_, mask, meter) =>
+            {
+                MaskJob.Press(run_, mask, "&Send installation telegrams");
+                Assert.Equal(1, meter.Image(0x1D4C, 1)[0]);
             });
         }
     }

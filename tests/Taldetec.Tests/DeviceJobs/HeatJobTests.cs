@@ -36,6 +36,8 @@ namespace Taldetec.Tests.DeviceJobs
                         Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "The meter was read successfully.");
                         // heat.meter: version 0x01 in the answer's header
                         Assert.Equal("1", MaskJob.Value(mask, "Software version"));
+                        // heat.meter: the enhanced identification of channel 0, in its channel container
+                        Assert.Equal("87654321", MaskJob.Value(mask, "Serial number"));
 
                         MaskJob.Button(mask, "Parameter settings").PerformClick();
                         run_.Pump(300);

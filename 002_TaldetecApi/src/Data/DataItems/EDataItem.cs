@@ -1670,7 +1670,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ChanMedium = 16531,
         [EnumOrder(-1)]
-        ChanSerialNumber = 16532,
+        ChanSerialNumber = UserData72IdentificationNumber,
         [EnumOrder(-1)]
         ChanSoftwareVersion = UserData72DeviceSoftwareVersion,
         [EnumOrder(-1)]
@@ -1700,7 +1700,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ChannelMedium_2 = HeatCh2IR,
         [EnumOrder(-1)]
-        ChannelNum = 16547,
+        ChannelNum = UserData72MediumR,
         [EnumOrder(-1)]
         ChannelNum70 = 16548,
         [EnumOrder(-1)]
@@ -2385,7 +2385,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         MIN_FLOW_RATE = 16888,
         [EnumOrder(-1)]
-        Manufacturer = 16889,
+        Manufacturer = UserData72ManufacturerId,
         [EnumOrder(-1)]
         ManufacturerId = 16890,
         [EnumOrder(-1)]

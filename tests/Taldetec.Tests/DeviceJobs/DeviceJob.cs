@@ -46,11 +46,6 @@ namespace Taldetec.Tests.DeviceJobs
         public int OpenedPlugin { get; private set; }
 
         /// <summary>
-        /// The heat mask's model (its commands are the mask's buttons).
-        /// </summary>
-        public IModelViewPresenter MaskModel { get; private set; }
-
-        /// <summary>
         /// F3: the detector reads the device and forwards it to the mask of its plugin, which opens
         /// a session of the plugin on the forwarded connection.
         /// </summary>
@@ -72,7 +67,7 @@ namespace Taldetec.Tests.DeviceJobs
             {
                 job.OpenedPlugin = args_.PluginId;
                 var plugin = (DeviceComponent)plugins.First(p_ => p_.Id == args_.PluginId);
-                job.Session = plugin.Id == PluginIds.DEVICE_HEAT ? HeatMaskSession(plugin, args_.CmdForwardData, job) : plugin.DevSession.CreateNew(job, args_.CmdForwardData);
+                job.Session = plugin.DevSession.CreateNew(job, args_.CmdForwardData);
                 args_.Result = true;
             };
             EventHandler<InteractionResultEventArgs> onMessage = (sender_, args_) => job.Messages.Add(args_.Message);
@@ -118,53 +113,6 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// The heat mask's model (041 HeatModel on 040 DeviceModel) makes the heat session and gives
-        /// it the device login of the program settings; the job takes the notifications of the
-        /// mask's monitor.
-        /// </summary>
-        private static DeviceSession HeatMaskSession(DeviceComponent plugin_, DeviceCommandForwardData forwardData_, DeviceJob job_)
-        {
-            Type modelType = typeof(IModelViewPresenter).Assembly.GetType("Taldetec.Presentation.Devices.heat.Pattern.Model.HeatModel");
-            var model = (IModelViewPresenter)Activator.CreateInstance(modelType, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { plugin_, forwardData_ }, null);
-            model.Create();
-            var session = (DeviceSession)modelType.GetProperty("Session").GetValue(model);
-            session.ActionNotification = job_;
-            job_.MaskModel = model;
-            return session;
-        }
-
-        /// <summary>
-        /// Runs a command of the session (as the mask's button does) and waits for its queue's end.
-        /// </summary>
-        public ExecCompletedEventArgs Run(Command command_)
-        {
-            return Run(command_.ExecuteMain);
-        }
-
-        /// <summary>
-        /// Runs a command of the mask (its command manager's, with the mask's data set).
-        /// </summary>
-        public ExecCompletedEventArgs Run(Taldetec.Api.Gui.Design.Base.Model.Controls.Commands.CommandBase command_)
-        {
-            return Run(command_.Execute);
-        }
-
-        /// <summary>
-        /// Starts a job (a mask's command) and waits for its queue's end.
-        /// </summary>
-        public ExecCompletedEventArgs Run(Action start_)
-        {
-            Data.Clear();
-            Errors.Clear();
-            Steps.Clear();
-            Completed = null;
-            start_();
-            Assert(_finished.WaitOne(60000), "the job did not finish");
-            WaitForPorts(() => Thread.Sleep(50));
-            return Completed;
-        }
-
-        /// <summary>
         /// Waits (5 s at most) until the sessions have given their ports back: a session reports its
         /// queue's end before it closes its connection, and a job started meanwhile would take the
         /// connection that is being closed (as a user would, the next job starts a little later).
@@ -182,65 +130,6 @@ namespace Taldetec.Tests.DeviceJobs
                 pump_();
             if (Monitor.IsEntered(comLock))
                 Monitor.Exit(comLock);
-        }
-
-        public T ReadCommand<T>() where T : CommandRemote
-        {
-            for (int i = 0; i < Session.ReadCommands.Count; i++)
-                if (Session.ReadCommands[i] is T)
-                    return (T)Session.ReadCommands[i];
-            throw new InvalidOperationException("no read command " + typeof(T).Name);
-        }
-
-        public T UpdateCommand<T>(ECommandId id_) where T : CommandRemote
-        {
-            for (int i = 0; i < Session.UpdateCommands.Count; i++)
-                if (Session.UpdateCommands[i] is T && Equals(Session.UpdateCommands[i].CmdId, id_))
-                    return (T)Session.UpdateCommands[i];
-            throw new InvalidOperationException("no update command " + id_);
-        }
-
-        /// <summary>
-        /// The item sets the read reported.
-        /// </summary>
-        public List<DeviceDataItemsSet> ItemSets()
-        {
-            lock (Data)
-                return Data.Select(d_ => d_.Data).OfType<DeviceDataItemsSet>().ToList();
-        }
-
-        /// <summary>
-        /// The last read-only set the read reported: the device data the mask shows.
-        /// </summary>
-        public DataItemsSet ReadSet()
-        {
-            lock (Data)
-                return Data.OfType<DataItemsSetREventArgs>().Select(d_ => d_.Data).OfType<DataItemsSet>().Last();
-        }
-
-        /// <summary>
-        /// The last parameter (write) set the read reported: the mask edits it and writes it.
-        /// </summary>
-        public DataItemsSet WriteSet()
-        {
-            lock (Data)
-                return Data.OfType<DataItemsSetWEventArgs>().Select(d_ => d_.Data).OfType<DataItemsSet>().Last();
-        }
-
-        /// <summary>
-        /// The item of the id in the last set the read reported that holds it.
-        /// </summary>
-        public DataItemValueBase Item(EDataItem id_)
-        {
-            // a queue may report its end before its last step hands on the data
-            for (int i = 0; i < 50; i++)
-            {
-                DataItemValueBase item = ItemSets().Select(s_ => s_.Find(id_)).LastOrDefault(i_ => i_ != null);
-                if (item != null)
-                    return item;
-                Thread.Sleep(100);
-            }
-            return null;
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ namespace Taldetec.Tests.DeviceJobs
     using System;
     using System.Linq;
     using System.Windows.Forms;
-    using DevExpress.XtraVerticalGrid;
     using Taldetec.Api.Gui;
     using Taldetec.Tests.MainWindow;
     using Xunit;
@@ -42,12 +41,7 @@ namespace Taldetec.Tests.DeviceJobs
         {
             MaskJob.Button(mask_, page_).PerformClick();
             run_.Pump(300);
-            PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
-            grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
-            grid.ShowEditor();
-            // typed into the editor's text box
-            grid.ActiveEditor.Controls.OfType<TextBox>().First().Text = text_;
-            grid.CloseEditor();
+            MaskJob.SetGridValue(mask_, caption_, text_);
         }
 
         [Fact]

@@ -54,7 +54,8 @@ namespace Taldetec.Tests.DeviceJobs
                 // the meter readings page (the general page's button above it bears the same text)
                 MainWindowRun.Descendants(mask_).OfType<Button>().Where(b_ => b_.Text == "Meter readings").OrderBy(b_ => b_.Top).Last().PerformClick();
                 run_.PumpUntil(() => MainWindowRun.Descendants(mask_).Any(c_ => c_.Visible && c_.Text == "Current meter reading"), "the meter readings page");
-                Assert.Equal("12.345", MaskJob.Value(mask_, "Current meter reading"));
+                // with the decimal point or comma of the culture the program set
+                Assert.Equal("12.345", MaskJob.Value(mask_, "Current meter reading").Replace(',', '.'));
                 Assert.Contains("12345678", mask_.Text);
             });
         }

@@ -58,7 +58,7 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Press(run_, mask, "&Configuring");
                 Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0 }, meter.Image(0x4462, 4));
                 MaskJob.Press(run_, mask, "&Readout");
-                Assert.Equal("00001234", MaskJob.Value(mask, "Installation location"));
+                Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
 
                 MaskJob.Button(mask, "Multi parameter settings").PerformClick();
                 run_.Pump(300);

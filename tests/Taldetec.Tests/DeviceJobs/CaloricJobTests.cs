@@ -13,33 +13,10 @@ namespace Taldetec.Tests.DeviceJobs
     /// </summary>
     public class CaloricJobTests
     {
-        /// <summary>
-        /// F3 opens the caloric mask on the stand-in; the body runs with the mask read, and the main
-        /// window closes with the mask (Yes to its question).
-        /// </summary>
-        private static void WithMask(Action<MainWindowRun, Form, MeterStandIn> body_)
-        {
-            MainWindowRun.Show(run_ =>
-            {
-                using (var meter = new MeterStandIn("caloric"))
-                {
-                    try
-                    {
-                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
-                        body_(run_, MaskJob.Open(run_), meter);
-                    }
-                    finally
-                    {
-                        run_.MsgBoxButton = "buttonTextYes";
-                    }
-                }
-            });
-        }
-
         [Fact]
         public void F3_opens_the_caloric_mask_which_shows_the_values_read()
         {
-            WithMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("caloric", (run_, mask_, meter_) =>
             {
                 // caloric.meter: ident 11223344, AlbatrosId of a Caloric 5.5, 500 units
                 Assert.Equal("11223344", MaskJob.Value(mask_, "Serial number"));
@@ -58,7 +35,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void Configuring_writes_a_changed_parameter()
         {
-            WithMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("caloric", (run_, mask_, meter_) =>
             {
                 MaskJob.Button(mask_, "Parameter settings").PerformClick();
                 run_.Pump(300);
@@ -80,7 +57,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void Multi_configuring_writes_the_cutoff_date()
         {
-            WithMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("caloric", (run_, mask_, meter_) =>
             {
                 MaskJob.Button(mask_, "Multi parameter settings").PerformClick();
                 run_.Pump(300);
@@ -97,7 +74,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void Reset_error_status_clears_the_errors()
         {
-            WithMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("caloric", (run_, mask_, meter_) =>
             {
                 MaskJob.Press(run_, mask_, "Reset &error status");
 
@@ -113,7 +90,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void Send_installation_telegrams_starts_the_radio()
         {
-            WithMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("caloric", (run_, mask_, meter_) =>
             {
                 MaskJob.Press(run_, mask_, "&Send installation telegrams");
 
@@ -128,7 +105,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void Configure_default_parameters_writes_them_after_the_question()
         {
-            WithMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("caloric", (run_, mask_, meter_) =>
             {
                 run_.MsgBoxButton = "buttonTextYes";
                 MaskJob.Press(run_, mask_, "&Configure default parameters");

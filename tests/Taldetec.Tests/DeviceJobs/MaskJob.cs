@@ -18,6 +18,29 @@ namespace Taldetec.Tests.DeviceJobs
     /// </summary>
     internal static class MaskJob
     {
+        /// <summary>
+        /// F3 opens the mask of the family's stand-in after a first message box; the body runs on the
+        /// mask read, and the main window closes with the mask (Yes to its question).
+        /// </summary>
+        public static void OnMask(string family_, Action<MainWindowRun, Form, MeterStandIn> body_)
+        {
+            MainWindowRun.Show(run_ =>
+            {
+                using (var meter = new MeterStandIn(family_))
+                {
+                    try
+                    {
+                        Taldetec.Api.Gui.TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
+                        body_(run_, Open(run_), meter);
+                    }
+                    finally
+                    {
+                        run_.MsgBoxButton = "buttonTextYes";
+                    }
+                }
+            });
+        }
+
         /// <summary> F3: the mask opens and reads the device; returns it once the read has ended. </summary>
         public static Form Open(MainWindowRun run_)
         {

@@ -12,29 +12,6 @@ namespace Taldetec.Tests.DeviceJobs
     public class ModuleJobTests
     {
         /// <summary>
-        /// F3 opens the module mask on the stand-in of the family, the body runs on it; the main window
-        /// closes with the mask (Yes to its question).
-        /// </summary>
-        private static void OnMask(string family_, System.Action<MainWindowRun, Form, MeterStandIn> body_)
-        {
-            MainWindowRun.Show(run_ =>
-            {
-                using (var meter = new MeterStandIn(family_))
-                {
-                    try
-                    {
-                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
-                        body_(run_, MaskJob.Open(run_), meter);
-                    }
-                    finally
-                    {
-                        run_.MsgBoxButton = "buttonTextYes";
-                    }
-                }
-            });
-        }
-
-        /// <summary>
         /// module-water.meter: a water module 66778899, its error flags in R_xErrorCode; Reset error status
         /// clears them, Configuring and Multi Configuring write the installation location
         /// (R_ud32CustomerLocation at 4462h), a new read shows it, and default parameters are written after
@@ -43,7 +20,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void F3_opens_the_module_mask_which_shows_the_read_and_configures_it()
         {
-            OnMask("module-water", (run_, mask, meter) =>
+            MaskJob.OnMask("module-water", (run_, mask, meter) =>
             {
                 Assert.Equal("1", MaskJob.Value(mask, "Software version"));
                 Assert.StartsWith("Stored error, fatal error.", MaskJob.Value(mask, "Error code"));
@@ -76,7 +53,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void Installation_telegrams_start_the_radio()
         {
-            OnMask("module", (run_, mask, meter) =>
+            MaskJob.OnMask("module", (run_, mask, meter) =>
             {
                 MaskJob.Press(run_, mask, "&Send installation telegrams");
                 Assert.Equal(1, meter.Image(0x1D4C, 1)[0]);

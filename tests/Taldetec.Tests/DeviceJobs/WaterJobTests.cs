@@ -13,29 +13,6 @@ namespace Taldetec.Tests.DeviceJobs
     /// </summary>
     public class WaterJobTests
     {
-        /// <summary>
-        /// F3 opens the water mask on the stand-in, the body runs on it; the main window closes with
-        /// the mask (Yes to its question).
-        /// </summary>
-        private static void OnMask(Action<MainWindowRun, Form, MeterStandIn> body_)
-        {
-            MainWindowRun.Show(run_ =>
-            {
-                using (var meter = new MeterStandIn("water"))
-                {
-                    try
-                    {
-                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
-                        body_(run_, MaskJob.Open(run_), meter);
-                    }
-                    finally
-                    {
-                        run_.MsgBoxButton = "buttonTextYes";
-                    }
-                }
-            });
-        }
-
         /// <summary> Shows the page of the navigation button and types the text into the row of the caption. </summary>
         private static void Edit(MainWindowRun run_, Form mask_, string page_, string caption_, string text_)
         {
@@ -47,7 +24,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void F3_opens_the_water_mask_showing_the_read()
         {
-            OnMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("water", (run_, mask_, meter_) =>
             {
                 // water.meter: ident 12345678, 12345 l in R_ud32CurrentVolumeRoll
                 Assert.Equal("12345678", MaskJob.Value(mask_, "Serial number"));
@@ -69,7 +46,7 @@ namespace Taldetec.Tests.DeviceJobs
         [InlineData("Multi parameter settings", "&Multi Configuring")]
         public void A_changed_parameter_is_written(string page_, string button_)
         {
-            OnMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("water", (run_, mask_, meter_) =>
             {
                 Edit(run_, mask_, page_, "Installation location", "1234");
                 MaskJob.Press(run_, mask_, button_);
@@ -86,7 +63,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void Installation_telegrams_start_the_radio()
         {
-            OnMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("water", (run_, mask_, meter_) =>
             {
                 MaskJob.Press(run_, mask_, "&Send installation telegrams");
                 Assert.Equal(1, meter_.Image(0x1D00, 1)[0]);
@@ -97,7 +74,7 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void Default_parameters_are_written_after_their_question()
         {
-            OnMask((run_, mask_, meter_) =>
+            MaskJob.OnMask("water", (run_, mask_, meter_) =>
             {
                 run_.MsgBoxButton = "buttonTextYes";
                 MaskJob.Press(run_, mask_, "&Configure default parameters");

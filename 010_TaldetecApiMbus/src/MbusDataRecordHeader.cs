@@ -96,8 +96,9 @@ namespace Taldetec.Api.Mbus
         }
 
         /// <summary>
-        /// Reads the record's data and returns its value with storage number, device unit and
-        /// function taken from the DIB; null when the creator has no value for the record.
+        /// Reads the record's data and returns its value, its unit's prefix taken from its multiplier
+        /// as for a RAM value, with storage number, device unit and function taken from the DIB;
+        /// null when the creator has no value for the record.
         /// </summary>
         public MbusValue CreateValueObject(ref MbusStreamReader mbusStreamReader_)
         {
@@ -133,6 +134,7 @@ namespace Taldetec.Api.Mbus
 
             if (value != null)
             {
+                value.UpdateMeasurePrefix();
                 value.StorageNumber = (byte)_dib.StorageNumber;
                 value.DeviceId = _dib.SubUnit;
                 value.SetSubType(GetSubType());

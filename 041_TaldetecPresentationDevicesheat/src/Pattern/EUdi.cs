@@ -19,7 +19,7 @@ namespace Taldetec.Presentation.Devices.heat.Pattern
 
     internal enum EUdiEm
     {
-        CurrentConsumption = EDataItem.CurrentConsumptionValue,
+        CurrentConsumption = EDataItem.ConsumptionValueActual,
     }
 
     internal enum EUdiDh

@@ -16,7 +16,7 @@ namespace Taldetec.Tests.DeviceJobs
     /// Heat meter: F3 in the main window opens the heat mask, which reads the meter at once (its RAM
     /// with the device login the mask's model gives its session); the parameter set the read brings
     /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
-    /// read's software version; a parameter typed there is written with its Configuring.
+    /// read's software version, its other pages the energy and volume; a parameter typed there is written with its Configuring.
     /// </summary>
     public class HeatJobTests
     {
@@ -38,6 +38,14 @@ namespace Taldetec.Tests.DeviceJobs
                         Assert.Equal("1", MaskJob.Value(mask, "Software version"));
                         // heat.meter: the enhanced identification of channel 0, in its channel container
                         Assert.Equal("87654321", MaskJob.Value(mask, "Serial number"));
+                        // heat.meter: 4711 kWh (0C 06), shown in the unit of the meter's setup
+                        MaskJob.Button(mask, "Meter readings").PerformClick();
+                        run_.Pump(300);
+                        Assert.Equal("4711 kWh", MaskJob.Value(mask, "Current meter reading"));
+                        // heat.meter: 98765 l (0C 13), the volume of channel 0
+                        MaskJob.Button(mask, "Device information").PerformClick();
+                        run_.Pump(300);
+                        Assert.Equal("98.765 m³", MaskJob.Value(mask, "Total flow rate").Replace(',', '.'));
 
                         MaskJob.Button(mask, "Parameter settings").PerformClick();
                         run_.Pump(300);

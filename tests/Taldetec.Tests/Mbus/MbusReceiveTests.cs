@@ -60,7 +60,9 @@ namespace Taldetec.Tests.Mbus
             userData.AddToValues(values);
             MbusValueInteger energy = (MbusValueInteger)values.GetById(MbusConst.EOBJECT_ID.EnergyWhx);
             Assert.Equal(12345678, energy.Int32Value);
-            Assert.Equal(6, energy.MultiplierCode);
+            // the unit's prefix is taken from the multiplier, as for a value of the RAM
+            Assert.Equal("kWh", energy.MeasureUnit);
+            Assert.Equal(12345678d, energy.NumericValue);
             Assert.Equal(654321, ((MbusValueInteger)values.GetById(MbusConst.EOBJECT_ID.Volume)).Int32Value);
             Assert.Equal(70, ((MbusValueInteger)values.GetById(MbusConst.EOBJECT_ID.FlowTemperatureC)).Int32Value);
             MbusValue date = values.GetById(MbusConst.EOBJECT_ID.Date);

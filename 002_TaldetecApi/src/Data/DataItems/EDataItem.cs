@@ -3189,7 +3189,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         dP_Flag_5140 = 5140,
         [EnumOrder(-1)]
-        heat_GesamtFluss = 17291,
+        heat_GesamtFluss = VolumeValueActual,
         [EnumOrder(-1)]
         heat_ImpulseEingangsfilter = 17292,
         [EnumOrder(-1)]

@@ -22,10 +22,9 @@ namespace Taldetec.Api.Data
         public const int String = 3;
 
         /// <summary>
-        /// The negotiated transaction model of a device connection: the identification set
-        /// (DataItemsSetIdentEventArgs) the connection reads.
+        /// The negotiated transaction model of a device connection.
         /// </summary>
-        public const int NegotiatedTransactionModel = (int)DataItems.EDataType.I;
+        public const int NegotiatedTransactionModel = 4;
 
         /// <summary>
         /// The device settings as a data item set (DataItemsSetWEventArgs).

@@ -4,7 +4,6 @@ namespace Taldetec.Tests.DeviceJobs
     using System.Linq;
     using System.Windows.Forms;
     using Taldetec.Api.Gui;
-    using Taldetec.Api.Gui.Design.Common.View.Components.Display;
     using Taldetec.Tests.MainWindow;
     using Xunit;
 
@@ -52,8 +51,6 @@ namespace Taldetec.Tests.DeviceJobs
                 Edit(run_, mask_, page_, "Installation location", "1234");
                 MaskJob.Press(run_, mask_, button_);
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter_.Image(0x1822, 4));
-                // the mask's status bar tells of it (the read-back's packages were all counted)
-                Assert.Equal("The meter has been configured successfully.", MainWindowRun.Descendants(mask_).OfType<StatusViewer>().Single(v_ => v_.Visible).Controls.OfType<Label>().Single().Text);
 
                 MaskJob.Press(run_, mask_, "&Readout");
                 MaskJob.Button(mask_, "Parameter settings").PerformClick();

@@ -1,14 +1,5 @@
 namespace Taldetec.Tests.DeviceJobs
 {
-    using System;
-    using System.Linq;
-    using System.Windows.Forms;
-    using Taldetec.Api.Common.Commands;
-    using Taldetec.Api.Data.DataItems;
-    using Taldetec.Api.Data.Device;
-    using Taldetec.Api.Gui;
-    using Taldetec.Api.Threading;
-    using Taldetec.Presentation.Devices.Commands.Base;
     using Taldetec.Tests.MainWindow;
     using Xunit;
 
@@ -23,75 +14,50 @@ namespace Taldetec.Tests.DeviceJobs
         [Fact]
         public void F3_opens_the_heat_mask_which_reads_the_meter_at_once()
         {
-            MainWindowRun.Show(run_ =>
+            MaskJob.OnMask("heat", (run_, mask, meter) =>
             {
-                using (new MeterStandIn("heat"))
-                {
-                    try
-                    {
-                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
-                        Form mask = MaskJob.Open(run_);
-                        // the general page is shown with its fields, and the read's result below it
-                        Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "Heat carrier");
-                        Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "The meter was read successfully.");
-                        // heat.meter: version 0x01 in the answer's header
-                        Assert.Equal("1", MaskJob.Value(mask, "Software version"));
-                        // heat.meter: the enhanced identification of channel 0, in its channel container
-                        Assert.Equal("87654321", MaskJob.Value(mask, "Serial number"));
-                        // heat.meter: 4711 kWh (0C 06), shown in the unit of the meter's setup
-                        MaskJob.Button(mask, "Meter readings").PerformClick();
-                        run_.Pump(300);
-                        Assert.Equal("4711 kWh", MaskJob.Value(mask, "Current meter reading"));
-                        // heat.meter: 98765 l (0C 13), the volume of channel 0
-                        MaskJob.Button(mask, "Device information").PerformClick();
-                        run_.Pump(300);
-                        Assert.Equal("98.765 m³", MaskJob.Value(mask, "Total flow rate").Replace(',', '.'));
+                // the general page is shown with its fields, and the read's result below it
+                Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "Heat carrier");
+                Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "The meter was read successfully.");
+                // heat.meter: version 0x01 in the answer's header
+                Assert.Equal("1", MaskJob.Value(mask, "Software version"));
+                // heat.meter: the enhanced identification of channel 0, in its channel container
+                Assert.Equal("87654321", MaskJob.Value(mask, "Serial number"));
+                // heat.meter: 4711 kWh (0C 06), shown in the unit of the meter's setup
+                MaskJob.Button(mask, "Meter readings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("4711 kWh", MaskJob.Value(mask, "Current meter reading"));
+                // heat.meter: 98765 l (0C 13), the volume of channel 0
+                MaskJob.Button(mask, "Device information").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("98.765 m³", MaskJob.Value(mask, "Total flow rate").Replace(',', '.'));
 
-                        MaskJob.Button(mask, "Parameter settings").PerformClick();
-                        run_.Pump(300);
-                        Assert.True(MaskJob.Button(mask, "&Configuring").Enabled);
-                        // heat.meter: R_ud32CustomerLocation 12345678, in the RAM read with the login
-                        Assert.Equal("12345678", MaskJob.GridValue(mask, "Installation location"));
-                    }
-                    finally
-                    {
-                        // the main window closes with the mask: Yes to the mask's question
-                        run_.MsgBoxButton = "buttonTextYes";
-                    }
-                }
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.True(MaskJob.Button(mask, "&Configuring").Enabled);
+                // heat.meter: R_ud32CustomerLocation 12345678, in the RAM read with the login
+                Assert.Equal("12345678", MaskJob.GridValue(mask, "Installation location"));
             });
         }
 
         [Fact]
         public void A_parameter_changed_on_the_heat_masks_parameter_page_is_written_by_its_Configuring()
         {
-            MainWindowRun.Show(run_ =>
+            MaskJob.OnMask("heat", (run_, mask, meter) =>
             {
-                using (var meter = new MeterStandIn("heat"))
-                {
-                    try
-                    {
-                        TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
-                        Form mask = MaskJob.Open(run_);
-                        MaskJob.Button(mask, "Parameter settings").PerformClick();
-                        run_.Pump(300);
-                        Assert.Equal("1234", MaskJob.GridValue(mask, "Installation location", "1234"));
-                        run_.MsgBoxButton = "buttonTextYes";
-                        MaskJob.Press(run_, mask, "&Configuring");
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("1234", MaskJob.GridValue(mask, "Installation location", "1234"));
+                run_.MsgBoxButton = "buttonTextYes";
+                MaskJob.Press(run_, mask, "&Configuring");
 
-                        Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text.Contains("successfully"));
-                        // R_ud32CustomerLocation at 02AAh (BCD)
-                        Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
-                        MaskJob.Press(run_, mask, "&Readout");
-                        MaskJob.Button(mask, "Parameter settings").PerformClick();
-                        run_.Pump(300);
-                        Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
-                    }
-                    finally
-                    {
-                        run_.MsgBoxButton = "buttonTextYes";
-                    }
-                }
+                Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text.Contains("successfully"));
+                // R_ud32CustomerLocation at 02AAh (BCD)
+                Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
+                MaskJob.Press(run_, mask, "&Readout");
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
             });
         }
     }

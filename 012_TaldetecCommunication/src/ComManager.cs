@@ -536,8 +536,12 @@ namespace Taldetec.Communication
         {
             try
             {
-                // Errors are logged and swallowed, so a release never throws to the caller.
-                lock (_lockObject) { ReleaseComPort(requestingSessionId_, true); }
+                // Errors are logged and swallowed, so a release never throws to the caller. The
+                // port-changed event goes out once the lock is released: its handlers invoke the GUI
+                // thread, which may be waiting for this lock.
+                var events = new List<ComPortChangedEvArgs>();
+                lock (_lockObject) { ReleaseComPort(requestingSessionId_, events); }
+                events.ForEach(SendMessage);
             }
             catch (Exception ex)
             {
@@ -547,9 +551,10 @@ namespace Taldetec.Communication
 
         /// <summary>
         /// Closes and disposes the session's link, then frees its port. Returns the closed link's
-        /// id, or Guid.Empty. Callers must hold _lockObject.
+        /// id, or Guid.Empty. The port-changed event is added to events_, if given. Callers must hold
+        /// _lockObject.
         /// </summary>
-        private Guid ReleaseComPort(Guid requestingSessionId_, bool fireEvents_)
+        private Guid ReleaseComPort(Guid requestingSessionId_, List<ComPortChangedEvArgs> events_)
         {
             Guid connId = Guid.Empty;
             string portName;
@@ -576,7 +581,7 @@ namespace Taldetec.Communication
             {
                 _comportDic[portName] = Guid.Empty;
 
-                if (fireEvents_)
+                if (events_ != null)
                 {
                     ComPortChangedEvArgs ev = new ComPortChangedEvArgs(portName,
                                                        IsComPortValid(portName),
@@ -585,7 +590,7 @@ namespace Taldetec.Communication
                                                        Guid.Empty,
                                                        connId);
 
-                    this.SendMessage(ev);
+                    events_.Add(ev);
                 }
             }
 
@@ -637,7 +642,7 @@ namespace Taldetec.Communication
             {
                 // Closes the link of a vanished port without its own event. The single event
                 // raised below reports the removal.
-                var connId = ReleaseComPort(_comportDic[comPortName_], false);
+                var connId = ReleaseComPort(_comportDic[comPortName_], null);
 
                 _comportDic.Remove(comPortName_);
 

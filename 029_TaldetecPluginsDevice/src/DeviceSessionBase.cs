@@ -906,11 +906,13 @@ namespace Taldetec.Plugins.Device
         /// <summary>
         /// Runs once at the end of a whole queue. The forwarded user data values are cleared so
         /// that later runs cannot reuse them. When the event carries no exit code, the result is
-        /// reported as a failure.
+        /// reported as a failure. The port is given back before the end is reported, so a job
+        /// started on that report does not take the connection that is being closed.
         /// </summary>
         protected void execQueue_OnActionQueueFinished(object sender_, EnumEventArgs evArgs_)
         {
             MbusValuesUserData72.Clear();
+            ((IConnection)this).CloseConnection();
 
             DefaultExitCondition.EExitCode exitcode = DefaultExitCondition.EExitCode.EExitCodeFail;
             if (evArgs_ != null && evArgs_.EnumData != null)
@@ -924,7 +926,6 @@ namespace Taldetec.Plugins.Device
                 ExecCompletedEventArgs execCompletedEvArgs = new ExecCompletedEventArgs(EAction.UpdateReadOnlyData, exitcode, null, false);
                 uiNotification.Finished(this, execCompletedEvArgs);
             }
-            ((IConnection)this).CloseConnection();
         }
 
         /// <summary>

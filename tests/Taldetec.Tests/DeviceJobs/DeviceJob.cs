@@ -113,26 +113,6 @@ namespace Taldetec.Tests.DeviceJobs
         }
 
         /// <summary>
-        /// Waits (5 s at most) until the sessions have given their ports back: a session reports its
-        /// queue's end before it closes its connection, and a job started meanwhile would take the
-        /// connection that is being closed (as a user would, the next job starts a little later).
-        /// The release tells the masks of the free port while it holds the COM manager's lock, each on
-        /// the GUI thread, so that lock is waited for too, pumping meanwhile: a mask closed before
-        /// would wait for the lock on the GUI thread.
-        /// </summary>
-        public static void WaitForPorts(Action pump_)
-        {
-            var connections = (System.Collections.IDictionary)typeof(Taldetec.Communication.ComManager).GetField("_connectionDic", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Taldetec.Communication.ComManager.Inst);
-            object comLock = typeof(Taldetec.Communication.ComManager).GetField("_lockObject", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            for (int i = 0; i < 100 && connections.Count > 0; i++)
-                pump_();
-            for (int i = 0; i < 100 && !Monitor.TryEnter(comLock); i++)
-                pump_();
-            if (Monitor.IsEntered(comLock))
-                Monitor.Exit(comLock);
-        }
-
-        /// <summary>
         /// Closes the mask's session: its port goes back to the COM manager.
         /// </summary>
         public void Dispose()

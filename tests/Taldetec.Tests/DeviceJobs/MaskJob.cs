@@ -3,9 +3,12 @@ namespace Taldetec.Tests.DeviceJobs
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Threading;
     using System.Windows.Forms;
     using DevExpress.XtraVerticalGrid;
     using DevExpress.XtraVerticalGrid.Rows;
+    using Taldetec.Communication;
+    using Taldetec.Communication.Events;
     using Taldetec.Tests.MainWindow;
     using Xunit;
 
@@ -24,21 +27,74 @@ namespace Taldetec.Tests.DeviceJobs
         /// </summary>
         public static void OnMask(string family_, Action<MainWindowRun, Form, MeterStandIn> body_)
         {
-            MainWindowRun.Show(run_ =>
+            // the first handler of port changes, before the main window's and the mask's
+            ComManager.Inst.ComPortChanged += OnPortChanged;
+            try
             {
-                using (var meter = new MeterStandIn(family_))
+                MainWindowRun.Show(run_ =>
                 {
-                    try
+                    using (var meter = new MeterStandIn(family_))
                     {
-                        Taldetec.Api.Gui.TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
-                        body_(run_, Open(run_), meter);
+                        try
+                        {
+                            Taldetec.Api.Gui.TaldetecMsgBox.Show(run_.Form, "No serial interface configured!");
+                            body_(run_, Open(run_), meter);
+                        }
+                        finally
+                        {
+                            run_.MsgBoxButton = "buttonTextYes";
+                        }
                     }
-                    finally
-                    {
-                        run_.MsgBoxButton = "buttonTextYes";
-                    }
-                }
-            });
+                });
+            }
+            finally
+            {
+                ComManager.Inst.ComPortChanged -= OnPortChanged;
+            }
+        }
+
+        /// <summary> Set by PressThenReadout until a session gives its port back. </summary>
+        private static ManualResetEvent _release;
+
+        /// <summary> Set by PressThenReadout as it presses Readout. </summary>
+        private static readonly ManualResetEvent _pressing = new ManualResetEvent(false);
+
+        private static Button _readOut;
+
+        /// <summary>
+        /// A port given back (free, with the closed connection's id) tells PressThenReadout. Where Readout
+        /// is enabled meanwhile, the release's event lasts until it is pressed (a quick user), as a slow
+        /// port's release does.
+        /// </summary>
+        private static void OnPortChanged(object sender_, ComPortChangedEvArgs evArgs_)
+        {
+            ManualResetEvent release = _release;
+            if (release != null && evArgs_.ReservedBySession == Guid.Empty && evArgs_.ConnectionId != Guid.Empty)
+            {
+                _release = null;
+                release.Set();
+                if (_readOut.Enabled && _pressing.WaitOne(30000))
+                    Thread.Sleep(300);
+            }
+        }
+
+        /// <summary>
+        /// Presses the mask's button of the text and, once its session gives the port back, Readout as
+        /// soon as it is enabled (a user reading right as a Configuring ends); waits for the read.
+        /// </summary>
+        public static void PressThenReadout(MainWindowRun run_, Form mask_, string text_)
+        {
+            var release = new ManualResetEvent(false);
+            _readOut = Button(mask_, "&Readout");
+            _pressing.Reset();
+            _release = release;
+            Button button = Button(mask_, text_);
+            Assert.True(button.Enabled, text_ + " is disabled");
+            button.PerformClick();
+            Wait(run_, () => release.WaitOne(0), "the port's release", 90);
+            Wait(run_, () => _readOut.Enabled, "the job's end", 30);
+            _pressing.Set();
+            Press(run_, mask_, "&Readout");
         }
 
         /// <summary> F3: the mask opens and reads the device; returns it once the read has ended. </summary>
@@ -118,7 +174,6 @@ namespace Taldetec.Tests.DeviceJobs
             Button readOut = Button(mask_, "&Readout");
             Wait(run_, () => !readOut.Enabled, "the job's start", 20);
             Wait(run_, () => readOut.Enabled, "the job's end", 90);
-            DeviceJob.WaitForPorts(() => run_.Pump(50));
         }
 
         /// <summary> The text the editor of the row of the caption shows in the property grid shown (a row under a category); a text given is typed in first. </summary>

@@ -39,7 +39,8 @@ namespace Taldetec.Tests.DeviceJobs
 
         /// <summary>
         /// Configuring (the parameter page) and multi-configuring (its page) write the installation
-        /// location (R_ud32CustomerLocation, BCD); a new read shows it.
+        /// location (R_ud32CustomerLocation, BCD); a new read, pressed while the configure's session
+        /// gives its port back, shows it.
         /// </summary>
         [Theory]
         [InlineData("Parameter settings", "&Configuring")]
@@ -49,10 +50,8 @@ namespace Taldetec.Tests.DeviceJobs
             MaskJob.OnMask("water", (run_, mask_, meter_) =>
             {
                 Edit(run_, mask_, page_, "Installation location", "1234");
-                MaskJob.Press(run_, mask_, button_);
+                MaskJob.PressThenReadout(run_, mask_, button_);
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter_.Image(0x1822, 4));
-
-                MaskJob.Press(run_, mask_, "&Readout");
                 MaskJob.Button(mask_, "Parameter settings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("00001234", MaskJob.GridValue(mask_, "Installation location"));

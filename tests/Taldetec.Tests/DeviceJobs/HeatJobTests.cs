@@ -7,7 +7,9 @@ namespace Taldetec.Tests.DeviceJobs
     /// Heat meter: F3 in the main window opens the heat mask, which reads the meter at once (its RAM
     /// with the device login the mask's model gives its session); the parameter set the read brings
     /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
-    /// read's software version, its other pages the energy and volume; a parameter typed there is written with its Configuring.
+    /// read's software version, installation location and error code, with the meter's error state
+    /// below it, its other pages the energy, volume and temperature difference; a parameter typed there
+    /// is written with its Configuring.
     /// </summary>
     public class HeatJobTests
     {
@@ -16,9 +18,13 @@ namespace Taldetec.Tests.DeviceJobs
         {
             MaskJob.OnMask("heat", (run_, mask, meter) =>
             {
-                // the general page is shown with its fields, and the read's result below it
+                // the general page is shown with its fields, and below it the meter's error state
+                // (heat.meter: error flags 0001h, 02 FD 17), which stands in place of the read's result
                 Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "Heat carrier");
-                Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text == "The meter was read successfully.");
+                Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text.StartsWith("The supply flow sensor is broken."));
+                Assert.Equal("Error 06", MaskJob.Value(mask, "Error code"));
+                // heat.meter: R_ud32CustomerLocation 12345678
+                Assert.Equal("12345678", MaskJob.Value(mask, "Installation location"));
                 // heat.meter: version 0x01 in the answer's header
                 Assert.Equal("1", MaskJob.Value(mask, "Software version"));
                 // heat.meter: the enhanced identification of channel 0, in its channel container
@@ -31,6 +37,8 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Button(mask, "Device information").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("98.765 m³", MaskJob.Value(mask, "Total flow rate").Replace(',', '.'));
+                // heat.meter: supply 70 C, return 40 C
+                Assert.Equal("30.0 °C", MaskJob.Value(mask, "Current temperature (difference)").Replace(',', '.'));
 
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
@@ -51,7 +59,8 @@ namespace Taldetec.Tests.DeviceJobs
                 run_.MsgBoxButton = "buttonTextYes";
                 MaskJob.Press(run_, mask, "&Configuring");
 
-                Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text.Contains("successfully"));
+                // after the write the status shows the meter's error state again (heat.meter: error flags 0001h)
+                Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text.StartsWith("The supply flow sensor is broken."));
                 // R_ud32CustomerLocation at 02AAh (BCD)
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
                 MaskJob.Press(run_, mask, "&Readout");

@@ -28,6 +28,8 @@ namespace Taldetec.Tests.DeviceJobs
             {
                 // water.meter: ident 12345678, 12345 l in R_ud32CurrentVolumeRoll
                 Assert.Equal("12345678", MaskJob.Value(mask_, "Serial number"));
+                // water.meter: R_xErrorCode 08h, the hardware error bit
+                Assert.Equal("Hardware error", MaskJob.Value(mask_, "Error code"));
                 // the meter readings page (the general page's button above it bears the same text)
                 MainWindowRun.Descendants(mask_).OfType<Button>().Where(b_ => b_.Text == "Meter readings").OrderBy(b_ => b_.Top).Last().PerformClick();
                 run_.PumpUntil(() => MainWindowRun.Descendants(mask_).Any(c_ => c_.Visible && c_.Text == "Current meter reading"), "the meter readings page");

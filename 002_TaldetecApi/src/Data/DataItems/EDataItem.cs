@@ -1754,7 +1754,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ContributorUserName = 16573,
         [EnumOrder(-1)]
-        CurrentConditions = 16574,
+        CurrentConditions = ErrorCode,
         [EnumOrder(-1)]
         CurrentEnergy = 16575,
         [EnumOrder(-1)]
@@ -2013,7 +2013,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         ErrCode = ErrorCode,
         [EnumOrder(-1)]
-        ErrorCodeR = 16703,
+        ErrorCodeR = ErrorCode,
         [EnumOrder(-1)]
         ErrorDateR = ErrorDate,
         [EnumOrder(-1)]
@@ -2275,7 +2275,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         InstallationDateIR = InstallationDate,
         [EnumOrder(-1)]
-        InstallationLocation = 16834,
+        InstallationLocation = InstallationLocationIdR,
         [EnumOrder(-1)]
         InstallationLocationId = InstallationLocationIdR,
         [EnumOrder(-1)]

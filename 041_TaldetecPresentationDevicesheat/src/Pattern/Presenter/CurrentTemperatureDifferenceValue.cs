@@ -17,7 +17,7 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
         /// Main constructor.
         /// </summary>
         internal CurrentTemperatureDifferenceValue( IBaseLabelEditor editor_ )
-              : base( EDataItem.TemperatureDifference, editor_, "0.0" )
+              : base( EDataItem.TEMPERATURE_DIFFERENCE_FLOW, editor_, "0.0" )
         {
             this.TranslatedText = Translated.Text;
         }
@@ -26,7 +26,7 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
         /// Main constructor.
         /// </summary>
         internal CurrentTemperatureDifferenceValue( IBaseLabelEditor editor_, string formatText )
-              : base( EDataItem.TemperatureDifference, editor_, formatText )
+              : base( EDataItem.TEMPERATURE_DIFFERENCE_FLOW, editor_, formatText )
         {
             this.TranslatedText = Translated.Text;
         }

@@ -49,12 +49,24 @@ namespace Taldetec.Tests.DeviceJobs
             });
         }
 
-        /// <summary> module.meter: the heat module's radio state byte R_ui8RFStateHandle0 is 1 once the radio is started. </summary>
+        /// <summary>
+        /// module.meter: a heat module 55667788; Configuring writes the installation location
+        /// (R_ud32CustomerLocation at 182Ah) and a new read shows it; the radio state byte
+        /// R_ui8RFStateHandle0 is 1 once the radio is started.
+        /// </summary>
         [Fact]
         public void Installation_telegrams_start_the_radio()
         {
             MaskJob.OnMask("module", (run_, mask, meter) =>
             {
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                MaskJob.SetGridValue(mask, "Installation location", "12");
+                MaskJob.Press(run_, mask, "&Configuring");
+                Assert.Equal(new byte[] { 12, 0, 0, 0 }, meter.Image(0x182A, 4));
+                MaskJob.Press(run_, mask, "&Readout");
+                Assert.Equal("00000012", MaskJob.GridValue(mask, "Installation location"));
+
                 MaskJob.Press(run_, mask, "&Send installation telegrams");
                 Assert.Equal(1, meter.Image(0x1D4C, 1)[0]);
             });

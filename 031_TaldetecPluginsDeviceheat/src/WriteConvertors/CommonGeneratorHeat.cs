@@ -78,6 +78,9 @@ namespace Taldetec.Plugins.Device.heat.WriteConvertors
             GenerateGlycolMixRatio(dataItemIn_, out mbusValue_);
           }
           break;
+        // The display unit's bit is written with its container (bit 0x0004 of the device setup);
+        // the bit itself makes no value.
+        case ((int)EDataItem.HeatDsMeasurementUnitScale_Kwh):
         case ((int)EDataItem.HeatComDataContainerParamBits):
           {
             GenerateDeviceSetupBitsContainer(dataItemIn_, out mbusValue_);

@@ -7,7 +7,7 @@ namespace Taldetec.Tests.DeviceJobs
     /// Heat meter: F3 in the main window opens the heat mask, which reads the meter at once (its RAM
     /// with the device login the mask's model gives its session); the parameter set the read brings
     /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
-    /// read's software version, its other pages the energy and volume; a parameter typed there is written with its Configuring.
+    /// read's software version, its other pages the energy and volume; a parameter typed there and a display unit picked there are written with its Configuring.
     /// </summary>
     public class HeatJobTests
     {
@@ -48,16 +48,24 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("1234", MaskJob.GridValue(mask, "Installation location", "1234"));
+                Assert.Equal("kWh", MaskJob.GridValue(mask, "Display unit"));
+                MaskJob.PickGridValue(mask, "Display unit", "MWh");
                 run_.MsgBoxButton = "buttonTextYes";
                 MaskJob.Press(run_, mask, "&Configuring");
 
                 Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text.Contains("successfully"));
                 // R_ud32CustomerLocation at 02AAh (BCD)
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
+                // R_ui8DeviceSetup at 02AEh: bit 2, the energy in MWh
+                Assert.Equal(new byte[] { 0x04 }, meter.Image(0x02AE, 1));
                 MaskJob.Press(run_, mask, "&Readout");
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
+                Assert.Equal("MWh", MaskJob.GridValue(mask, "Display unit"));
+                MaskJob.Button(mask, "Meter readings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("4.711 MWh", MaskJob.Value(mask, "Current meter reading").Replace(',', '.'));
             });
         }
     }

@@ -4,6 +4,7 @@ namespace Taldetec.Tests.DeviceJobs
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
+    using DevExpress.XtraEditors;
     using DevExpress.XtraVerticalGrid;
     using DevExpress.XtraVerticalGrid.Rows;
     using Taldetec.Tests.MainWindow;
@@ -145,6 +146,20 @@ namespace Taldetec.Tests.DeviceJobs
             grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
             grid.ShowEditor();
             MainWindowRun.Descendants(grid.ActiveEditor).OfType<TextBox>().First().Text = text_;
+            grid.CloseEditor();
+        }
+
+        /// <summary> Picks the item of the text from the list the combo box editor of the row of the caption in the property grid shown opens, and leaves it. </summary>
+        public static void PickGridValue(Form mask_, string caption_, string item_)
+        {
+            PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
+            grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
+            grid.ShowEditor();
+            var combo = (ComboBoxEdit)grid.ActiveEditor;
+            combo.ShowPopup();
+            ListBox list = Application.OpenForms.Cast<Form>().SelectMany(MainWindowRun.Descendants).OfType<ListBox>().First(l_ => l_.Visible);
+            list.SelectedIndex = Enumerable.Range(0, list.Items.Count).First(i_ => combo.Properties.GetDisplayText(list.Items[i_]) == item_);
+            combo.ClosePopup();
             grid.CloseEditor();
         }
 

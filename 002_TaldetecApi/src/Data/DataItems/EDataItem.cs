@@ -2107,7 +2107,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         HeatComDataContainerId = 16749,
         [EnumOrder(-1)]
-        HeatComDataContainerParamBits = 16750,
+        HeatComDataContainerParamBits = DeviceSetupBitsIW,
         [EnumOrder(-1)]
         HeatComFirmwareVersion = 16751,
         [EnumOrder(-1)]

@@ -9,7 +9,7 @@ namespace Taldetec.Tests.DeviceJobs
     /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
     /// read's software version, installation location and error code, with the meter's error state
     /// below it, its other pages the energy, volume and temperature difference; a parameter typed there
-    /// is written with its Configuring.
+    /// and a display unit picked there are written with its Configuring.
     /// </summary>
     public class HeatJobTests
     {
@@ -56,6 +56,8 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("1234", MaskJob.GridValue(mask, "Installation location", "1234"));
+                Assert.Equal("kWh", MaskJob.GridValue(mask, "Display unit"));
+                MaskJob.PickGridValue(mask, "Display unit", "MWh");
                 run_.MsgBoxButton = "buttonTextYes";
                 MaskJob.Press(run_, mask, "&Configuring");
 
@@ -63,10 +65,16 @@ namespace Taldetec.Tests.DeviceJobs
                 Assert.Contains(MainWindowRun.Descendants(mask), c_ => c_.Visible && c_.Text.StartsWith("The supply flow sensor is broken."));
                 // R_ud32CustomerLocation at 02AAh (BCD)
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
+                // R_ui8DeviceSetup at 02AEh: bit 2, the energy in MWh
+                Assert.Equal(new byte[] { 0x04 }, meter.Image(0x02AE, 1));
                 MaskJob.Press(run_, mask, "&Readout");
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
+                Assert.Equal("MWh", MaskJob.GridValue(mask, "Display unit"));
+                MaskJob.Button(mask, "Meter readings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("4.711 MWh", MaskJob.Value(mask, "Current meter reading").Replace(',', '.'));
             });
         }
     }

@@ -22,9 +22,10 @@ namespace Taldetec.Api.Data
         public const int String = 3;
 
         /// <summary>
-        /// The negotiated transaction model of a device connection.
+        /// The negotiated transaction model of a device connection: the identification set
+        /// (DataItemsSetIdentEventArgs) the connection reads.
         /// </summary>
-        public const int NegotiatedTransactionModel = 4;
+        public const int NegotiatedTransactionModel = (int)DataItems.EDataType.I;
 
         /// <summary>
         /// The device settings as a data item set (DataItemsSetWEventArgs).

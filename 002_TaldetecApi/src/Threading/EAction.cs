@@ -78,12 +78,13 @@ namespace Taldetec.Api.Threading {
     VerifyData = VERIFY_DATA,
     ResetDevice = DEVICE_CLEAR_ERRORS,
     Shutdown = CLOSE_SESSION,
-    // names the water plugin (033) uses; its queues compare ReadParam and WriteDefSetting with the
-    // DataId of the item sets its execs raise (parameters read: W, default settings written: Wp)
+    // names the water plugin (033) uses; its queues compare ReadParam, WriteDefSetting and
+    // WriteParamCompleted with the DataId of the item sets its execs raise (parameters read: W,
+    // default settings written: Wp, the identification the connection reads: I)
     ReadParam = (int)Data.DataItems.EDataType.W,
     WriteDefSetting = (int)Data.DataItems.EDataType.Wp,
     WriteParamData = MAIN_ACTION_WRITE,
-    WriteParamCompleted = MAIN_ACTION_WRITE,
+    WriteParamCompleted = (int)Data.DataItems.EDataType.I,
     WriteDeviceInstallation = DEVICE_INSTALLATION,
     WriteDefaultSettings = DEVICE_DEF_SETTINGS,
     Stop = DEVICE_SETTING,

@@ -70,7 +70,7 @@ namespace Taldetec.Plugins.Device.module.Queues
             _isSingleMode           = singleMode_;
 
 
-            base.ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.ETranslateEvent.WriteParam);
+            base.ActionNotificationImplementation = new ActionNotification(interaction_.ActionNotification, Taldetec.Api.Threading.ActionNotification.OnSFE);
             base.ActionNotificationImplementation.DebugName = "WriteExecQueueModule";
 
 

@@ -19,6 +19,7 @@ namespace Taldetec.Tests.DeviceJobs
             MaskJob.OnMask("caloric", (run_, mask_, meter_) =>
             {
                 // caloric.meter: ident 11223344, AlbatrosId of a Caloric 5.5, 500 units
+                Assert.Equal("The meter has been read successfully.", MaskJob.Status(mask_));
                 Assert.Equal("11223344", MaskJob.Value(mask_, "Serial number"));
                 Assert.Equal("AL-?.?s", MaskJob.Value(mask_, "Device type"));
                 Assert.Equal("Temperature sensor error", MaskJob.Value(mask_, "Error code"));
@@ -42,6 +43,7 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.SetGridValue(mask_, "Installation location", "1234");
                 MaskJob.Press(run_, mask_, "&Configuring");
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter_.Image(0x023E, 4));
+                Assert.Equal("The meter has been configured successfully.", MaskJob.Status(mask_));
 
                 MaskJob.Press(run_, mask_, "&Readout");
                 MaskJob.Button(mask_, "Parameter settings").PerformClick();
@@ -65,6 +67,7 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Press(run_, mask_, "&Multi Configuring");
 
                 Assert.Equal(new byte[] { 0xDF, 0x3C }, meter_.Image(0x0202, 2));
+                Assert.Equal("The meter has been configured successfully.", MaskJob.Status(mask_));
             });
         }
 
@@ -79,6 +82,7 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Press(run_, mask_, "Reset &error status");
 
                 Assert.Equal(new byte[2], meter_.Image(0x0254, 2));
+                Assert.Equal("The error status in the meter has been reset successfully.", MaskJob.Status(mask_));
                 MaskJob.Press(run_, mask_, "&Readout");
                 Assert.Equal(string.Empty, MaskJob.Value(mask_, "Error code"));
             });

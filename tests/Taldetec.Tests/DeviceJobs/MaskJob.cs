@@ -6,6 +6,7 @@ namespace Taldetec.Tests.DeviceJobs
     using System.Windows.Forms;
     using DevExpress.XtraVerticalGrid;
     using DevExpress.XtraVerticalGrid.Rows;
+    using Taldetec.Api.Gui.Design.Common.View.Components.Display;
     using Taldetec.Tests.MainWindow;
     using Xunit;
 
@@ -64,6 +65,12 @@ namespace Taldetec.Tests.DeviceJobs
             // a box lower than its font's line shows none of its text under Mono
             Assert.True(value.ClientSize.Height >= value.Font.Height, label_ + ": its value box is too low for its text: " + value.ClientSize);
             return value.Text;
+        }
+
+        /// <summary> The text of the mask's status bar: how its last job ended. </summary>
+        public static string Status(Form mask_)
+        {
+            return MainWindowRun.Descendants(mask_).OfType<StatusViewer>().Single(v_ => v_.Visible).Controls.OfType<Label>().Single().Text;
         }
 
         /// <summary> The mask's button whose text begins with the text given. </summary>

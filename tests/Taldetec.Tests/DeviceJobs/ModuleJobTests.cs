@@ -22,11 +22,13 @@ namespace Taldetec.Tests.DeviceJobs
         {
             MaskJob.OnMask("module-water", (run_, mask, meter) =>
             {
+                Assert.Equal("The meter has been read successfully.", MaskJob.Status(mask));
                 Assert.Equal("1", MaskJob.Value(mask, "Software version"));
                 Assert.StartsWith("Stored error, fatal error.", MaskJob.Value(mask, "Error code"));
 
                 MaskJob.Press(run_, mask, "Reset &error status");
                 Assert.Equal(new byte[8], meter.Image(0x4526, 8));
+                Assert.Equal("The error status in the meter has been reset successfully.", MaskJob.Status(mask));
 
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
@@ -34,6 +36,7 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.SetGridValue(mask, "Installation location", "1234");
                 MaskJob.Press(run_, mask, "&Configuring");
                 Assert.Equal(new byte[] { 0xD2, 0x04, 0, 0 }, meter.Image(0x4462, 4));
+                Assert.Equal("The meter has been configured successfully.", MaskJob.Status(mask));
                 MaskJob.Press(run_, mask, "&Readout");
                 Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));
 
@@ -42,10 +45,12 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.SetGridValue(mask, "Installation location", "5678");
                 MaskJob.Press(run_, mask, "&Multi Configuring");
                 Assert.Equal(new byte[] { 0x2E, 0x16, 0, 0 }, meter.Image(0x4462, 4));
+                Assert.Equal("The meter has been configured successfully.", MaskJob.Status(mask));
 
                 run_.MsgBoxButton = "buttonTextYes";
                 MaskJob.Press(run_, mask, "&Configure default parameters");
                 Assert.Equal(new byte[] { 24, 0 }, meter.Image(0x445C, 2));
+                Assert.Equal("The meter has been configured successfully with default values!", MaskJob.Status(mask));
             });
         }
 

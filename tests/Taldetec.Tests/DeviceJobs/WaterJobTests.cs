@@ -51,6 +51,7 @@ namespace Taldetec.Tests.DeviceJobs
                 Edit(run_, mask_, page_, "Installation location", "1234");
                 MaskJob.Press(run_, mask_, button_);
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter_.Image(0x1822, 4));
+                Assert.Equal("The meter has been configured successfully.", MaskJob.Status(mask_));
 
                 MaskJob.Press(run_, mask_, "&Readout");
                 MaskJob.Button(mask_, "Parameter settings").PerformClick();
@@ -79,6 +80,7 @@ namespace Taldetec.Tests.DeviceJobs
                 run_.MsgBoxButton = "buttonTextYes";
                 MaskJob.Press(run_, mask_, "&Configure default parameters");
                 Assert.Equal(new byte[] { 24, 0 }, meter_.Image(0x1826, 2));
+                Assert.Equal("The meter has been configured successfully with default values!", MaskJob.Status(mask_));
             });
         }
     }

@@ -29,9 +29,11 @@ namespace Taldetec.Api.Data.DataItems {
     DataCollection,
 
     // DataId of the DataReadyEventArgs that carry a data item set: identification, read,
-    // written and write parameters (DataItemsSetIdent/R/W/WpEventArgs).
+    // written and write parameters (DataItemsSetIdent/R/W/WpEventArgs); the masks take 10 as
+    // identification, 4 as device and 5 as configuration data (040 DeviceNotificationMonitor,
+    // 041 HeatResultAnalyzer) and count only 4, 5 and 10 (004 InteractionResultCollector).
     I = 10,
-    R,
+    R = 4,
     W,
     Wp
   }

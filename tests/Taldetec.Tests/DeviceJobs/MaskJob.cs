@@ -8,6 +8,7 @@ namespace Taldetec.Tests.DeviceJobs
     using DevExpress.XtraEditors;
     using DevExpress.XtraVerticalGrid;
     using DevExpress.XtraVerticalGrid.Rows;
+    using Taldetec.Api.Gui.Design.Common.View.Components.Display;
     using Taldetec.Communication;
     using Taldetec.Communication.Events;
     using Taldetec.Tests.MainWindow;
@@ -81,9 +82,10 @@ namespace Taldetec.Tests.DeviceJobs
 
         /// <summary>
         /// Presses the mask's button of the text and, once its session gives the port back, Readout as
-        /// soon as it is enabled (a user reading right as a Configuring ends); waits for the read.
+        /// soon as it is enabled (a user reading right as a Configuring ends); waits for the read and
+        /// returns the status the pressed job ended with.
         /// </summary>
-        public static void PressThenReadout(MainWindowRun run_, Form mask_, string text_)
+        public static string PressThenReadout(MainWindowRun run_, Form mask_, string text_)
         {
             var release = new ManualResetEvent(false);
             _readOut = Button(mask_, "&Readout");
@@ -94,8 +96,10 @@ namespace Taldetec.Tests.DeviceJobs
             button.PerformClick();
             Wait(run_, () => release.WaitOne(0), "the port's release", 90);
             Wait(run_, () => _readOut.Enabled, "the job's end", 30);
+            string status = Status(mask_);
             _pressing.Set();
             Press(run_, mask_, "&Readout");
+            return status;
         }
 
         /// <summary> F3: the mask opens and reads the device; returns it once the read has ended. </summary>
@@ -121,6 +125,12 @@ namespace Taldetec.Tests.DeviceJobs
             // a box lower than its font's line shows none of its text under Mono
             Assert.True(value.ClientSize.Height >= value.Font.Height, label_ + ": its value box is too low for its text: " + value.ClientSize);
             return value.Text;
+        }
+
+        /// <summary> The text of the mask's status bar: how its last job ended. </summary>
+        public static string Status(Form mask_)
+        {
+            return MainWindowRun.Descendants(mask_).OfType<StatusViewer>().Single(v_ => v_.Visible).Controls.OfType<Label>().Single().Text;
         }
 
         /// <summary> The mask's button whose text begins with the text given. </summary>

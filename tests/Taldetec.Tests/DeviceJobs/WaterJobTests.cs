@@ -52,7 +52,7 @@ namespace Taldetec.Tests.DeviceJobs
             MaskJob.OnMask("water", (run_, mask_, meter_) =>
             {
                 Edit(run_, mask_, page_, "Installation location", "1234");
-                MaskJob.PressThenReadout(run_, mask_, button_);
+                Assert.Equal("The meter has been configured successfully.", MaskJob.PressThenReadout(run_, mask_, button_));
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter_.Image(0x1822, 4));
                 MaskJob.Button(mask_, "Parameter settings").PerformClick();
                 run_.Pump(300);
@@ -80,6 +80,7 @@ namespace Taldetec.Tests.DeviceJobs
                 run_.MsgBoxButton = "buttonTextYes";
                 MaskJob.Press(run_, mask_, "&Configure default parameters");
                 Assert.Equal(new byte[] { 24, 0 }, meter_.Image(0x1826, 2));
+                Assert.Equal("The meter has been configured successfully with default values!", MaskJob.Status(mask_));
             });
         }
     }

@@ -187,12 +187,19 @@ namespace Taldetec.Tests.DeviceJobs
             Wait(run_, () => readOut.Enabled, "the job's end", 90);
         }
 
-        /// <summary> The text the editor of the row of the caption shows in the property grid shown (a row under a category); a text given is typed in first. </summary>
-        public static string GridValue(Form mask_, string caption_, string newText_ = null)
+        /// <summary> Shows the editor of the row of the caption (a row under a category) in the property grid shown. </summary>
+        private static PropertyGridControl ShowEditor(Form mask_, string caption_)
         {
             PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
             grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
             grid.ShowEditor();
+            return grid;
+        }
+
+        /// <summary> The text the editor of the row of the caption shows in the property grid shown (a row under a category); a text given is typed in first. </summary>
+        public static string GridValue(Form mask_, string caption_, string newText_ = null)
+        {
+            PropertyGridControl grid = ShowEditor(mask_, caption_);
             if (newText_ != null)
             {
                 // typed into the editor's text box, as a user does
@@ -207,9 +214,7 @@ namespace Taldetec.Tests.DeviceJobs
         /// <summary> Types the text into the text box of the editor of the row of the caption in the property grid shown and leaves it. </summary>
         public static void SetGridValue(Form mask_, string caption_, string text_)
         {
-            PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
-            grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
-            grid.ShowEditor();
+            PropertyGridControl grid = ShowEditor(mask_, caption_);
             MainWindowRun.Descendants(grid.ActiveEditor).OfType<TextBox>().First().Text = text_;
             grid.CloseEditor();
         }
@@ -217,9 +222,7 @@ namespace Taldetec.Tests.DeviceJobs
         /// <summary> Picks the item of the text from the list the combo box editor of the row of the caption in the property grid shown opens, and leaves it. </summary>
         public static void PickGridValue(Form mask_, string caption_, string item_)
         {
-            PropertyGridControl grid = MainWindowRun.Descendants(mask_).OfType<PropertyGridControl>().First(g_ => g_.Visible);
-            grid.FocusedRow = grid.Rows.SelectMany(r_ => r_.ChildRows).First(r_ => r_.Properties.Caption == caption_);
-            grid.ShowEditor();
+            PropertyGridControl grid = ShowEditor(mask_, caption_);
             var combo = (ComboBoxEdit)grid.ActiveEditor;
             combo.ShowPopup();
             ListBox list = Application.OpenForms.Cast<Form>().SelectMany(MainWindowRun.Descendants).OfType<ListBox>().First(l_ => l_.Visible);

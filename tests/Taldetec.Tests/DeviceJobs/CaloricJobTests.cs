@@ -116,6 +116,7 @@ namespace Taldetec.Tests.DeviceJobs
 
                 Assert.Contains(run_.Seen, s_ => s_.StartsWith("MyMsgBoxForm"));
                 Assert.Equal(new byte[] { 0xFF, 0x5C }, meter_.Image(0x0202, 2));
+                Assert.Equal("The meter has been configured successfully with default values!", MaskJob.Status(mask_));
             });
         }
     }

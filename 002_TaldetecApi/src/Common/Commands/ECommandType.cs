@@ -43,12 +43,13 @@ namespace Taldetec.Api.Common.Commands
     WriteDevice = ConfigDevice,
     DEV_IDENTIFY = IdentifyAbsolute,
 
-    // names the caloric plugin (030) uses
+    // names the caloric plugin (030) uses (its session's counts: Install's (1, 1, 3) sets and 98
+    // steps are its default-parameter queue's, WriteDefaultSettings' 45 its installation telegrams')
     ReadParam = ReadDeviceData,
     WriteAndRestart = ConfigDevice,
     WriteAndContinue = CloneDevice,
-    WriteDefaultSettings = SetToDefaultValues,
-    Install = SendRadioTelegrams,
+    WriteDefaultSettings = SendRadioTelegrams,
+    Install = SetToDefaultValues,
 
     // names the water plugin (033) uses (its progress steps per kind; Test is the mask's read)
     Program = ConfigDevice,

@@ -1,5 +1,8 @@
 namespace Taldetec.Tests.DeviceJobs
 {
+    using System.Linq;
+    using DevExpress.XtraVerticalGrid;
+    using Taldetec.Api.Oem;
     using Taldetec.Tests.MainWindow;
     using Xunit;
 
@@ -9,7 +12,7 @@ namespace Taldetec.Tests.DeviceJobs
     /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
     /// read's software version, installation location and error code, with the meter's error state
     /// below it, its other pages the energy, volume and temperature difference; a parameter typed there
-    /// and a display unit picked there are written with its Configuring.
+    /// and a display unit picked there are written with its Configuring, which then leaves no row marked as changed.
     /// </summary>
     public class HeatJobTests
     {
@@ -67,7 +70,12 @@ namespace Taldetec.Tests.DeviceJobs
                 Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, meter.Image(0x02AA, 4));
                 // R_ui8DeviceSetup at 02AEh: bit 2, the energy in MWh
                 Assert.Equal(new byte[] { 0x04 }, meter.Image(0x02AE, 1));
+                // the read after the write verifies both: no row stays marked as changed, and Readout asks nothing
+                Assert.Empty(MainWindowRun.Descendants(mask).OfType<PropertyGridControl>().First(g_ => g_.Visible).Rows.SelectMany(r_ => r_.ChildRows)
+                    .Where(r_ => r_.Appearance.BackColor == OemSettings.ModifiedColor).Select(r_ => r_.Properties.Caption));
+                int seen = run_.Seen.Count;
                 MaskJob.Press(run_, mask, "&Readout");
+                Assert.Empty(run_.Seen.Skip(seen));
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("00001234", MaskJob.GridValue(mask, "Installation location"));

@@ -77,6 +77,15 @@ namespace Taldetec.Api.Data.DataItems {
         }
 
         /// <summary>
+        /// Compared as a data item (the read-back check after a write), a container takes the comparison
+        /// of its type, as a DataItemValue does: the device setup's and the device configuration's compare
+        /// their value's bits, not children that only show the value read.
+        /// </summary>
+        public override int CompareTo(DataItem other_) {
+            return CompareTo((object)other_);
+        }
+
+        /// <summary>
         /// Equality means CompareTo returns zero, so two containers with the same value and equal
         /// children are equal.
         /// </summary>

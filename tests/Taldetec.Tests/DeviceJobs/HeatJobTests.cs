@@ -75,6 +75,20 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Button(mask, "Meter readings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("4.711 MWh", MaskJob.Value(mask, "Current meter reading").Replace(',', '.'));
+
+                // and back to kWh: bit 2 of 02AEh cleared again
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                MaskJob.PickGridValue(mask, "Display unit", "kWh");
+                MaskJob.Press(run_, mask, "&Configuring");
+                Assert.Equal(new byte[] { 0 }, meter.Image(0x02AE, 1));
+                MaskJob.Press(run_, mask, "&Readout");
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("kWh", MaskJob.GridValue(mask, "Display unit"));
+                MaskJob.Button(mask, "Meter readings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("4711 kWh", MaskJob.Value(mask, "Current meter reading"));
             });
         }
     }

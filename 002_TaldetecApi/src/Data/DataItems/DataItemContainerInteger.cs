@@ -165,7 +165,7 @@ namespace Taldetec.Api.Data.DataItems {
             var bits = 0;
             foreach (var item in Items) {
                 var bit = item as DataItemBitEnum;
-                if (bit == null || bit.ReadOnly) {
+                if (bit == null || bit.ReadOnly || bit.IsSetReadOnlyAttribute()) {
                     continue;
                 }
 

@@ -86,6 +86,9 @@ namespace Taldetec.Plugins.Device.heat.WriteConvertors
             GenerateDeviceSetupBitsContainer(dataItemIn_, out mbusValue_);
           }
           break;
+        // The activated levels (a virtual item, not in the device) are written with their
+        // container (R_ui16DispLevelMaskPara); the item itself makes no value.
+        case ((int)EDataItem.HEAT_DISPLAY_LEVELS_VIRTUAL):
         case ((int)EDataItem.HeatComDataContainerDisplayLevelsBits):
           {
             GenerateDisplayLevelsBitsContainer(dataItemIn_, out mbusValue_);

@@ -9,7 +9,7 @@ namespace Taldetec.Tests.DeviceJobs
     /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
     /// read's software version, installation location and error code, with the meter's error state
     /// below it, its other pages the energy, volume and temperature difference; a parameter typed there
-    /// and a display unit picked there are written with its Configuring.
+    /// and a display unit picked there are written with its Configuring, and so are display levels ticked there.
     /// </summary>
     public class HeatJobTests
     {
@@ -75,6 +75,19 @@ namespace Taldetec.Tests.DeviceJobs
                 MaskJob.Button(mask, "Meter readings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("4.711 MWh", MaskJob.Value(mask, "Current meter reading").Replace(',', '.'));
+
+                // the display levels: level 9 ticked in the popup of "Activated levels" is written with Configuring
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("", MaskJob.GridValue(mask, "Activated levels"));
+                MaskJob.TickGridPopup(mask, "Activated levels", "9. Maximum values");
+                MaskJob.Press(run_, mask, "&Configuring");
+                // R_ui16DispLevelMaskPara at 029Eh: bit 9
+                Assert.Equal(new byte[] { 0x00, 0x02 }, meter.Image(0x029E, 2));
+                MaskJob.Press(run_, mask, "&Readout");
+                MaskJob.Button(mask, "Parameter settings").PerformClick();
+                run_.Pump(300);
+                Assert.Equal("9", MaskJob.GridValue(mask, "Activated levels"));
             });
         }
     }

@@ -231,6 +231,17 @@ namespace Taldetec.Tests.DeviceJobs
             grid.CloseEditor();
         }
 
+        /// <summary> Ticks the check box of the text in the popup the editor of the row of the caption in the property grid shown opens, presses its OK and leaves it. </summary>
+        public static void TickGridPopup(Form mask_, string caption_, string box_)
+        {
+            PropertyGridControl grid = ShowEditor(mask_, caption_);
+            var popup = (PopupContainerEdit)grid.ActiveEditor;
+            popup.ShowPopup();
+            MainWindowRun.Descendants(popup.Properties.PopupControl).OfType<CheckEdit>().First(c_ => c_.Visible && c_.Text == box_).Toggle();
+            MainWindowRun.Descendants(popup.Properties.PopupControl).OfType<Button>().First(b_ => b_.Text == "&OK").PerformClick();
+            grid.CloseEditor();
+        }
+
         private static void Wait(MainWindowRun run_, Func<bool> condition_, string what_, int seconds_)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds_);

@@ -2103,7 +2103,7 @@ namespace Taldetec.Api.Data.DataItems
         [EnumOrder(-1)]
         HeatComComponent = 16747,
         [EnumOrder(-1)]
-        HeatComDataContainerDisplayLevelsBits = 16748,
+        HeatComDataContainerDisplayLevelsBits = HEAT_DISPLAYS_LEVELS_BITS_IW,
         [EnumOrder(-1)]
         HeatComDataContainerId = 16749,
         [EnumOrder(-1)]

@@ -12,7 +12,8 @@ namespace Taldetec.Tests.DeviceJobs
     /// is shown on the mask's parameter page, where Configuring is enabled; its general page shows the
     /// read's software version, installation location and error code, with the meter's error state
     /// below it, its other pages the energy, volume and temperature difference; a parameter typed there
-    /// and a display unit picked there are written with its Configuring, which then leaves no row marked as changed.
+    /// and a display unit picked there are written with its Configuring, which then leaves no row marked as changed;
+    /// so are the way back to kWh and display levels ticked there.
     /// </summary>
     public class HeatJobTests
     {
@@ -84,16 +85,21 @@ namespace Taldetec.Tests.DeviceJobs
                 run_.Pump(300);
                 Assert.Equal("4.711 MWh", MaskJob.Value(mask, "Current meter reading").Replace(',', '.'));
 
-                // and back to kWh: bit 2 of 02AEh cleared again
+                // back to kWh (bit 2 of 02AEh cleared again), and level 9 ticked in the popup of "Activated levels"
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
+                Assert.Equal("", MaskJob.GridValue(mask, "Activated levels"));
                 MaskJob.PickGridValue(mask, "Display unit", "kWh");
+                MaskJob.TickGridPopup(mask, "Activated levels", "9. Maximum values");
                 MaskJob.Press(run_, mask, "&Configuring");
                 Assert.Equal(new byte[] { 0 }, meter.Image(0x02AE, 1));
+                // R_ui16DispLevelMaskPara at 029Eh: bit 9
+                Assert.Equal(new byte[] { 0x00, 0x02 }, meter.Image(0x029E, 2));
                 MaskJob.Press(run_, mask, "&Readout");
                 MaskJob.Button(mask, "Parameter settings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("kWh", MaskJob.GridValue(mask, "Display unit"));
+                Assert.Equal("9", MaskJob.GridValue(mask, "Activated levels"));
                 MaskJob.Button(mask, "Meter readings").PerformClick();
                 run_.Pump(300);
                 Assert.Equal("4711 kWh", MaskJob.Value(mask, "Current meter reading"));

@@ -316,6 +316,8 @@ namespace Taldetec.Api.Common.Communication {
 				}
 			}
 
+			_cancellationPending = false;
+
 			if (ComTrace.IsEnabled) {
 				var bldTrace = new System.Text.StringBuilder();
 				bldTrace.AppendFormat("RD({0:D2}): ", _currentBufLen);
@@ -383,6 +385,8 @@ namespace Taldetec.Api.Common.Communication {
 					if ((_comportSetup != null) && (_comportSetup.BaseStream != null)) {
 						stream = _comportSetup.BaseStream;
 					}
+				} else {
+					_writeErrorHappens = false;
 				}
 
 				if (stream != null) {

@@ -35,6 +35,9 @@ namespace Taldetec.Api.Common.Communication {
 
 		protected ProtocolAsyncBase(ICommunicationAsync communication_) {
 			_communication = communication_;
+			if (_communication != null) {
+				_communication.OnDataReceived += communication_OnDataReceived;
+			}
 		}
 
 		public abstract int Id { get; }

@@ -795,7 +795,8 @@ public class AssemblyInformation
     private DateTime? RetrieveLinkerTimestamp()
     {
         // Reads the link time from the PE header of the assembly file. Returns null when the file
-        // is unknown or missing, or when the stamp is not positive.
+        // is unknown or missing, when the stamp is not positive, or when the build is
+        // reproducible, since its stamp is then not a time.
         string filePath = this.FullPath;
         if (string.IsNullOrEmpty(filePath))
         {
@@ -840,6 +841,19 @@ public class AssemblyInformation
             {
                 stampOffset = System.BitConverter.ToInt32(bytes, advOffset);
                 stampOffset = System.BitConverter.ToInt32(bytes, (stampOffset + peHeaderOffset));
+            }
+
+            // A reproducible build stores a content hash in TimeDateStamp instead of a time.
+            using (var peStream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+            using (var peReader = new System.Reflection.PortableExecutable.PEReader(peStream))
+            {
+                foreach (var entry in peReader.ReadDebugDirectory())
+                {
+                    if (entry.Type == System.Reflection.PortableExecutable.DebugDirectoryEntryType.Reproducible)
+                    {
+                        return null;
+                    }
+                }
             }
         }
         catch

@@ -61,8 +61,8 @@ public static class ComputerInfo
     }
 
     /// <summary>
-    /// The returned text depends on the major and minor version. The platform is consulted only for
-    /// major 4 and for majors that have no Windows name.
+    /// The returned text depends on the major and minor version. Unix, Mac OS and Xbox are named by
+    /// platform alone.
     /// </summary>
     public static string GetOperatingSystemName()
     {
@@ -380,9 +380,9 @@ public static class ComputerInfo
     {
         string name;
 
-        // The major version is checked before the platform. The platform names under default are
-        // reached only for majors other than 4, 5, 6 and 10.
-        switch (version_.Major)
+        // Unix, Mac OS and Xbox always go to the platform names under default. Other platforms
+        // reach default only for majors other than 4, 5, 6 and 10.
+        switch (platformId_ == PlatformID.Unix || platformId_ == PlatformID.MacOSX || platformId_ == PlatformID.Xbox ? -1 : version_.Major)
         {
             case 4:
             {

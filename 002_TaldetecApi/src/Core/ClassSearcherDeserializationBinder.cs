@@ -71,7 +71,12 @@ namespace Taldetec.Api.Core
                     else {
                         // Try to load the file out of the assembly base path
                         string localFilePath = System.IO.Path.Combine(baseModulePath, refAssembly.Name + ".dll");
-                        assemblyWasFullyLoaded = Assembly.LoadFrom(localFilePath); 
+                        try {
+                            assemblyWasFullyLoaded = Assembly.LoadFrom(localFilePath);
+                        }
+                        catch {
+                            assemblyWasFullyLoaded = null;
+                        }
                     }
 
                     // The assembly loaded correctly so now search for the type

@@ -188,8 +188,23 @@ namespace Taldetec.Api.Core
             using (MemoryStream ms = new MemoryStream(buffer_)) {
 
                 if (fromSoapFormat_ == false) {
-                    XmlSerializer serializer = new XmlSerializer(dataType_);
-                    result = serializer.Deserialize(ms);
+                    DataContractSerializer dcSerializer;
+                    try {
+                        dcSerializer = new DataContractSerializer(dataType_);
+                    }
+                    catch {
+                        dcSerializer = null;
+                    }
+
+                    if (dcSerializer != null) {
+                        using (XmlReader xmlRd = XmlReader.Create(ms)) {
+                            result = dcSerializer.ReadObject(xmlRd);
+                        }
+                    }
+                    else {
+                        XmlSerializer serializer = new XmlSerializer(dataType_);
+                        result = serializer.Deserialize(ms);
+                    }
                 }
                 else {
                     SoapFormatter soapFormatter = new SoapFormatter();
@@ -201,6 +216,12 @@ namespace Taldetec.Api.Core
                         // The binder searches the primary assembly for an appropriate match for the serialized object.
                         soapFormatter.Binder = new ClassSearcherDeserializationBinder(callingAssembly);
                         result = soapFormatter.Deserialize(ms);
+
+                        // The stored SOAP data may wrap the XML representation of the object
+                        byte[] xmlData = result as byte[];
+                        if (xmlData != null && dataType_ != typeof(byte[])) {
+                            result = LoadXml(dataType_, xmlData, false);
+                        }
                     }
                     catch (System.Exception ex)
                     {

@@ -18,9 +18,8 @@ namespace Taldetec.Api.Data.Converters
     {
         public override bool GetStandardValuesSupported(ITypeDescriptorContext context_)
         {
-            // Standard values are claimed as supported and exclusive, but no GetStandardValues
-            // override appears in this class.
-            return true;    // returns values form GetStandardValues method
+            // No GetStandardValues override appears in this class, so no standard values are offered.
+            return false;   // free text entry of hex digits
         }
 
         public override bool GetStandardValuesExclusive(ITypeDescriptorContext context_)

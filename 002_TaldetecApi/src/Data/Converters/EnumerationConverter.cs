@@ -239,9 +239,9 @@ namespace Taldetec.Api.Data.Converters
 				// True becomes 1 and false 0, then is mapped through the property's current
 				// IDataEnum value.
 				objVal_ = (bool)objVal_ ? 1 : 0;
-				// Context is dereferenced without a null check here and in the integer branch
-				// below.
-				if (context_.PropertyDescriptor != null)
+				// Without a property context no property value is consulted; the integer branch
+				// below then maps the number onto the converter's own enum type.
+				if (context_ != null && context_.PropertyDescriptor != null)
 				{
 					Object propValue = context_.PropertyDescriptor.GetValue(context_.Instance);
 					var enumInterface = propValue as IDataEnum;
@@ -258,7 +258,7 @@ namespace Taldetec.Api.Data.Converters
 			{
 				object realType = null;
 				Enum enumDefVal = null;
-				if (context_.PropertyDescriptor != null)
+				if (context_ != null && context_.PropertyDescriptor != null)
 				{
 					Object propValue = context_.PropertyDescriptor.GetValue(context_.Instance);
 					var enumInterface = propValue as IDataEnum;
@@ -289,6 +289,12 @@ namespace Taldetec.Api.Data.Converters
 						objVal_.GetEnumValue(out outVal, realType.GetType(), enumDefVal, true);
 						return outVal;
 					}
+				}
+				else if (RealEnumType.IsEnum)
+				{
+					Enum outVal;
+					objVal_.GetEnumValue(out outVal, RealEnumType, (Enum)RealEnumType.GetDefault(), true);
+					return outVal;
 				}
 			}
 

@@ -37,9 +37,7 @@ namespace Taldetec.Api.Data.Converters
 							// minutes are truncated, not rounded.
 							double loadAsDouble = item.ItemValue / 100.0;
 							int hoursVal = (int)Math.Truncate(loadAsDouble);
-							double minuteDouble = (loadAsDouble - hoursVal);
-
-							int minutesVal = (int)(minuteDouble * 60);
+							int minutesVal = item.ItemValue % 100 * 60 / 100;
 							ret = String.Format("{0} h, {1} min", hoursVal, minutesVal);
 						}
 					}

@@ -215,6 +215,7 @@ namespace Taldetec.Api.Data.Converters
             object _result = null;
             string _str = objValue_ as System.String;
             DbString _dbString = objValue_ as DbString;
+            ExportString _exportString = objValue_ as ExportString;
             DataItemValueBase _taldetecValue = objValue_ as DataItemValueBase;
 
             if (_str != null)
@@ -251,6 +252,10 @@ namespace Taldetec.Api.Data.Converters
             else if (_dbString != null)
             {
                 _result = GetValue(context_, culture_, _dbString.Data);
+            }
+            else if (_exportString != null)
+            {
+                _result = GetValue(context_, culture_, _exportString.Data);
             }
             else if (objValue_ is long)
             {

@@ -257,6 +257,7 @@ namespace Taldetec.Api.Data.Converters
 			object convertedValue = null;
 			string strValue = objValue_ as string;
 			DbString infoV2 = objValue_ as DbString;
+			ExportString exportV2 = objValue_ as ExportString;
 			DataItemValueBase dataItemValue = objValue_ as DataItemValueBase;
 
 			if (strValue != null)
@@ -305,6 +306,10 @@ namespace Taldetec.Api.Data.Converters
 			{
 				// to support general Int types within DataItemV2
 				convertedValue = GetValue(context_, culture_, infoV2.Data);
+			}
+			else if (exportV2 != null)
+			{
+				convertedValue = GetValue(context_, culture_, exportV2.Data);
 			}
 			else if (objValue_ is int)
 			{

@@ -66,9 +66,8 @@ namespace Taldetec.Api.Data.Converters
             {
                 string retTxt = strValue.Trim();
 
-                // Without a property descriptor string input returns null, and context_ is not
-                // null-checked before this access.
-                if (context_.PropertyDescriptor != null)
+                // Without a context or property descriptor string input returns null.
+                if (context_ != null && context_.PropertyDescriptor != null)
                 {
                     PropertyDescriptor propDesc = context_.PropertyDescriptor;
                     bool finishCheckMode = TypeConverterHelper.GetFinishCheckMode(propDesc);

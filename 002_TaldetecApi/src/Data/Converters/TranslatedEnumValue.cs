@@ -107,9 +107,14 @@ namespace Taldetec.Api.Data.Converters
 			return eq;
 		}
 
-		public bool Equals(object obj_)
+		public override bool Equals(object obj_)
 		{
 			return Equals(obj_ as TranslatedEnumValue);
+		}
+
+		public override int GetHashCode()
+		{
+			return Text == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Text);
 		}
 
 		/// <summary>

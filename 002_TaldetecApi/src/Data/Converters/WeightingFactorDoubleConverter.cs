@@ -24,7 +24,7 @@ namespace Taldetec.Api.Data.Converters
 					// scaled. This needs a culture; without one it falls through to the scaled
 					// path.
 					o = double.Parse(value2Conv.Data, CultureInfo.InvariantCulture).ToString(culture_);
-					o = Convert.ToDouble(o);
+					o = Convert.ToDouble(o, culture_);
 				}
 			}
 

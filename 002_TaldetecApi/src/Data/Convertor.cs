@@ -233,9 +233,8 @@ namespace Taldetec.Api.Data
                 d = data_;
                 bNegative = d < 0;
             }
-            // The range is checked on data_, not d, so with checkSign_ off a negative input passes
-            // here with its sign bit masked off.
-            if (data_ >= -999 && data_ <= 9999)
+            // The range is checked on data_, and with checkSign_ off a negative input is rejected.
+            if ((checkSign_ || data_ >= 0) && data_ >= -999 && data_ <= 9999)
             {
                 // first convert low part
                 byte nLow = Convertor.SByteToBcd2((sbyte)(Math.Abs(d) % 100), checkSign_);
@@ -305,7 +304,7 @@ namespace Taldetec.Api.Data
                 d = data_;
                 bNegative = d < 0;
             }
-            if (data_ >= -9999999 && data_ <= 99999999)
+            if ((checkSign_ || data_ >= 0) && data_ >= -9999999 && data_ <= 99999999)
             {
                 int nPositive = Math.Abs(d);
                 Int32 nLow = nPositive % 10000;
@@ -369,7 +368,7 @@ namespace Taldetec.Api.Data
                 d = data_;
                 bNegative = d < 0;
             }
-            if (data_ >= -99999999999 && data_ <= 999999999999)
+            if ((checkSign_ || data_ >= 0) && data_ >= -99999999999 && data_ <= 999999999999)
             {
                 UInt32 nbcd8Low = Convertor.Int32ToBcd8((int)(Math.Abs(d) % 100000000), checkSign_);
                 UInt32 nbcd8High = Convertor.Int32ToBcd8((int)(Math.Abs(d) / 100000000), checkSign_);
@@ -945,9 +944,9 @@ namespace Taldetec.Api.Data
             Int32 nSize = Marshal.SizeOf(typeof(T));
             byte[] ui8Buffer = new byte[nSize];
             IntPtr ptr = Marshal.AllocHGlobal(nSize);
-            // fDeleteOld is true while the buffer is fresh uninitialised memory from AllocHGlobal.
+            // fDeleteOld is false because the buffer is fresh uninitialised memory from AllocHGlobal.
             // This matters for structs with reference fields.
-            Marshal.StructureToPtr(dataStruct_, ptr, true);
+            Marshal.StructureToPtr(dataStruct_, ptr, false);
             Marshal.Copy(ptr, ui8Buffer, 0, nSize);
             Marshal.FreeHGlobal(ptr);
             return ui8Buffer;
@@ -1287,9 +1286,9 @@ namespace Taldetec.Api.Data
                     if (dtuTmp != null && dtuTmp.IsValid)
                     {
                         meterTime = dtuTmp.DateTime;
-                        // A valid timestamp sets valid to true even when the value part failed to
-                        // parse, so the value's own Valid flag must carry that failure.
-                        valid = true;
+                        // A valid timestamp keeps the value part's own Valid flag, so a value that
+                        // failed to parse stays invalid.
+                        valid = meterValue.Valid;
                     }
                     else
                     {
@@ -1338,7 +1337,7 @@ namespace Taldetec.Api.Data
                 bool valid = false;
                 double value = Int32.MinValue;
 
-                if (Char.IsDigit(valueIn_[0]))
+                if (Char.IsDigit(valueIn_[0]) || valueIn_[0] == '-')
                 {
                     try
                     {

@@ -109,7 +109,7 @@ namespace Taldetec.Api.Data.DataItems
         protected DataItem(EDataItem eId_, string name_, bool isValid_, DataItemCategory category_)
         {
             Id = eId_;
-            // Name is never null, which GetHashCode relies on.
+            // Name is never null.
             Name = name_ ?? string.Empty;
             Category = category_;
             CategoryVisible = true;
@@ -575,7 +575,6 @@ namespace Taldetec.Api.Data.DataItems
 
         private void UpdateAttributes()
         {
-            Type type = GetType();
             bool isVisible = IsUIState(EUiState.Visible);
             var browsAttr = TypeConverterHelper.GetAttribute<System.ComponentModel.BrowsableAttribute>(this);
             if (browsAttr != null)
@@ -596,10 +595,9 @@ namespace Taldetec.Api.Data.DataItems
                 {
                     browsAttr = new System.ComponentModel.BrowsableAttribute(false);
                     Attribute[] attrArray = { browsAttr };
-                    // This Browsable(false) is registered on the item's type, so it affects all
-                    // instances of the type, unlike the ReadOnly attribute below, which is per
-                    // instance.
-                    TypeDescriptor.AddAttributes(type, attrArray);
+                    // This Browsable(false) is registered on this instance only, like the ReadOnly
+                    // attribute below.
+                    TypeDescriptor.AddAttributes(this, attrArray);
                 }
             }
 
@@ -759,7 +757,8 @@ namespace Taldetec.Api.Data.DataItems
 
         public override bool Equals(object obj_)
         {
-            return CompareTo(obj_) == 0;
+            var item = obj_ as DataItem;
+            return item != null && Equals(item);
         }
 
         public virtual bool Equals(DataItem other_)
@@ -768,7 +767,7 @@ namespace Taldetec.Api.Data.DataItems
         }
 
         /// <summary>
-        /// Hashes Id and Name, e.g. hash = (17*23 + Id.GetHashCode())*23 + Name.GetHashCode().
+        /// Hashes Id and DataType, e.g. hash = (17*23 + Id.GetHashCode())*23 + DataType.GetHashCode().
         /// </summary>
         public override int GetHashCode()
         {
@@ -776,7 +775,7 @@ namespace Taldetec.Api.Data.DataItems
             hash *= 23;
             hash += Id.GetHashCode();
             hash *= 23;
-            hash += Name.GetHashCode();
+            hash += DataType.GetHashCode();
 
             return hash;
         }

@@ -937,26 +937,7 @@ namespace Taldetec.Api.Data.DataItems
 
         public override int GetHashCode()
         {
-            int ret = base.GetHashCode();
-
-            string tName = null;
-            // Some items throw NotImplementedException from TranslatedName. In that case the hash
-            // falls back to the base hash alone.
-            try
-            {
-                tName = TranslatedName;
-            }
-            catch (NotImplementedException)
-            {
-            }
-
-            if (tName != null)
-            {
-                ret *= 23;
-                ret += tName.GetHashCode();
-            }
-
-            return ret;
+            return base.GetHashCode();
         }
 
         public override int CompareTo(object obj_)

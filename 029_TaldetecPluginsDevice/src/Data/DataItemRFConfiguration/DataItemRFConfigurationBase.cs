@@ -670,7 +670,7 @@ namespace Taldetec.Plugins.Device.Data.DataItemRFConfiguration
 
 		public override Boolean Equals(Object obj_)
 		{
-			return CompareTo(obj_) == 0;
+			return obj_ != null && CompareTo(obj_) == 0;
 		}
 
 		public override Int32 GetHashCode()

@@ -75,7 +75,7 @@ namespace Taldetec.Api.Data.DataItems
             else
                 _enumTypeInit2 = typeof(Enum);
 
-			_enumType2 = _enumTypeInit;
+			_enumType2 = _enumTypeInit2;
         }
 
 		#region Properties
@@ -269,7 +269,7 @@ namespace Taldetec.Api.Data.DataItems
                     // Null resets to the init value and also clears the modified and error state,
                     // which is unlike DataItemDouble.
                     if (InitValue != null)
-                        base.Value = (Enum)InitValue;
+                        base.Value = InitValue;
                     else
                         base.Value = null;
 
@@ -336,7 +336,7 @@ namespace Taldetec.Api.Data.DataItems
                 if (value == null)
                 {
                     if (InitValue2 != null)
-                        base.Value2 = (Enum)InitValue2;
+                        base.Value2 = InitValue2;
                     else
                         base.Value2 = null;
 

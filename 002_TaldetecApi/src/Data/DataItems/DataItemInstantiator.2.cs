@@ -37,7 +37,7 @@ namespace Taldetec.Api.Data.DataItems {
       Type t = typeof(TDataItem);
     }
     public static TDataItem New() {
-      return InstantiatorImpl.CtorFunc0();
+      return InstantiatorImpl0.CtorFunc0();
     }
     /// <summary>
     /// Needs a public constructor (int, string, bool, DataItemCategory) on TDataItem, or the first
@@ -123,9 +123,11 @@ namespace Taldetec.Api.Data.DataItems {
     /// CtorFunc0 needs a public parameterless constructor; Expression.New throws when the type has
     /// none.
     /// </summary>
-    private static class InstantiatorImpl {
+    private static class InstantiatorImpl0 {
       public static readonly Func<TDataItem> CtorFunc0 = Expression.Lambda<Func<TDataItem>>(
                                               Expression.New(typeof(TDataItem))).Compile();
+    }
+    private static class InstantiatorImpl {
       public static readonly Func<int, string, bool, DataItemCategory, TDataItem> CtorFunc =
                     CreateLambdaExpression<Func<int, string, bool, DataItemCategory, TDataItem>>
                           (typeof(int), typeof(string), typeof(bool), typeof(DataItemCategory)).Compile();

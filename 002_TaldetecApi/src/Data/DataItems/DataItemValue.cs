@@ -54,6 +54,8 @@ namespace Taldetec.Api.Data.DataItems {
       var compObjOt = other_.ItemValue as IComparable;
       if (compObj != null) {
         cmp = compObj.CompareTo(compObjOt);
+      } else if (ItemValue == null && compObjOt != null) {
+        cmp = -compObjOt.CompareTo(null);
       }
 
       if (cmp == 0) {
@@ -100,8 +102,8 @@ namespace Taldetec.Api.Data.DataItems {
       return CompareTo(otherValue_) == 0;
     }
     /// <summary>
-    /// Items of a different runtime type always give -1 whichever side is asked, so this order is
-    /// not symmetric across types.
+    /// Items of a different runtime type are ordered by their type name, so this order stays
+    /// symmetric across types.
     /// </summary>
     public override int CompareTo(object obj_) {
       if (obj_ == null) {
@@ -109,7 +111,7 @@ namespace Taldetec.Api.Data.DataItems {
       }
 
       if (GetType() != obj_.GetType()) {
-        return -1;
+        return string.CompareOrdinal(GetType().AssemblyQualifiedName, obj_.GetType().AssemblyQualifiedName);
       }
 
       var diValTValue = obj_ as DataItemValue<TValue>;

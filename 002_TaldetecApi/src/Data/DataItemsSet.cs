@@ -336,6 +336,7 @@ namespace Taldetec.Api.Data
                                 iOwner = oVal.Clone(CloneMode) as DataItemContainerInteger;
                                 if (iOwner != null)
                                 {
+                                    clone.Add(iOwner);
                                     // get bit item from cloned integer item
                                     xit = iOwner.Find(di.Id);
                                 }
@@ -360,7 +361,11 @@ namespace Taldetec.Api.Data
                     }
                     else
                     {
-                        xit = (DataItem)dib.Clone(CloneMode);
+                        // An integer container may already be in the clone when one of its bits came first.
+                        if (!(di is DataItemContainerInteger) || clone.Find(di.Id) == null)
+                        {
+                            xit = (DataItem)dib.Clone(CloneMode);
+                        }
                     }
 
                 }

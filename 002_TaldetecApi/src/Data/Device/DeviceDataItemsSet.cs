@@ -242,7 +242,7 @@ namespace Taldetec.Api.Data.Device
             ret_.ModelVersion = ModelVersion;
             // This must stay after the ModelVersion assignment, or the setter would overwrite the
             // cloned value.
-            ret_.AlbatrosId = AlbatrosId.Clone();
+            ret_.AlbatrosId = AlbatrosId != null ? AlbatrosId.Clone() : ret_.AlbatrosId;
             ret_.FabricationNumber = FabricationNumber;
             if (DataItemDependencies != null)
             {
@@ -622,6 +622,12 @@ namespace Taldetec.Api.Data.Device
             // found below.
             ret |= ValidState() | other_.ValidState();
 
+            ECheckIdentErrors missing = ECheckIdentErrors.ManufacturerId | ECheckIdentErrors.DeviceType | ECheckIdentErrors.SoftwareVersion | ECheckIdentErrors.IdentificationNumber | ECheckIdentErrors.Medium | ECheckIdentErrors.ModelVersion | ECheckIdentErrors.FabricationNumber;
+            if ((ret & missing) != ECheckIdentErrors.Ok)
+            {
+                return ret;
+            }
+
             if (!ManufacturerId.Equals(other_.ManufacturerId))
             {
                 ret |= ECheckIdentErrors.ManufacturerId;
@@ -701,7 +707,7 @@ namespace Taldetec.Api.Data.Device
                     var manufacturers = new [] { "QDS", "LSE" };
 
                     var manString = ManufacturerId.Value.ToString();
-                    var compareString = other.ManufacturerId.Value.ToString();
+                    var compareString = other.ManufacturerId != null ? other.ManufacturerId.Value.ToString() : null;
 		            if (manufacturers.Any(s_ => s_.Equals(manString)) && manufacturers.Any(s_ => s_.Equals(compareString)))
 		            {
 		                ret = 0;
@@ -834,7 +840,7 @@ namespace Taldetec.Api.Data.Device
                 Add(otherInterface.DeviceType);
             }
 
-            if (thisInterface.FabricationNumber != null)
+            if (_diFabricationNumber != null)
             {
                 thisInterface.FabricationNumber.CopyFrom(otherInterface.FabricationNumber);
             }
@@ -843,7 +849,7 @@ namespace Taldetec.Api.Data.Device
                 Add(otherInterface.FabricationNumber);
             }
 
-            if (thisInterface.IdentificationNumber != null)
+            if (_identificationNumber != null)
             {
                 thisInterface.IdentificationNumber.CopyFrom(otherInterface.IdentificationNumber);
             }

@@ -39,9 +39,7 @@ public class DataItemCollectionChannelDataConverter : ExpandableObjectConverter 
 	protected virtual object GetValue( ITypeDescriptorContext context_, CultureInfo culture_, object value_ ) {
 		int destValue = 0;
 		try{
-			object objTmp = base.ConvertFrom( context_, culture_, value_ );
-			if ( objTmp != null )
-				destValue = (int)objTmp;
+			destValue = Convert.ToInt32( value_, culture_ );
 		}
 		catch{}
 		return destValue;

@@ -27,7 +27,7 @@ namespace Taldetec.Api.Data
         public override string ToString()
         {
             // Seconds and milliseconds are not shown; 07:05:59 prints as 07:05.
-            return $"{_timeSpan.Hours:00}:{_timeSpan.Minutes:00}";
+            return $"{_timeSpan.Days * 24 + _timeSpan.Hours:00}:{_timeSpan.Minutes:00}";
         }
 
         public bool Valid

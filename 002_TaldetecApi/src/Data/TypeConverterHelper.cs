@@ -212,11 +212,12 @@ public static class TypeConverterHelper {
 						throw new DataException.ExceptionValueIsMandatory( valName_ );
 				}
 
-				// MaxSymbols is checked only when MinSymbols is positive, so a maximum on its own
-				// is never enforced.
+				// Each limit is checked only when it is positive; a zero limit means no limit.
 				if ( attrValChk_.MinSymbols > 0 ) {
 					if ( strVal_.Length < attrValChk_.MinSymbols )
 						throw new DataException.ExceptionNotEnoughtSymbolsForValue( valName_, strVal_, strVal_.Length, attrValChk_.MinSymbols );
+				}
+				if ( attrValChk_.MaxSymbols > 0 ) {
 					if ( strVal_.Length > attrValChk_.MaxSymbols )
 						throw new DataException.ExceptionTooManySymbolsForValue( valName_, strVal_, strVal_.Length, attrValChk_.MaxSymbols );
 				}
@@ -600,7 +601,7 @@ public static class TypeConverterHelper {
 						destValue = Convert.ToString( value_, cultureEng );
 						// For database text, a double written without a point gets ".0" appended,
 						// so 3 becomes "3.0" and is read back as a real. Exponent forms such as
-						// "1E+20" also get the suffix.
+						// "1E+20" and non-numeric texts such as NaN are left as they are.
 						if ( destType_ == typeof( DbString ) ) { // add ".0" for correct parsing of a real
 							if ( value_ is double  ||  value_ is float ) {
 								destValue = AppendDecimalPointIfNeeded( (string)destValue );
@@ -619,7 +620,7 @@ public static class TypeConverterHelper {
 			if ( string.IsNullOrWhiteSpace( str_ ) )
 				return str_;
 
-			if ( str_.IndexOf( '.' ) < 0 )
+			if ( str_.IndexOf( '.' ) < 0 && str_.Trim().TrimStart( '-' ).All( char.IsDigit ) )
 				str_ = str_.Trim() + ".0";
 
 			return str_;

@@ -117,8 +117,8 @@ namespace Taldetec.Api.Export.BusinessObjects.Common
                     break;
 
                 case TaldetecDateTime.EDateIntervals.EveryYear:
-                    // The "00 " format adds a space after the day, for example "05 .03.--".
-                    finalValue = dateTime_.Day.ToString("00 ")+"."+dateTime_.Month.ToString("00")+".--";
+                    // Day and month are shown and the year repeats, for example "05.03.--".
+                    finalValue = dateTime_.Day.ToString("00")+"."+dateTime_.Month.ToString("00")+".--";
                     break;
             }                      
 

@@ -73,11 +73,11 @@ namespace Taldetec.Api.Extensions
             if (!ChangeToUInt64<T>(value_, out ival))
                 return value_;
 
-            // Results that no longer fit T, such as setting bit 31 of an int, make
-            // Convert.ChangeType throw OverflowException instead of returning value_.
+            // Signed results are cut back to the width of T, so setting bit 31 of an int
+            // gives a negative int.
             ival |= ((ulong)1 << bitPos_);
 
-            return ChangeToType<T, ulong>(ival);
+            return FromUInt64Bits<T>(ival);
         }
 
         /// <summary>Clears the bit specified by <paramref name="bitPos_"/>.</summary>
@@ -93,7 +93,7 @@ namespace Taldetec.Api.Extensions
 
             ival &= ~((ulong)1 << bitPos_);
 
-            return ChangeToType<T, ulong>(ival);
+            return FromUInt64Bits<T>(ival);
         }
 
         /// <summary>Sets the bits specified by <paramref name="bits_"/></summary>
@@ -112,7 +112,7 @@ namespace Taldetec.Api.Extensions
 
             ival |= ichk;
 
-            return ChangeToType<T, ulong>(ival);
+            return FromUInt64Bits<T>(ival);
         }
 
         /// <summary>Clears the bits specified by <paramref name="bits_"/>.</summary>
@@ -131,7 +131,7 @@ namespace Taldetec.Api.Extensions
 
             ival &= ~ichk;
 
-            return ChangeToType<T, ulong>(ival);
+            return FromUInt64Bits<T>(ival);
         }
 
         /// <summary>
@@ -240,6 +240,21 @@ namespace Taldetec.Api.Extensions
             if (retv != null)
                 return (TRet)retv;
             return default(TRet);
+        }
+
+        /// <summary>
+        /// Converts a bit pattern back to T, keeping signed types to their own width.
+        /// </summary>
+        static T FromUInt64Bits<T>(ulong bits_) where T : struct, IConvertible
+        {
+            switch (Type.GetTypeCode(typeof(T)))
+            {
+                case TypeCode.SByte: return ChangeToType<T, sbyte>(unchecked((sbyte)bits_));
+                case TypeCode.Int16: return ChangeToType<T, short>(unchecked((short)bits_));
+                case TypeCode.Int32: return ChangeToType<T, int>(unchecked((int)bits_));
+                case TypeCode.Int64: return ChangeToType<T, long>(unchecked((long)bits_));
+                default: return ChangeToType<T, ulong>(bits_);
+            }
         }
 
         /// <summary>

@@ -190,7 +190,8 @@ namespace Taldetec.Api.Extensions {
       }
       /// <summary>
       /// Throws on a null value or type and on a non-enum type. Strings are tried in this order:
-      /// "0x" prefix hex, "h" suffix hex, signed decimal, unsigned decimal, bare hex, and last a
+      /// "0x" prefix hex, "h" suffix hex, signed decimal, unsigned decimal, bare hex unless the
+      /// string is a member name, and last a
       /// case-insensitive member name. A string that fits none ends in an ArgumentException
       /// carrying the original value.
       /// </summary>
@@ -257,7 +258,7 @@ namespace Taldetec.Api.Extensions {
             }
           }
           //Hex
-          if(bConvted==false) {
+          if((bConvted==false)&&(!Enum.GetNames(this.EnumType).Any(sName => sName.Equals(sVal, StringComparison.OrdinalIgnoreCase)))) {
             ulong eUIntVal;
             if(UInt64.TryParse(sVal,NumberStyles.HexNumber,dflCult,out eUIntVal)==true) {
               this.Signed   = null;
@@ -738,16 +739,18 @@ namespace Taldetec.Api.Extensions {
     }
     /// <summary>
     /// Values are cached per type in a static dictionary, sorted by the order attribute and then by
-    /// number. The dictionary is read and written without locking, and callers share the cached
+    /// number. The dictionary is read and written under a lock, and callers share the cached
     /// list instance.
     /// </summary>
     public static List<Enum> GetValues(this Type enumType_) {
       if(null==enumType_)               { throw(new ArgumentNullException("enumType_")); }
       if(!enumType_.IsEnumType()) {throw(new ArgumentException(EnumExtensions.CErrTypeNoEnum,"enumType_"));}
       List<Enum> listEnumValues;
-      if(!_dictEnumValues.TryGetValue(enumType_, out listEnumValues)) {
-        listEnumValues = EnumExtensions.SortByNumber(Enum.GetValues(enumType_).Cast<Enum>(),true);
-        _dictEnumValues.Add(enumType_,listEnumValues);
+      lock(_dictEnumValues) {
+        if(!_dictEnumValues.TryGetValue(enumType_, out listEnumValues)) {
+          listEnumValues = EnumExtensions.SortByNumber(Enum.GetValues(enumType_).Cast<Enum>(),true);
+          _dictEnumValues.Add(enumType_,listEnumValues);
+        }
       }
       return(listEnumValues);
     }
@@ -1237,7 +1240,7 @@ namespace Taldetec.Api.Extensions {
         } else if(eUIntVal > 0xF000000000000000ul) {
           listFlags.Add(eVal);
         } else {
-          while(eBit < eUIntVal) {
+          while((eBit < eUIntVal)&&(eBit < 0x8000000000000000ul)) {
             eBit <<= 1;
           }
           if(eBit==eUIntVal) {

@@ -1007,15 +1007,15 @@ namespace Taldetec.Api.Extensions {
       return(eEnum.ToInt32(out i32Val_, ignoreOverflow_, defaultVal_));
     }
     /// <summary>
-    /// The range check accepts -2147483648 up to 4294967295, so values between Int32.MaxValue and
-    /// UInt32.MaxValue pass and wrap: 4294967295 gives -1.
+    /// The range check accepts Int32's own range; with overflow ignored, values outside it keep
+    /// their low 32 bits: 4294967295 gives -1.
     /// </summary>
     public static bool ToInt32(this Enum enumVal_, out int i32Val_, bool ignoreOverflow_=true, int defaultVal_=0) {
       i32Val_ = defaultVal_;
       if(null==enumVal_) { return(false); }
       long i64Val = enumVal_.ToInt64(defaultVal_);
       // Negative numbers also pass: they are read from their 64-bit form.
-      if((ignoreOverflow_==false)&&((i64Val < unchecked((long)Int32.MinValue))||(i64Val > unchecked((long)UInt32.MaxValue))) ) {
+      if((ignoreOverflow_==false)&&((i64Val < unchecked((long)Int32.MinValue))||(i64Val > unchecked((long)Int32.MaxValue))) ) {
         string sErrMsg = EnumExtensions.CErrFmtValOutsideRange;
         sErrMsg = String.Format(sErrMsg,i64Val,typeof(Int32).GetFriendlyName());
         throw(new OverflowException(sErrMsg));
@@ -1075,13 +1075,14 @@ namespace Taldetec.Api.Extensions {
       return(eEnum.ToInt16(out i16Val_, ignoreOverflow_, defaultVal_));
     }
     /// <summary>
-    /// Accepts -32768 up to 65535; 65535 gives -1. Negative input is masked to its lower 16 bits.
+    /// Accepts -32768 up to 32767; with overflow ignored, input is masked to its lower 16 bits, so
+    /// 65535 gives -1.
     /// </summary>
     public static bool ToInt16(this Enum enumVal_, out short i16Val_, bool ignoreOverflow_=true, short defaultVal_=0) {
       i16Val_ = defaultVal_;
       if(null==enumVal_) { return(false); }
       long i64Val = enumVal_.ToInt64(defaultVal_);
-      if((ignoreOverflow_==false)&&((i64Val < unchecked((long)Int16.MinValue))||(i64Val > unchecked((long)UInt16.MaxValue))) ) {
+      if((ignoreOverflow_==false)&&((i64Val < unchecked((long)Int16.MinValue))||(i64Val > unchecked((long)Int16.MaxValue))) ) {
         string sErrMsg = EnumExtensions.CErrFmtValOutsideRange;
         sErrMsg = String.Format(sErrMsg,i64Val,typeof(Int16).GetFriendlyName());
         throw(new OverflowException(sErrMsg));
@@ -1141,13 +1142,14 @@ namespace Taldetec.Api.Extensions {
       return(eEnum.ToSByte(out i8Val_, ignoreOverflow_, defaultVal_));
     }
     /// <summary>
-    /// Accepts -128 up to 255; 255 gives -1, and -1 keeps its low byte and stays -1.
+    /// Accepts -128 up to 127; with overflow ignored, 255 gives -1, and -1 keeps its low byte and
+    /// stays -1.
     /// </summary>
     public static bool ToSByte(this Enum enumVal_, out sbyte i8Val_, bool ignoreOverflow_=true, sbyte defaultVal_=0) {
       i8Val_ = defaultVal_;
       if(null==enumVal_) { return(false); }
       long i64Val = enumVal_.ToInt64(defaultVal_);
-      if((ignoreOverflow_==false)&&((i64Val < unchecked((long)SByte.MinValue))||(i64Val > unchecked((long)Byte.MaxValue))) ) {
+      if((ignoreOverflow_==false)&&((i64Val < unchecked((long)SByte.MinValue))||(i64Val > unchecked((long)SByte.MaxValue))) ) {
         string sErrMsg = EnumExtensions.CErrFmtValOutsideRange;
         sErrMsg = String.Format(sErrMsg,i64Val,typeof(SByte).GetFriendlyName());
         throw(new OverflowException(sErrMsg));

@@ -395,7 +395,7 @@ namespace Taldetec.Api.Extensions
                 Int64 i64Val;
                 if (obj_.ToInt64(out i64Val))
                 {
-                    if (!ignoreOverflow_ && (i64Val < Int32.MinValue || i64Val > UInt32.MaxValue))
+                    if (!ignoreOverflow_ && (i64Val < Int32.MinValue || i64Val > Int32.MaxValue))
                     {
                         var sFmt = CErrFmtValOutsideRange;
                         sFmt = string.Format(sFmt, i64Val, TypeExtensions.GetFriendlyName(typeof(Int32)));
@@ -477,7 +477,7 @@ namespace Taldetec.Api.Extensions
                 Int64 i64Val;
                 if (obj_.ToInt64(out i64Val))
                 {
-                    if (!ignoreOverflow_ && (i64Val < Int16.MinValue || i64Val > UInt16.MaxValue))
+                    if (!ignoreOverflow_ && (i64Val < Int16.MinValue || i64Val > Int16.MaxValue))
                     {
                         var sFmt = CErrFmtValOutsideRange;
                         sFmt = string.Format(sFmt, i64Val, TypeExtensions.GetFriendlyName(typeof(Int16)));
@@ -558,7 +558,7 @@ namespace Taldetec.Api.Extensions
                 Int64 i64Val;
                 if (obj_.ToInt64(out i64Val))
                 {
-                    if (!ignoreOverflow_ && (i64Val < sbyte.MinValue || i64Val > byte.MaxValue))
+                    if (!ignoreOverflow_ && (i64Val < sbyte.MinValue || i64Val > sbyte.MaxValue))
                     {
                         var sFmt = CErrFmtValOutsideRange;
                         sFmt = string.Format(sFmt, i64Val, TypeExtensions.GetFriendlyName(typeof(sbyte)));

@@ -564,7 +564,11 @@ namespace Taldetec.Api.Extensions
                 retDict = new Dictionary<string, Type>(types.Length);
 
                 foreach(var item in types) {
-                    // A null entry from the partial type list would make GetFullName throw here.
+                    // Null entries from the partial type list are skipped, as GetFullName would throw on them.
+                    if(item == null) {
+                        continue;
+                    }
+
                     string fullTypeName = GetFullName(item);
                     if(String.IsNullOrWhiteSpace(fullTypeName)) {
                         continue;

@@ -83,21 +83,25 @@ namespace Taldetec.Api.Logging
         // Allow thread to flush remaining logs
         Thread.Sleep(0);
 
-        // Mark as disposed
-        _disposed = true;
-
         // Release thread
+        bool bThreadEnded = true;
         if (_thrLogging != null && _thrLogging.IsAlive)
         {
           try
           {
-            // Waits at most 2000 ms; a thread still running after that keeps going while the
-            // events below are disposed.
-            _thrLogging.Join(2000);
+            // Waits at most 2000 ms; a thread still running after that keeps going and its
+            // events below are left undisposed.
+            bThreadEnded = _thrLogging.Join(2000);
           }
           catch { }
         }
         _thrLogging = null;
+
+        // Mark as disposed
+        _disposed = true;
+
+        if (!bThreadEnded)
+          return;
 
         // Release events
         if (_evTerminate != null)
@@ -125,9 +129,13 @@ namespace Taldetec.Api.Logging
     {
       while (true)
       {
-        // Signalled before every wait, so Flush() returns once the thread is idle again; it is
-        // reset together with _evHasNewItems when new work arrives.
-        _evWaiting.Set();
+        // Signalled before a wait only when nothing is queued, so Flush() returns once the queue
+        // is drained; PutInQueue resets it when new work arrives.
+        lock (_logQueue)
+        {
+          if (_logQueue.Count == 0)
+            _evWaiting.Set();
+        }
 
         WaitHandle[] waitHandles = {
           _evHasNewItems,
@@ -176,7 +184,7 @@ namespace Taldetec.Api.Logging
                 // On exit the remaining entries run while the lock is held, so nothing enqueued
                 // during shutdown is lost; PutInQueue blocks until they finish.
                 foreach (Action item in _logQueue)
-                  item();
+                  RunItem(item);
 
                 _logQueue.Clear();
               }
@@ -187,7 +195,7 @@ namespace Taldetec.Api.Logging
           if (processingQueue != null && processingQueue.Count > 0)
           {
             foreach (Action item in processingQueue)
-              item();
+              RunItem(item);
 
             processingQueue.Clear();
           }
@@ -198,7 +206,10 @@ namespace Taldetec.Api.Logging
         }
 
         if (bExitThread)
+        {
+          _evWaiting.Set();
           break;
+        }
       }
     }
 
@@ -211,6 +222,12 @@ namespace Taldetec.Api.Logging
         logger_.Log(logEntry_.LogLevel, logEntry_.Message, logEntry_.Exception);
       else
         logger_.LogFormat(logEntry_.LogLevel, logEntry_.Message);
+    }
+
+    private static void RunItem(Action item_)
+    {
+      try { item_(); }
+      catch { }
     }
 
     // Intentionally blocks until all items in queue are flushed
@@ -231,16 +248,24 @@ namespace Taldetec.Api.Logging
       if (logger_ == null || logEntry_ == null)
         return;
       
-      // After Dispose starts, entries are written on the caller's thread because the worker may
-      // already be gone.
-      if (!Disposing)
+      // After stopping or Dispose starts, entries are written on the caller's thread because the
+      // worker may already be gone.
+      if (!IsStopping)
       {
         try
         {
           lock (_logQueue)
           {
+            // Looked at again under the lock that the worker's last pass takes too: once the
+            // worker has ended, nothing is queued or left waiting for it.
+            if (IsStopping)
+            {
+              DoLog(logger_, logEntry_);
+              return;
+            }
             // The lambda captures the logger and entry, so DoLog runs later on the worker thread.
             _logQueue.Enqueue(() => DoLog(logger_, logEntry_));
+            _evWaiting.Reset();
           }
           // Signal thread to process queue
           _evHasNewItems.Set();

@@ -89,7 +89,7 @@ namespace Taldetec.Api.Oem
                             }
                         }
 
-                        pos = this.Text.LastIndexOf(';') - 1;
+                        pos = this.Text.LastIndexOf(';');
                         if (pos >= 0)
                         {
                             if (pos > 0)

@@ -30,7 +30,8 @@ namespace Taldetec.Api.Database.BusinessObjects
         {
             bool retVal = true;
             // Every rule runs, without stopping at the first failure. Each failing rule adds its
-            // message, and since the list is not cleared here, repeated calls append again.
+            // message to the list, which is cleared first, so it holds only this call's messages.
+            mValidierungsFehler.Clear();
             foreach (var rule in mBusinessRules)
             {
                 if (!rule.Validate(this))

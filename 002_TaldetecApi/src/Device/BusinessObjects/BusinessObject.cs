@@ -36,6 +36,8 @@ namespace Taldetec.Api.Device.BusinessObjects
             // With no rules added, Validate returns true.
             bool successfullyValidated = true;
 
+            GetValidationErrors.Clear();
+
             // All rules run, even after one has failed, so every failing rule's message is
             // collected.
             foreach (BusinessRule rule in _mBusinessRules)
@@ -43,8 +45,6 @@ namespace Taldetec.Api.Device.BusinessObjects
                 if (rule.Validate(this) == false)
                 {
                     successfullyValidated = false;
-                    // The list is never cleared here. A second Validate call adds the same
-                    // messages again.
                     GetValidationErrors.Add(rule.ErrorMessage);
                 }
             }

@@ -28,6 +28,8 @@ namespace Taldetec.Api.Security.BusinessObjects
             // Validieren
             var erfolgreich = true;
 
+            _mValidierungsFehler.Clear();
+
             // Alle Geschäftsregeln überprüfen
             foreach (var regel in _mBusinessRules)
             {

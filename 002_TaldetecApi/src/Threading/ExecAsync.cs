@@ -130,6 +130,7 @@ namespace Taldetec.Api.Threading
 
                 _isStarted = true;
                 _error = Errors.None;
+                _finishWaiter.Reset();
                 LanguageHelper.StartThread(_worker);
             }
             else
@@ -192,7 +193,7 @@ namespace Taldetec.Api.Threading
             }
             _isStarted = false;
             // Released last, so a caller of WaitFinishing returns only after all completion
-            // notices. The event is never reset, so later waits return at once.
+            // notices. The event is reset when the next run starts.
             _finishWaiter.Set();
         }
 

@@ -46,9 +46,9 @@ namespace Taldetec.Api.Threading
 
             lock (_lockObjRegisteredExecSteps)
             {
-                // This checks the pending queue, not the registered list. A step that was already
-                // dequeued is hooked a second time and then reports twice.
-                if (!_execQueue.Contains(exec_))
+                // This checks the registered list, so a step that was already dequeued is not
+                // hooked a second time.
+                if (!_registeredExecSteps.Contains(exec_))
                 {
                     exec_.OnRunWorkerCompletedEvent += ExecRunWorkerCompletedEvent;
                     _registeredExecSteps.Add(exec_);
@@ -382,14 +382,19 @@ namespace Taldetec.Api.Threading
                 FinishQueue(currentUiCulture_);
             }
 
-            // A step whose CanExecute is false is neither started nor skipped. No completion then
-            // arrives, so the queue stalls without finishing.
+            // A step whose CanExecute is false is skipped, and the next step is started in its
+            // place.
             if ((CurrentExecStep != null) && (CurrentExecStep.CanExecute))
             {
                 _currentExecStepFinished = false;
 
                 CurrentExecStep.Start();
                 startAction = true;
+            }
+            else if (CurrentExecStep != null)
+            {
+                CurrentExecStep = null;
+                startAction = StartNextAction(currentUiCulture_);
             }
 
             return startAction;

@@ -62,9 +62,8 @@ namespace Taldetec.Api.Tools
         {
             Type enumType = enumVal_.GetType();
             Type enumUnderlyingType = Enum.GetUnderlyingType(enumType);
-            // The boxed underlying value is unboxed straight to int, so only int-backed enums get
-            // past this line. Any other underlying type throws InvalidCastException.
-            int val = (int)Convert.ChangeType(enumVal_, enumUnderlyingType);
+            // The boxed underlying value is converted to int, whatever its underlying type.
+            int val = Convert.ToInt32(Convert.ChangeType(enumVal_, enumUnderlyingType));
             Enum currenteEnumVal;
             if (!val.GetEnumValue(out currenteEnumVal, enumType, null))
             {
@@ -166,11 +165,11 @@ namespace Taldetec.Api.Tools
             if (listEnumNames != null && listEnumNames.Count > 0)
             {
                 Type UnderlyingEnumType = Enum.GetUnderlyingType(listEnumNames[0].GetType());
-                object underlyingEnumIntVal = Convert.ChangeType(enumIntVal_, UnderlyingEnumType);
+                object underlyingEnumIntVal = Convert.ChangeType(Enum.ToObject(enumType_, enumIntVal_), UnderlyingEnumType);
 
                 if (flagsAttr)
                 {
-                    if(Enum.IsDefined(enumType_, 0))
+                    if(Enum.IsDefined(enumType_, Enum.ToObject(enumType_, 0)))
                     {
                         object objectVal = Enum.ToObject(enumType_, 0);
                         if (objectVal.Equals(enumIntVal_))
@@ -201,12 +200,12 @@ namespace Taldetec.Api.Tools
                                 int fieldIntVal = Convert.ToInt32(fieldVal);
                                 int fieldEnumIntVal = fieldIntVal;
                                 int enumInt = (int)enumIntVal_;
-                                // A member is included when it shares any bit with the value. A
+                                // A member is included when all its bits are set in the value. A
                                 // zero member is included only for a zero value. For example,
                                 // value 6 with members 1, 2 and 4 gives "2 | 4", or their
-                                // translations. Combined members that overlap the value are listed
-                                // too.
-                                if ((enumInt & fieldEnumIntVal) > 0 || (enumInt == 0 && fieldEnumIntVal == 0))
+                                // translations. Combined members are listed only when all their
+                                // bits are set.
+                                if ((fieldEnumIntVal != 0 && (enumInt & fieldEnumIntVal) == fieldEnumIntVal) || (enumInt == 0 && fieldEnumIntVal == 0))
                                 {
                                     if (retVal.Length > 0)
                                     {
@@ -243,9 +242,9 @@ namespace Taldetec.Api.Tools
                         {
                             if (trAttr != null)
                             {
-                                // The value is cast to int before widening, so only int-backed
-                                // enums reach the attribute here.
-                                retVal = trAttr.Translate((ulong)(int)underlyingEnumIntVal);
+                                // The value is converted to long before widening, so any
+                                // underlying type reaches the attribute here.
+                                retVal = trAttr.Translate((ulong)Convert.ToInt64(underlyingEnumIntVal));
                             }
                             else
                             {

@@ -40,7 +40,7 @@ namespace Taldetec.Api.Tools
     {
       // AssemblyName stays null when the caller has no ReflectedType. AssemblyName.Name would then
       // throw.
-      if (!disabledAssembly.ContainsKey(AssemblyName.Name))
+      if (AssemblyName == null || !disabledAssembly.ContainsKey(AssemblyName.Name))
       {
         Trace.WriteLine(string.Format("FT>: {0} - {1}", Name, EntryText));
       }
@@ -49,7 +49,7 @@ namespace Taldetec.Api.Tools
     /// <summary>writes the trace informations on exiting the funktion</summary>
     protected override void WriteFunctionExitText() 
     {
-      if (!disabledAssembly.ContainsKey(AssemblyName.Name))
+      if (AssemblyName == null || !disabledAssembly.ContainsKey(AssemblyName.Name))
       {
         // Marshal.GetExceptionCode is non-zero when Dispose runs while an exception is unwinding.
         // This applies when the tracer is used in a using block.

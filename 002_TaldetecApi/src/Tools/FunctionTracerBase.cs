@@ -119,7 +119,7 @@ namespace Taldetec.Api.Tools
     }
 
     /// <summary>The structure for the ExceptionRecord thrown by the windows OS</summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [StructLayout(LayoutKind.Sequential)]
     protected struct ExceptionRecord 
     {
       public readonly uint ExceptionCode;
@@ -131,7 +131,7 @@ namespace Taldetec.Api.Tools
       /// Up to 15 parameters are marshalled, matching ExceptionMaximumParameters.
       /// </summary>
       [MarshalAs(UnmanagedType.ByValArray, SizeConst = ExceptionMaximumParameters)]
-      public readonly uint[] ExceptionInformation;
+      public readonly IntPtr[] ExceptionInformation;
     }
 
     /// <summary>return  exception pointers</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Numerics;
 using System.Text.RegularExpressions;
 
 namespace Taldetec.Api.Tools
@@ -75,11 +76,11 @@ namespace Taldetec.Api.Tools
 
             var ownNameTrunc = ownName_;
             var ownPostfix = string.Empty;
-            var ownNumber = 0;
+            BigInteger ownNumber = 0;
 
             var otherNameTrunc = otherName_;
             var otherPostfix = string.Empty;
-            var otherNumber = 0;
+            BigInteger otherNumber = 0;
 
             NumberStyles numberStyles;
             Regex regexOfInterest;
@@ -100,9 +101,9 @@ namespace Taldetec.Api.Tools
             if (numMatch.Success)
             {
                 ownPostfix = numMatch.Value;
-                // The digits are parsed as Int32. A trailing number above int.MaxValue throws an
-                // OverflowException.
-                ownNumber = int.Parse(numMatch.Value, numberStyles, CultureInfo.CurrentUICulture);
+                // The digits are parsed as an unbounded integer. A leading "0" keeps hex values
+                // non-negative.
+                ownNumber = BigInteger.Parse("0" + numMatch.Value, numberStyles, CultureInfo.CurrentUICulture);
                 ownNameTrunc = ownNameTrunc.Substring(0, ownNameTrunc.Length - numMatch.Length);
             }
 
@@ -110,7 +111,7 @@ namespace Taldetec.Api.Tools
             if (numMatch.Success)
             {
                 otherPostfix = numMatch.Value;
-                otherNumber = int.Parse(numMatch.Value, numberStyles, CultureInfo.InvariantCulture);
+                otherNumber = BigInteger.Parse("0" + numMatch.Value, numberStyles, CultureInfo.InvariantCulture);
                 otherNameTrunc = otherNameTrunc.Substring(0, otherNameTrunc.Length - numMatch.Length);
             }
             

@@ -1661,7 +1661,7 @@ namespace Taldetec.Api.Database.AdoNet
                             break;
                         case EWrongFormatAction.MoveDbAndCreateNew:
                             doIt = true;
-                            exit = true;
+                            exit = false;
                             break;
                         case EWrongFormatAction.ShowDlgAndExitPgm:
                             WrongFormatAction = EWrongFormatAction.ExitPgmSilently;
@@ -1677,8 +1677,9 @@ namespace Taldetec.Api.Database.AdoNet
                             throw;
                     }
                     // The exit code is 1 for every path that reaches Environment.Exit unless the
-                    // move fails, which sets it to 2. Exit stays false only when the user accepted
-                    // the dialog in the AskUser case and the move then succeeded.
+                    // move fails, which sets it to 2. Exit stays false only when the move
+                    // succeeded, either with MoveDbAndCreateNew or after the user accepted the
+                    // dialog in the AskUser case.
                     int exitCode = 1;
                     if (doIt)
                     {
@@ -1746,7 +1747,7 @@ namespace Taldetec.Api.Database.AdoNet
                 return;
             }
 
-            if (DBIsClosed(dbConn_))
+            if (dbConn_.State == ConnectionState.Closed)
             {
                 // connection IS closed
             }

@@ -405,7 +405,7 @@ namespace Taldetec.Api.Database.BusinessObjects
         } // public bool Equals(DatabaseInfo dbInfo_)
 
         //=====================================================================
-        public bool Equals(Object object_)
+        public override bool Equals(Object object_)
         {
             if (object_ == null) {
                 return false;
@@ -415,6 +415,13 @@ namespace Taldetec.Api.Database.BusinessObjects
             var dbInfo = object_ as DatabaseInfo;
             return Equals(dbInfo);
         } // public bool Equals(Object object_)
+
+        //=====================================================================
+        public override int GetHashCode()
+        {
+            // Only the type name is used, so instances that compare equal always share a hash code.
+            return StringComparer.InvariantCultureIgnoreCase.GetHashCode(TypeName);
+        } // public override int GetHashCode()
 
         //=====================================================================
         public bool Matches(DatabaseInfo dbInfo_, bool majorMustBeEqual_ = true)

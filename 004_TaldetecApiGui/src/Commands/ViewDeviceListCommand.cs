@@ -47,8 +47,16 @@ namespace Taldetec.Api.Gui.Commands
       }
       else
       {
-        // The form already exists but this field holds a form only if this command instance
-        // created it; a form opened by another instance leaves the field null here.
+        // The form already exists but may have been created by another command instance, so the
+        // existing form is looked up among the MDI children.
+        foreach (Form child in MainForm.MdiChildren)
+        {
+          if (child is Taldetec.Api.Gui.Forms.DeviceListForm)
+          {
+            _deviceListForm = (Taldetec.Api.Gui.Forms.DeviceListForm)child;
+            break;
+          }
+        }
         _deviceListForm.BringToFront();
       }
     }

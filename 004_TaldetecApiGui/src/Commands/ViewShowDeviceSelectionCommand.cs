@@ -51,7 +51,7 @@ namespace Taldetec.Api.Gui.Commands
 
       // The BIG item works as a toggle: when BIG is already active and its menu item is unchecked,
       // executing it falls back to SMALL instead of reapplying BIG.
-      if (progSettings.OptDeviceIconSize == CommandTargetValue && CommandTargetValue == EDeviceIconSize.BIG && !MenuItem.Checked)
+      if (progSettings.OptDeviceIconSize == CommandTargetValue && CommandTargetValue == EDeviceIconSize.BIG && (MenuItem == null || !MenuItem.Checked))
       {
         progSettings.OptDeviceIconSize = EDeviceIconSize.SMALL;
       }

@@ -84,10 +84,10 @@ namespace Taldetec.Api.Gui.Design.Base.Presenter.Controls.DataPoints
             }
             else if (_conditions.Count > 1)
             {
-                // The running result starts as false, so a first joiner of And makes the whole
-                // chain false until a later None or Or resets it. Example: [A And, B None] gives
-                // false && B.
-                Concat concat = _conditions[0].Set;
+                // The first condition sets the running result; each later one is joined to it by
+                // the previous entry's Set. Example: [A And, B None] gives
+                // A && B.
+                Concat concat = Concat.None;
 
                 for (var i = 0; i < _conditions.Count; ++i)
                 {

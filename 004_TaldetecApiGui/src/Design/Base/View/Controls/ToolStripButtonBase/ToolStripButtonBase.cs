@@ -53,7 +53,7 @@ namespace Taldetec.Api.Gui.Design.Base.View.Controls.ToolStripButtonBase
 
          this.Design.ApplyTo( this );
          this.OwnerChanged += this.PostInitialize;
-         // Every button subscribes to a static event, which keeps each button referenced.
+         // Every button subscribes to a static event, which keeps each button referenced until it is disposed.
          UpdateText += this.OnUpdateText;
          this.MergeAction = mergeAction_;
          this.MergeIndex = mergeIndex_;
@@ -133,6 +133,15 @@ namespace Taldetec.Api.Gui.Design.Base.View.Controls.ToolStripButtonBase
       {
          // The base OnClick is not called, so handlers of the base Click event never run.
          this.InvokeClick( evArgs_ );
+      }
+
+      protected override void Dispose( bool disposing_ )
+      {
+         if ( disposing_ )
+         {
+            UpdateText -= this.OnUpdateText;
+         }
+         base.Dispose( disposing_ );
       }
 
       #endregion

@@ -80,7 +80,7 @@ namespace Taldetec.Api.Gui.Design.Base.View.Controls.ToolStripMenuItemBase
          this.Design.ApplyTo( this );
          this.OwnerChanged     += this.PostInitialize;
          // The static event holds every created item, so a refresh reaches all of them and keeps
-         // them referenced.
+         // them referenced until they are disposed.
          UpdateText            += this.OnUpdateText;
          this.MergeAction       = mergeAction_;
          this.MergeIndex        = mergeIndex_;
@@ -175,6 +175,16 @@ namespace Taldetec.Api.Gui.Design.Base.View.Controls.ToolStripMenuItemBase
       {
          // The base OnClick is not called, so handlers of the base Click event never run.
          this.InvokeClick( evArgs_ );
+      }
+
+      protected override void Dispose( bool disposing_ )
+      {
+         if ( disposing_ )
+         {
+            UpdateText -= this.OnUpdateText;
+         }
+
+         base.Dispose( disposing_ );
       }
 
       #endregion

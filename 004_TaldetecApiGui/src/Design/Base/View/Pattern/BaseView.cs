@@ -97,6 +97,10 @@ namespace Taldetec.Api.Gui.Design.Base.View.Pattern
                      base.Dispose(disposing_);
                   }
                }
+               else
+               {
+                  base.Dispose(disposing_);
+               }
 
                if (disposing_ && components != null)
                {

@@ -37,7 +37,7 @@ namespace Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints {
                 double d;
                 // The value is read back with the invariant culture so the decimal point parses
                 // correctly, then shown in the UI culture; if parsing fails, the base value stays.
-                if(Double.TryParse(Native.ToString(CultureInfo.InvariantCulture), out d)) {
+                if(Double.TryParse(Native.ToString(CultureInfo.InvariantCulture), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d)) {
                     IFormatProvider ic = Thread.CurrentThread.CurrentUICulture;
                     Value = d.ToString(FormatString, ic);
                 }

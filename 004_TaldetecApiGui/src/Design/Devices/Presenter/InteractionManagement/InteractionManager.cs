@@ -26,6 +26,7 @@ namespace Taldetec.Api.Gui.Design.Devices.Presenter.InteractionManagement
         private bool _isActive;
         private IStatusDisplay _viewDisplay;
         private IInteractionResultCollector _analyzer;
+        private IPropertyCommunicationEventsSummary _communicationEvents;
 
         // ctor
         public InteractionManager(IStatusDisplay display_, IPropertyCommunicationEventsSummary communicationEvents_)
@@ -36,6 +37,7 @@ namespace Taldetec.Api.Gui.Design.Devices.Presenter.InteractionManagement
         private void InitInstance(IStatusDisplay display_, IPropertyCommunicationEventsSummary communicationEvents_)
         {
             _viewDisplay = display_;
+            _communicationEvents = communicationEvents_;
 
             communicationEvents_.CommandStarted += CommandExecStarted;
             communicationEvents_.CommandFinished += CommandExecFinished;
@@ -47,6 +49,14 @@ namespace Taldetec.Api.Gui.Design.Devices.Presenter.InteractionManagement
 
         public void Dispose()
         {
+            if (_communicationEvents == null) return;
+            _communicationEvents.CommandStarted -= CommandExecStarted;
+            _communicationEvents.CommandFinished -= CommandExecFinished;
+            _communicationEvents.SequenceStarted -= SequenceExecStarted;
+            _communicationEvents.SequenceFinished -= SequenceExecFinished;
+            _communicationEvents.DataReceived -= SingleStepExecuted;
+            _communicationEvents.ErrorReceived -= InteractionErrorReceived;
+            _communicationEvents = null;
         }
 
         private void InvokeInteractionChanged(InteractionEventArgs evArgs_)

@@ -39,14 +39,14 @@ namespace Taldetec.Api.Gui.Elements
                 // Left arrow: its widest point sits just left of the panel's margin, vertically at
                 // half the panel's height.
                 localOffFirstCol.X -= _dependencePanel.Margin.All - 1;
-                localOffFirstCol.Y = _dependencePanel.Height / 2;
+                localOffFirstCol.Y += (_dependencePanel.Height / 2) - GetMaxY(GetPatternLeft()) / 2;
             }
             else if (Direction == ArrowDirection.Right)
             {
                 // Right arrow: placed past the panel's right edge and margin, shifted by the
                 // pattern width (15).
                 localOffFirstCol.X = localOffFirstCol.X + _dependencePanel.Width + _dependencePanel.Margin.All + GetMaxX(GetPatternRight()) - 1;
-                localOffFirstCol.Y = (_dependencePanel.Height / 2) - GetMaxY(GetPatternLeft());
+                localOffFirstCol.Y += (_dependencePanel.Height / 2) - GetMaxY(GetPatternLeft()) / 2;
             }
 
             SetDimentions(Direction, localOffFirstCol);

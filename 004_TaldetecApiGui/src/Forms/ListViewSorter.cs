@@ -252,6 +252,16 @@ namespace Taldetec.Api.Gui.Forms
                 colComparer_ = CompareText;
             }
 
+            // Orders and Comparers may hold entries without a sort index (e.g. constructor defaults).
+            while (Orders.Count > SortIndices.Count)
+            {
+                Orders.RemoveAt(Orders.Count - 1);
+            }
+            while (Comparers.Count > SortIndices.Count)
+            {
+                Comparers.RemoveAt(Comparers.Count - 1);
+            }
+
             SortIndices.Add(columnIndex_);
             Orders.Add(colSortOrder_);
             Comparers.Add(colComparer_);

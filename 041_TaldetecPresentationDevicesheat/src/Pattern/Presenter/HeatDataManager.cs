@@ -764,6 +764,8 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
                     // ATTN: Notwendig, damit nach dem Empfang der Netzwerksignale die Arbeit des Hauptthreads nicht unterbrochen ist.
                     //       Sonst Deadlock durch re-entrant (BaseDataPoint.DoBeginInvoke).
                     Application.DoEvents();
+                    // A re-entrant SetData has meanwhile assigned newer data; the older set must not overwrite it.
+                    if (dataColl_ != this.DeviceDataCollection) return;
 
                     // Important: It is possible that no data exist for the specified data point - e.g. logical device UDF.
                     int dataPointChanNum = dataPointItem.UdfChannel;

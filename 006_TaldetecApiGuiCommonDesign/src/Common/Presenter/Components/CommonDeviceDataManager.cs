@@ -92,6 +92,11 @@ namespace Taldetec.Api.Gui.Common.Design.Common.Presenter.Components
         /// missing collection; null when SetData ran without command arguments.
         /// </summary>
         private CommandFinishedEventArgs _cmdFinishedEvArgs = null;
+        /// <summary>
+        /// Counts data assignments, so a loop resumed after re-entrant processing can tell that
+        /// newer data has been set meanwhile.
+        /// </summary>
+        private int _assignGeneration = 0;
 
         /// <summary>
         /// Sections exist from construction on, but their data points are only filled by
@@ -197,6 +202,7 @@ namespace Taldetec.Api.Gui.Common.Design.Common.Presenter.Components
         /// </summary>
         public override void SetData(DeviceDataItemsSet deviceData_, DeviceDataItemsSet configData_)
         {
+            ++this._assignGeneration;
             base.SetData(deviceData_, configData_);
             this.ShowData();
         }
@@ -291,6 +297,7 @@ namespace Taldetec.Api.Gui.Common.Design.Common.Presenter.Components
         {
             IList<IBaseDataPoint> dataPointsExtended = this.Conditions;
             List<int> chnNums = this.GetChannelNums(dataColl_);
+            int generation = ++this._assignGeneration;
 
             if (dataPointsExtended != null)
             {
@@ -304,6 +311,7 @@ namespace Taldetec.Api.Gui.Common.Design.Common.Presenter.Components
                         // Lets the UI process messages between data points while a long assignment
                         // runs on the UI thread; this can re-enter handlers mid-loop.
                         Application.DoEvents();
+                        if (generation != this._assignGeneration) return;
 
                         int chNum = udfDp.UdfChannel;
                         if (chNum > 0 && !chnNums.Contains(chNum))
@@ -332,6 +340,7 @@ namespace Taldetec.Api.Gui.Common.Design.Common.Presenter.Components
                     try
                     {
                         Application.DoEvents();
+                        if (generation != this._assignGeneration) return;
 
                         int chNum = udfDp.UdfChannel;
                         if (chNum > 0 && !chnNums.Contains(chNum))

@@ -145,9 +145,12 @@ namespace Taldetec.Api.Gui.Module.Design.Common.Presenter.Controls.DataPoints
 				editText += MultiLangBase<ml>.ml_string(2018, "Operating hours expired.") + Environment.NewLine;
 				lineCnt++;
 			}
-			// Bit 3 is cleared here without a message, so it never shows up in the hex line
-			// either.
-			IsErrorCodeSet(inputErrorCode, HardwareFailureBit03, ref remainingErrorCode);
+			// Bit 3 has no text of its own, so it is shown with the generic error text.
+			if (IsErrorCodeSet(inputErrorCode, HardwareFailureBit03, ref remainingErrorCode))
+			{
+				editText += string.Format(MultiLangBase<ml>.ml_string(2035, "Error 0x{0:X8}."), HardwareFailureBit03) + Environment.NewLine;
+				lineCnt++;
+			}
 			if (IsErrorCodeSet(inputErrorCode, StoredFatalBit04, ref remainingErrorCode))
 			{
 				editText += MultiLangBase<ml>.ml_string(2002, "Stored error, fatal error.") + Environment.NewLine;

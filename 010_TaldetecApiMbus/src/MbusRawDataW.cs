@@ -30,6 +30,8 @@ namespace Taldetec.Api.Mbus
         
         private byte[] _rawData;
 
+        private byte[] _payloadData;
+
         /// <summary>
         /// The data field type decides the byte layout that DataToRaw produces; the value type
         /// decides which field the Value setter fills.
@@ -51,8 +53,8 @@ namespace Taldetec.Api.Mbus
                 throw new ArgumentNullException("streamWriter_");
             }
 
-            // This must run before writing, because for VariableLength it prepends a length byte
-            // to the current raw bytes, so each call adds one more byte.
+            // This must run before writing, because it rebuilds the raw bytes from the stored
+            // value, e.g. for VariableLength it prepends a length byte to the payload.
             this.DataToRaw();
 
             long startPos = streamWriter_.Position;
@@ -78,7 +80,7 @@ namespace Taldetec.Api.Mbus
                 // The raw bytes given through Value become the payload; the result is one length
                 // byte followed by that payload, e.g. 3 payload bytes give 03 xx xx xx.
                 case EDataFieldType.VariableLength:
-                    byte[] data = this._rawData;
+                    byte[] data = this._payloadData;
                     this._rawData = new byte[data.Length + 1];
 
                     //correct LVAR: set bit 6 to 0
@@ -250,11 +252,14 @@ namespace Taldetec.Api.Mbus
 
                 case EDataFieldType.Bcd12:
 
-                    this._rawData = null;
-                    // For Bcd12 the raw bytes are cleared first and then read back, so no bytes
-                    // are written for this type.
-                    this._bigIntData = Convertor.BcdToInt64(this.RawData, false);
+                    DataUnion unionBCD12 = new DataUnion { uint64Value = Convertor.Int64ToBcd12(this._bigIntData, false) };
+                    bytes = Convertor.CopyStructToBytes(unionBCD12);
+                    this._rawData = new byte[6];
 
+                    for (int i = 0; i < this._rawData.Length; i++)
+                    {
+                        this._rawData[i] = bytes[i];
+                    }
                     break;
 
                 case EDataFieldType.Real32:
@@ -305,6 +310,7 @@ namespace Taldetec.Api.Mbus
                     case MbusValue.EValueType.BytesSequence:
                         // The array is kept by reference, not copied.
                         this._rawData = (byte[])value;
+                        this._payloadData = this._rawData;
                         break;
 
                     default:

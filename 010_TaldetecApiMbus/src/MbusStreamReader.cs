@@ -60,7 +60,14 @@ namespace Taldetec.Api.Mbus
 
                 if (this._readStream != null)
                 {
-                    length = this._readStream.Length;
+                    try
+                    {
+                        length = this._readStream.Length;
+                    }
+                    catch
+                    {
+                        length = -1;
+                    }
                 }
 
                 return length;

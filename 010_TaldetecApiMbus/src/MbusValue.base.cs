@@ -203,15 +203,15 @@ namespace Taldetec.Api.Mbus
 
 				if (result.HasValue && isNegative)
 				{
-					// The mask gets its top sizeInBytes bytes set; for size 2 it is
-					// 0xFFFF000000000000, which is then ORed into the result.
+					// The mask gets the bytes above sizeInBytes set; for size 2 it is
+					// 0xFFFFFFFFFFFF0000, which is then ORed into the result.
 					if (sizeInBytes > 0)
 					{
 						Int64	extend = 0;
 						for (int i=0; i < 8; ++i)
 						{
 							extend <<= 8;
-							if (i < sizeInBytes) extend |= 0xFF;
+							if (i < 8 - sizeInBytes) extend |= 0xFF;
 						}
 
 						result |= extend;

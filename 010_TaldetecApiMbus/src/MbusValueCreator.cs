@@ -665,8 +665,8 @@ namespace Taldetec.Api.Mbus
                             // Building the identification from an integer needs the manufacturer
                             // id, version and device type to be in _valueList already, so those
                             // virtual entries must be added before this one. The list is only set
-                            // by the two-argument constructor; GetById is called on it here
-                            // without a null check.
+                            // by the two-argument constructor; without it the lookup fails and
+                            // null is returned.
                             Int32 hlFabNo = (int)rawData_.Value;
                             UInt16 manuId;
                             Byte version;
@@ -1006,6 +1006,8 @@ namespace Taldetec.Api.Mbus
             version_ = 0;
             medium_ = 0;
             bool ret = true;
+
+            if (_valueList == null) { return false; }
 
             MbusValue val = _valueList.GetById(MbusConst.EOBJECT_ID.VirtualUserData72ManufacturerId);  //virtual id
             if (val != null && val.Valid)

@@ -360,7 +360,7 @@ namespace Taldetec.Api.Mbus.ValuesBravovo
                             if (useDrbRatio_)
                                 dataValue.MultiplierCode = dimValueRatio + 9;
                             else
-                                dataValue.MultiplierCode = dimValueRatio + 9;
+                                dataValue.MultiplierCode = dimValueRatio;
                         }
                         break;
 

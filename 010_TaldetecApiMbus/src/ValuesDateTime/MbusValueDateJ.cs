@@ -67,8 +67,8 @@ namespace Taldetec.Api.Mbus.ValuesDateTime
                 {
                     valid = false;
                 }
-                // Throws if ValueDateTime is null.
-                if (ValueDateTime.Valid == false)
+                // ValueDateTime is null, for example, after LoadFrom could not convert its input.
+                if (ValueDateTime == null || ValueDateTime.Valid == false)
                 {
                     valid = false;
                 }

@@ -60,6 +60,7 @@ namespace Taldetec.Api.Mbus
             Manufacturer = 0x10A,
             ParameterSetIdent = 0x10B,
             ModelVersion = 0x10C,
+            HardwareVersion = 0x10D,
             MetrologyVersion = 0x10E,
             CustomerLocation = 0x110,
             Customer = 0x111,

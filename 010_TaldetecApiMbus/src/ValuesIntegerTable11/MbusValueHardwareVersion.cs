@@ -12,8 +12,8 @@ namespace Taldetec.Api.Mbus.ValuesIntegerTable11
 
     public override MbusConst.EOBJECT_ID Id
     {
-      // The ID reported here is AccessNumber, shared with MbusValueAccessNumber.
-      get { return MbusConst.EOBJECT_ID.AccessNumber; }
+      // The ID reported here is HardwareVersion.
+      get { return MbusConst.EOBJECT_ID.HardwareVersion; }
     }
   }
 }

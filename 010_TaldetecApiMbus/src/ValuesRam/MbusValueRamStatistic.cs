@@ -35,16 +35,16 @@ namespace Taldetec.Api.Mbus.ValuesRam
         }
 
         /// <summary>
-        /// The sentinel is already mapped to 0 here, so Init never sees it through this path and
-        /// the value stays valid.
+        /// The raw value is passed on unmapped, so Init sees the sentinel through this path and
+        /// clears Valid.
         /// </summary>
-        public MbusValueRamStatistic(int i32Val_, uint maxValue_) : this(4, (i32Val_ == IllegalValue) ? 0 : i32Val_, EDataFieldType.Integer32)
+        public MbusValueRamStatistic(int i32Val_, uint maxValue_) : this(4, i32Val_, EDataFieldType.Integer32)
         {
             SetMaxValue(maxValue_);
         }
         /// <summary>
-        /// Only this constructor receives the raw value unmapped, so only here does the sentinel
-        /// reach Init and clear Valid.
+        /// This constructor receives the raw value unmapped, so here the sentinel reaches Init and
+        /// clears Valid.
         /// </summary>
         public MbusValueRamStatistic(int sizeInBytes_, int i32Val_, EDataFieldType dfType_) : base(sizeInBytes_, (i32Val_ == IllegalValue) ? 0 : i32Val_, dfType_)
         {
@@ -57,12 +57,12 @@ namespace Taldetec.Api.Mbus.ValuesRam
             Init(i32Val_);
         }
 
-        public MbusValueRamStatistic(int sizeInBytes_, int i32Val_, uint maxValue_) : this(sizeInBytes_, (i32Val_ == IllegalValue) ? 0 : i32Val_, EDataFieldType.Integer32)
+        public MbusValueRamStatistic(int sizeInBytes_, int i32Val_, uint maxValue_) : this(sizeInBytes_, i32Val_, EDataFieldType.Integer32)
         {
             SetMaxValue(maxValue_);
         }
 
-        public MbusValueRamStatistic(int i32Val_, EDataFieldType dfType_) : this(0, (i32Val_ == IllegalValue) ? 0 : i32Val_, dfType_)
+        public MbusValueRamStatistic(int i32Val_, EDataFieldType dfType_) : this(0, i32Val_, dfType_)
         {
         }
 

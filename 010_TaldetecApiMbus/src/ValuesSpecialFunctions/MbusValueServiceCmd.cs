@@ -287,8 +287,7 @@ namespace Taldetec.Api.Mbus.ValuesSpecialFunctions
 
             if (val == null)
             {
-                string msg = string.Format("Must be an instance of type '{0}'!", GetType().GetFriendlyName(true));
-                throw new ArgumentException(msg, "objOther_");
+                return false;
             }
 
             return Equals(val);

@@ -44,9 +44,14 @@ namespace Taldetec.Architecture
             name_ = name_ ?? string.Empty;
             Type type = null;
 
-            if (_typesCache.ContainsKey(name_))
+            Type cachedType;
+            lock (_lockItem)
             {
-                type = _typesCache[name_];
+                _typesCache.TryGetValue(name_, out cachedType);
+            }
+            if (cachedType != null)
+            {
+                type = cachedType;
             }
             else
             {
@@ -59,7 +64,10 @@ namespace Taldetec.Architecture
                     {
                         // Only successful lookups are cached, so a miss is searched again on the
                         // next request.
-                        _typesCache[name_] = type;
+                        lock (_lockItem)
+                        {
+                            _typesCache[name_] = type;
+                        }
                         break;
                     }
                     // GetTypes is called only so that loader failures for this assembly end up in
@@ -215,7 +223,7 @@ namespace Taldetec.Architecture
                             string path = Path.GetDirectoryName(location);
                             // referenced assembly
                             string fileName = Path.Combine(path ?? string.Empty, name.Name + ".dll");
-                            asm = Assembly.LoadFrom(fileName);
+                            asm = File.Exists(fileName) ? Assembly.LoadFrom(fileName) : null;
                         }
                         else
                         {
@@ -246,9 +254,10 @@ namespace Taldetec.Architecture
             string fileName = ExtractAssemblyName(name_);
             string root = AssemblyInformation.GetEntryAssemblyDir();
 
-            // The extracted name is used as the search pattern, and every folder under the install
-            // directory is searched.
-            IEnumerable<string> files = Directory.EnumerateFiles(root, fileName, SearchOption.AllDirectories);
+            // The extracted name, with ".dll" added for a full display name, is used as the search
+            // pattern, and every folder under the install directory is searched.
+            string pattern = name_.IndexOf(',') >= 0 ? fileName + ".dll" : fileName;
+            IEnumerable<string> files = Directory.EnumerateFiles(root, pattern, SearchOption.AllDirectories);
             string result = null;
             foreach (string file in files)
             {

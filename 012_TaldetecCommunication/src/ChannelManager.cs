@@ -318,7 +318,7 @@ namespace Taldetec.Communication
             }
 
             /// <summary>
-            /// Only registers the settings with ComManager; nothing is added to this list here.
+            /// Registers the settings with ComManager and adds a channel for them to this list.
             /// </summary>
             private void LoadCommunicationSetting(CommunicationSetting dbSetting_)
             {
@@ -329,6 +329,11 @@ namespace Taldetec.Communication
                 if (associatedSettings != null)
                 {
                     ComManager.Inst.AddCommunicationSetting(associatedSettings);
+                    var channel = new CommunicationChannel(string.Empty, string.Empty, dbSetting_.ComType, associatedSettings);
+                    if (!Contains(channel))
+                    {
+                        Add(channel);
+                    }
                 }
             }
 

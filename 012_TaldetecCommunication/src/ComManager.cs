@@ -78,6 +78,7 @@ namespace Taldetec.Communication
                 return;
             }
 
+            lock (_lockObject)
             lock (_lockComPortSettings)
             {
                 // One settings entry per communication type, and the last one added wins.
@@ -272,32 +273,37 @@ namespace Taldetec.Communication
                 throw new ArgumentNullException("connection_");
             }
 
-            // Get previous session id.
-            var oldSessionId = _connectionDic.FirstOrDefault(kvp_ => (kvp_.Value == connection_)).Key;
-            // A link that is not registered, or one registered under Guid.Empty, gives false and
-            // changes nothing.
-            if (oldSessionId == Guid.Empty)
+            ComPortChangedEvArgs ev;
+            lock (_lockObject)
             {
-                return false;
+                // Get previous session id.
+                var oldSessionId = _connectionDic.FirstOrDefault(kvp_ => (kvp_.Value == connection_)).Key;
+                // A link that is not registered, or one registered under Guid.Empty, gives false and
+                // changes nothing.
+                if (oldSessionId == Guid.Empty)
+                {
+                    return false;
+                }
+
+                // Update connection.
+                _connectionDic.Remove(oldSessionId);
+
+                // Update port to session relation.
+                var portName = _comportDic.FirstOrDefault(kvp_ => oldSessionId.Equals(kvp_.Value)).Key;
+                // If no port is found, the method returns false, but the link has already been removed
+                // from _connectionDic and is not put back.
+                if (string.IsNullOrEmpty(portName))
+                {
+                    return false;
+                }
+
+                _connectionDic.Add(newSessionId_, connection_);
+                _comportDic[portName] = newSessionId_;
+                ev = this.GetEventArgs(portName);
             }
 
-            // Update connection.
-            _connectionDic.Remove(oldSessionId);
-
-            // Update port to session relation.
-            var portName = _comportDic.FirstOrDefault(kvp_ => oldSessionId.Equals(kvp_.Value)).Key;
-            // If no port is found, the method returns false, but the link has already been removed
-            // from _connectionDic and is not put back.
-            if (string.IsNullOrEmpty(portName))
-            {
-                return false;
-            }
-
-            _connectionDic.Add(newSessionId_, connection_);
-            _comportDic[portName] = newSessionId_;
-
-            // Fire event.
-            SendMessage(this.GetEventArgs(portName));
+            // Fire event once the lock is released, as in ReleaseComPort.
+            SendMessage(ev);
 
             return true;
         }

@@ -78,6 +78,16 @@ namespace Taldetec.Data.Editors.AESKey
                 _value = null;
             }
 
+            protected override void Dispose(bool disposing_)
+            {
+                if (disposing_)
+                {
+                    Taldetec.Data.Editors.Events.EventHandlerEditors.Dataselect -= EventHandlerEditorsDataselect;
+                    Taldetec.Data.Editors.Events.EventHandlerEditors.CloseEditor -= EventHandlerEditorsCloseEditor;
+                }
+                base.Dispose(disposing_);
+            }
+
             private void InitializeComponent()
             {
                 Taldetec.Data.Editors.Events.EventHandlerEditors.Dataselect += EventHandlerEditorsDataselect;

@@ -77,6 +77,15 @@ namespace Taldetec.Data.Editors.UserPasswordID {
                 DataItemUserPassword = null;
             }
 
+            protected override void Dispose(bool disposing_) {
+                if (disposing_) {
+                    EventHandlerEditors.Dataselect -= EventHandlerEditorsDataselect;
+                    EventHandlerEditors.CloseEditor -= EventHandlerEditorsCloseEditor;
+                }
+
+                base.Dispose(disposing_);
+            }
+
             private void InitializeComponent() {
                 EventHandlerEditors.Dataselect -= EventHandlerEditorsDataselect;
                 EventHandlerEditors.Dataselect += EventHandlerEditorsDataselect;

@@ -247,9 +247,11 @@ namespace Taldetec.Data.Editors.CutOffDate
                 {
                     // Show first cutoff date
                     chCutOffDateNext.Checked = false;
-                    // Setting the value raises ValueChanged when it differs, which rebuilds the
-                    // displayed date.
+                    // Setting the value raises ValueChanged only when it differs, so the
+                    // displayed date is rebuilt here as well.
                     TrackCutOffDate.Value = 0; // First value
+                    CreateCutOffDate();
+                    DisplayCutOffDate();
                 }
                 return;
             }

@@ -84,10 +84,10 @@ namespace Taldetec.Data.Editors.CutOffDate
                         int year = System.DateTime.Now.Year;
                         for (int i = 1; i <= 12; i++)
                         {
-                            // Uses the UI culture's calendar rather than DateTime.DaysInMonth, so
-                            // the leap-day test matches the calendar used for formatting.
-                            int lastDayOfMonth = ci.Calendar.GetDaysInMonth(year, i);
-                            bool isLeapDay = ci.Calendar.IsLeapDay(year, i, lastDayOfMonth);
+                            // The Gregorian calendar of the year and of testDate below; the UI
+                            // culture only formats the names.
+                            int lastDayOfMonth = CultureInfo.InvariantCulture.Calendar.GetDaysInMonth(year, i);
+                            bool isLeapDay = CultureInfo.InvariantCulture.Calendar.IsLeapDay(year, i, lastDayOfMonth);
                             if (isLeapDay)
                             {
                                 // Moves 29 February back to the 28th so the list never offers a
@@ -324,7 +324,7 @@ namespace Taldetec.Data.Editors.CutOffDate
             int lastDayOfMonth = DateTime.DaysInMonth(year_, month_);
             if (ignoreLeapDays_)
             {
-                CultureInfo ci = CultureInfo.CurrentUICulture;
+                CultureInfo ci = CultureInfo.InvariantCulture;
                 bool isLeapDay = ci.Calendar.IsLeapDay(year_, month_, lastDayOfMonth);
                 if (isLeapDay)
                 {
@@ -466,7 +466,7 @@ namespace Taldetec.Data.Editors.CutOffDate
                 lastDayOfMonth = DateTime.DaysInMonth(year_, month_);
             }
 
-            CultureInfo ci = CultureInfo.CurrentUICulture;
+            CultureInfo ci = CultureInfo.InvariantCulture;
             bool isLeapDay = ci.Calendar.IsLeapDay(year_, month_, lastDayOfMonth);
             if (isLeapDay)
             {

@@ -86,6 +86,17 @@ namespace Taldetec.Data.Editors.HeatingDeviceValues
 				_value = null;
 			}
 
+			protected override void Dispose(bool disposing_)
+			{
+				if (disposing_)
+				{
+					EventHandlerEditors.Dataselect -= EventHandlerEditorsDataselect;
+					EventHandlerEditors.CloseEditor -= EventHandlerEditorsCloseEditor;
+				}
+
+				base.Dispose(disposing_);
+			}
+
 			private void InitializeComponent()
 			{
 				EventHandlerEditors.Dataselect += EventHandlerEditorsDataselect;

@@ -73,6 +73,16 @@ namespace Taldetec.Data.Editors.LeakageDetection
 				_value = null;
 			}
 
+			protected override void Dispose(bool disposing_)
+			{
+				if (disposing_)
+				{
+					EventHandlerEditors.Dataselect -= EventHandlerEditorsDataselect;
+					EventHandlerEditors.CloseEditor -= EventHandlerEditorsCloseEditor;
+				}
+				base.Dispose(disposing_);
+			}
+
 			private void InitializeComponent()
 			{
 				EventHandlerEditors.Dataselect += EventHandlerEditorsDataselect;

@@ -61,9 +61,18 @@ namespace Taldetec.Data.Editors.SummerWinter {
                 _value = null;
             }
 
+            protected override void Dispose(bool disposing_) {
+                if (disposing_) {
+                    EventHandlerEditors.Dataselect -= EventHandlerEditorsDataselect;
+                    EventHandlerEditors.CloseEditor -= EventHandlerEditorsCloseEditor;
+                }
+
+                base.Dispose(disposing_);
+            }
+
             /// <summary>
-            /// Handlers are added without removing earlier ones first, so each instance stays
-            /// subscribed to the shared events.
+            /// Handlers are added here to the shared events and removed again when the instance
+            /// is disposed.
             /// </summary>
             private void InitializeComponent() {
                 EventHandlerEditors.Dataselect += EventHandlerEditorsDataselect;

@@ -228,7 +228,7 @@ namespace Taldetec.Device.Data.Store.DeviceDb.AdoNet.SqlCe
 			sb.AppendFormat(" , [{0}] = {1}", DevID, udf_.DevID);
 			sb.AppendFormat(" , [{0}] = {1}", UDFName, DatabaseUtilities.Escape(udf_.UdfName, true, false));
 			sb.AppendFormat(" , [{0}] = {1}", UDFKnotenKey, DatabaseUtilities.Escape(udf_.UdfKnotenKey, true, false));
-			sb.AppendFormat(" , [{0}] = {1}", UDFKnotenVal, DatabaseUtilities.Escape(udf_.UdfKnotenValue, true, false));
+			sb.AppendFormat(" , [{0}] = {1}", UDFKnotenVal, DatabaseUtilities.Escape(udf_.UdfKnotenValue != null && udf_.UdfKnotenValue.Length > 255 ? udf_.UdfKnotenValue.Substring(0, 255) : udf_.UdfKnotenValue, true, false));
 			sb.AppendFormat(" , [{0}] = {1}", UDFValid, DatabaseUtilities.CheckBool(udf_.UdfValid));
 			sb.AppendFormat(" , [{0}] = {1}", UDFKnotenVal2, DatabaseUtilities.Escape(udf_.UdfKnotenValue2, true, true));
 			sb.AppendFormat(" , [{0}] = {1}", UDFValid2, DatabaseUtilities.CheckBool(udf_.UdfValidValue2));

@@ -175,9 +175,9 @@ namespace Taldetec.Language
         }
 
         /// <summary>
-        /// Checks each culture in turn against the exact name, then the ISO language codes, then
-        /// (when not exact) the parent, so an earlier culture that matches by language beats a
-        /// later exact match: "en-US" against [en-GB, en-US] returns en-GB.
+        /// Looks for an exact name match in the whole list first, then checks each culture in turn
+        /// against the ISO language codes, then (when not exact) the parent, so an exact match
+        /// wins wherever it stands: "en-US" against [en-GB, en-US] returns en-US.
         /// </summary>
         public static CultureInfo GetSupportedCultureByIsoName(IList<CultureInfo> supportedCultures_, string isoName_, bool onlyExactMatch_)
         {
@@ -189,7 +189,11 @@ namespace Taldetec.Language
             // Remove leading and trailing whitespaces.
             isoName_ = isoName_.Trim();
 
-            CultureInfo rc = null;
+            CultureInfo rc = supportedCultures_.FirstOrDefault(ci_ => 0 == ci_.CompareInfo.Compare(ci_.Name, isoName_, CompareOptions.IgnoreCase));
+            if(null != rc)
+            {
+                return rc;
+            }
             foreach(CultureInfo ci in supportedCultures_)
             {
                 string name = isoName_;

@@ -312,8 +312,9 @@ namespace Taldetec.MbusCodec
         {
             get
             {
-                // A C field that does not match 0x53 (after clearing bit 5) can still be valid if
-                // the user data is valid.
+                // A C field that does not match 0x53 (after clearing bit 5), as in an answer, can
+                // still be valid if the user data is valid; user data that is not valid makes the
+                // telegram invalid.
                 bool result = true;
 
                 byte CFieldF = (byte)(_header.CField & 0xDF);   //0xDF = 1101.1111b
@@ -323,9 +324,9 @@ namespace Taldetec.MbusCodec
                     result = false;
                 }
 
-                if (null != _userData && _userData.Valid)
+                if (null != _userData)
                 {
-                    result = true;
+                    result = _userData.Valid;
                 }
 
                 return result;

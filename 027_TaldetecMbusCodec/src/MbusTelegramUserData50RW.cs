@@ -66,8 +66,8 @@ namespace Taldetec.MbusCodec
 
             SetState(EMbusItemState.IN_PROGRESS, false);
             streamWriter_.Write(_optionalParameter);
-            // Length is taken from the writer's total length, not from the bytes this call wrote.
-            Length = (byte)(streamWriter_.Length);
+            // Length is taken from the bytes this call wrote.
+            Length = (byte)(streamWriter_.Position - startPos);
             SetState(EMbusItemState.IN_PROGRESS, true);
 
             return streamWriter_.Position - startPos;

@@ -86,9 +86,9 @@ namespace Taldetec.MbusCodec
 
             streamWriter_.Write(AlarmState);
 
-            // Length is taken from the whole writer length, not from the growth since this call
-            // started, so it is right only when the writer starts empty.
-            Length = (byte)streamWriter_.Length;
+            // Length is taken from the growth of the writer since this call
+            // started.
+            Length = (byte)(streamWriter_.Position - before);
             SetState((byte)EDataState.Writing, true);
             long after = streamWriter_.Position - before;
             return after;

@@ -405,7 +405,7 @@ namespace Taldetec.MbusCodec
                 bool valid = true;
                 // A negative Ident, an empty manufacturer or a wrong structure each make the block
                 // invalid.
-                if (Ident < 0)
+                if (Ident < 0 || InvalidIdent)
                 {
                     valid = false;
                 }

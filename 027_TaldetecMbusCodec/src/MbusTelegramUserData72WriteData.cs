@@ -119,6 +119,8 @@ namespace Taldetec.MbusCodec
             this._userData72Header.ident = Convertor.Int32ToBcd8(this.Ident, false);
             this._userData72Header.manufacturerId = Convertor.ToManufacturerId(this.ManufacturerId);           
 
+            long startLength = streamWriter_.Length;
+
             // write header
             byte[] copiedHeader = Convertor.CopyStructToBytes(this._userData72Header);
             streamWriter_.Write(copiedHeader);
@@ -129,9 +131,9 @@ namespace Taldetec.MbusCodec
                 mbusValue.Write(streamWriter_);
             }
 
-            // Length is taken from the whole writer length cast to byte, so anything already
-            // written before this block is counted too, and totals above 255 wrap.
-            Length = (byte)streamWriter_.Length;            
+            // Length counts only the bytes written by this block, cast to byte, so a block
+            // above 255 bytes wraps.
+            Length = (byte)(streamWriter_.Length - startLength);            
             SetState((int)EMbusTelegramUserDataState.WRITING, true);            
             return Length;
         }

@@ -58,9 +58,8 @@ namespace Taldetec.MbusCodec
 
             streamWriter_.Write(_dataStream);
 
-            // As in the alarm block, this is the whole writer length, so a writer that already
-            // holds bytes inflates it.
-            Length = (byte)streamWriter_.Length;
+            // This counts only the bytes this block wrote, not earlier bytes already in the writer.
+            Length = (byte)(streamWriter_.Position - before);
             SetState((byte)EDataState.Writing, true);
             long after = streamWriter_.Position - before;
             return after;

@@ -63,7 +63,11 @@ namespace Taldetec.Plugins.Device.Actions.Verify
         {
             DataItem item = null;
             EDataItem channelId = ChannelHelper.GetChannelIdFromItem(dataItem_);
-            // This lookup does not check GuiWriteData for null, which FindNonChannelItem does.
+            // This lookup checks GuiWriteData for null, as FindNonChannelItem does.
+            if (_workLists.GuiWriteData == null)
+            {
+                return null;
+            }
             DataItemCollection guiItemsChannel = _workLists.GuiWriteData.Find(channelId) as DataItemCollection;
             if (guiItemsChannel != null)
             {

@@ -283,7 +283,7 @@ namespace Taldetec.Plugins.Device.Data.DataGeneratorHelpers
         {
             // Without a valid month-end date the history is dated back from today.
             DateTime newestDate = DateTime.Today;
-            if (IsDateOfLastMonthEndValid())
+            if (!IsDateOfLastMonthEndUndefined() && IsDateOfLastMonthEndValid())
             {
                 newestDate = DateOfLastMonthEnd.ValueDateTime.DateTime.Date;
             }

@@ -70,12 +70,29 @@ namespace Taldetec.Plugins.Device.Data
 		}
 
         /// <summary>
-        /// A value with several bits set, or an unnamed bit, throws through TranslateFunct.
+        /// A value with several bits set lists each named bit; unnamed bits are appended as a number.
         /// </summary>
         public override string ToString()
         {
             object tmp = Enum.ToObject(typeof(EState), ItemValue);
-            string result = TranslateFunct((EState)tmp);
+            if (Enum.IsDefined(typeof(EState), tmp))
+            {
+                return TranslateFunct((EState)tmp);
+            }
+            int flags = ItemValue;
+            string result = null;
+            foreach (EState state in new[] { EState.PowerLow, EState.PermanentError, EState.TemporaryError })
+            {
+                if ((flags & (int)state) != 0)
+                {
+                    result = (null == result) ? TranslateFunct(state) : result + ", " + TranslateFunct(state);
+                    flags &= ~(int)state;
+                }
+            }
+            if (0 != flags)
+            {
+                result = (null == result) ? flags.ToString() : result + ", " + flags.ToString();
+            }
             return result;
         }
 

@@ -333,8 +333,9 @@ namespace Taldetec.Plugins.Device.Data.DataItemRFConfiguration
                     var bValue = (bool)objValue;
 
                     // The permanent walk-by state decides daily sending for the new item.
-                    var bWalkPerm = ItemCollection.IsWalkByPermanent();
-                    diRes = new DataItemBitRFMonthlyWalkByMode(ItemCollection, 0x80, bValue, dataParams_.Valid, bWalkPerm, dataParams_.Category);
+                    var ownerItems = (DataItemCollection)dataParams_.OwnerItems;
+                    var bWalkPerm = ownerItems.IsWalkByPermanent();
+                    diRes = new DataItemBitRFMonthlyWalkByMode(ownerItems, 0x80, bValue, dataParams_.Valid, bWalkPerm, dataParams_.Category);
                 }
             }
             return diRes;

@@ -91,7 +91,7 @@ namespace Taldetec.Plugins.Device.Data.DataItemRFConfiguration
                         cValue = objValue.GetEnumValue(ERadioMode.CMode, true);
                     }
 
-                    diRes = new DataItemBitsRFRadioModeW(ItemCollection, cValue, dataParams_.Valid, dataParams_.Category);
+                    diRes = new DataItemBitsRFRadioModeW((DataItemCollection)dataParams_.OwnerItems, cValue, dataParams_.Valid, dataParams_.Category);
                 }
             }
             return diRes;

@@ -197,10 +197,8 @@ namespace Taldetec.Plugins.Device.Data
 
     public string GetTranslatedEnumText(int intValue_, CultureInfo culture_ = null)
     {
-      EMedium medium;
-      // The int is checked against EMedium, not EUnit, so a value that passes this check can still
-      // throw in UnitConverter.
-      if (!EnumExtensions.GetEnumValue(intValue_, out medium))
+      // The int is checked against EUnit, so only defined unit codes reach UnitConverter.
+      if (!Enum.IsDefined(typeof(EUnit), intValue_))
       {
         return string.Empty;
       }

@@ -90,7 +90,7 @@ namespace Taldetec.Plugins.Device.Data
     }
 
     /// <summary>
-    /// Unlike CreateNewDataItem, this does not copy the Undefined flag from the parsed value.
+    /// Like CreateNewDataItem, this copies the Undefined flag from the parsed value.
     /// </summary>
     public static DataItemVolumeValueActualR CreateFromString(DbString sValue_, DataItemCollection icollection_,
       bool isValid_, DataItemCategory category_)
@@ -115,6 +115,7 @@ namespace Taldetec.Plugins.Device.Data
             decimalPlaces,
             maxValue,
             category_);
+          dataItemHca.Undefined = meterValue.Undefined;
         }
       }
 

@@ -67,7 +67,7 @@ namespace Taldetec.Plugins.Device.Data
         // A missing value reads as 0 rather than null.
         if (base.Value == null)
         {
-          return 0;
+          return 0.0;
         }
         // Rounded to the two decimal places that the checker allows.
         return Math.Round((double)base.Value, 2);

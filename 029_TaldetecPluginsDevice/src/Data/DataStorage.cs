@@ -882,7 +882,11 @@ namespace Taldetec.Plugins.Device.Data
         // older devices only know the complete funk configuration
         value_ = GetRfConfigInternal();
         // This fallback keeps only the low byte of the radio configuration, which holds FUNKPARA.
-        // It assumes GetRfConfigInternal returned a value; a null result would throw here.
+        // A null result from GetRfConfigInternal is returned as it is.
+        if (value_ == null)
+        {
+          return null;
+        }
         int intVal_ = (int)value_.DataValue;
         intVal_ &= 0x00FF;
         value_.LoadFrom(intVal_);
@@ -914,6 +918,10 @@ namespace Taldetec.Plugins.Device.Data
         {
           // older devices only know the complete funk configuration
           value_ = GetRfConfigInternal();
+          if (value_ == null)
+          {
+            return null;
+          }
           // This fallback takes the high byte of the radio configuration as DOWWOWB. Example:
           // 0x3C17 masked with 0xFF00 and shifted right by 8 gives 0x3C.
           int intVal_ = (int)value_.DataValue;

@@ -141,9 +141,9 @@ namespace Taldetec.Plugins.Device
     }
     private string RamName(int ramNum_)
     {
-      // The number is written in hex, so 10 gives "Ram0A". IsValidName reads the suffix as
-      // decimal, so that name is rejected.
-      return string.Format("{0}{1:X02}", CsRam, ramNum_);
+      // The number is written in decimal with at least two digits, so 10 gives "Ram10", which
+      // IsValidName accepts.
+      return string.Format("{0}{1:D2}", CsRam, ramNum_);
     }
     protected string RomName()
     {
@@ -151,7 +151,7 @@ namespace Taldetec.Plugins.Device
     }
     private string RomName(int romNum_)
     {
-      return string.Format("{0}{1:X02}", CsRom, romNum_);
+      return string.Format("{0}{1:D2}", CsRom, romNum_);
     }
 
     public static bool IsValidRamName(string descName_)

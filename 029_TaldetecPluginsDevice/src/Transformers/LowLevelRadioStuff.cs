@@ -341,7 +341,7 @@ namespace Taldetec.Plugins.Device.Transformers
 
             // maybe out of ID range
             if (nEDataItemID != (EDataItem)(-1)) {
-                dataItem = Find(nEDataItemID) as DataItemWalkbyDayCountBase;
+                dataItem = _writeData.Find(nEDataItemID) as DataItemWalkbyDayCountBase;
             }
 
             int aDayCount = dayCount_;

@@ -92,6 +92,7 @@ namespace Taldetec.Plugins.Device.Write
             mvWriteList_.Clear();
             if (lastToAdd != null)
             {
+                lastToAdd.Write(streamWriter_);
                 mvWriteList_.Add(lastToAdd);
             }
 

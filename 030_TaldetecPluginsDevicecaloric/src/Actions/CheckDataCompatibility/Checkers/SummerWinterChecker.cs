@@ -123,7 +123,7 @@ namespace Taldetec.Plugins.Device.caloric.Actions.CheckDataCompatibility.Checker
             {
                 res = ECheckDataCompatibilityErrors.SummerSuppressionWithoutSummerWinter;
             }
-            else if ((summerSupprAllowedSrc_.IsSet && summerWinterAnalyseBitSource_.IsSet) ||
+            else if ((!summerSupprAllowedSrc_.IsSet && summerWinterAnalyseBitSource_.IsSet) ||
                      (!summerSupprAllowedTarget_.IsSet && summerWinterAnalyseBitTarget_.IsSet))
             {
                 res = ECheckDataCompatibilityErrors.NotAllowedSummerWinter;

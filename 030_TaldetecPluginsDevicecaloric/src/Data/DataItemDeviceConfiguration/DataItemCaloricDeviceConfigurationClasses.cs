@@ -222,7 +222,7 @@ namespace Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration
                 if (null != bitsContainer)
                 {
                     // Compare only caloric options
-                    retVal = (ItemValue & 0x00000FFF).CompareTo(bitsContainer.ItemValue & 0x00000FFF);
+                    retVal = (ItemValue & 0x00001FFF).CompareTo(bitsContainer.ItemValue & 0x00001FFF);
                 }
             }
             return retVal;

@@ -70,8 +70,8 @@ namespace Taldetec.Plugins.Device.caloric
 		{
 			_algControlVal.Clear();
 			MbusValue rAlgControlVal = GetValue("R_bAlgorithmControl");
-			// Marked valid whenever the value exists in the map.
-			if (rAlgControlVal != null)
+			// Marked valid only when the value exists in the map and is valid.
+			if (rAlgControlVal != null && rAlgControlVal.Valid)
 			{
 				_algControlVal.Value = (int)rAlgControlVal.DataValue;
 				_algControlVal.Valid = true;

@@ -242,7 +242,7 @@ namespace Taldetec.Plugins.Device.caloric.ReadConvertors
         {
             bool isError = false;
             int value = -1;
-            MbusValue mbusValue = GetBCDBewertungsfaktorKQ();
+            MbusValue mbusValue = GetKValue();
             if (mbusValue != null)
             {
                 isError = mbusValue.Valid;

@@ -317,9 +317,12 @@ namespace Taldetec.Plugins.Device.caloric.Transformers
             MBusWriterSorted mBusWriter = new MBusWriterSorted(this);
             mBusWriter.UseAuthorization = false;
             var toWrite = dataConvertor.Items.ToList();
-            // The result of the M-Bus write is overwritten by the RAM write below, so only the RAM
-            // write result is returned.
+            // A failed M-Bus write is returned at once; otherwise the RAM write result is returned.
             answerIn = mBusWriter.WriteItems(toWrite);
+            if (answerIn != MbusCondition.DefDataOk)
+            {
+                return answerIn;
+            }
             RamWriterSorted ramWriter = new RamWriterSorted(DevMemory, this);
             ramWriter.Prepare();
             System.Collections.Generic.List<Api.Mbus.MbusValue> ramMbusValItems = ItemValuesContainer.GetRamItemsFromContainer(dataConvertor.ItemValuesContainer);

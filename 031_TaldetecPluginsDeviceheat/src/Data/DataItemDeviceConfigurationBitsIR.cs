@@ -211,7 +211,7 @@ namespace Taldetec.Plugins.Device.heat.Data
             {
                 // Children are built at once from the stored dependencies, so an item loaded from
                 // storage already has its bit children.
-                retVal = new DataItemDeviceConfigurationBitsIR(this.ItemCollection, (int)value, dataParams_.Valid, dataParams_.Category);
+                retVal = new DataItemDeviceConfigurationBitsIR((DataItemCollection)dataParams_.OwnerItems, (int)value, dataParams_.Valid, dataParams_.Category);
                 retVal.CreateChildren(dataParams_.DataItemDependencies);
             }
 

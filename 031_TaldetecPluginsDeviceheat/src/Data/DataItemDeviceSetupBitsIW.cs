@@ -55,7 +55,7 @@ namespace Taldetec.Plugins.Device.heat.Data
             {
                 // A stored value that cannot be converted gives null; otherwise children are built
                 // at once from the stored dependencies.
-                retVal = new DataItemDeviceSetupBitsIW(this.ItemCollection, (int)value, dataParams_.Valid, dataParams_.Category);
+                retVal = new DataItemDeviceSetupBitsIW(dataParams_.OwnerItems, (int)value, dataParams_.Valid, dataParams_.Category);
                 retVal.CreateChildren(dataParams_.DataItemDependencies);
             }
 

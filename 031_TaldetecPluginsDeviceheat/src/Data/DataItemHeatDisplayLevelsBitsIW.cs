@@ -250,7 +250,7 @@ namespace Taldetec.Plugins.Device.heat.Data
                 // The parsed object is cast straight to int, so ConvertFromString must return a
                 // boxed int.
                 int val     = (int) objValue;
-                diClone     = new DataItemHeatDisplayLevelsBitsIW(ItemCollection, val, dataParams_.Valid, dataParams_.Category);
+                diClone     = new DataItemHeatDisplayLevelsBitsIW(dataParams_.OwnerItems, val, dataParams_.Valid, dataParams_.Category);
                 // A created item gets its bit children at once, so UpdateChildren finds them
                 // later.
                 diClone.CreateChildren(dataParams_.DataItemDependencies);

@@ -50,13 +50,12 @@ namespace Taldetec.Plugins.Device.heat.Data
 		/// <returns>ItemValue as System.String</returns>
 		public override string ToString()
 		{
-			// The base string must hold at least 16 characters, or the Substring calls below
-			// throw.
+			// A base string shorter than 16 characters is taken whole as the tail.
 			var ret = base.ToString();
 			var len = ret.Length;
 			// Example: a 20-character base string "    ABCDEFGHIJKLMNOP" becomes
 			// "5ABCDEFGHIJKLMNOP" once the leading blanks are trimmed.
-			var lastByte = 16;
+			var lastByte = Math.Min( 16, len );
 			string lastB = ret.Substring( len - lastByte, lastByte );
 			// Only leading whitespace before the last 16 characters is dropped; that tail is kept
 			// as it is.

@@ -30,7 +30,7 @@ namespace Taldetec.Plugins.Device.heat.Data
         {
             // Every instance, including one built by CreateNewDataItem, is marked writable so the
             // password editor can set it.
-            SetUIState(EUiState.Writable, false);
+            SetUIState(EUiState.Writable, true);
         }
 
         #endregion

@@ -128,6 +128,7 @@ namespace Taldetec.Plugins.Device.heat.Interaction
                                                    EDataItem.ChannelE3
                                                };
 
+                Condition channelFailure = MbusCondition.DefDataOk;
                 // Starts at 1 because E0 is selected after the loop.
                 for (int i = 1; i < channels.Count; i++)
                 {
@@ -183,15 +184,24 @@ namespace Taldetec.Plugins.Device.heat.Interaction
                             break;
                     }
 
-                    // Only the last channel handled decides the value of answer here.
+                    // The first failing channel is kept in channelFailure.
                     answer = SecondarySelection(dataItemsCh, true, stateDelayInMs_);
                     if (answer == MbusCondition.DefDataOk)
                     {
                         Thread.Sleep(0);
                         DoBreakCheck();
                     }
+                    else if (channelFailure == MbusCondition.DefDataOk)
+                    {
+                        channelFailure = answer;
+                    }
 
                 } //End For
+
+                if (channelFailure != MbusCondition.DefDataOk)
+                {
+                    answer = channelFailure;
+                }
             }
 
             Condition answer2 = MbusCondition.DefDataOk;

@@ -160,6 +160,7 @@ namespace Taldetec.Plugins.Device.module.Transformers
                 answer = MbusCondition.DefDataNotOk;
                 // Kommunikations kanaler
                 var list = new List<EDataItem>(){ EDataItem.CHANNEL_SND_NKE_1, EDataItem.CHANNEL_SND_NKE_2, EDataItem.CHANNEL_SND_NKE_3 };
+                var channelFailure = MbusCondition.DefDataOk;
                 // Starts at index 1 so channel 1 is skipped here; it is selected as the master
                 // channel after this loop.
                 for (var i = 1; i < list.Count; i++)
@@ -181,8 +182,7 @@ namespace Taldetec.Plugins.Device.module.Transformers
                             break;
                     }
 
-                    // Each pass overwrites answer, so only the last selected logical channel's
-                    // result survives the loop.
+                    // The first failing logical channel is kept in channelFailure.
                     answer = SecondarySelection(dataItemsChannel, true, stateDelayInMs_);
 
                     if (answer == MbusCondition.DefDataOk)
@@ -190,6 +190,15 @@ namespace Taldetec.Plugins.Device.module.Transformers
                         Thread.Sleep(0);
                         DoBreakCheck();
                     }
+                    else if (channelFailure == MbusCondition.DefDataOk)
+                    {
+                        channelFailure = answer;
+                    }
+                }
+
+                if (channelFailure != MbusCondition.DefDataOk)
+                {
+                    answer = channelFailure;
                 }
             }
 

@@ -65,7 +65,7 @@ namespace Taldetec.Plugins.Device.heat.Memory
             base.Update("R_ud32LastMonthValue09Imp2", 0x100000c0, MbusDataInformationField.EDataFieldType.BCD8Digit);
             base.Update("R_ud32LastMonthValue08Imp2", 0x100000c0, MbusDataInformationField.EDataFieldType.BCD8Digit);
             base.Update("R_ud32LastMonthValue07Imp2", 0x100000c0, MbusDataInformationField.EDataFieldType.BCD8Digit);
-            base.Update("R_ud32LastMonthValue06Imp2", int.MaxValue, MbusDataInformationField.EDataFieldType.BCD8Digit);
+            base.Update("R_ud32LastMonthValue06Imp2", 0x100000c0, MbusDataInformationField.EDataFieldType.BCD8Digit);
             base.Update("R_ud32LastMonthValue05Imp2", 0x100000c0, MbusDataInformationField.EDataFieldType.BCD8Digit);
             base.Update("R_ud32LastMonthValue04Imp2", 0x100000c0, MbusDataInformationField.EDataFieldType.BCD8Digit);
             base.Update("R_ud32LastMonthValue03Imp2", 0x100000c0, MbusDataInformationField.EDataFieldType.BCD8Digit);

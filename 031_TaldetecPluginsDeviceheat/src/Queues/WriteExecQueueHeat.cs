@@ -188,7 +188,7 @@ namespace Taldetec.Plugins.Device.heat.Queues
 
                         // At this point WriteData is not yet set; it is assigned only after the
                         // search step reports the changed items.
-                        _execWrite.ReadData = _writeData;
+                        _execWrite.ReadData = _readData;
                         _execSearchChanged.DataToCompare.ReadData = _readData;
                         _execCheckData.ReadItems = _readData;
                     }

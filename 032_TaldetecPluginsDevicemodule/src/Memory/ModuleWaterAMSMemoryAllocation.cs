@@ -457,15 +457,15 @@ namespace Taldetec.Plugins.Device.module.Memory
             Add(new MemoryAllocatorDescription("R_xSHORTBUFFER3", 7670, 18));
             Add(new MemoryAllocatorDescription("R_xMIDBUFFER0", 7688, 72));
             Add(new MemoryAllocatorDescription("R_xMIDBUFFER1", 7760, 72));
-            // Each long buffer is described as two entries: 200 bytes, then 96 bytes starting
+            // Each long buffer is described as two entries: 200 bytes, then 92 bytes starting
             // right after. For example, 7832 + 200 = 8032. A read of the whole buffer has to
             // combine both parts.
             Add(new MemoryAllocatorDescription("R_xLONGBUFFER0_part1", 7832, 200));
-            Add(new MemoryAllocatorDescription("R_xLONGBUFFER0_part2", 8032, 96));
+            Add(new MemoryAllocatorDescription("R_xLONGBUFFER0_part2", 8032, 92));
             Add(new MemoryAllocatorDescription("R_xLONGBUFFER1_part1", 8124, 200));
-            Add(new MemoryAllocatorDescription("R_xLONGBUFFER1_part2", 8324, 96));
+            Add(new MemoryAllocatorDescription("R_xLONGBUFFER1_part2", 8324, 92));
             Add(new MemoryAllocatorDescription("R_xLONGBUFFER2_part1", 8416, 200));
-            Add(new MemoryAllocatorDescription("R_xLONGBUFFER2_part2", 8616, 96));
+            Add(new MemoryAllocatorDescription("R_xLONGBUFFER2_part2", 8616, 92));
             // The checksum task data sits after the long buffers: a 16-byte parameter block, a
             // 2-byte CRC value and three 1-byte state fields.
             Add(new MemoryAllocatorDescription("R_s_Checksum_taskparam_current", 8708, 16));

@@ -603,7 +603,7 @@ namespace Taldetec.Plugins.Device.module.Memory
             base.Update("R_xActErrorCode", 268435709, EDataFieldType.NoData32Bit);
             base.Update("R_ui16ActErrorCode", int.MaxValue, EDataFieldType.NoData16Bit);
             base.Update("R_ui16XActErrorCode", int.MaxValue, EDataFieldType.NoData16Bit);
-            base.Update("R_ui16TamperState", int.MaxValue, EDataFieldType.NoData8Bit);
+            base.Update("R_ui16TamperState", int.MaxValue, EDataFieldType.NoData16Bit);
             base.Update("R_ud32CurrentValueAtSaboErr", 268435709, EDataFieldType.UnsignedInt32Bit);
             base.Update("R_ui16SaboFirstStartDate", 108, EDataFieldType.NoData16Bit);
             base.Update("R_ui16SaboLastStartDate", 108, EDataFieldType.NoData16Bit);

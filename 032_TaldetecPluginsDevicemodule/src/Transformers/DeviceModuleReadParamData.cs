@@ -126,8 +126,8 @@ namespace Taldetec.Plugins.Device.module.Transformers
 				}
 				catch (Taldetec.Protocol.Mbus.Exceptions.BreakException exBrkExc)
 				{
-					// A break ends the run as Done, not as an error.
-					exitCode = DefaultExitCondition.EExitCode.Done;
+					// A break ends the run as Break, not as an error.
+					exitCode = DefaultExitCondition.EExitCode.Break;
 					_log.Debug(exBrkExc);
 				}
 				catch (Taldetec.Api.Exception.TaldetecNoAnswerFromDeviceException ex)

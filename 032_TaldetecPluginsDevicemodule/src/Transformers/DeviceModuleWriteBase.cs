@@ -388,9 +388,11 @@ namespace Taldetec.Plugins.Device.module.Transformers
 
 			List<MbusValue> mbusItems = dataConvertor.Items.ToList();
 
-			// This result is overwritten by the RAM write, so only the RAM write's condition is
+			// The RAM write runs only when this write succeeds; otherwise its condition is
 			// returned.
 			DataMain = mbusWriterSorted.WriteItems( mbusItems );
+
+            if (DataMain != MbusCondition.DefDataOk) { return DataMain; }
 
             var ramWriterSorted = new RamWriterSorted( DevMemory, this );
             ramWriterSorted.Prepare();

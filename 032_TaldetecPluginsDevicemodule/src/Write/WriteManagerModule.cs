@@ -69,9 +69,9 @@ namespace Taldetec.Plugins.Device.module.Write
         /// <see cref="DataConvertorSecurity.InitializeWrite"/>
         protected override bool InitializeWrite( ref DataConvertorSecurity dataConvertor_, ref Api.Threading.Condition answer_ )
         {
-            // The cast gives null for any convertor other than the parameter data one; that null
-            // is passed on to the init module.
-            DataConvertorModuleWriteBase initializeWrite = dataConvertor_ as DataConvertorModuleWriteParamData;
+            // The cast gives null for any convertor that does not derive from the module write base;
+            // that null is passed on to the init module.
+            DataConvertorModuleWriteBase initializeWrite = dataConvertor_ as DataConvertorModuleWriteBase;
             var ret = _writeInitModule.InitializeWrite( ref initializeWrite, ref answer_ );
 
             // Both the field and the ref argument take the convertor the init module may have

@@ -375,7 +375,7 @@ namespace Taldetec.Plugins.Device.water.Memory
             Add(new global::Taldetec.Plugins.Device.Memory.MemoryAllocatorDescription("R_ui8EsiActivityState", 0x1d18, 0x1));
             Add(new global::Taldetec.Plugins.Device.Memory.MemoryAllocatorDescription("R_ui8EsiActivityTimer", 0x1d19, 0x1));
             Add(new global::Taldetec.Plugins.Device.Memory.MemoryAllocatorDescription("R_ui16EsiFlags", 0x1d1a, 0x2));
-            Add(new global::Taldetec.Plugins.Device.Memory.MemoryAllocatorDescription("R_ui8EsiStaticCalibState", 0x1d1b, 0x1));
+            Add(new global::Taldetec.Plugins.Device.Memory.MemoryAllocatorDescription("R_ui8EsiStaticCalibState", 0x1d1c, 0x1));
             Add(new global::Taldetec.Plugins.Device.Memory.MemoryAllocatorDescription("R_ui16EsiDacMinVarCh0", 0x1d1e, 0x2));
             Add(new global::Taldetec.Plugins.Device.Memory.MemoryAllocatorDescription("R_ui16EsiDacMaxVarCh0", 0x1d20, 0x2));
             Add(new global::Taldetec.Plugins.Device.Memory.MemoryAllocatorDescription("R_ui16EsiDacMeanValueCh0", 0x1d22, 0x2));

@@ -381,8 +381,13 @@ namespace Taldetec.Plugins.Device.water.Transformers
           
         var sortAndWrite = new MBusWriterSorted(this);
         List<MbusValue> itemsToWrite = dataConvertor.Items.ToList();
-        // This result is overwritten by the RAM write below without being checked.
+        // The RAM write runs only after the bus items were written.
         answer = sortAndWrite.WriteItems (itemsToWrite);
+
+        if (answer != MbusCondition.DefDataOk)
+        {
+          return answer;
+        }
 
         //  Mbus->Ram
         var writerRamSorted = new RamWriterSorted(DevMemory, this); 

@@ -612,7 +612,7 @@ namespace Taldetec.Plugins.Export.Xml
             var statisticIds = new List<EDataItem>();
             devData_.FillStatisticIds(statisticIds);
 
-            int storageNumber = 0;
+            int storageNumber = statisticIds.Count + (int)Enums.StorageNumbers.FirstStatisticValue;
 
             var lastCommitedBillingDataInt = devData_.Find(EDataItem.NumberOfPredecessorRecordings, 
                                                            logicalDevNum_) as DataItemDateTime;

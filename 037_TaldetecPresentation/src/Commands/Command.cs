@@ -98,6 +98,12 @@ namespace Taldetec.Presentation.Commands
 
             if (Status == ECommandState.Sleeping)
                 Status = ECommandState.Idle;
+
+            // A cancelled or aborted command returns to Idle so it can be executed again;
+            // LastError keeps the exception.
+            if (Status == ECommandState.Cancelled ||
+                            Status == ECommandState.Aborted)
+                Status = ECommandState.Idle;
         }
 
         private void CommandPreparing(CancelEventArgs evArgs_)

@@ -8,10 +8,10 @@ namespace Taldetec.Presentation.Oem
         /// <summary>
         /// This maps logical device names through IOemPluginInformation.
         /// </summary>
-        HeatFlowMeter,
-        ColdFlowMeter,
-        PulseCounter1,
-        PulseCounter2,
+        HeatFlowMeter = 1,
+        ColdFlowMeter = 2,
+        PulseCounter1 = 4,
+        PulseCounter2 = 8,
 
         // names of the heat meter's logical devices as the heat mask (041) uses them
         WMZ = HeatFlowMeter,

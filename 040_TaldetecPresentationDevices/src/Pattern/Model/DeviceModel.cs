@@ -217,6 +217,16 @@ namespace Taldetec.Presentation.Devices.Pattern.Model
 
         protected override void DestroyInstance()
         {
+            EventManager.UpdateProgramSettings -= new EventHandler<ProgramSettingsEventArgs>(this.UpdateProgramSettings);
+            if (this._monitor != null)
+            {
+                this.Monitor.InteractionEvents.CommandStarted -= new EventHandler<CommandStartedEventArgs>(this.DeviceCommandStarted);
+                this.Monitor.InteractionEvents.CommandFinished -= new EventHandler<CommandFinishedEventArgs>(this.DeviceCommandFinished);
+                this.Monitor.DataEvents.IdentifyDataReceived -= new EventHandler<IdentifyDataEventArgs>(this.IdentifyDataReceived);
+                this.Monitor.DataEvents.DeviceDataReceived -= new EventHandler<DeviceDataEventArgs>(this.DeviceDataReceived);
+                this.Monitor.DataEvents.ConfigDataReceived -= new EventHandler<ConfigDataEventArgs>(this.ConfigDataReceived);
+                this.Monitor.DataEvents.RawDataReceived -= new EventHandler<RawDataEventArgs>(this.RawDataReceived);
+            }
             base.DestroyInstance();
         }
 

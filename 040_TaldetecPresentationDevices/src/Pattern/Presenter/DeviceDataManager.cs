@@ -151,11 +151,11 @@ namespace Taldetec.Presentation.Devices.Pattern.Presenter {
                 int connectedDevices = DeviceDataCollection.CountLogicalDevices;
 
                 // Get old main-TV item (8197)
-                DataItemValueBase tvOutMainDeviceData = ConfigDataCollection.Find(EDataItem.DEV_MAIN_TV_VIDEO_OUT_SETTING);
+                DataItemValueBase tvOutMainDeviceData = (ConfigDataCollection != null) ? ConfigDataCollection.Find(EDataItem.DEV_MAIN_TV_VIDEO_OUT_SETTING) : null;
                 if (null == tvOutMainDeviceData)
                     tvOutMainDeviceData = DeviceDataCollection.Find(EDataItem.DEV_MAIN_TV_VIDEO_OUT_SETTING);
                 // Get old second-TV item (8198)
-                DataItemValueBase tvOutSecDeviceData = ConfigDataCollection.Find(EDataItem.DEV_SECOND_TV_VIDEO_OUT_SETTING);
+                DataItemValueBase tvOutSecDeviceData = (ConfigDataCollection != null) ? ConfigDataCollection.Find(EDataItem.DEV_SECOND_TV_VIDEO_OUT_SETTING) : null;
                 if (null == tvOutSecDeviceData)
                     tvOutSecDeviceData = DeviceDataCollection.Find(EDataItem.DEV_SECOND_TV_VIDEO_OUT_SETTING);
 

@@ -67,6 +67,12 @@ namespace Taldetec.Presentation.Devices.heat.Container
 
             // Retranslation event
             Taldetec.Presentation.Localization.Summary.BaseProviderSummary.LanguageChanged += new EventHandler<EventArgs>(OnLanguageChanged);
+            this.Disposed += new EventHandler(OnFooterDisposed);
+        }
+
+        private void OnFooterDisposed(object sender_, EventArgs evArgs_)
+        {
+            Taldetec.Presentation.Localization.Summary.BaseProviderSummary.LanguageChanged -= new EventHandler<EventArgs>(OnLanguageChanged);
         }
 
         // Localization

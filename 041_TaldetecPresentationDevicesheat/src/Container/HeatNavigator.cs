@@ -73,6 +73,7 @@ namespace Taldetec.Presentation.Devices.heat.Container
 
             // Retranslation event
             Taldetec.Presentation.Localization.Summary.BaseProviderSummary.LanguageChanged += new EventHandler<EventArgs>(OnLanguageChanged);
+            this.Disposed += delegate { Taldetec.Presentation.Localization.Summary.BaseProviderSummary.LanguageChanged -= new EventHandler<EventArgs>(OnLanguageChanged); };
         }
 
         // Localization

@@ -74,7 +74,7 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
 
         /// <summary>
         /// Like every month getter below, this yields null before creation. OnLanguageChanged
-        /// dereferences these, so it may only run once all fifteen editors exist.
+        /// sets their titles only once all fifteen editors exist.
         /// </summary>
         ICommonLabelEditor IEditorPageStatisticalValues.StatisticValueMonth01
         {
@@ -196,8 +196,8 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
             : base(parentView_, Taldetec.Presentation.Oem.OemDesign.AppDesign, 15)
         {
             // Translation is wired in the constructor, so the page subscribes to LanguageChanged
-            // before its editors exist. A language change raised before CreateOnInstance would
-            // reach OnLanguageChanged with null editors.
+            // before its editors exist; OnLanguageChanged skips the titles until CreateOnInstance
+            // has created them.
             InitInstance();
         }
         #endregion
@@ -430,6 +430,13 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
             // The cast is needed because the editor properties are explicit interface
             // implementations and cannot be reached through this directly.
             IEditorPageStatisticalValues iThisRoot = (IEditorPageStatisticalValues)this;
+
+            // The last editor is created last in CreateOnInstance, which applies the titles itself
+            // once all editors exist.
+            if (_statisticValueMonth14 == null)
+            {
+                return;
+            }
 
             // Every title, including the date's, takes the same StatisticsMonthNode text, so all
             // fifteen rows show one caption.

@@ -159,7 +159,10 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
 
             this._analyzer.AddStep();
             this._analyzer.LastFinishedSequenceId = evArgs_.Id;
-            this._analyzer.SequenceExitState = evArgs_.Exit;
+            if (this._analyzer.SequenceExitState != BaseInteractionExit.Failure)
+            {
+                this._analyzer.SequenceExitState = evArgs_.Exit;
+            }
         }
         
         private void OnSequenceSingleStep(object sender_, DataReceivedEventArgs evArgs_)

@@ -164,7 +164,10 @@ namespace Taldetec.Api.Gui.Design.Devices.Presenter.InteractionManagement
                 _analyzer.AddStep();
 
                 _analyzer.LastFinishedSequence = evArgs_.Id;
-                _analyzer.SequenceExitState = evArgs_.Exit;
+                if (_analyzer.SequenceExitState != InteractionExit.Failed)
+                {
+                    _analyzer.SequenceExitState = evArgs_.Exit;
+                }
             }
         }
 

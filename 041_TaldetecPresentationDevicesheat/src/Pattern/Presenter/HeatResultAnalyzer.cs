@@ -107,10 +107,10 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
       // they pick.
       switch ( level_ )
       {
-        case ESeverity.FatalError: _errLevel = StatusImageStates.Warned; break;
+        case ESeverity.FatalError: _errLevel = StatusImageStates.Bad; break;
         case ESeverity.ErrorFromDevice: _errLevel = StatusImageStates.Poor; break;
         case ESeverity.Warning: _errLevel = StatusImageStates.Error; break;
-        case ESeverity.Comment: _errLevel = StatusImageStates.Bad; break;
+        case ESeverity.Comment: _errLevel = StatusImageStates.Warned; break;
         default: _errLevel = StatusImageStates.Default; break;
       }
     }
@@ -199,7 +199,7 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
         case "ChannelIdentNrNull": txt = _mlaNode.ChannelIdentNrNull.Text; break;
 
         // Unrecognized arguments get the aborted text only when the stored level came from
-        // ESeverity.Comment.
+        // ESeverity.FatalError.
         default: txt = (_errLevel == StatusImageStates.Bad) ? _mlaNode.ProcessAborted.Text : _mlaNode.TryAgain.Text; break;
       }
       // Strips code prefixes and any unfilled placeholder; "(@1)" must be removed before "@1" or
@@ -326,7 +326,7 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
     {
       switch ( _errLevel )
       {
-        // For configuration, an error from ESeverity.FatalError leaves the base message empty, so
+        // For configuration, an error from ESeverity.Comment leaves the base message empty, so
         // only the additional error text is shown.
         case StatusImageStates.Warned: _resultMsg = string.Empty; _resultStatus = _errLevel; break;
         case StatusImageStates.Poor: _resultMsg = _translatedResult.FailedResult.ParamDevice.Text; _resultStatus = _errLevel; break;

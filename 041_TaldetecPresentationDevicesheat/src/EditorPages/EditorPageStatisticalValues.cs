@@ -414,7 +414,7 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
 
         /// <summary>
         /// The static LanguageChanged event keeps a reference to this page for as long as the
-        /// subscription stands. No unsubscribe is shown.
+        /// subscription stands; it is removed when the page is disposed.
         /// </summary>
         private void InitializeTranslation()
         {
@@ -422,6 +422,7 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
 
             // Retranslation event
             Taldetec.Presentation.Localization.Summary.BaseProviderSummary.LanguageChanged += new EventHandler<EventArgs>(OnLanguageChanged);
+            Disposed += (s_, e_) => Taldetec.Presentation.Localization.Summary.BaseProviderSummary.LanguageChanged -= new EventHandler<EventArgs>(OnLanguageChanged);
         }
 
         // Localization

@@ -76,6 +76,7 @@ namespace Taldetec.Presentation.Devices.heat.EditorPages
         {
             _translated = new HeatEditorPageGeneralSummary();
             Taldetec.Presentation.Localization.Summary.BaseProviderSummary.LanguageChanged += OnLanguageChanged;
+            Disposed += (s_, e_) => Taldetec.Presentation.Localization.Summary.BaseProviderSummary.LanguageChanged -= OnLanguageChanged;
         }
 
         protected override void CreateOnInstance(object sender_, EventArgs evArgs_)

@@ -438,6 +438,7 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.View
             // Static event: this window stays referenced by BaseProviderSummary as long as the
             // handler is attached.
             BaseProviderSummary.LanguageChanged += OnLanguageChanged;
+            Disposed += (s_, e_) => BaseProviderSummary.LanguageChanged -= OnLanguageChanged;
         }
 
         public void OnLanguageChanged(object sender_, EventArgs evArgs_)

@@ -61,20 +61,15 @@ namespace Taldetec.Settings.Data.Access
         /// </summary>
         public void SaveProgramSettings(ProgramSettings settings_)
         {
-            // All stored records are removed before the store is opened and before any property is
-            // read, so a failure later in this method leaves the store without the earlier
-            // settings.
-            _settingsDataStore.DeleteSettings();
             // start save
-            ProgramSettingsDb programSettingDb = new ProgramSettingsDb();
+            List<ProgramSettingsDb> programSettingsDb = new List<ProgramSettingsDb>();
+            IList<ProgramSettingsDb> previousSettings = null;
 
             Type type = settings_.GetType();
             PropertyInfo[] properties = type.GetProperties();
 
             try
             {
-                _settingsDataStore.OpenDb();
-
                 foreach (PropertyInfo property in properties)
                 {
                     // check readonly attribute
@@ -88,6 +83,7 @@ namespace Taldetec.Settings.Data.Access
 
                     try
                     {
+                        ProgramSettingsDb programSettingDb = new ProgramSettingsDb();
                         object value = property.GetValue(settings_, null);
                         if (value == null)
                         {
@@ -103,25 +99,54 @@ namespace Taldetec.Settings.Data.Access
 
                         programSettingDb.Name = property.Name;
                         programSettingDb.Description = string.Empty;
-                        _settingsDataStore.SaveEx(programSettingDb);
+                        programSettingsDb.Add(programSettingDb);
 
                     }
                     catch (Exception internalException_)
                     {
-                        // Any per-property failure, including a getter throwing or SaveEx failing,
+                        // Any per-property failure, including a getter throwing,
                         // ends the whole save; the outer catch wraps this exception a second time.
                         throw new TaldetecSettingsSaveFailedException(internalException_, "SaveProgramSettings", "SaveProgramSettings");
                     }
                 }
+
+                // Stored records are replaced only after every value has been read.
+                previousSettings = _settingsDataStore.GetSettings();
+                _settingsDataStore.DeleteSettings();
+                _settingsDataStore.OpenDb();
+                foreach (ProgramSettingsDb programSettingDb in programSettingsDb)
+                {
+                    _settingsDataStore.SaveEx(programSettingDb);
+                }
             }
             catch (Exception exception_)
             {
+                if (previousSettings != null)
+                {
+                    RestoreSettings(previousSettings);
+                }
                 throw new TaldetecSettingsSaveFailedException(exception_, "SaveProgramSettings", "SaveProgramSettings");
             }
             finally
             {
                 // Runs even after a failure, so every OpenDb is matched by a CloseDb.
                 _settingsDataStore.CloseDb();
+            }
+        }
+
+        private void RestoreSettings(IList<ProgramSettingsDb> previousSettings_)
+        {
+            try
+            {
+                _settingsDataStore.DeleteSettings();
+                foreach (ProgramSettingsDb setting in previousSettings_)
+                {
+                    _settingsDataStore.SaveEx(setting);
+                }
+            }
+            catch (Exception)
+            {
+                // the original save failure is reported by the caller
             }
         }
 

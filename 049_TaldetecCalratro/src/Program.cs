@@ -72,9 +72,9 @@ namespace Taldetec.Calratro {
 
                 TrySetCursorDotHandToSysHand();
 
-                // The setting is read again here instead of using isAppRestart; if the first read
-                // threw, this read can throw too.
-                if (Taldetec.Api.Gui.Properties.Settings.Default.IsApplicationRestart) {
+                // The value read once above is reused here; it is false when the settings could
+                // not be read.
+                if (isAppRestart) {
                     // Applikation wird nach dem Language Change neu gestartet
                     // kein Splash anzeigen
                     Taldetec.Api.Gui.Properties.Settings.Default.IsApplicationRestart = false;

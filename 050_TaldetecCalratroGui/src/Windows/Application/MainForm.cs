@@ -486,7 +486,7 @@ namespace Taldetec.Calratro.Gui.Windows.Application
                     string message = String.Format("Device-Event {0}: lParam=0x{1:X8}={1}",
                         DBT_DEVICEARRIVAL == wParam ? "neues Gerät"
                         : DBT_DEVICEREMOVECOMPLETE == wParam ? "Gerät entfernt"
-                        : "Geräteänderung", (int)winMsg_.LParam);
+                        : "Geräteänderung", winMsg_.LParam.ToInt64());
                     _log.Debug(message);
 
                     int devType = 0;

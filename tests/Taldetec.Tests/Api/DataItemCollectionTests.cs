@@ -235,5 +235,17 @@ namespace Taldetec.Tests.Api
             Assert.Same(copy, copiedBit.Owner);
             Assert.Equal(0, copy.CompareTo(word));
         }
+
+        [Fact]
+        public void An_item_is_unequal_to_null_and_an_enum_item_set_to_null_gets_back_its_read_value()
+        {
+            var bit = new TestBit(null, TestBitsItem.BitId, 1, true);
+            bit.Value = DataItemBitOnOff.EValue.Off;
+
+            bit.Value = null;
+
+            Assert.False(bit.Equals((object)null));
+            Assert.True(bit.IsSet);
+        }
     }
 }

@@ -122,5 +122,13 @@ namespace Taldetec.Tests.Api
             Assert.Equal(45, dateAndTime.Minute);
             Assert.Throws<FormatException>(() => converter.ConvertFrom(null, German, "Silvester"));
         }
+
+        [Fact]
+        public void A_duration_whose_hundredths_are_not_exact_in_binary_shows_its_full_minutes()
+        {
+            var converter = new Hour100DecimalDurationFromIntegerConverter();
+
+            Assert.Equal("2 h, 54 min", converter.ConvertTo(null, English, new TestIntegerItem(null, EDataItem.UserData72DeviceSoftwareVersion, 290), typeof(string)));
+        }
     }
 }

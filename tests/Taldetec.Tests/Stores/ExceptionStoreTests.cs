@@ -78,5 +78,22 @@ namespace Taldetec.Tests.Stores
             Assert.True(File.Exists(dbPath));
             Assert.Single(access.GetAllExceptionLogInfos());
         }
+
+        [Fact]
+        public void AFileOfAnotherFormatIsMovedAsideAndANewOneIsUsed()
+        {
+            StoreFolders.RedirectToNewDir();
+            Directory.CreateDirectory(StoreFolders.FaultPath);
+            string dbPath = Path.Combine(StoreFolders.FaultPath, "Exception.data");
+            File.WriteAllText(dbPath, "not a database");
+
+            var store = StoreFolders.Build<ExceptionDataStoreManager>();
+            var access = StoreFolders.Build<ExceptionDataAccessManager>();
+            access.ConnectInterface(store as IExceptionData);
+
+            Assert.True(store.SelfTest());
+            Assert.True(File.Exists(Path.Combine(StoreFolders.FaultPath, "Exception_wrongFormat.data")));
+            Assert.Empty(access.GetAllExceptionLogInfos());
+        }
     }
 }

@@ -40,5 +40,18 @@ namespace Taldetec.Tests.Masks
             foreach (Control control in table.Controls)
                 Assert.False(control.Visible);
         }
+
+        [Fact]
+        public void AModuleErrorCodeOfOnlyTheHardwareFailureIsShown()
+        {
+            var table = new TableLayoutPanel { ColumnCount = 4 };
+            var editor = new LabelEditor(OemDesign.DefaultDesign, table, 0);
+            editor.CreateControls(null, null);
+            var dataPoint = new Taldetec.Api.Gui.Module.Design.Common.Presenter.Controls.DataPoints.ErrorCodeDataPointModule(editor);
+
+            dataPoint.UdfCollection = new MaskTestData().With(EDataItem.ErrorCode, 0x08);
+
+            Assert.Contains("0x00000008", editor.Value.Text);
+        }
     }
 }

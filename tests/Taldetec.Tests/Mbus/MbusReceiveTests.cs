@@ -3,6 +3,7 @@ namespace Taldetec.Tests.Mbus
     using System;
     using System.Linq;
     using Taldetec.Api.Mbus;
+    using Taldetec.Api.Mbus.ValuesBravovo;
     using Taldetec.Api.Mbus.ValuesCommon;
     using Taldetec.Api.Mbus.ValuesSpecialFunctions;
     using Taldetec.MbusCodec;
@@ -97,6 +98,31 @@ namespace Taldetec.Tests.Mbus
             Assert.Null(Receive(frame, out command, out data));
             Assert.Equal(MbusItemBase.EMbusCommand.NotSet, command);
             Assert.Null(data);
+        }
+
+        [Fact]
+        public void WalkByDataSet_FlowPerSecond_IsScaledByItsVif()
+        {
+            // RspUd72's header, then 0D FF 01 2F: a walk-by data set of 47 bytes: data set 1,
+            // DRB 40 (32-bit values), VIF 4E (volume flow in 10^-3 m3/s), no error date, the
+            // cut-off date 31.12.2020 with 1234, the last month end with 1234, twelve differences 0.
+            byte[] telegram = RspUd72.Take(15).Concat(new byte[]
+            {
+                0x0D, 0xFF, 0x01, 0x2F,
+                0x00, 0x01, 0x2A, 0x00, 0x00, 0x00, 0x00, 0x40, 0x4E, 0x00, 0x00,
+                0x9F, 0x2C, 0xD2, 0x04, 0x00, 0x00,
+                0x9F, 0x2C, 0xD2, 0x04, 0x00, 0x00,
+            }).Concat(new byte[24]).ToArray();
+
+            Enum command;
+            object data;
+            Receive(FakeMbusLine.LongFrame(telegram), out command, out data);
+            var values = new MbusValuesList();
+            ((MbusDataSlaveMaster)data).UserData.AddToValues(values);
+
+            var dataSet = (MbusValuesWalkByDataSet)values.GetById(MbusConst.EOBJECT_ID.WalkByDataSet);
+            Assert.Equal(1.234, dataSet.ValueCutOffDate.NumericValue, 6);
+            Assert.Equal(1.234, dataSet.LastMonthEndValue.NumericValue, 6);
         }
     }
 }

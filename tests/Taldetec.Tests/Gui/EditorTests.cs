@@ -4,8 +4,11 @@ namespace Taldetec.Tests.Gui
     using System.Reflection;
     using System.Windows.Forms;
     using System.Windows.Forms.Design;
+    using Taldetec.Api.Data;
+    using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Gui.Elements.Buttons;
     using Taldetec.Data;
+    using Taldetec.Data.Editors.CutOffDate;
     using Taldetec.Data.Editors.LeakageDetection;
     using Xunit;
 
@@ -23,6 +26,9 @@ namespace Taldetec.Tests.Gui
         {
             public bool WasClosed { get; private set; }
 
+            /// <summary> Takes what the drop-down shows: OK only. </summary>
+            public bool OnlyClicksOk { get; set; }
+
             public object GetService(Type serviceType_)
             {
                 return serviceType_ == typeof(IWindowsFormsEditorService) ? this : null;
@@ -30,8 +36,11 @@ namespace Taldetec.Tests.Gui
 
             public void DropDownControl(Control control_)
             {
-                Find<CheckBox>(control_).Checked = false;
-                Find<NumericUpDown>(control_).Value = 48;
+                if (!OnlyClicksOk)
+                {
+                    Find<CheckBox>(control_).Checked = false;
+                    Find<NumericUpDown>(control_).Value = 48;
+                }
 
                 ButtonOk ok = Find<ButtonOk>(control_);
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -71,6 +80,34 @@ namespace Taldetec.Tests.Gui
             Assert.Same(item, result);
             Assert.Equal(48, item.ItemValue);
             Assert.True(user.WasClosed);
+        }
+
+        /// <summary>
+        /// A next due date as the water meter's: the due date cannot be switched off.
+        /// </summary>
+        private sealed class DueDateThatCannotBeSwitchedOff : DataItemActualCutoffDateWithEditor
+        {
+            public DueDateThatCannotBeSwitchedOff(TaldetecDateTime value_)
+                : base(null, EDataItem.CutoffDate, value_, true, null)
+            {
+                IsCutoffVisible = false;
+                IsCutoffDisablingAllowed = false;
+            }
+        }
+
+        [Fact]
+        public void The_cut_off_date_editor_offers_the_first_due_date_for_a_meter_without_one()
+        {
+            // the meter's type G date 0: no due date set
+            var notSet = new TaldetecDateTime(1, 1, 1);
+            notSet.SetSpecialValue();
+            var item = new DueDateThatCannotBeSwitchedOff(notSet);
+
+            new CutOffDateEditor().EditValue(null, new UserAtTheDropDown { OnlyClicksOk = true }, item);
+
+            Assert.False(item.ItemValue.IsSpecialValue);
+            Assert.Equal(31, item.ItemValue.Day);
+            Assert.Equal(1, item.ItemValue.Month);
         }
     }
 }

@@ -88,6 +88,20 @@ namespace Taldetec.Tests.Settings
             settingsManager.ConnectInterface(access);
             return settingsManager;
         }
+
+        [Fact]
+        public void ASaveThatFailsKeepsTheSettingsSavedBefore()
+        {
+            RedirectAppPathToNewDir();
+            SettingsManager settingsManager = NewSettingsManager(NewStore());
+            var settings = settingsManager.ReadProgramSettings();
+            settings.OptVisibleToolbar = false;
+            settingsManager.SaveProgramSettings(settings);
+
+            Assert.ThrowsAny<Exception>(() => settingsManager.SaveProgramSettings(null));
+
+            Assert.False(NewSettingsManager(NewStore()).ReadProgramSettings().OptVisibleToolbar);
+        }
         #endregion
     }
 }

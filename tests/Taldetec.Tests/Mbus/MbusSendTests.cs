@@ -1,7 +1,13 @@
 namespace Taldetec.Tests.Mbus
 {
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
     using Taldetec.Api.Mbus;
+    using Taldetec.Api.Mbus.Interaction;
     using Taldetec.Api.Mbus.ValuesSpecialFunctions;
+    using Taldetec.Api.Threading;
+    using Taldetec.Plugins.Device.Write;
     using Taldetec.Protocol.Mbus;
     using Xunit;
 
@@ -57,6 +63,53 @@ namespace Taldetec.Tests.Mbus
                                 0x1F, 0x00, 0x00, 0x01, 0x04, 0x11, 0x22, 0x33, 0x44,
                                 0x4F, 0x00, 0x00 };
             Assert.Equal(FakeMbusLine.Hex(FakeMbusLine.LongFrame(telegram)), sent);
+        }
+
+        /// <summary>
+        /// A device that takes the telegrams of the sorted writer and counts their bytes; it is
+        /// full past 200 bytes, as the device interactions are.
+        /// </summary>
+        private sealed class CountingDevice : IWriteMBus
+        {
+            public readonly List<long> Sizes = new List<long>();
+
+            public bool IsBeyondThreshold(MbusStreamWriter streamWriter_)
+            {
+                return streamWriter_.Length > 200;
+            }
+
+            public Condition SendUdSd(MbusValuesList valuesForWrite_)
+            {
+                var stream = new MbusStreamWriter(new MemoryStream());
+                foreach (MbusValue value in valuesForWrite_)
+                {
+                    value.Write(stream);
+                }
+                Sizes.Add(stream.Length);
+                return MbusCondition.DefDataOk;
+            }
+
+            public void GetAuthorization(out int deviceUsername_, out int devicePassword_)
+            {
+                deviceUsername_ = 0;
+                devicePassword_ = 0;
+            }
+        }
+
+        [Fact]
+        public void SortedWriter_KeepsEachTelegramInTheLongFrame_WhenAValueIsCarriedOver()
+        {
+            // twelve RAM data records of 50 bytes each (1F, device, address, length, 45 bytes)
+            var values = Enumerable.Range(0, 12)
+                .Select(i_ => (MbusValue)new MbusValueRAMDataRW(new MemoryBlock(0x0100 + 45 * i_, 45, new byte[45])))
+                .ToList();
+            var device = new CountingDevice();
+
+            Assert.Same(MbusCondition.DefDataOk, new MBusWriterSorted(device).WriteItems(values));
+
+            // a long frame holds 252 bytes after C, A and CI
+            Assert.All(device.Sizes, size_ => Assert.InRange(size_, 1, 252));
+            Assert.Equal(3, device.Sizes.Count);
         }
     }
 }

@@ -7,6 +7,7 @@ namespace Taldetec.Tests.Api
     using Taldetec.Api.Data.Converters;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Data.Device;
+    using Taldetec.Plugins.Device.Data;
     using Xunit;
 
     /// <summary>
@@ -129,6 +130,15 @@ namespace Taldetec.Tests.Api
             var converter = new Hour100DecimalDurationFromIntegerConverter();
 
             Assert.Equal("2 h, 54 min", converter.ConvertTo(null, English, new TestIntegerItem(null, EDataItem.UserData72DeviceSoftwareVersion, 290), typeof(string)));
+        }
+
+        [Fact]
+        public void A_device_state_with_two_errors_shows_both_in_the_grid()
+        {
+            // alarm record: power low (04h) and permanent error (08h)
+            var state = new DataItemDeviceStateR(null, 0x0C, true, null);
+
+            Assert.Equal("Power low, Permanent error", TypeDescriptor.GetConverter(state).ConvertTo(null, English, state, typeof(string)));
         }
     }
 }

@@ -319,5 +319,31 @@ namespace Taldetec.Tests.Export
             });
             Assert.False(File.Exists(path));
         }
+
+        [Fact]
+        public void Xml_export_numbers_the_statistics_from_the_top_of_the_history_block_without_a_statistics_date()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "Taldetec.Tests.Export", Guid.NewGuid().ToString("N") + ".xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            MainWindowRun.Show(run_ =>
+            {
+                IPluginExport xml = LoadExportPlugins()[1];
+                var water = (DeviceComponent)PluginFiles.LoadAndAnnounce(WaterPluginFile);
+                // a read-out with the volume and the first monthly value, but no date of the last
+                // month end
+                DeviceDataItemsSet meter = WaterMeter(water, FirstIdent, Readout);
+                meter.Add(water.DevSession.CreateNewDataItem((int)EDataItem.Month1, new DbString("1.5 @3 @99999999"), true, false, false, true, meter, new DataItemCategory(ECategory.ActualValues), null));
+
+                Assert.Equal(1, xml.ExecuteExport(path, "XML_11", new List<DeviceDataItemsSet> { meter }));
+            });
+
+            // storage 0 holds the volume alone; the start value and the monthly values count down
+            // from 8 plus the 14 statistic ids
+            List<XElement> points = XDocument.Load(path).Root.Element("network").Element("measuredev").Elements("datapoint").ToList();
+            Func<string, List<string>> valuesAt = nr_ => points.Where(point_ => (string)point_.Element("storagenr") == nr_).Select(point_ => (string)point_.Element("value")).ToList();
+            Assert.Equal(new[] { "12,345" }, valuesAt("0"));
+            Assert.Equal(new[] { "1,500" }, valuesAt("21"));
+            Assert.DoesNotContain(points, point_ => (int)point_.Element("storagenr") < 0);
+        }
     }
 }

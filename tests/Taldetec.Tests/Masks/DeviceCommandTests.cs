@@ -45,5 +45,40 @@ namespace Taldetec.Tests.Masks
             Xunit.Assert.Equal(runs_, remote.Runs);
             Xunit.Assert.Contains(state_, states);
         }
+
+        [Xunit.Fact]
+        public void AnAsyncRunCancelledAtItsFinishLeavesTheCommandReadyForTheNextRun()
+        {
+            var remote = new CountingRemote();
+            var command = CreateReadCommand(remote);
+            command.MaximumSteps = 5;
+            ((ICommandEvents)command).Executed += (s, e) => e.Cancel = true;
+
+            ((ICommandExecutor)command).Execute();
+            ((ICommandExecutor)command).FinishedAsyncExec();
+            ((ICommandExecutor)command).Execute();
+
+            Xunit.Assert.Equal(2, remote.Runs);
+        }
+
+        /// <summary>
+        /// The heat mask's result of a read that ends with an error: a fatal error shows the bad
+        /// status, a comment the mild warned one.
+        /// </summary>
+        [Xunit.Theory]
+        [Xunit.InlineData(Taldetec.Api.Core.ErrorEventArgs.ESeverity.FatalError, Presentation.Devices.Controls.StatusImageStates.Bad)]
+        [Xunit.InlineData(Taldetec.Api.Core.ErrorEventArgs.ESeverity.Comment, Presentation.Devices.Controls.StatusImageStates.Warned)]
+        public void TheHeatResultOfAReadErrorFollowsItsSeverity(Taldetec.Api.Core.ErrorEventArgs.ESeverity severity_, Presentation.Devices.Controls.StatusImageStates status_)
+        {
+            Type analyzerType = typeof(DeviceCommand).Assembly.GetType("Taldetec.Presentation.Devices.heat.Pattern.Presenter.HeatResultAnalyzer");
+            Type analyzerInterface = analyzerType.GetInterface("IHeatResultAnalyzer");
+            object analyzer = Activator.CreateInstance(analyzerType, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { CreateReadCommand(new CountingRemote()) }, null);
+
+            analyzerInterface.GetMethod("SetErrorInformation").Invoke(analyzer, new object[] { severity_, "NotExpectedAnswer" });
+            analyzerInterface.GetProperty("SequenceExitState").SetValue(analyzer, Presentation.Devices.Pattern.Model.BaseInteractionExit.Error);
+            analyzerInterface.GetMethod("Evaluate").Invoke(analyzer, null);
+
+            Xunit.Assert.Equal(status_, analyzerInterface.GetMethod("GetResultStatus").Invoke(analyzer, null));
+        }
     }
 }

@@ -22,8 +22,8 @@ namespace Taldetec.Architecture
             get
             {
                 string textOut = ApplicationStrings.ml_string(5006, "The application cannot be launched several times.{99}Please use already launched {0}.");
-                // Only {0} is given an argument. The {99} in the fallback text has none, so
-                // string.Format throws a FormatException on it.
+                // Only {0} is given an argument; ml_string has already turned the {99} into a
+                // line break.
                 return string.Format(textOut, OemSettings.ProductNameShort);
             }
         } 

@@ -413,8 +413,8 @@ namespace Taldetec.Presentation.Devices.heat.Pattern.Presenter
             IDictionary<string, string> modItemNames = this.GetModifiedChannelItemNames(lastChannelIdx_);
             if (modItemNames != null)
             {
-                // The {99} placeholder in the translated text is left for the message box. Only
-                // {0} is filled here, with the name of the channel being left.
+                // ml_string has already turned the {99} placeholder into a line break. Only {0}
+                // is filled here, with the name of the channel being left.
                 string msgText = ml.ml_string(15038, "There are changes in the data of the logical device '{0}' that have not been configured.{99}Changes will be lost when switching!");
                 msgText = string.Format(msgText, lastChannelName_);
                 msgText += Environment.NewLine;

@@ -21,8 +21,8 @@ namespace Taldetec.Api.Gui.Localization.Provider.StatusMessgae.Nodes.Action_Resu
             {
                 string message = MultiLangBase<ml>.ml_string(mlnr.ml_g_ReadParameterFromOtherComponent, "Read device data are from other component.{99}Corresponding device mask has been opened.");
 
-                // String.Format only fills {0}; the {99} marker in the default text is not filled,
-                // and a translation with a stray brace would make Format throw a FormatException.
+                // ml_string has already turned the {99} marker into a line break, so Format fills
+                // only {0}.
                 return String.Format(message, Environment.NewLine);
             }
         }

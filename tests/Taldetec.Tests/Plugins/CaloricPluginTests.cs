@@ -3,9 +3,11 @@ namespace Taldetec.Tests.Plugins
     using System;
     using System.Reflection;
     using Taldetec.Api.Data;
+    using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Plugins;
     using Taldetec.Device;
     using Taldetec.Device.Data.Access;
+    using Taldetec.Plugins.Device.Actions.CheckDataCompatibility;
     using Xunit;
 
     /// <summary>
@@ -60,6 +62,44 @@ namespace Taldetec.Tests.Plugins
 
             // summer suppression allowed adds 16: 1 | 3 | 8 | 16
             Assert.Equal(27, ((ValidValue<int>)args[0]).Value);
+        }
+
+        [Fact]
+        public void A_read_back_that_differs_only_in_the_k_value_display_option_does_not_verify_as_written()
+        {
+            Type type = Plugin.Value.GetType().Assembly.GetType("Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration.DataItemCaloricDeviceConfigurationIW", true);
+            // bit 12 (1000h): suppress the display of the K value
+            var written = (DataItem)Activator.CreateInstance(type, null, 0x1000, true, null);
+            var readBack = (DataItem)Activator.CreateInstance(type, null, 0x0000, true, null);
+
+            Assert.NotEqual(0, readBack.CompareTo(written));
+        }
+
+        [Fact]
+        public void Summer_winter_analysis_fits_between_devices_that_both_allow_summer_suppression()
+        {
+            Assembly caloric = Plugin.Value.GetType().Assembly;
+            MethodInfo check = caloric.GetType("Taldetec.Plugins.Device.caloric.Actions.CheckDataCompatibility.Checkers.SummerWinterChecker", true)
+                .GetMethod("CheckSummerWinter");
+
+            Assert.Equal(ECheckDataCompatibilityErrors.Undefined, check.Invoke(null, new object[] { SummerWinterDevice(), SummerWinterDevice() }));
+        }
+
+        /// <summary>
+        /// Caloric device data whose algorithm settings allow summer suppression (bit 4) and whose
+        /// device configuration has the summer/winter analysis on (bit 8).
+        /// </summary>
+        private static DataItemsSet SummerWinterDevice()
+        {
+            Assembly caloric = Plugin.Value.GetType().Assembly;
+            var items = (DataItemsSet)Activator.CreateInstance(caloric.GetType("Taldetec.Plugins.Device.caloric.Data.DataItemDeviceConfiguration.DeviceDataItemsCaloric", true));
+            foreach (var bits in new[] { Tuple.Create("Data.DataItemAlgorithmSettingsIR", 0x10), Tuple.Create("Data.DataItemDeviceConfiguration.DataItemCaloricDeviceConfigurationIW", 0x100) })
+            {
+                var container = (DataItemContainerInteger)Activator.CreateInstance(caloric.GetType("Taldetec.Plugins.Device.caloric." + bits.Item1, true), null, bits.Item2, true, null);
+                container.CreateChildren(null);
+                items.Add(container);
+            }
+            return items;
         }
     }
 }

@@ -99,6 +99,16 @@ namespace Taldetec.Tests.Plugins
             Assert.Equal(70, (int)com.Read("R_ud16MaxInletTemp").DataValue);
         }
 
+        [Fact]
+        public void An_unset_parameter_set_ident_is_shown_padded_to_17_characters()
+        {
+            Type type = Plugin.Value.GetType().Assembly.GetType("Taldetec.Plugins.Device.heat.Data.DataItemHeatParameterSetIdentStringR", true);
+            // 16 zero bytes: no parameter set ident in the meter yet
+            object ident = Activator.CreateInstance(type, null, new byte[16], true, null);
+
+            Assert.Equal(17, ident.ToString().Length);
+        }
+
         /// <summary>
         /// The heat device memory (DeviceMemoryHeat of the plugin) with the memory map of the id.
         /// </summary>

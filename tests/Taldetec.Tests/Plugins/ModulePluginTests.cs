@@ -99,6 +99,25 @@ namespace Taldetec.Tests.Plugins
             Assert.Throws<ArgumentOutOfRangeException>(() => heat.GetMaxValueForProgressBar(ECommandType.ClearDeviceErrors, ECommandId.None));
         }
 
+        [Fact]
+        public void The_water_ams_map_keeps_the_long_buffers_and_the_tamper_state_off_their_neighbours()
+        {
+            object memory = CreateMemoryAllocation("ModuleWaterAMSMemoryAllocation");
+
+            // the second part of each long buffer ends where the next buffer or the checksum task data begins
+            string[] names = { "R_xLONGBUFFER0_part2", "R_xLONGBUFFER1_part1", "R_xLONGBUFFER1_part2", "R_xLONGBUFFER2_part1",
+                "R_xLONGBUFFER2_part2", "R_s_Checksum_taskparam_current" };
+            for (int i = 0; i < names.Length; i += 2)
+            {
+                int end = (int)Description(memory, names[i], "StartAddress") + (byte)Description(memory, names[i], "Length");
+                Assert.Equal(Description(memory, names[i + 1], "StartAddress"), end);
+            }
+
+            // the tamper state is a 16-bit variable of two bytes
+            Assert.Equal((byte)2, Description(memory, "R_ui16TamperState", "Length"));
+            Assert.Equal(EDataFieldType.Integer16u, Description(memory, "R_ui16TamperState", "DataFieldType"));
+        }
+
         private static object CreateMemoryAllocation(string name_)
         {
             Type type = Plugin.Value.GetType().Assembly.GetType("Taldetec.Plugins.Device.module.Memory." + name_);

@@ -1,12 +1,14 @@
 namespace Taldetec.Tests.Plugins
 {
     using System;
+    using System.Reflection;
     using Taldetec.Api.Common.Commands;
     using Taldetec.Api.Data;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Plugins;
     using Taldetec.Device;
     using Taldetec.Device.Data.Access;
+    using Taldetec.Plugins.Device.Memory;
     using Xunit;
 
     /// <summary>
@@ -76,6 +78,19 @@ namespace Taldetec.Tests.Plugins
                 false, false, null, null, null);
             Assert.Equal("DataItemWaterDisplayLoopW", displayLoop.GetType().Name);
             Assert.Equal(new byte[] { 4, 4, 10, 0 }, (byte[])((DataItemValueBase)displayLoop).Value);
+        }
+
+        [Fact]
+        public void The_esi_calibration_state_lies_after_the_two_bytes_of_the_esi_flags()
+        {
+            var plugin = (DeviceComponent)Plugin.Value;
+            Type memoryType = plugin.GetType().Assembly.GetType("Taldetec.Plugins.Device.water.Memory.DeviceMemoryWater", true);
+            var memory = (DeviceMemory)memoryType.GetMethod("GetInst", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).Invoke(null, null);
+            memory.MemoryAllocation = memory.CreateMemoryAllocation(plugin.GetDeviceAlbatrosId(WaterId));
+
+            MemoryAllocatorDescription flags = memory.GetAllocatorDescription("R_ui16EsiFlags");
+            Assert.Equal(2, flags.Length);
+            Assert.Equal(flags.StartAddress + flags.Length, memory.GetAllocatorDescription("R_ui8EsiStaticCalibState").StartAddress);
         }
     }
 }

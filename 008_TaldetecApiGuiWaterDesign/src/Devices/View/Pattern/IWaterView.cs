@@ -13,13 +13,6 @@ namespace Taldetec.Api.Gui.Water.Design.Devices.View.Pattern
     /// </summary>
     public interface IWaterView : IView, IDeviceView
     {
-        // WD[02.02.01#03.09.01] WD[02.02.02#03.09.01] ALPHA #0002 - START
-        // WD[02.02.01#03.10.01] WD[02.02.02#03.10.01] ALPHA #0002 - START
-        // WD[02.02.01#03.11.01] WD[02.02.02#03.11.01] ALPHA #0002 - START
-
-        // WD[01.02.03#14.01] ALPHA #0003 - START
-        // WD[01.02.04#14.01] BETA !0005 - START
-
         #region FUNCTION_PROPERTIES
 
         IWaterWorkspace WaterWorkspace { get; }
@@ -31,11 +24,5 @@ namespace Taldetec.Api.Gui.Water.Design.Devices.View.Pattern
         IWaterFooter WaterFooter { get; }
 
         #endregion FUNCTION_PROPERTIES
-
-        // WD[01.02.03#14.01] ALPHA #0003 - END
-        // WD[01.02.04#14.01] BETA !0005 - END
-        // WD[02.02.01#03.11.01] WD[02.02.02#03.11.01] ALPHA #0002 - END
-        // WD[02.02.01#03.10.01] WD[02.02.02#03.10.01] ALPHA #0002 - END
-        // WD[02.02.01#03.09.01] WD[02.02.02#03.09.01] ALPHA #0002 - END
     }
 }

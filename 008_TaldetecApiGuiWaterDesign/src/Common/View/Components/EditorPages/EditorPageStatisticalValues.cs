@@ -16,7 +16,6 @@ namespace Taldetec.Api.Gui.Water.Design.Common.View.Components.EditorPages
     /// </summary>
     public sealed class EditorPageStatisticalValues : EditorPageBase, IEditorPageStatisticalValues
     {
-        // WD[02.01.03#01.02] WD[02.02.03#01.02] ALPHA #0001 - START
         #region PROPERTIES
 
         private LabelEditor _dateOfLastMonthEnd;
@@ -265,4 +264,3 @@ namespace Taldetec.Api.Gui.Water.Design.Common.View.Components.EditorPages
 
     }
 }
-// WD[02.01.03#01.02] WD[02.02.03#01.02] ALPHA #0001 - END

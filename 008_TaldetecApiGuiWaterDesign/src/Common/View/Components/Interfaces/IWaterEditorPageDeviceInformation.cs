@@ -18,9 +18,7 @@ namespace Taldetec.Api.Gui.Water.Design.Common.View.Components.Interfaces
         /// </summary>
         ILabelEditor DeviceName { get; }
 
-        // WD[01.02.01#01.03] ALPHA #0001 - START
         ILabelEditor CurrentFlow { get; }
-        // WD[01.02.01#01.03] ALPHA #0001 - END
 
         #endregion EDITOR_PROPERTIES
     }

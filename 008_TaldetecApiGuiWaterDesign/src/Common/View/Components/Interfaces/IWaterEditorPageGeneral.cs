@@ -4,8 +4,6 @@ using Taldetec.Api.Gui.Design.Base.View.Container.PanelBase.Interfaces;
 using Taldetec.Api.Gui.Design.Base.View.Properties;
 using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer.Interfaces;
 
-// WD[01.02.01#01.13] ALPHA #0001 - NEW PAGE
-
 namespace Taldetec.Api.Gui.Water.Design.Common.View.Components.Interfaces
 {
     /// <summary>

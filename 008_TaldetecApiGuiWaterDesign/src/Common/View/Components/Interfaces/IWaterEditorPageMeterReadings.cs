@@ -14,18 +14,11 @@ namespace Taldetec.Api.Gui.Water.Design.Common.View.Components.Interfaces
     {
         #region EDITOR_PROPERTIES
 
-        // WD[01.02.01#01.09] WD[01.02.02#01.09] ALPHA #0001 - START
-        // WD[01.02.01#01.10] WD[01.02.02#01.10] ALPHA #0001 - START
-        // WD[01.02.01#01.11] WD[01.02.02#01.11] ALPHA #0001 - START
-
-        #region TECHDOKU WD[01.02.02#01.x]
+        #region TECHDOKU
 
         ILabelEditor CurrentMeterReadingReverseValue { get; }
 
-        #endregion TECHDOKU WD[01.02.02#01.x]
-
-        // WD[01.02.02#01.x] ALPHA #0001 - END
-        // WD[01.02.02#01.x] ALPHA #0001 - END
+        #endregion TECHDOKU
 
         ILabelEditor FlowMaximum { get; }
         /// <summary>
@@ -38,10 +31,6 @@ namespace Taldetec.Api.Gui.Water.Design.Common.View.Components.Interfaces
         /// </summary>
         ILabelEditor LeakageDate { get; }
         ILabelEditor LeakageDuration { get; }
-
-        // WD[01.02.01#01.11] WD[01.02.02#01.11] ALPHA #0001 - END
-        // WD[01.02.01#01.10] WD[01.02.02#01.10] ALPHA #0001 - END
-        // WD[01.02.01#01.09] WD[01.02.02#01.09] ALPHA #0001 - END
 
         #endregion EDITOR_PROPERTIES
     }

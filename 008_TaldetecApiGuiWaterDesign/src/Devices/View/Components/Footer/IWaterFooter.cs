@@ -6,12 +6,7 @@ using Taldetec.Api.Gui.Design.Base.View.Properties;
 
 namespace Taldetec.Api.Gui.Water.Design.Devices.View.Components.Footer
 {
-    // WD[01.02.01#11.01] ALPHA #0001 - NEW
-    // WD[01.02.02#11.02] ALPHA #0002 - NEW
-    // WD[01.02.03#11.01] ALPHA #0003 - NEW
-    // WD[01.02.04#11.01] BETA !0005 - NEW
-
-    #region TECHDOKU WD[01.0x.0y#11.01]
+    #region TECHDOKU
 
     public interface IWaterFooter
     {
@@ -25,5 +20,5 @@ namespace Taldetec.Api.Gui.Water.Design.Devices.View.Components.Footer
         #endregion FUNCTION_PROPERTIES
     }
 
-    #endregion TECHDOKU WD[01.0x.0y#11.01]
+    #endregion TECHDOKU
 }

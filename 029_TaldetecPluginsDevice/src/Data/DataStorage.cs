@@ -2276,7 +2276,6 @@ namespace Taldetec.Plugins.Device.Data
       bool bValChanged_ = true;
       bool undefined = false;
 
-      // #19233: "Für das letzte monatsende..."
       val_ = GetLastCutoffDate();
 
       // A missing or undefined cutoff date marks the cutoff value as undefined but keeps it valid.
@@ -2286,7 +2285,6 @@ namespace Taldetec.Plugins.Device.Data
       else if (!val_.Valid)
         bValChanged_ = false;
 
-      // #19233: "Für das letzte monatsende..."
       if (CheckDevMemory(false))
       {
         valName_ = NameMapper.LastCutoffValue(false);

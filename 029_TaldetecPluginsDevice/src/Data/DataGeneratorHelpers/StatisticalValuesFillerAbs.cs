@@ -16,7 +16,6 @@ namespace Taldetec.Plugins.Device.Data.DataGeneratorHelpers
 
         protected override bool AdaptMonthStatisticValueForRatio(ref MbusValueInteger mbusValue_, int month_, int channelNum_ = 0, Api.Data.EMedium eMedium_ = Api.Data.EMedium.All)
         {
-            // MUC-1396 
             // It was wrong ( by mistake ) to use the ratio for the absolute values 
             // as the absolute can just be as high as the corresponding year before. 
             // The ratio is only used for history-values.

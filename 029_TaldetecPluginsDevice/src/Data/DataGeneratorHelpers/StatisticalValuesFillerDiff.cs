@@ -27,9 +27,6 @@ namespace Taldetec.Plugins.Device.Data.DataGeneratorHelpers
             return GetAbsoluteValueXMonthAgo(monthIdx_);
         }
 
-        /// <summary>
-        /// MUC-1386, MDUC-223
-        /// </summary>
         protected override bool AdaptMonthStatisticValueForRatio(ref MbusValueInteger mbusIntVal_, int month_, int channelNum_ = 0, EMedium eMedium_ = EMedium.All)
         {
             // A missing value is left as it is and reported as unchanged.

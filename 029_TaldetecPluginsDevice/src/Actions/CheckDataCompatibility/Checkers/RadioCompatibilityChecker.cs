@@ -130,7 +130,7 @@ namespace Taldetec.Plugins.Device.Actions.CheckDataCompatibility.Checkers {
         case EDataItem.ActiveAlarm_5134:    // Active attribute for alarm
         case EDataItem.NetworkId_5138:      // Wireless network id (AMR/OMS only)
         case EDataItem.Start_5139:          // Active period start time
-          // nothing to maintain here (MHV-110)
+          // nothing to maintain here
           break;
 
         case EDataItem.SecureNetworkEnable_5122:     // Secure AES Encrypted

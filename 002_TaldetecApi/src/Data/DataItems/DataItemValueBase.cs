@@ -1195,7 +1195,7 @@ namespace Taldetec.Api.Data.DataItems
         }
         #endregion
 
-        protected object GetMediumFromString_Todo(DbString dbString_)
+        protected object GetMediumFromString(DbString dbString_)
         {
             var converter = TypeDescriptor.GetConverter(typeof(Device.DataItemMediumBase));
             var v = converter.ConvertFrom(dbString_);

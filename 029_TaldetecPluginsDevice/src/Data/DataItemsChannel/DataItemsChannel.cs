@@ -50,7 +50,7 @@ namespace Taldetec.Plugins.Device.Data.DataItemsChannel
         {
             DataItem newItem = null;
             // Null when the string cannot be read as a medium, in which case no item is created.
-            object convertedVal = GetMediumFromString_Todo(dataParams_.ValueAsString);
+            object convertedVal = GetMediumFromString(dataParams_.ValueAsString);
             if (convertedVal != null)
             {
                 // An unrecognised value falls back to OTHER.
@@ -102,7 +102,7 @@ namespace Taldetec.Plugins.Device.Data.DataItemsChannel
         public DataItem CreateNewDataItem(DataItemCreationParameters dataParams_)
         {
             DataItem newItem = null;
-            object convertedVal = GetMediumFromString_Todo(dataParams_.ValueAsString);
+            object convertedVal = GetMediumFromString(dataParams_.ValueAsString);
             if (convertedVal != null)
             {
                 EMedium eMedium = convertedVal.GetEnumValue(EMedium.OTHER, true);
@@ -148,7 +148,7 @@ namespace Taldetec.Plugins.Device.Data.DataItemsChannel
         public DataItem CreateNewDataItem(DataItemCreationParameters dataParams_)
         {
             DataItem newItem = null;
-            object convertedVal = GetMediumFromString_Todo(dataParams_.ValueAsString);
+            object convertedVal = GetMediumFromString(dataParams_.ValueAsString);
             if (convertedVal != null)
             {
                 EMedium eMedium = convertedVal.GetEnumValue(EMedium.OTHER, true);
@@ -194,7 +194,7 @@ namespace Taldetec.Plugins.Device.Data.DataItemsChannel
         public DataItem CreateNewDataItem(DataItemCreationParameters dataParams_)
         {
             DataItem newItem = null;
-            object convertedVal = GetMediumFromString_Todo(dataParams_.ValueAsString);
+            object convertedVal = GetMediumFromString(dataParams_.ValueAsString);
             if (convertedVal != null)
             {
                 EMedium eMedium = convertedVal.GetEnumValue(EMedium.OTHER, true);

@@ -232,10 +232,10 @@ namespace Taldetec.Presentation.Devices.Container
       // are skipped.
       foreach (Control ctrl in _gridLayout.Controls)
       {
-        var cntrnsk = ctrl as IContainer;
-        if (cntrnsk != null)
+        var container = ctrl as IContainer;
+        if (container != null)
         {
-          cntrnsk.PreCreateControls();
+          container.PreCreateControls();
         }
       }
     }
@@ -244,10 +244,10 @@ namespace Taldetec.Presentation.Devices.Container
     {
       foreach (Control ctrl in _gridLayout.Controls)
       {
-        var cntrnsk = ctrl as IContainer;
-        if (cntrnsk != null)
+        var container = ctrl as IContainer;
+        if (container != null)
         {
-          cntrnsk.PostCreateControls();
+          container.PostCreateControls();
         }
       }
     }

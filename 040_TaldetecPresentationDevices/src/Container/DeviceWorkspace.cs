@@ -77,10 +77,10 @@ namespace Taldetec.Presentation.Devices.Container
     {
       foreach (Control ctrl in GridLayout.Controls)
       {
-        var cntrnsk = ctrl as IContainer;
-        if (cntrnsk != null)
+        var container = ctrl as IContainer;
+        if (container != null)
         {
-          cntrnsk.PreCreateControls();
+          container.PreCreateControls();
         }
       }
     }
@@ -89,10 +89,10 @@ namespace Taldetec.Presentation.Devices.Container
     {
       foreach (Control ctrl in GridLayout.Controls)
       {
-        var cntrnsk = ctrl as IContainer;
-        if (cntrnsk != null)
+        var container = ctrl as IContainer;
+        if (container != null)
         {
-          cntrnsk.PostCreateControls();
+          container.PostCreateControls();
         }
       }
     }

@@ -308,14 +308,14 @@ namespace Taldetec.Plugins.Device.water.Transformers
         return answer;
       }
 
-      DataItemDeviceConfiguration.DeviceDataItems identDataSetDevcie = null;
+      DataItemDeviceConfiguration.DeviceDataItems identDataSetDevice = null;
 
-        identDataSetDevcie = new DeviceDataItemsWater ();
+        identDataSetDevice = new DeviceDataItemsWater ();
         // Fills a fresh item set from the reply just read so it can be compared with the
         // identification given before the write.
-        IdentificationReady (identDataSetDevcie);
+        IdentificationReady (identDataSetDevice);
 
-      ECheckIdentErrors identCode = identDataSetDevcie.IsSameIdentification (IdentDataSet);
+      ECheckIdentErrors identCode = identDataSetDevice.IsSameIdentification (IdentDataSet);
 
       if (identCode == ECheckIdentErrors.NoError)
       {
@@ -374,7 +374,7 @@ namespace Taldetec.Plugins.Device.water.Transformers
 
       // The convertor gets both the identity just read from the meter and the one supplied
       // earlier.
-      dataConvertor.GenerateFrom (identDataSetDevcie, IdentDataSet);
+      dataConvertor.GenerateFrom (identDataSetDevice, IdentDataSet);
 
         List<MemoryBlock> modifiedMemory = new List<MemoryBlock>();
         DevMemory.GetModified(ref modifiedMemory);

@@ -470,7 +470,7 @@ namespace Taldetec.Api.Data
                 for (int i = 0; i < sizeInDigits_; i++)
                 {
                     result += (UInt64)(9 * val);
-                    val *= (int)10;
+                    val *= 10;
                 }
 
                 return result;

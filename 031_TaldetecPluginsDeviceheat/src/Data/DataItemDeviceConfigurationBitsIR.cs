@@ -186,7 +186,7 @@ namespace Taldetec.Plugins.Device.heat.Data
                     // Only the low 12 bits are compared, so the sensor flags at 0x2000 and 0x4000
                     // do not make two values unequal; for example 0x2011 and 0x0011 compare as
                     // equal.
-                    comparison = (this.ItemValue & (int)0x0FFF).CompareTo(integerobj.ItemValue & (int)0x0FFF);
+                    comparison = (this.ItemValue & 0x0FFF).CompareTo(integerobj.ItemValue & 0x0FFF);
                 }
             }
 

@@ -188,7 +188,7 @@ namespace Taldetec.Plugins.Device.heat.Data
                 {
                     // Only the low 12 bits are compared, so bits above 0x0FFF do not change the
                     // ordering.
-                    comparison = (this.ItemValue & (int)0x0FFF).CompareTo(integerobj.ItemValue & (int)0x0FFF);
+                    comparison = (this.ItemValue & 0x0FFF).CompareTo(integerobj.ItemValue & 0x0FFF);
                 }
             }
 

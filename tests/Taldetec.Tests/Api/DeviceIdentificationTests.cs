@@ -73,5 +73,19 @@ namespace Taldetec.Tests.Api
             Assert.True(read.CheckForCompatibility(TestDeviceSet.Complete("LSE", EMedium.WaterMeter), DeviceDataItemsSet.ECompFlags.None));
             Assert.True(read.CheckForCompatibility(TestDeviceSet.Complete("QDS", EMedium.WarmWaterMeter), DeviceDataItemsSet.ECompFlags.IgnoreMedium));
         }
+
+        [Fact]
+        public void A_set_lacking_parts_of_the_identification_is_copied_and_compared_without_failing()
+        {
+            var complete = TestDeviceSet.Complete("LSE", EMedium.WaterMeter);
+            var incomplete = new TestDeviceSet();
+            incomplete.Add(new DataItemDeviceTypeIR(incomplete, "7", true, null));
+
+            var copy = (TestDeviceSet)incomplete.Clone();
+
+            Assert.Equal("7", copy.DeviceType.ItemValue);
+            Assert.Equal(incomplete.ValidState(), incomplete.IsSameIdentification(complete));
+            Assert.NotEqual(0, complete.CompareTo(incomplete));
+        }
     }
 }

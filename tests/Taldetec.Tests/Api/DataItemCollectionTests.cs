@@ -247,5 +247,21 @@ namespace Taldetec.Tests.Api
             Assert.False(bit.Equals((object)null));
             Assert.True(bit.IsSet);
         }
+
+        [Fact]
+        public void A_copied_set_keeps_bits_listed_before_their_compound_integer_in_that_integer()
+        {
+            var set = new TestSet();
+            var word = new TestBitsItem(set, 0x02);
+            word.CreateChildren();
+            set.Add(word);
+
+            var copy = (TestSet)set.Clone();
+            DataItemValueBase copiedWord = copy.Find(word.Id);
+
+            Assert.Equal(3, copy.Count);
+            Assert.Same(copiedWord, copy.Find(TestBitsItem.BitId).Owner);
+            Assert.Same(copiedWord, copy.Find(TestBitsItem.InverseBitId).Owner);
+        }
     }
 }

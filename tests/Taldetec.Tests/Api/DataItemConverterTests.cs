@@ -140,5 +140,18 @@ namespace Taldetec.Tests.Api
 
             Assert.Equal("Power low, Permanent error", TypeDescriptor.GetConverter(state).ConvertTo(null, English, state, typeof(string)));
         }
+
+        [Fact]
+        public void A_double_is_stored_as_text_that_reads_back_also_when_large_or_not_a_number()
+        {
+            var converter = new DoubleValueConverter();
+
+            Assert.Equal("3.0", converter.ConvertTo(null, German, 3.0, typeof(DbString)));
+            foreach (double value in new[] { 1E+20, double.NaN })
+            {
+                var stored = (string)converter.ConvertTo(null, German, value, typeof(DbString));
+                Assert.Equal(value, (double)converter.ConvertFrom(new DbString(stored)));
+            }
+        }
     }
 }

@@ -345,5 +345,13 @@ namespace Taldetec.Tests.Export
             Assert.Equal(new[] { "1,500" }, valuesAt("21"));
             Assert.DoesNotContain(points, point_ => (int)point_.Element("storagenr") < 0);
         }
+
+        [Fact]
+        public void A_date_repeated_every_year_is_exported_as_day_and_month()
+        {
+            var cutoff = new TaldetecDateTime(new DateTime(2024, 3, 5), TaldetecDateTime.EPartsIncluded.DateOnly, TaldetecDateTime.EDateIntervals.EveryYear);
+
+            Assert.Equal("05.03.--", Taldetec.Api.Export.BusinessObjects.Common.DataFormatFunctions.FormatDate(cutoff, "invalid", "unknown"));
+        }
     }
 }

@@ -153,5 +153,22 @@ namespace Taldetec.Tests.Api
                 Assert.Equal(value, (double)converter.ConvertFrom(new DbString(stored)));
             }
         }
+
+        [Fact]
+        public void A_read_set_is_shown_in_the_grid_again_and_again_without_slowing_down()
+        {
+            // After each command the mask puts the set back to single parameter mode and into the
+            // grid; the grid finds each item's attributes by the item's hash, which looks up no text.
+            var set = TestDeviceSet.Complete("QDS", Taldetec.Api.Data.EMedium.WaterMeter);
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+
+            for (int i = 0; i < 100; i++)
+            {
+                set.SetSingleParamMode(false);
+                TypeDescriptor.GetConverter(set).GetProperties(set);
+            }
+
+            Assert.InRange(watch.ElapsedMilliseconds, 0, 500);
+        }
     }
 }

@@ -77,6 +77,21 @@ namespace Taldetec.Tests.Mbus
         }
 
         [Fact]
+        public void BaudRateRecord_IsFoundByItsOwnId()
+        {
+            // RspUd72's header, then 01 FD 1C: baud rate code 06 in 8 bits
+            byte[] telegram = RspUd72.Take(15).Concat(new byte[] { 0x01, 0xFD, 0x1C, 0x06 }).ToArray();
+
+            Enum command;
+            object data;
+            Receive(FakeMbusLine.LongFrame(telegram), out command, out data);
+            var values = new MbusValuesList();
+            ((MbusDataSlaveMaster)data).UserData.AddToValues(values);
+
+            Assert.Equal(6, ((MbusValueInteger)values.GetById(MbusConst.EOBJECT_ID.BaudRate)).Int32Value);
+        }
+
+        [Fact]
         public void SingleCharE5_IsClearToSend()
         {
             Enum command;

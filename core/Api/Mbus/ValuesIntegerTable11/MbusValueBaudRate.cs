@@ -24,8 +24,7 @@ namespace Taldetec.Api.Mbus.ValuesIntegerTable11
 
     public override MbusConst.EOBJECT_ID Id
     {
-      // This reports the WiFiQuality object ID, not one of its own.
-      get { return MbusConst.EOBJECT_ID.WiFiQuality; }
+      get { return MbusConst.EOBJECT_ID.BaudRate; }
     }
   }
 }

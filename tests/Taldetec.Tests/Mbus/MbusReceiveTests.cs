@@ -92,6 +92,20 @@ namespace Taldetec.Tests.Mbus
         }
 
         [Fact]
+        public void ServiceCommand_ParsedFromDeviceAndCommandByte_WritesThemBack()
+        {
+            // the bytes after the special function DIF 4F: device 01, command 11 (start radio)
+            var command = new MbusValueServiceCommand(2);
+            command.Parse(new MbusStreamReader(new byte[] { 0x01, 0x11 }, 2));
+
+            Assert.Equal(0x01, command.DeviceByte);
+            Assert.Equal(0x11, command.CommandByte);
+            var stream = new System.IO.MemoryStream();
+            command.Write(new MbusStreamWriter(stream));
+            Assert.Equal("4F 01 11", FakeMbusLine.Hex(stream.ToArray()));
+        }
+
+        [Fact]
         public void SingleCharE5_IsClearToSend()
         {
             Enum command;

@@ -61,8 +61,7 @@ namespace Taldetec.Api.Mbus.ValuesSpecialFunctions
 
     public void Parse(MbusStreamReader mbusStreamReader_)
       {
-      // Parse reads a 16-bit integer but does not store it, so DeviceByte, CommandByte and
-      // AdditionalData stay unset after parsing.
+      // Reads the device byte, then the command byte, as Write writes them.
       var RawData = new MbusRawDataR(EDataFieldType.Integer16);
       RawData.Parse(mbusStreamReader_);
 
@@ -71,6 +70,8 @@ namespace Taldetec.Api.Mbus.ValuesSpecialFunctions
       if (RawData.Value != null)
         {
         Debug.Assert(RawData.ValueType != null, "RawData.RawValueType != null");
+        DeviceByte = RawData.RawData[0];
+        CommandByte = RawData.RawData[1];
         }
       }
 

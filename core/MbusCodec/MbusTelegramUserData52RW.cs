@@ -113,9 +113,12 @@ namespace Taldetec.MbusCodec
             byte lenStart = (byte)streamWriter_.Length;
             streamWriter_.Write(bufStruct);
             // A zero selection is never written, so the block then consists of the struct bytes
-            // alone.
+            // alone; otherwise the selection follows its DIB, as Parse reads it.
             if (_selectedBlocks > 0)
             {
+                MbusDataInformationBlock dib = new MbusDataInformationBlock(EDataFieldType.SelectionForReadout,
+                                                                            MbusDataInformationBlock.EFunctionField.InstanteneousValue);
+                dib.Write(streamWriter_);
                 streamWriter_.Write(_selectedBlocks);
             }
             byte lenFinal = (byte)streamWriter_.Length;

@@ -1,5 +1,6 @@
 namespace Taldetec.Tests.Mbus
 {
+    using System;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
@@ -63,6 +64,29 @@ namespace Taldetec.Tests.Mbus
                                 0x1F, 0x00, 0x00, 0x01, 0x04, 0x11, 0x22, 0x33, 0x44,
                                 0x4F, 0x00, 0x00 };
             Assert.Equal(FakeMbusLine.Hex(FakeMbusLine.LongFrame(telegram)), sent);
+        }
+
+        [Fact]
+        public void SndUdSelection_WritesTheReadoutSelectionAfterItsDib_AndReadsItBack()
+        {
+            var select = new MbusEnhSlaveSelectStruct
+            {
+                slaveSelect = new MbusSlaveSelectStruct { identBcd = 0x12345678, manufacturerId = 0x1593, version = 0x01, medium = 0x04 },
+                selection = 0x07,
+            };
+            string sent = Send(MbusItemBase.EMbusCommand.SlaveSetPowerReductionValues, new MbusDataMasterSlaveEss(0xFD, false, select));
+
+            // C 53 (SND_UD), A FD, CI 52, the secondary address, DIF 08 (selection for readout), the selection
+            byte[] telegram = { 0x53, 0xFD, 0x52, 0x78, 0x56, 0x34, 0x12, 0x93, 0x15, 0x01, 0x04, 0x08, 0x07 };
+            Assert.Equal(FakeMbusLine.Hex(FakeMbusLine.LongFrame(telegram)), sent);
+
+            Enum command;
+            object data;
+            var line = new FakeMbusLine { Answer = FakeMbusLine.LongFrame(telegram) };
+            var frame = (MbusLongFrame)new MbusProtocolAsync(line).Receive(out command, out data);
+            var values = new MbusValuesList();
+            frame.UserData.AddToValues(values);
+            Assert.Equal((byte)0x07, values.GetById(MbusConst.EOBJECT_ID.VirtualUserData52ReadoutSelection).DataValue);
         }
 
         /// <summary>

@@ -109,8 +109,8 @@ namespace Taldetec.MbusCodec
             _header.startId = streamReader_.GetByte(out eof);
             if (eof == false)
             {
-                // The footer is parsed before C and A are read, so it consumes bytes in the middle
-                // of the frame.
+                // The footer sums C and A, reads the checksum and stop byte behind them and
+                // returns the reader to C.
                 _footer.Parse(streamReader_);
 
                 _header.CField = streamReader_.GetByte(out eof);

@@ -4,12 +4,14 @@ namespace Taldetec.Tests.Masks
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Gui.Design.Common.Presenter.Controls.DataPoints;
     using Taldetec.Api.Gui.Design.Common.View.Container.SimpleEditorContainer;
+    using Taldetec.Api.Gui.Localization.Provider.DeviceData.Summary;
+    using Taldetec.Api.Gui.Localization.Provider.DeviceData.Summary.Interfaces;
     using Taldetec.Api.Oem;
     using Xunit;
 
     /// <summary>
     /// A data point of the device family pages writes its data item into its row of the page
-    /// table: value and state.
+    /// table: value and state. The pages caption their rows.
     /// </summary>
     public class EditorDataPointTests
     {
@@ -52,6 +54,21 @@ namespace Taldetec.Tests.Masks
             dataPoint.UdfCollection = new MaskTestData().With(EDataItem.ErrorCode, 0x08);
 
             Assert.Contains("0x00000008", editor.Value.Text);
+        }
+
+        [Theory]
+        [InlineData(typeof(Taldetec.Api.Gui.Caloric.Design.Common.View.Components.EditorPages.EditorPageStatisticalValues))]
+        [InlineData(typeof(Taldetec.Api.Gui.Module.Design.Common.View.Components.EditorPages.EditorPageStatisticalValues))]
+        [InlineData(typeof(Taldetec.Api.Gui.Water.Design.Common.View.Components.EditorPages.EditorPageStatisticalValues))]
+        public void TheStatisticsPageCaptionsTheDateRowAsTheLastMonthChange(System.Type pageType_)
+        {
+            var page = (Taldetec.Api.Gui.Design.Base.View.Container.EditorPageBase.EditorPageBase)System.Activator.CreateInstance(pageType_, OemDesign.DefaultDesign);
+            page.PostCreateControls(null, null);
+            var rows = (Taldetec.Api.Gui.Common.Design.Common.View.Components.EditorPages.Interfaces.IEditorPageStatisticalValues)page;
+            IDataStatisticValuesSummaryProviderNode texts = new DataStatisticValuesSummaryProviderNode();
+
+            Assert.Equal(texts.DateOfLastMonthEnd.Text, rows.DateOfLastMonthEnd.Title.Text);
+            Assert.Equal(texts.StatisticValueMonth.Text, rows.StatisticValueMonth01.Title.Text);
         }
     }
 }

@@ -118,8 +118,8 @@ namespace Taldetec.Api.Gui.Caloric.Design.Common.View.Components.EditorPages
 		void SetTitleTextOfAllControls ()
 		{
 			ILabelEditorHeading heading;
-			// Every row, the date row included, gets the same localized title text.
-			heading = DateOfLastMonthEnd;	heading.Title.Text = _mlaNode.StatisticValueMonth.Text;
+			// The date row gets its own title text; every monthly row gets the same one.
+			heading = DateOfLastMonthEnd;	heading.Title.Text = _mlaNode.DateOfLastMonthEnd.Text;
 			heading = StatisticValueMonth01;	heading.Title.Text = _mlaNode.StatisticValueMonth.Text;
 			heading = StatisticValueMonth02;	heading.Title.Text = _mlaNode.StatisticValueMonth.Text;
 			heading = StatisticValueMonth03;	heading.Title.Text = _mlaNode.StatisticValueMonth.Text;

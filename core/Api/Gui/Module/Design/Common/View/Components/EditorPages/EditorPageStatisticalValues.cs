@@ -293,12 +293,12 @@ namespace Taldetec.Api.Gui.Module.Design.Common.View.Components.EditorPages
     }
 
     /// <summary>
-    /// Every row gets the same StatisticValueMonth text, including the date row. Rows are not
-    /// numbered by this method.
+    /// The date row gets the DateOfLastMonthEnd text; every monthly row gets the same
+    /// StatisticValueMonth text. Rows are not numbered by this method.
     /// </summary>
     private void SetTitleTextOfAllControls()
     {
-      ((ILabelEditorHeading)this.DateOfLastMonthEnd).Title.Text = ((IDataStatisticValuesSummaryProviderNode) this._mlaNode).StatisticValueMonth.Text;
+      ((ILabelEditorHeading)this.DateOfLastMonthEnd).Title.Text = ((IDataStatisticValuesSummaryProviderNode) this._mlaNode).DateOfLastMonthEnd.Text;
       ((ILabelEditorHeading)this.StatisticValueMonth01).Title.Text = ((IDataStatisticValuesSummaryProviderNode) this._mlaNode).StatisticValueMonth.Text;
       ((ILabelEditorHeading)this.StatisticValueMonth02).Title.Text = ((IDataStatisticValuesSummaryProviderNode) this._mlaNode).StatisticValueMonth.Text;
       ((ILabelEditorHeading)this.StatisticValueMonth03).Title.Text = ((IDataStatisticValuesSummaryProviderNode) this._mlaNode).StatisticValueMonth.Text;

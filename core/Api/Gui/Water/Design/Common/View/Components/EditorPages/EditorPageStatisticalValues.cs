@@ -224,8 +224,8 @@ namespace Taldetec.Api.Gui.Water.Design.Common.View.Components.EditorPages
 
         private void SetTitleTextOfAllControls()
         {
-            // Every row, including the date row, takes the same localized title text.
-            DateOfLastMonthEnd.Title.Text = _mlaNode.StatisticValueMonth.Text;
+            // The date row takes its own title text; every monthly row takes the same one.
+            DateOfLastMonthEnd.Title.Text = _mlaNode.DateOfLastMonthEnd.Text;
             StatisticValueMonth01.Title.Text = _mlaNode.StatisticValueMonth.Text;
             StatisticValueMonth02.Title.Text = _mlaNode.StatisticValueMonth.Text;
             StatisticValueMonth03.Title.Text = _mlaNode.StatisticValueMonth.Text;

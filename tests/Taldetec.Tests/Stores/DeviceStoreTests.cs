@@ -78,6 +78,12 @@ namespace Taldetec.Tests.Stores
             Assert.False(File.Exists(renamedPath));
             Assert.Equal("Default.devices", Path.GetFileName(fallbackPath));
             Assert.True(File.Exists(fallbackPath));
+
+            // The connection state is reported as open only while it is open.
+            Assert.True(store.Db.OpenConnection());
+            Assert.True(store.Db.GetConnectionStateOpen());
+            store.Db.CloseConnection();
+            Assert.False(store.Db.GetConnectionStateOpen());
         }
     }
 }

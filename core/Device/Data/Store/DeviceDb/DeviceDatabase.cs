@@ -95,7 +95,7 @@ namespace Taldetec.Device.Data.Store.DeviceDb
         public bool GetConnectionStateOpen()
         {
             bool res = false;
-            if (this.Connection.State != System.Data.ConnectionState.Open)
+            if (this.Connection.State == System.Data.ConnectionState.Open)
             {
                 res = true;
             }

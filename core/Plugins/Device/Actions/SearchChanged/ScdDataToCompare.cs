@@ -16,13 +16,19 @@ namespace Taldetec.Plugins.Device.Actions.SearchChanged
         public Dictionary<EDataItem, DataItemValueBase> ReadMap { get; set; }
         public Dictionary<EDataItem, DataItemValueBase> CompareWithMap { get; set; }
 
+        /// <summary>
+        /// Whether the radio mode differed between the two sets when the maps were built.
+        /// </summary>
+        public bool RadioModeChanged { get; private set; }
+
         public void CreateMaps()
         {
             // Has to be computed before BuildReadMap, which swaps values in the read items
-            // themselves.
-            bool hasRadioModeChanged = HasRadioModeChanged();
+            // themselves; it is kept for the comparison, as the swapped items would no longer
+            // show the change.
+            RadioModeChanged = HasRadioModeChanged();
 
-            ReadMap = BuildReadMap(hasRadioModeChanged);
+            ReadMap = BuildReadMap(RadioModeChanged);
             CompareWithMap = BuildCompareWithMap();
         }
 

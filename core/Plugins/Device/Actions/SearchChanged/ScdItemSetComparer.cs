@@ -25,7 +25,7 @@ namespace Taldetec.Plugins.Device.Actions.SearchChanged
 
         public bool CompareTwoSets()
         {
-            bool hasRadioModeChanged = _dataToCompare.HasRadioModeChanged();
+            bool hasRadioModeChanged = _dataToCompare.RadioModeChanged;
             bool compareResult = true;
             // Stops at the first item that fails; later items are not looked at, so the result can
             // hold only part of the set.

@@ -262,8 +262,8 @@ namespace Taldetec.Plugins.Device.module.ReadConvertors
             FillWithErrorDataCh(diChannel_, category_, EOBJECT_ID.INFO_ODD);
             FillWithLocationCh(diChannel_, category_);
 
-            FillWithActualConsumptionValueCh(_defaultMeasureUnit, EOBJECT_ID.INFO_ODD, diChannel_, category_);
             OutputFormatSpecifier fmt = this.GetFormat(diChannel_.Channel);
+            FillWithActualConsumptionValueCh(_defaultMeasureUnit, EOBJECT_ID.INFO_ODD, diChannel_, category_);
 
             FillWithCurrentConsumptionValueCh(_defaultMeasureUnit, diChannel_, category_, fmt);
             FillWithLastCutoffDateCh(diChannel_, category_);
@@ -287,8 +287,8 @@ namespace Taldetec.Plugins.Device.module.ReadConvertors
             FillWithErrorDataCh(diChannel_, category_, EOBJECT_ID.INFO_EVEN);
             FillWithLocationCh(diChannel_, category_);
 
-            FillWithActualConsumptionValueCh(_defaultMeasureUnit, EOBJECT_ID.INFO_EVEN, diChannel_, category_);
             OutputFormatSpecifier fmt = this.GetFormat(diChannel_.Channel);
+            FillWithActualConsumptionValueCh(_defaultMeasureUnit, EOBJECT_ID.INFO_EVEN, diChannel_, category_);
 
             FillWithCurrentConsumptionValueCh(_defaultMeasureUnit, diChannel_, category_, fmt);
             FillWithLastCutoffDateCh(diChannel_, category_);

@@ -1,11 +1,18 @@
 namespace Taldetec.Tests.Plugins
 {
     using System;
+    using System.Reflection;
     using Taldetec.Api.Common.Commands;
+    using Taldetec.Api.Data;
+    using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Mbus;
+    using Taldetec.Api.Mbus.ValuesBigInteger;
+    using Taldetec.Api.Mbus.ValuesIntegerTable09;
     using Taldetec.Api.Plugins;
     using Taldetec.Device;
     using Taldetec.Device.Data.Access;
+    using Taldetec.Plugins.Device.Data;
+    using Taldetec.Plugins.Device.Memory;
     using Xunit;
 
     /// <summary>
@@ -116,6 +123,35 @@ namespace Taldetec.Tests.Plugins
             // the tamper state is a 16-bit variable of two bytes
             Assert.Equal((byte)2, Description(memory, "R_ui16TamperState", "Length"));
             Assert.Equal(EDataFieldType.Integer16u, Description(memory, "R_ui16TamperState", "DataFieldType"));
+        }
+
+        [Fact]
+        public void A_heat_module_channel_shows_its_energy_in_the_channel_unit()
+        {
+            Assembly module = Plugin.Value.GetType().Assembly;
+            var memory = (DeviceMemory)module.GetType("Taldetec.Plugins.Device.module.Memory.DeviceMemoryModule", true)
+                .GetMethod("GetInst", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).Invoke(null, null);
+            memory.Clear();
+            // R_ui8VIFEnergyCh1 (185Ch): energy unit code 8, GJ
+            memory.Add(new MemoryBlock(0x185C, 1, new byte[] { 8 }));
+            var values = new MbusValuesMap
+            {
+                { MbusConst.EOBJECT_ID.ModelVersion, new MbusValueModelVersion(ModuleHeatId) },
+                // the energy of channel 1: 12345 Wh
+                { MbusConst.EOBJECT_ID.StdEnergyChannel1, new MbusValueEnergyWhx(4, 12345, EDataFieldType.Integer32) },
+            };
+            object generator = Activator.CreateInstance(module.GetType("Taldetec.Plugins.Device.module.ReadConvertors.DataGeneratorModuleReadAll", true), memory, values);
+            var items = (DataItemsSet)Activator.CreateInstance(module.GetType("Taldetec.Plugins.Device.module.Data.DeviceDataItemsModule", true));
+            // channel 1: a heat meter (medium 04) of LSE
+            var channel = new Taldetec.Plugins.Device.Data.DataItemsChannel.DataItemsChannel1(items, 4, 0x3265, null);
+            items.Add(channel);
+
+            generator.GetType().GetMethod("FillWithChannel1Data", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(generator, new object[] { channel, null, null });
+
+            var actual = (DataItemConsumptionValueActualR)channel.Find(EDataItem.mbusVolumeActual);
+            // GJ takes the value as it is; only MWh (the unit before the channel's) is divided by 10000
+            Assert.Equal("GJ", actual.MeasureUnit);
+            Assert.Equal(12.345, actual.ItemValue, 3);
         }
 
         private static object CreateMemoryAllocation(string name_)

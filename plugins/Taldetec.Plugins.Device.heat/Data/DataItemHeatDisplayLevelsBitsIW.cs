@@ -78,12 +78,12 @@ namespace Taldetec.Plugins.Device.heat.Data
             if (diPulseInput != null)
             {
                 int channelMask = -1;
-                // Here channel 2 reads ShowLevel6 and channel 3 reads ShowLevel7, while
-                // SetDisplayLevel writes ShowLevel7 and ShowLevel8 for the same channels.
+                // Channel 2 reads ShowLevel7 and channel 3 reads ShowLevel8, the bits
+                // SetDisplayLevel writes for the same channels.
                 if (diPulseInput.ChannelNumber == 2)
-                    channelMask = (int)EBits.ShowLevel6;
-                else if (diPulseInput.ChannelNumber == 3)
                     channelMask = (int)EBits.ShowLevel7;
+                else if (diPulseInput.ChannelNumber == 3)
+                    channelMask = (int)EBits.ShowLevel8;
 
                 // undo of DataItemHeatPulseInputBitW is initiated here, because we are listening events only from this
                 if (channelMask != -1)

@@ -11,7 +11,7 @@ namespace Taldetec.Api.Exception.BusinessObjects
             // 1024 characters.
             set { 
                 TypeChecker.TextLength("Value", value, 0, 1024);
-                base.Value = value;
+                _value = value;
             } 
         }
 

@@ -2,7 +2,7 @@ namespace Taldetec.Api.Exception.BusinessObjects
 {
     public class PlaceHolder : BusinessObject
     {
-        private string _value;
+        protected string _value;
 
 
         public int PlaceHolderId { get; set; }

@@ -10,6 +10,6 @@ namespace Taldetec.Api.Gui.Design.Devices.Presenter.DataManagement {
             TestHasData = viewHasData_;
         }
 
-        private bool TestHasData { get; set; }
+        public bool TestHasData { get; private set; }
     }
 }

@@ -56,7 +56,6 @@ namespace Taldetec.Api.Gui.Forms
         {
             Data = data_;
 
-            ShowExceptionInfos();
             CmdExpandOrCollapse.Click += OnExpandCollapseForm;
             SetOemSettings();
             CmdExpandOrCollapse.Text = MultiLang.MultiLangBase<ml>.ml_string(1051, "&Details");
@@ -66,6 +65,7 @@ namespace Taldetec.Api.Gui.Forms
             lbExceptionSeverity.Text = MultiLang.MultiLangBase<ml>.ml_string(1050, "Error severity level");
             lbInfoDatabase.Text = MultiLang.MultiLangBase<ml>.ml_string(1053, "Please send error file (Exception.data) to Support");
             Text = MultiLang.MultiLangBase<ml>.ml_string(1049, "Error type");
+            ShowExceptionInfos();
 
 
 
@@ -85,7 +85,7 @@ namespace Taldetec.Api.Gui.Forms
 
             try
             {
-                // With no data, all labels keep their designer texts and nothing is logged.
+                // With no data, the title and labels keep their captions and nothing is logged.
                 if (Data != null)
                 {
 

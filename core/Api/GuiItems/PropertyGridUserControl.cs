@@ -205,16 +205,16 @@ namespace Taldetec.Api.GuiItems
                 if (_propGridEx == null)
                     return;
 
+                // Scroll position and row count are taken before the grid is cleared, since
+                // clearing and binding rebuild the rows.
+                int topRowIdx = _propGridEx.TopVisibleRowIndex;
+                var rowCount = _propGridEx.Rows.Count;
+
                 // Clearing first forces the grid to rebuild rows even when the same object is
                 // assigned again, as UpdateData does after changing write states.
                 _propGridEx.SelectedObject = null;
                 if (value != null)
                 {
-                    // Scroll position and row count are taken before the new object is bound,
-                    // since binding rebuilds the rows.
-                    int topRowIdx = _propGridEx.TopVisibleRowIndex;
-                    var rowCount = _propGridEx.Rows.Count;
-                    
                     _propGridEx.SelectedObject = value;
 
                     // The old top row is restored only when the row count is unchanged; with a

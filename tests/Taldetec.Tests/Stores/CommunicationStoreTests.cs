@@ -61,6 +61,13 @@ namespace Taldetec.Tests.Stores
             Assert.Equal((int)CommunicationType.EType.IrdaCom, devices[0].HardwareCommunications[0].HarComId);
 
             Assert.Null(reopenedAccess.LoadCommunicationSetting(PluginIds.DEVICE_WATER, CommunicationType.EType.IrdaCom));
+
+            // The file is gone while the program runs (as between opening and closing the
+            // options): saving makes it anew instead of failing in the delete of the old record.
+            File.Delete(Path.Combine(StoreFolders.DataPath, "Communication.data"));
+            setting.PortName = "/dev/ttyS92";
+            reopenedAccess.SaveCommunicationSetting(setting);
+            Assert.Equal("/dev/ttyS92", reopenedAccess.LoadCommunicationSetting(PluginIds.DEVICE_HEAT, CommunicationType.EType.IrdaCom).PortName);
         }
     }
 }

@@ -142,7 +142,13 @@ public partial class CommunicationDataStoreManager : Singleton< CommunicationDat
 
     public int DeleteCommunication(CommDevice device_)
     {
-        return _communicationDb.DeviceDao.DeleteDeviceById(device_.PluginId);
+        OpenConnection();
+
+        int rowsAffected = _communicationDb.DeviceDao.DeleteDeviceById(device_.PluginId);
+
+        CloseConnection();
+
+        return rowsAffected;
     }
 
     #endregion

@@ -22,6 +22,7 @@ namespace Taldetec.Tests.Export
     using Taldetec.Api.Plugins;
     using Taldetec.Architecture;
     using Taldetec.Device;
+    using Taldetec.Framework;
     using Taldetec.Plugins.Device.Data;
     using Taldetec.Tests.MainWindow;
     using Taldetec.Tests.Plugins;
@@ -100,6 +101,8 @@ namespace Taldetec.Tests.Export
             meter.Add(new DataItemManufacturerR(meter, "TDT", true, category));
             meter.Add(new DataItemMediumR(meter, EMedium.WaterMeter, true, category));
             meter.Add(new DataItemSoftwareVersionR(meter, 7, true, category));
+            // a dependency of the same key in both meters, 1 in the first and 0 in the second
+            meter.DataItemDependencies = new DataItemDependencies { { 1, readout_.HasValue ? 1 : 0 } };
             if (readout_.HasValue)
             {
                 var actual = new DataItemCategory(ECategory.ActualValues);
@@ -266,6 +269,8 @@ namespace Taldetec.Tests.Export
                 ExportResult result = Export(run_, 3, path);
 
                 Assert.Equal(ECmdResult.Succeeded, result.Report.Result);
+                // the export's read of all devices gives each meter its own dependencies
+                Assert.Equal(new[] { 1, 0 }, FrameworkManager.Inst.GetExportData().Select(meter_ => meter_.DataItemDependencies[1]));
             });
 
             XDocument xml = XDocument.Load(path);

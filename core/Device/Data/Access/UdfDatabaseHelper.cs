@@ -234,7 +234,7 @@ namespace Taldetec.Device.Data.Access
                     var items = GetItems(dev,            
                                          devComp, 
                                          devUdfs,
-                                         dependLst);
+                                         dependLst?.Where(depend_ => depend_.DevID == dev.Id).ToList());
                     if (items == null)
                     {
                         continue;
@@ -1404,7 +1404,7 @@ namespace Taldetec.Device.Data.Access
         /// returns the sample dependencies
         /// </summary>
         /// <param name="items_">sample items</param>
-        /// <param name="depList_">the database dependencies</param>
+        /// <param name="depList_">the device dependencies</param>
         /// <returns>the found dependencies, otherwise null</returns>
         private DataItemDependencies GetDependencies(DataItemsSet items_, 
                                                      IList<Dependency> depList_)

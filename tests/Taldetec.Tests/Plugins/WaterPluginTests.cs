@@ -6,9 +6,11 @@ namespace Taldetec.Tests.Plugins
     using Taldetec.Api.Data;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Plugins;
+    using Taldetec.Data;
     using Taldetec.Device;
     using Taldetec.Device.Data.Access;
     using Taldetec.Plugins.Device.Memory;
+    using Taldetec.Plugins.Device.Transformers;
     using Xunit;
 
     /// <summary>
@@ -78,6 +80,28 @@ namespace Taldetec.Tests.Plugins
                 false, false, null, null, null);
             Assert.Equal("DataItemWaterDisplayLoopW", displayLoop.GetType().Name);
             Assert.Equal(new byte[] { 4, 4, 10, 0 }, (byte[])((DataItemValueBase)displayLoop).Value);
+        }
+
+        /// <summary>
+        /// The default parameters' radio settings (DefaultSettingsRadioStuff) set the walk-by delay
+        /// in the water set being edited, with no memory image: the item there takes the value, and
+        /// one is added where the set has none.
+        /// </summary>
+        [Fact]
+        public void The_walk_by_delay_set_without_a_memory_image_lands_in_the_set_being_edited()
+        {
+            DeviceSession session = ((DeviceComponent)Plugin.Value).DevSession;
+            DataItemsSet edited = session.CreateNewDataItems();
+            var delay = new DataItemWalkbyDelayDaysW(edited.ItemCollection, 5, true, null);
+            edited.Add(delay);
+
+            Assert.Same(delay, new LowLevelRadioStuff(edited).SetWbDelayDays(0));
+            Assert.Equal(0, delay.ItemValue);
+
+            DataItemsSet empty = session.CreateNewDataItems();
+            DataItemWalkbyDelayDaysBase added = new LowLevelRadioStuff(empty).SetWbDelayDays(0);
+            Assert.Same(added, empty.Find(EDataItem.WalkbyDelayDaysW));
+            Assert.Equal(0, added.ItemValue);
         }
 
         [Fact]

@@ -108,13 +108,22 @@ namespace Taldetec.Plugins.Device.Transformers
 
         public DataItemWalkbyDelayDaysBase SetWbDelayDays(int delayDays_)
         {
-            // The write item is looked up and returned but never changed here; only the memory
-            // image receives the new value. The result is null when the write set has no such
-            // item.
+            // Without a memory image the write item receives the new value, and is created when
+            // missing. With one, only the image receives it: its callers pass the image's days,
+            // 12 times the item's months in monthly walk-by mode, and the write item is only looked
+            // up and returned, null when the write set has no such item.
             DataItemWalkbyDelayDaysW dataItemW = _writeData.Find(EDataItem.virtWalkbyDelayDaysW) as DataItemWalkbyDelayDaysW;
             if (_writeStorage != null) {
                 MbusValueRamInteger mbus = new MbusValueRamInteger(delayDays_);
                 _writeStorage.SetWalkbyDelayDays(mbus);
+            }
+            else if (dataItemW == null) {
+                DataItem dataItemR = _readData.Find(EDataItem.virtWalkbyDelayDaysW);
+                dataItemW = new DataItemWalkbyDelayDaysW(null, delayDays_, true, dataItemR != null ? dataItemR.Category : null);
+                _writeData.Add(dataItemW);
+            }
+            else {
+                dataItemW.ItemValue = delayDays_;
             }
             return dataItemW;
         }

@@ -9,6 +9,7 @@ namespace Taldetec.Tests.Plugins
     using Taldetec.Data;
     using Taldetec.Device;
     using Taldetec.Device.Data.Access;
+    using Taldetec.Plugins.Device.Data;
     using Taldetec.Plugins.Device.Memory;
     using Taldetec.Plugins.Device.Transformers;
     using Xunit;
@@ -80,6 +81,12 @@ namespace Taldetec.Tests.Plugins
                 false, false, null, null, null);
             Assert.Equal("DataItemWaterDisplayLoopW", displayLoop.GetType().Name);
             Assert.Equal(new byte[] { 4, 4, 10, 0 }, (byte[])((DataItemValueBase)displayLoop).Value);
+
+            // a flow stored without a decimal point is in thousandths, by either factory
+            DataItem flow = session.CreateNewDataItem((int)EDataItem.VolumeFlow, new DbString("1500"), true, false,
+                false, true, null, null, null);
+            Assert.Equal(1.5, (double)((DataItemValueBase)flow).Value, 3);
+            Assert.Equal(1.5, (double)DataItemVolumeFlowR.CreateFromString(new DbString("1500"), null, true, null).Value, 3);
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace Taldetec.Plugins.Device.Data
       return dataItem;
     }
 
-    private double DivideBy1000IfNeeded(double value_, DbString dbString_)
+    private static double DivideBy1000IfNeeded(double value_, DbString dbString_)
     {
       if (!dbString_.ContainsDecimalSeparator())
       {
@@ -90,8 +90,8 @@ namespace Taldetec.Plugins.Device.Data
     }
 
     /// <summary>
-    /// Unlike CreateNewDataItem, this path does not divide by 1000 when the separator is missing,
-    /// so "1500" stays 1500.
+    /// Like CreateNewDataItem, this path divides by 1000 when the separator is missing, so "1500"
+    /// becomes 1.5.
     /// </summary>
     public static DataItemVolumeFlowR CreateFromString(DbString sValue_, DataItemCollection icollection_, bool isValid_, DataItemCategory category_)
     {
@@ -102,7 +102,7 @@ namespace Taldetec.Plugins.Device.Data
       var obj = convert.ConvertFrom(sValue_);
       if (obj != null)
       {
-        var fValue = (double)obj;
+        var fValue = DivideBy1000IfNeeded((double)obj, sValue_);
         dataItemVolumeFlowR = new DataItemVolumeFlowR(icollection_, fValue, isValid_, category_);
       }
 

@@ -3,13 +3,18 @@ namespace Taldetec.Tests.Plugins
     using System.Collections.Generic;
     using System.ComponentModel;
     using Taldetec.Api.Common.Communication;
+    using Taldetec.Api.Data;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Data.Device;
     using Taldetec.Api.Mbus;
     using Taldetec.Api.Mbus.Interaction;
+    using Taldetec.Api.Mbus.ValuesCommon;
+    using Taldetec.Api.Mbus.ValuesDateTime;
     using Taldetec.Api.Plugins;
     using Taldetec.Api.Threading;
     using Taldetec.Plugins.Device;
+    using Taldetec.Plugins.Device.Data;
+    using Taldetec.Plugins.Device.Data.DataGeneratorHelpers;
     using Taldetec.Plugins.Device.Memory;
 
     /// <summary>
@@ -82,6 +87,39 @@ namespace Taldetec.Tests.Plugins
 
         protected override void IdentificationReady(DeviceDataItemsSet dataItems_)
         {
+        }
+    }
+
+    /// <summary>
+    /// A generator whose statistic values have the resolution byte 1, a ratio of 10.
+    /// </summary>
+    internal sealed class TestStatistics : IDataGeneratorStatistics
+    {
+        public MbusValueDateTimeBase GetDateOfLastMonthEnd(int channelNum_, EMedium eMedium_ = EMedium.All) { return null; }
+        public MbusValue GetLastMonthConsumption(int channelNum_, EMedium eMedium_ = EMedium.All) { return null; }
+        public uint GetMaxStatisticsValue() { return uint.MaxValue; }
+        public string GetMonthStatisticVarName(int month_, int channelNum_ = 0, EMedium eMedium_ = EMedium.All) { return null; }
+        public MbusValue GetMonthStatisticValue(int month_, int channelNum_ = 0, EMedium eMedium_ = EMedium.All) { return null; }
+
+        public double GetStatisticValuesDiffRatio(out uint drbVal_, int channelNum_ = 0, EMedium eMedium_ = EMedium.All)
+        {
+            drbVal_ = 1;
+            return 10.0;
+        }
+    }
+
+    /// <summary>
+    /// The filler of month differences, its scaling of one month value open to a test.
+    /// </summary>
+    internal sealed class TestFillerDiff : StatisticalValuesFillerDiff
+    {
+        public TestFillerDiff() : base(new TestStatistics())
+        {
+        }
+
+        public bool Adapt(MbusValueInteger monthValue_, int month_)
+        {
+            return AdaptMonthStatisticValueForRatio(ref monthValue_, month_);
         }
     }
 }

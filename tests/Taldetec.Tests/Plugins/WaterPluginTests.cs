@@ -5,6 +5,8 @@ namespace Taldetec.Tests.Plugins
     using Taldetec.Api.Common.Commands;
     using Taldetec.Api.Data;
     using Taldetec.Api.Data.DataItems;
+    using Taldetec.Api.Mbus;
+    using Taldetec.Api.Mbus.ValuesRam;
     using Taldetec.Api.Plugins;
     using Taldetec.Data;
     using Taldetec.Device;
@@ -109,6 +111,17 @@ namespace Taldetec.Tests.Plugins
             DataItemWalkbyDelayDaysBase added = new LowLevelRadioStuff(empty).SetWbDelayDays(0);
             Assert.Same(added, empty.Find(EDataItem.WalkbyDelayDaysW));
             Assert.Equal(0, added.ItemValue);
+        }
+
+        [Fact]
+        public void A_month_difference_scaled_by_the_resolution_ratio_stays_valid()
+        {
+            // a one-byte month difference is widened as the 16-bit ones of the water maps are
+            var monthValue = new MbusValueRamStatistic(100, EDataFieldType.Integer8);
+
+            Assert.True(new TestFillerDiff().Adapt(monthValue, 1));
+            Assert.True(monthValue.Valid);
+            Assert.Equal(1000, monthValue.Int32Value);
         }
 
         [Fact]

@@ -55,6 +55,7 @@ namespace Taldetec.Plugins.Device.Data.DataGeneratorHelpers
                     case EDataFieldType.IA32_23:
                     case EDataFieldType.IA32_3:
                     case EDataFieldType.IA32_2:
+                    case EDataFieldType.IA32_1:
                         mbusIntVal_.SetDataFieldType(EDataFieldType.IA32_4, true);
                         if (intOverflow != null)
                             intOverflow.SetMaxValueFromDataFieldType(false);
@@ -76,7 +77,6 @@ namespace Taldetec.Plugins.Device.Data.DataGeneratorHelpers
                         break;
                     case EDataFieldType.IA32_4: //unverändert lassen
                     case EDataFieldType.IA32_0: //Value == 0, not changed
-                    case EDataFieldType.IA32_1:
                     case EDataFieldType.IA64_0: //unverändert lassen
                     case EDataFieldType.IA64_4:
                     default:

@@ -109,6 +109,16 @@ namespace Taldetec.Tests.MainWindow
                 Assert.True(File.Exists(renamed));
                 Assert.False(File.Exists(created));
                 Assert.DoesNotContain(run_.Seen, s_ => s_.Contains("Exception"));
+
+                // the database file is gone: renaming it fails and is reported, nothing is opened in its place
+                string moved = Path.Combine(Path.GetDirectoryName(created), "Moved.devices");
+                File.Delete(renamed);
+                run_.AnswerFileDialog(((Taldetec.Api.Gui.Commands.SaveFileDialogCommand)((Taldetec.Api.Gui.Elements.ToolbarButton)rename).Action).Dialog, moved);
+                rename.PerformClick();
+                run_.PumpUntil(() => run_.ExceptionReports.Count > 0, "the report of the failed rename");
+                Assert.Contains("TaldetecDatabaseRenameFailedException", run_.ExceptionReports[0]);
+                Assert.False(File.Exists(moved));
+                Assert.NotEqual("Moved", DatabaseShown(run_));
             });
         }
 

@@ -324,7 +324,10 @@ namespace Taldetec.Device.Data.Store
             this.CloseDatabase();
             try
             {
-                this.RenameDbFile(this._actualDbPathname, dbPath_);
+                if (!this.RenameDbFile(this._actualDbPathname, dbPath_))
+                {
+                    throw new TaldetecDatabaseRenameFailedException(this._actualDbPathname);
+                }
                 System.Threading.Thread.Sleep(10);
                 for (int i = 0; i < 11; i++)
                 {

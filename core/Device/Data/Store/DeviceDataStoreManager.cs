@@ -333,7 +333,7 @@ namespace Taldetec.Device.Data.Store
                 {
                     try
                     {
-                        this.OpenDatabase(dbPath_);
+                        dbPath_ = this.OpenDatabase(dbPath_);
                         break;
                     }
                     catch (Exception exc2)

@@ -4,6 +4,7 @@ namespace Taldetec.Tests.Stores
     using System.Collections.Generic;
     using System.IO;
     using Taldetec.Api.Common.Events;
+    using Taldetec.Api.Database.Exception;
     using Taldetec.Api.Device.BusinessObjects;
     using Taldetec.Api.Device.Interfaces;
     using Taldetec.Api.Plugins;
@@ -84,6 +85,10 @@ namespace Taldetec.Tests.Stores
             Assert.True(store.Db.GetConnectionStateOpen());
             store.Db.CloseConnection();
             Assert.False(store.Db.GetConnectionStateOpen());
+
+            // Renaming the database to its own name fails and keeps its file.
+            Assert.Throws<TaldetecDatabaseRenameFailedException>(() => manager.RenameDatabase(fallbackPath));
+            Assert.True(File.Exists(fallbackPath));
         }
     }
 }

@@ -471,7 +471,10 @@ namespace Taldetec.Device.Data.Store
             {
                 this.CloseDatabase();
             }
-            Utils.FileDelete(destPathName_);
+            if (!destPathName_.Equals(srcPathName_))
+            {
+                Utils.FileDelete(destPathName_);
+            }
             return (Utils.FileMove(srcPathName_, destPathName_, false));
         }
 

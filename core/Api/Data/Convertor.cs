@@ -192,17 +192,19 @@ namespace Taldetec.Api.Data
         public static short Bcd4ToInt16(UInt16 bcd4_)
         {
             short result = INT16_BCD_ERROR;
+            // An 0xF high nibble marks a negative value (-999..-1), as Int16ToBcd4 writes it with
+            // checkSign_. Example: 0xF123 gives -123.
+            bool bNegative = (bcd4_ & SIGN_MASKBCD04) == SIGN_MASKBCD04;
 
-            byte nHigh = (byte)((bcd4_ & 0xFF00) >> 8);
+            byte nHigh = (byte)((bcd4_ & (bNegative ? 0x0F00 : 0xFF00)) >> 8);
             byte nLow = (byte)((bcd4_ & 0x00FF));
 
             byte nHighNum = 0;
             byte nLowNum = 0;
             if (Bcd2ToByte(nHigh, ref nHighNum) && Bcd2ToByte(nLow, ref nLowNum))
             {
-                // Each byte is decoded as unsigned 0..99. A 0xF sign nibble fails Bcd2ToByte, so
-                // this method returns only 0..9999 or the error value.
-                result = (short)(nHighNum * 100 + nLowNum);
+                // Each byte is decoded as unsigned 0..99, the sign nibble cleared before.
+                result = (short)((bNegative ? -1 : 1) * (nHighNum * 100 + nLowNum));
             }
 
             return result;
@@ -268,8 +270,11 @@ namespace Taldetec.Api.Data
         {
             int result = INT32_BCD_ERROR;
 
+            // An 0xF high nibble marks a negative value, as Int32ToBcd8 writes it with checkSign_.
+            bool bNegative = (bcd8_ & SIGN_MASKBCD08) == SIGN_MASKBCD08;
+
             // separate 4 bytes into two 16 bit numbers
-            ushort nbcd4High = (ushort)((bcd8_ & 0xFFFF0000) >> 16);
+            ushort nbcd4High = (ushort)((bcd8_ & (bNegative ? 0x0FFF0000 : 0xFFFF0000)) >> 16);
             ushort nbcd4Low = (ushort)((bcd8_ & 0x0000FFFF));
 
             Int16 nHigh = Convertor.Bcd4ToInt16(nbcd4High);
@@ -279,9 +284,9 @@ namespace Taldetec.Api.Data
             // as an error indicator to not mess up the sign bits
             if (nHigh != INT16_BCD_ERROR && nLow != INT16_BCD_ERROR)
             {
-                // The halves come from Bcd4ToInt16, which never yields a negative value, so the
-                // result is 0..99999999 or the error value.
-                result = nHigh * 10000 + nLow;
+                // The halves are decoded without the sign nibble, so the result is -9999999..99999999
+                // or the error value.
+                result = (bNegative ? -1 : 1) * (nHigh * 10000 + nLow);
             }
 
             return result;
@@ -331,8 +336,12 @@ namespace Taldetec.Api.Data
         {
             Int64 result = INT64_BCD_ERROR;
 
+            // An 0xF nibble above the 12 digits marks a negative value, as Int64ToBcd12 writes it
+            // with checkSign_.
+            bool bNegative = (bcd12_ & SIGN_MASKBCD12) == SIGN_MASKBCD12;
+
             // separate 8 bytes into two 32 bit numbers
-            uint nbcd8High = (uint)((bcd12_ & 0xFFFFFFFF00000000) >> 32);
+            uint nbcd8High = (uint)((bcd12_ & (bNegative ? 0xFFFF0FFF00000000 : 0xFFFFFFFF00000000)) >> 32);
             uint nbcd8Low = (uint)((bcd12_ & 0x00000000FFFFFFFF));
 
             Int32 nHigh = Bcd8ToInt32(nbcd8High);
@@ -345,6 +354,7 @@ namespace Taldetec.Api.Data
                 // The cast to Int64 comes before the multiply, so high*10^8 cannot overflow Int32.
                 result = (Int64)nHigh * 100000000;
                 result += nLow;
+                result *= bNegative ? -1 : 1;
             }
 
             return result;

@@ -11,12 +11,18 @@ namespace Taldetec.Tests.Api
     public class ConvertorTests
     {
         [Fact]
-        public void A_negative_value_without_sign_coding_gives_the_bcd_error_not_other_digits()
+        public void A_negative_value_without_sign_coding_gives_the_bcd_error_and_with_it_reads_back()
         {
             Assert.Equal(0x1234u, Convertor.Int16ToBcd4(1234));
             Assert.Equal(Convertor.UINT16_BCD_ERROR, Convertor.Int16ToBcd4(-5));
             Assert.Equal(Convertor.UINT32_BCD_ERROR, Convertor.Int32ToBcd8(-5));
             Assert.Equal(Convertor.UINT64_BCD_ERROR, Convertor.Int64ToBcd12(-5));
+
+            Assert.Equal(-123, Convertor.Bcd4ToInt16(Convertor.Int16ToBcd4(-123, true)));
+            Assert.Equal(-5, Convertor.Bcd8ToInt32(Convertor.Int32ToBcd8(-5, true)));
+            Assert.Equal(-1234567, Convertor.Bcd8ToInt32(Convertor.Int32ToBcd8(-1234567, true)));
+            Assert.Equal(-12345678901, Convertor.Bcd12ToInt64(Convertor.Int64ToBcd12(-12345678901, true)));
+            Assert.Equal(12345678, Convertor.Bcd8ToInt32(Convertor.Int32ToBcd8(12345678, true)));
         }
 
         [Fact]

@@ -202,9 +202,9 @@ namespace Taldetec.Api.Tools
                                 int enumInt = (int)enumIntVal_;
                                 // A member is included when all its bits are set in the value. A
                                 // zero member is included only for a zero value. For example,
-                                // value 6 with members 1, 2 and 4 gives "2 | 4", or their
-                                // translations. Combined members are listed only when all their
-                                // bits are set.
+                                // value 6 with members A = 1, B = 2 and C = 4 gives "B | C", or
+                                // their translations. Combined members are listed only when all
+                                // their bits are set.
                                 if ((fieldEnumIntVal != 0 && (enumInt & fieldEnumIntVal) == fieldEnumIntVal) || (enumInt == 0 && fieldEnumIntVal == 0))
                                 {
                                     if (retVal.Length > 0)
@@ -218,9 +218,9 @@ namespace Taldetec.Api.Tools
                                     }
                                     else
                                     {
-                                        // Without a TranslateEnumAttribute, the numeric member
-                                        // value is written, not its name.
-                                        retVal += fieldIntVal.ToString();
+                                        // Without a TranslateEnumAttribute, the member name is
+                                        // written, as Enum.ToString() does.
+                                        retVal += name;
                                     }
                                 }
                             }

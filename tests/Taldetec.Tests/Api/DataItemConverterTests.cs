@@ -7,6 +7,7 @@ namespace Taldetec.Tests.Api
     using Taldetec.Api.Data.Converters;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Data.Device;
+    using Taldetec.Api.Tools;
     using Taldetec.Plugins.Device.Data;
     using Xunit;
 
@@ -139,6 +140,20 @@ namespace Taldetec.Tests.Api
             var state = new DataItemDeviceStateR(null, 0x0C, true, null);
 
             Assert.Equal("Power low, Permanent error", TypeDescriptor.GetConverter(state).ConvertTo(null, English, state, typeof(string)));
+        }
+
+        [Flags]
+        private enum TestFlags
+        {
+            None = 0,
+            First = 1,
+            Second = 2,
+        }
+
+        [Fact]
+        public void A_flags_value_without_translation_shows_its_member_names()
+        {
+            Assert.Equal("First | Second", EnumTranslation.Translate(TestFlags.First | TestFlags.Second));
         }
 
         [Fact]

@@ -159,7 +159,8 @@ namespace Taldetec.Api.Tools
       if (exception.ExceptionCode != 0) 
       {
         Trace.WriteLine(string.Format("Code:{0}, flags:{1}, par:{2}", exception.ExceptionCode, exception.ExceptionFlags, exception.NumberParameters));
-        if (exception.NumberParameters != 0) 
+        // A managed exception (code 0xE0434352) has parameters of its own, no pointer to this struct.
+        if (exception.NumberParameters != 0 && exception.ExceptionCode != 0xE0434352) 
         {
           // This reads the first exception parameter as a pointer to a native message struct.
           // After logging, that struct is destroyed and its memory freed.

@@ -7,6 +7,7 @@ namespace Taldetec.Tests.Api
     using Taldetec.Api.Data.Converters;
     using Taldetec.Api.Data.DataItems;
     using Taldetec.Api.Data.Device;
+    using Taldetec.Api.Data.PropertyGrid;
     using Taldetec.Api.Tools;
     using Taldetec.Plugins.Device.Data;
     using Xunit;
@@ -86,6 +87,12 @@ namespace Taldetec.Tests.Api
             Assert.Equal(14, item.ItemValue);
             Assert.True(item.Modified);
             Assert.True(row.CanResetValue(set));
+
+            // text that is no number is refused, not taken as 0; stored text reads as before
+            Assert.ThrowsAny<Exception>(() => row.SetValue(set, "abc"));
+            Assert.ThrowsAny<Exception>(() => new Integer64Converter().ConvertFrom(new DescriptorContextPg(item, row), English, "abc"));
+            Assert.Equal(14, item.ItemValue);
+            Assert.Equal(0, new IntegerConverter().ConvertFrom(new DbString("-")));
         }
 
         [Fact]

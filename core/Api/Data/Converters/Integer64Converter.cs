@@ -132,8 +132,8 @@ namespace Taldetec.Api.Data.Converters
             long _result = 0L;
             if (objValue_ != null)
             {
-                // Any parse error is swallowed, so unparseable text gives 0. The range check below
-                // then runs on that 0.
+                // A parse error is swallowed only without a property descriptor (stored text), so
+                // such text gives 0; text entered in a row is refused by the error.
                 try
                 {
                     object _value = null;
@@ -175,7 +175,7 @@ namespace Taldetec.Api.Data.Converters
                         _result = (long)_value;
                     }
                 }
-                catch
+                catch when (context_ == null || context_.PropertyDescriptor == null)
                 {
                 }
             }

@@ -152,8 +152,9 @@ namespace Taldetec.Api.Data.Converters
 
 		#region ConvertFrom
 		/// <summary>
-		/// Parses a string, DbString or ExportString to an int, trims it, and yields 0 for null,
-		/// blank or unparsable input because conversion errors are swallowed.
+		/// Parses a string, DbString or ExportString to an int, trims it, and yields 0 for null or
+		/// blank input, and for unparsable input without a property descriptor (stored text), whose
+		/// conversion error is swallowed; with one (an entry in a row) the error is thrown.
 		/// </summary>
 		protected virtual object GetValue(ITypeDescriptorContext context_, CultureInfo culture_, 
 			object objValue_
@@ -202,7 +203,7 @@ namespace Taldetec.Api.Data.Converters
 						tmp = (int)result;
 					}
 				}
-				catch
+				catch when (context_ == null || context_.PropertyDescriptor == null)
 				{
 					// nop
 				}
@@ -234,7 +235,7 @@ namespace Taldetec.Api.Data.Converters
 
 				if (check != null)
 				{
-					// Checks the parsed value, so a swallowed parse error is checked as 0.
+					// Checks the parsed value; a parse error has been thrown before.
 					TypeConverterHelper.DoIntegerMinMaxCheck(check, descriptor.DisplayName, tmp);
 				}
 			}
@@ -398,8 +399,8 @@ namespace Taldetec.Api.Data.Converters
 				string stringObj = objValue_ as string;
 				if (stringObj != null)
 				{
-					// An unparsable string becomes 0 here, and that 0 is what the range check
-					// sees.
+					// An unparsable string throws here when the context has a property
+					// descriptor; without one it becomes 0, and no range check runs.
 					value = (int)GetValue(context_, null, stringObj);
 					strValue = (string)stringObj;
 				}
